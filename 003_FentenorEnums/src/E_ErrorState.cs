@@ -1,0 +1,21 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums {
+	/// <summary>
+	/// Unknown is -1 and Off is 0, so an unset field reads as no error.
+	/// </summary>
+	public enum E_ErrorState {
+
+		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
+		Off = 0,
+
+		[LocalizedDescription( nameof( Translations.Global_Text_Warning ) )]
+		Warn,  //amber on front panel in 100/110
+
+		[LocalizedDescription( nameof( Translations.Global_Text_Error ) )]
+		Error,	//red on front panel
+
+		[LocalizedDescription( nameof( Translations.Global_Text_Unknown ) )]
+		Unknown = -1
+	}
+}

@@ -1,0 +1,15 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums {
+	/// <summary>
+	/// Both is 0 and is the default.
+	/// </summary>
+	public enum E_FlowSwitchRequirements {
+		[LocalizedDescription( nameof( Translations.Enum_Flow_RequireFalconAndFC ) )]
+		Both = 0,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_RequireFalcon ) )]
+		OnlyFalcon,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_OnlyForIFSetup ) )]
+		NotSetup
+	}
+}

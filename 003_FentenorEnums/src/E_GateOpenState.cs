@@ -1,0 +1,14 @@
+using Fentenor.Localization.Utils;
+
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// Latched is 0 in both this enum and E_GateClosedPosition, but Soft is 2 here and 1 there.
+    /// </summary>
+    public enum E_GateOpenState : int
+    {
+        [LocalizedDescription("Global_Text_Latched")] Latched = 0,
+        [LocalizedDescription("Global_Text_Open")] Open,
+        [LocalizedDescription("Enum_Gate_Soft")] Soft,
+    }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace Fentenor.Enums
+{
+	/// <summary>
+	/// The two sections that can be edited, with fixed values of 0 and 1.
+	/// </summary>
+	public enum E_IMUEditSection : int 
+	{
+		[Description("CPS")] CPS = 0,
+        [Description("IRS")] IRS = 1,
+	}
+}

@@ -1,0 +1,11 @@
+namespace Fentenor.Enums
+{
+    public enum E_IO1_Direction : int
+    {
+        /// <summary>
+        /// The value is fixed to the numbers 0 and 1.
+        /// </summary>
+        [LocalizedDescription("Global_Text_Input")]  Input = 0,
+        [LocalizedDescription("Global_Text_Output")]  Output = 1,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Fentenor.Enums
+{
+    public enum E_LightbarColorScheme : int
+    {
+        /// <summary>
+        /// Standard is 0, and each other colour scheme has its own number.
+        /// </summary>
+        [LocalizedDescription("Enum_Lightbar_Standard")]  Standard = 0,
+        [LocalizedDescription("Enums_Color_MostlyGreen")]  Green = 1,
+        [LocalizedDescription("Enums_Color_MostlyRed")]  Red = 2,
+        [LocalizedDescription("Enums_Color_MostlyBlue")]  Blue = 3,
+        [LocalizedDescription("Enums_Color_MostlyWhite")]  White = 4,
+    }
+}

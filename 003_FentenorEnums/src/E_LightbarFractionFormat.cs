@@ -1,0 +1,11 @@
+namespace Fentenor.Enums
+{
+    public enum E_LightbarFractionFormat : int
+    {
+        /// <summary>
+        /// Expanded is 0 and Reduced is 1.
+        /// </summary>
+        [LocalizedDescription("Enum_Fraction_ExpandedFractionsEx")]  Expanded = 0,
+        [LocalizedDescription("Enum_Fraction_ReducedFractionsEx")]  Reduced = 1,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Fentenor.Enums
+{
+    public enum E_LightbarSmileTransition : int
+    {
+        /// <summary>
+        /// Transition codes run from 0x00 to 0x03.
+        /// </summary>
+        Enter = 0x00,
+        Exit = 0x01,
+        Crossing = 0x02,
+        NoChange = 0x03,
+    }
+}

@@ -1,0 +1,21 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// Off is labelled as none rather than off, because it means no text fields are shown.
+    /// </summary>
+    public enum E_LightbarVirtualText
+    {
+        [LocalizedDescription("Global_Text_None")]
+        Off = 0,
+        [LocalizedDescription("Enum_Virtual_SwathCrossTrack")]
+        SwathCrossTrack = 1,
+        [LocalizedDescription("Enum_Virtual_InnerFields")]
+        Inner = 2,
+        [LocalizedDescription("Enum_Virtual_OuterFields")]
+        Outer = 3,
+        [LocalizedDescription("Enum_Virtual_AllTextFields")]
+        All = 4,
+    }
+}

@@ -1,0 +1,15 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// The user either enters the ratio or has it calculated.
+    /// </summary>
+    public enum E_MeterateRatioSelection
+    {
+        [LocalizedDescription("Enum_Meterate_EnterArmToRotorRatio")]
+        EnterArmatureToRotorRatio,
+        [LocalizedDescription("Enum_Meterate_CalcArmToRotorRatio")]
+        CalculateArmatureToRotorRatio
+    }
+}

@@ -1,0 +1,12 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    public enum E_PatternOddsEvens
+    {
+        [LocalizedDescription("Enum_Pattern_SwathLinesOdd")]
+        Odds = 0,
+        [LocalizedDescription("Enum_Pattern_SwathLinesEven")]
+        Evens = 1
+    }
+}

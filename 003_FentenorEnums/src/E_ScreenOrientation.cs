@@ -1,0 +1,20 @@
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// Which direction is at the top of the map. Keep the explicit values fixed, since they may be
+    /// stored.
+    /// </summary>
+    public enum E_ScreenOrientation
+    {
+        [LocalizedDescription("Enum_Screen_ABLineUp")]
+        ABLineUp = 0,
+
+        [LocalizedDescription("Enum_Screen_CourseUp")]
+        CourseUp = 1,
+
+        [LocalizedDescription("Enum_Screen_NorthUp")]
+        NorthUp = 2
+    }
+}

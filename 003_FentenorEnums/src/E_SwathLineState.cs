@@ -1,0 +1,13 @@
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// Values count by position from 0, so Planned is also the default value.
+    /// </summary>
+    public enum E_SwathLineState
+    {
+        Planned = 0,
+        Inbetween,
+        Flown,
+        PaintedOnly,
+    }
+}

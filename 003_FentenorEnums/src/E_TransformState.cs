@@ -1,0 +1,14 @@
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// Warning is last and 4; values are positional from 0.
+    /// </summary>
+    public enum E_TransformState
+    {
+        ActivePending = 0,
+        ReadyForTransform,
+        Transforming,
+        Completed,
+        Warning
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel;
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    public enum E_TrimUpDownType
+    {
+        /// <summary>
+        /// NotSet is last by position, so a member added before it changes its value.
+        /// </summary>
+        [LocalizedDescription(StringID.Enum_Trim_PercentTargetRate)]
+        PercentTargetRate = 0,
+        [LocalizedDescription(StringID.Enum_Trim_RateIncrement)]
+        RateIncrement,
+        [DescriptionAttribute("not set...used only for initial value for comparison")]
+        NotSet,
+    }
+}

@@ -1,0 +1,87 @@
+using System.ComponentModel;
+using Fentenor.Languages;
+
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// For the track GPS tracking UI ... when GPS SV's will be displayed
+    /// </summary>
+    public enum E_TrackSVCondition
+    {
+        /// <summary>
+        /// unknown
+        /// </summary>
+        [DescriptionAttribute("Unknown")]
+        Unknown = 0, 
+        ///<summary>
+        /// never display our GPS SV's
+        /// </summary>
+        [DescriptionAttribute("Disabled")]
+        Never,
+        /// <summary>
+        /// we always have a quality GPS solution (Good Health)
+        /// </summary>
+        [DescriptionAttribute("Good Health")]
+        GoodHealth,
+        /// <summary>
+        /// well...any health indeed
+        /// </summary>
+        [DescriptionAttribute("Any Health")]
+        AnyHealth,
+        /// <summary>
+        /// always display GPS SV's
+        /// </summary>
+        [DescriptionAttribute("Always")]
+        Always, 
+    }
+
+    /// <summary>
+    /// Unknown is last by position, so a new source added before it changes its value.
+    /// </summary>
+    public enum E_TrackingDataSource
+    {
+        // real GPS
+        [LocalizedDescription(StringID.Enum_Tracking_DirectGPSInput)]
+        GPS_Only = 0,
+        // real GPS + real IMU
+        [LocalizedDescription(StringID.Enum_Tracking_DirectGPSIMUInput)]
+        GPS_IMU,
+        // PC based simulator part of pilot program (navtest.cpp), may have a interface for small depositon calib result
+        [LocalizedDescription(StringID.Enum_Tracking_InternalSimulator)]
+        InternalSimulator,
+        // PC based flightlog/guidelog reply (flyback.cpp), can be part of pilot (navworks/winroute) or a stand alone tool (Logreplay)
+        [LocalizedDescription(StringID.Enum_Tracking_LogReplay)]
+        InternalLogReplay,
+        // mount post timing, generalized NMEA RMC (\win32\sm_rmc.cpp)
+        [DescriptionAttribute("External NMEA RMC")]
+        NMEA_RMC,
+        // connect fentenor NAV spreader CAN with external GPS, IMU (Win32\sm_CAN.cpp)
+        [DescriptionAttribute("External CAN")]
+        ExternalCAN,
+        // unknown
+        [LocalizedDescription(StringID.Global_Text_Unknown)]
+        Unknown,
+    }
+
+    /// <summary>
+    /// This list has no Unknown member, and its first four members share values with
+    /// E_TrackingDataSource, but from ExternalCAN on the two lists differ.
+    /// </summary>
+    public enum E_TrackingInputSelection
+    {
+        [LocalizedDescription(StringID.Enum_Tracking_GPSInput)]
+        GPS = 0,
+        [LocalizedDescription(StringID.Enum_Tracking_InternalSimulator)]
+        Simulator,
+        [LocalizedDescription(StringID.Enum_Tracking_LogReplay)]
+        LogReplay,
+        /// <summary>
+        /// NMEA_RMC is 3 here and 4 in E_TrackingDataSource, so casting between the two lists by
+        /// value maps to different members.
+        /// </summary>
+        [DescriptionAttribute("External NMEA RMC")]
+        NMEA_RMC,
+        [DescriptionAttribute("External CAN Replay")]
+        ExternalCAN,
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Fentenor.Enums;
+
+
+namespace Fentenor.Model
+{
+    /// <summary>
+    /// Internet and cloud reachability. Both start as UNTESTED with DateTime.MinValue, meaning no
+    /// connection has been seen yet.
+    /// </summary>
+    [Serializable]
+    public class CloudStatus : BaseObjectNonActive
+    {
+        public E_ConnectionStatus InternetConnectionActive = E_ConnectionStatus.UNTESTED;
+        public DateTime InternetConnectionLastConnected = DateTime.MinValue;
+        public E_ConnectionStatus CloudConnectionActive = E_ConnectionStatus.UNTESTED;
+        public DateTime CloudConnectionLastConnected = DateTime.MinValue;
+    }
+}

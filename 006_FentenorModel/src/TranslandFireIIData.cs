@@ -1,0 +1,34 @@
+using System;
+using Fentenor.Enums;
+
+namespace Fentenor.Model
+{
+    /// <summary>
+    /// Latest state reported by the fire-gate controller.
+    /// </summary>
+    [Serializable]
+    public class TranslandFireIIData : BaseObjectNonActive
+    {
+        /// <summary>
+        /// Clears only the live gate state. LastHeartbeat, DataIndex and the GPS speed flags keep
+        /// their values.
+        /// </summary>
+        public void Reset()
+        {
+            HeartBeating = false;
+            GateOpen = false;
+            AutoMode = false;
+            // This is the enum's zero value, which may differ from the Unknown used as the initial
+            // value below.
+            GateLevel = default(E_TranslandFireIILevel);
+        }
+        public DateTime LastHeartbeat { get; set; }
+        public int DataIndex { get; set; }
+        public E_TranslandFireIILevel GateLevel { get; set; } = E_TranslandFireIILevel.Unknown;
+        public bool GateOpen { get; set; } = false;
+        public bool AutoMode { get; set; } = false;
+        public bool GPSSpeed { get; set; } = false;
+        public bool ReflectedGPSSpeed { get; set; } = false;
+        public bool HeartBeating { get; set; } = false;
+    }
+}

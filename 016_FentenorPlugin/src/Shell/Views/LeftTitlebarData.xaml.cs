@@ -1,0 +1,16 @@
+namespace Fentenor.Plugin.Shell.Views {
+    
+    
+    /// <summary>
+    /// LeftTitlebarData
+    /// </summary>
+    public partial class LeftTitlebarData : global::System.Windows.Controls.StackPanel {
+        
+        /// <summary>
+        /// InitializeComponent must run first; btnMenuBar is unset until then.
+        /// </summary>
+        public LeftTitlebarData() {
+            InitializeComponent();
+        }
+    }
+}
