@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Fentenor.Localization.Utils;
 
 namespace Fentenor.Enums
 {

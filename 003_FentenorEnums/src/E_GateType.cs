@@ -1,4 +1,3 @@
-using Fentenor.Localization.Utils;
 
 namespace Fentenor.Enums
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Fentenor.Localization.Utils;
 
 namespace Fentenor.Enums
 {
