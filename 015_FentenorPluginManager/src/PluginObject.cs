@@ -16,6 +16,17 @@ namespace Fentenor.Plugin.Manager
         /// is included.
         /// </summary>
         public DateTime ModifiedDate { get; set; }
-        
+
+        /// <summary>
+        /// The values of Type, as the updater (008) reads them.
+        /// </summary>
+        public enum ModuleTypes
+        {
+            CorePlugins = 0,
+            LinkUnit = 1,
+            AuthorizeUnit = 2,
+            Falcon = 3,
+            Base = 4
+        }
     }
 }
