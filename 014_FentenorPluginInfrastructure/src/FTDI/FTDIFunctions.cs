@@ -201,7 +201,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                 if (_ftdiDeviceCount != 0)
                 {
                     FTD2XX_NET.FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTD2XX_NET.FTDI.FT_DEVICE_INFO_NODE[_ftdiDeviceCount];
-                    _ftStatus = _ftdi.GetDeviceList(ftdiDeviceList);
+                    _ftStatus = (E_FTDIStatus)_ftdi.GetDeviceList(ftdiDeviceList);
                     try
                     {
                         for (int i = 0; i < _ftdiDeviceCount; i++)
@@ -211,7 +211,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                             if (ftdiDeviceList[i].Description.Equals(DATA_CHANNEL) || ftdiDeviceList[i].Description.Equals("FT900 D2XX"))
                             {
                                 #region FT900 D2XX
-                                _ftStatus = _ftdi.OpenBySerialNumber(ftdiDeviceList[i].SerialNumber);
+                                _ftStatus = (E_FTDIStatus)_ftdi.OpenBySerialNumber(ftdiDeviceList[i].SerialNumber);
 
                                 #region Open by Serial Number
                                 // After a failed open the port is cycled, and the next try waits
@@ -222,7 +222,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                     _loggingService.SaveLogFile(logMessage, $"{logMessage} : FTDI Status: {_ftStatus.ToName()}.");
                                     if (tempConnectCount == 0)
                                     {
-                                        _ftStatus = _ftdi.CyclePort();
+                                        _ftStatus = (E_FTDIStatus)_ftdi.CyclePort();
                                         _connectCount = 1;
                                     }
                                 }
@@ -231,22 +231,22 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                     uint driverVersion = 0;
 
                                     //Default Baud speed is 921600 bps
-                                    _ftStatus = _ftdi.SetBaudRate(921600);
+                                    _ftStatus = (E_FTDIStatus)_ftdi.SetBaudRate(921600);
                                     // Each setting call overwrites _ftStatus, so the status
                                     // published after this block is that of InTransferSize alone;
                                     // the result of SetDeadmanTimeout is not kept. The line is set
                                     // to 8 data bits, 1 stop bit, no parity and RTS/CTS flow. The
                                     // 0x11 and 0x13 characters are used only with XON/XOFF flow
                                     // control.
-                                    _ftStatus = _ftdi.SetDataCharacteristics(FTD2XX_NET.FTDI.FT_DATA_BITS.FT_BITS_8, FTD2XX_NET.FTDI.FT_STOP_BITS.FT_STOP_BITS_1,
+                                    _ftStatus = (E_FTDIStatus)_ftdi.SetDataCharacteristics(FTD2XX_NET.FTDI.FT_DATA_BITS.FT_BITS_8, FTD2XX_NET.FTDI.FT_STOP_BITS.FT_STOP_BITS_1,
                                         FTD2XX_NET.FTDI.FT_PARITY.FT_PARITY_NONE);
-                                    _ftStatus = _ftdi.SetFlowControl(FTD2XX_NET.FTDI.FT_FLOW_CONTROL.FT_FLOW_RTS_CTS, 0x11, 0x13);
+                                    _ftStatus = (E_FTDIStatus)_ftdi.SetFlowControl(FTD2XX_NET.FTDI.FT_FLOW_CONTROL.FT_FLOW_RTS_CTS, 0x11, 0x13);
                                     // Read and write timeouts in milliseconds. A Read that reaches
                                     // 200 ms returns fewer bytes than asked, which ReadFrame
                                     // treats as a short read.
-                                    _ftStatus = _ftdi.SetTimeouts(200, 200);// Need RX/Tx Timeouts
-                                    _ftStatus = _ftdi.GetLibraryVersion(ref driverVersion);
-                                    _ftStatus = _ftdi.InTransferSize(256);// 256
+                                    _ftStatus = (E_FTDIStatus)_ftdi.SetTimeouts(200, 200);// Need RX/Tx Timeouts
+                                    _ftStatus = (E_FTDIStatus)_ftdi.GetLibraryVersion(ref driverVersion);
+                                    _ftStatus = (E_FTDIStatus)_ftdi.InTransferSize(256);// 256
                                     _ftdi.SetDeadmanTimeout(400);
 
                                     _connectCount = 1;//Prime equal to one... Or can never get above 1
@@ -278,7 +278,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                _loggingService.SaveLogFile(logMessage, $"{logMessage} : ");
                                 _eventAggregator.GetEvent<UpdateFTDIOnDemandEvent>().Publish();
                                 _connectCount++;
-                               _ftStatus = _ftdi.CyclePort();
+                               _ftStatus = (E_FTDIStatus)_ftdi.CyclePort();
                                _connectCount = 1;
 
                             }
@@ -290,7 +290,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                         _loggingService.SaveLogFile(logMessage, $"{logMessage} : Exception : {ex}.");
                         if (tempConnectCount == 0) //Each attempt after wait...
                         {
-                            _ftStatus = _ftdi.CyclePort();
+                            _ftStatus = (E_FTDIStatus)_ftdi.CyclePort();
                             _connectCount = 1;
                         }
                     }
@@ -343,7 +343,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                     // The port is cycled even though this path opened nothing. The count is then
                     // set to 1, so the next attempt waits five calls.
                     _connectCount++;
-                    _ftStatus = _ftdi.CyclePort();
+                    _ftStatus = (E_FTDIStatus)_ftdi.CyclePort();
 
                     _connectCount = 1;//Each attempt after wait...
                 }
@@ -423,7 +423,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
             try
             {
                 _eventAggregator.GetEvent<FTDI_Tx_DataEvent>().Publish(byteArray);
-                _ftStatus = _ftdi.Write(byteArray, byteArray.Length, ref _bytesWritten);
+                _ftStatus = (E_FTDIStatus)_ftdi.Write(byteArray, byteArray.Length, ref _bytesWritten);
 
             }
 
@@ -483,7 +483,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                         }
 
                         uint totalBytes = 0;
-                        var temporaryStatus = _ftdi.Read(ftdiByteArray, receivedBytes, ref totalBytes);
+                        var temporaryStatus = (E_FTDIStatus)_ftdi.Read(ftdiByteArray, receivedBytes, ref totalBytes);
                         UpdateFTStatusAndPublish(temporaryStatus);
 
                         // 0x5E is the '^' start byte. If the only byte left from a short read is a
@@ -538,7 +538,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
         private void FtdiActiveTick(object sender, System.EventArgs e)
         {
             uint driverVersion = 0;
-            _ftStatus = _ftdi.GetDriverVersion(ref driverVersion);
+            _ftStatus = (E_FTDIStatus)_ftdi.GetDriverVersion(ref driverVersion);
             UpdateFTStatusAndPublish(_ftStatus);
 
             if (_ftStatus == E_FTDIStatus.Ok)
@@ -655,7 +655,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                 var infoTypeId = (E_InfoToWindowsTypeID)dataPacket.FTDI_TypeID;
                                                 switch (infoTypeId)
                                                 {
-                                                    case E_InfoToWindowsTypeID.VersionInfo:
+                                                    case E_InfoToWindowsTypeID.FTDIVersion:
                                                         // The payload length decides the format: 5 bytes are
                                                         // a text version, 7 bytes a numeric one, and any
                                                         // other length goes out as odd data.
@@ -722,7 +722,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
                                                         break;
 
-                                                    case E_InfoToWindowsTypeID.CANDebugInformation:
+                                                    case E_InfoToWindowsTypeID.CANStatus:
                                                         //RX CAN data
                                                         if (dataPacket.FTDI_PayloadSize > 0)
                                                         {
@@ -730,7 +730,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                             _eventAggregator.GetEvent<FTDI_Rx_CANStatusEvent>().Publish(canStatus);
                                                         }
                                                         break;
-                                                    case E_InfoToWindowsTypeID.ADSBWindowsInfo:
+                                                    case E_InfoToWindowsTypeID.ADSB_IN_Data:
                                                         if (dataPacket.FTDI_PayloadSize > 0)
                                                         {
                                                             if (dataPacket.FTDI_PayloadList.Count > 0)
@@ -777,13 +777,13 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         _loggingService.SaveLogFile(logMessage, $"{logMessage} ");
                                                         break;
 
-                                                    case E_InfoToWindowsTypeID.TriggerCurrentLocationPacket:
+                                                    case E_InfoToWindowsTypeID.CurrentLocationFilteringAck:
                                                         if (dataPacket.FTDI_PayloadSize == 0)
                                                         {
                                                             _eventAggregator.GetEvent<FTDI_Rx_ADSBCurrentLocationAckEvent>().Publish();
                                                         }
                                                         break;
-                                                    case E_InfoToWindowsTypeID.TriggerLatLonDelta:
+                                                    case E_InfoToWindowsTypeID.LatLonDeltaAck:
                                                         if (dataPacket.FTDI_PayloadSize == 0)
                                                         {
                                                             _eventAggregator.GetEvent<FTDI_Rx_ADSBLatLonDeltaAckEvent>().Publish();
@@ -791,7 +791,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         break;
                                                     case E_InfoToWindowsTypeID.LogEventToFTDI:
                                                         break;
-                                                    case E_InfoToWindowsTypeID.FilterAck:
+                                                    case E_InfoToWindowsTypeID.FilterADSBMessageAck:
                                                         if (dataPacket.FTDI_PayloadSize > 0)
                                                         {
                                                             _eventAggregator.GetEvent<FTDI_Rx_ADSBFilterAckEvent>().Publish(dataPacket.FTDI_PayloadList.ToArray()[1]);
@@ -807,7 +807,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         string canDebug = System.Text.Encoding.Default.GetString(dataPacket.FTDI_PayloadList.ToArray());
                                                         _eventAggregator.GetEvent<FTDI_Rx_DebugStringEvent>().Publish(canDebug);
                                                         break;
-                                                    case E_InfoToWindowsTypeID.CANSimConfigAck:
+                                                    case E_InfoToWindowsTypeID.CANFilterAck:
                                                         _eventAggregator.GetEvent<FTDI_Rx_CANFilterAckEvent>().Publish();
                                                         break;
                                                 }
@@ -3225,7 +3225,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                 // The result of SetEventNotification is published as the link status, and the
                 // worker starts whatever that result is.
-                UpdateFTStatusAndPublish(_ftdi.SetEventNotification(1, _receivedDataEvent));
+                UpdateFTStatusAndPublish((E_FTDIStatus)_ftdi.SetEventNotification(1, _receivedDataEvent));
 
                 // DoWork runs on a thread-pool thread, and since ReadFrame never returns, that
                 // thread stays taken for the life of the process.
