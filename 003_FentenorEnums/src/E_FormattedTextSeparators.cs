@@ -12,6 +12,16 @@ namespace Fentenor.Enums {
 		/// The description holds two percent signs.
 		/// </summary>
 		[Description( "%%" )]
-		PercentGap = 2
+		PercentGap = 2,
+		Undefined = 3,
+		SPACE = 4,
+		CommasWithForcedUnits = 5,
+		None = 6,
+		Plain = 7,
+		NoSpaceBetweenValueAndUnits = 8,
+		TimeSeparatorColon = 9,
+		SpacedEqualSign = Equal,
+		space = SPACE,
+		none = None
 	}
 }

@@ -7,5 +7,7 @@ namespace Fentenor.Enums {
 		_16ths,
 		_8ths,
 		_4ths,
+		NoMinimum,
+		LimitToHalf,
 	}
 }

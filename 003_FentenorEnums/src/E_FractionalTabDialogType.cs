@@ -12,6 +12,15 @@ namespace Fentenor.Enums
         ElectricGateNoJamDeadband, //dac counts - Gate Level Tab
         GateMinOpLevelThirtySecond,  //Gate Screen
         GateMaxOpLevelThirtySecond,  //Gate Screen
-        IF2_3GateTarget
+        IF2_3GateTarget,
+        AppFlowControlRateSensitivity,
+        DevicesDryGateMin,
+        DevicesDryGateMax,
+        DevicesDryGateSensitivity,
+        IntelliFlowDryGateMin,
+        IntelliFlowDryGateMax,
+        AppFlowControlMax,
+        TLDryGate_TL,
+        TLDryGate_WDD
     }
 }

@@ -7,5 +7,7 @@ namespace Fentenor.Enums
     {
         Linear = 0,
         Rotary,
+        DIGITAL_CW,
+        Display,
     }
 }

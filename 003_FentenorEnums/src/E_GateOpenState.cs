@@ -9,5 +9,11 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_Latched")] Latched = 0,
         [LocalizedDescription("Global_Text_Open")] Open,
         [LocalizedDescription("Enum_Gate_Soft")] Soft,
+        [LocalizedDescription("Global_Text_Closed")]
+        Closed,
+        Operated,
+        AUTORUN,
+        GateOppeningUp,
+        GateClosing,
     }
 }

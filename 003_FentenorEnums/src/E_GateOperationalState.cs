@@ -10,5 +10,6 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_Automatic")] Automatic = 0,
         [LocalizedDescription("Enum_Gate_FaultTimeout")] TimeoutMode,
         [LocalizedDescription("Enum_Gate_UserTimeout")] ManualTimeoutMode,
+        NORMAL,
     }
 }

@@ -8,5 +8,6 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription("Enum_Gate_Normal")] Normal = 0,
         [LocalizedDescription("Enum_Gate_Reversed")] Reversed = 1,
+        HEDB = 2,
     }
 }

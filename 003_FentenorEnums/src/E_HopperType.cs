@@ -10,5 +10,14 @@ namespace Fentenor.Enums
 		[LocalizedDescription("Enum_Hopper_FalconFlowmeter")]          FalconFlowmeter,
 		[LocalizedDescription("Enum_Hopper_IF2Flowmeter")]          IF2Flowmeter,
 		[LocalizedDescription("Enum_Hopper_ReabeHopperGauge")]          ReabeHopperGauge,
+		HopperType1,
+		HopperType2,
+		NoTrainsitHopper,
+		FentenorIF2Injection,
+		ReabeK6,
+		HopperVolumeOnly,
+		Falcon_Pro_IF1_IF2,
+		IntelliFlow3_IF2_IF3,
+		FalconHopperFlowmeter = FalconFlowmeter,
 	}
 }

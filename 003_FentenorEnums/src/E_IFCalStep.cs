@@ -12,5 +12,9 @@ namespace Fentenor.Enums
         MinCurrents,        //Pending E_CommCommand.CAL_MIN_CURRENTS cmd reply
         RateGains,          //Pending E_CommCommand.CAL_RATES cmd reply
         ConfigTest,         //Pending E_CommCommand.CAL_CONFIG cmd reply
+        FULL_OPEN_TUNING,
+        HALF_OPEN_TUNING,
+        CLOSED_TUNING,
+        OVER_CLOSED_TUNING,
     }
 }

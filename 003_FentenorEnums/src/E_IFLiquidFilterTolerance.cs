@@ -19,5 +19,28 @@ namespace Fentenor.Enums
 		[Description("40%")]        Percent_40,	// 40%
 		[Description("45%")]        Percent_45,	// 45%
 		[Description("50%")]        Percent_50,	// 50%
+		Maximum,
+		EpCalciumArsenate,
+		U46Azinphosmethyl,
+		U46LargeScreen,
+		Y46QWPowderChalk,
+		MOInline,
+		Y8070ScreenMagnetic,
+		Y804080Inline,
+		MOBreakaway,
+		Center3Way,
+		FloodJet,
+		U46OptionalScreen,
+		Minimum,
+		NineteenPercent,
+		EighteenPercent,
+		SeventeenPercent,
+		SixteenPercent,
+		FifteenPercent,
+		FourteenPercent,
+		ThirteenPercent,
+		TwelvePercent,
+		ElevenPercent,
+		TenPercent,
 	}
 }

@@ -34,6 +34,10 @@ namespace Fentenor.Enums
         /// Unknown at 15 stands for any state code the device sends that is not listed above.
         /// </summary>
         [LocalizedDescription("Enum_State_UnknownState")]                       Unknown,                 //15 Unknown state received from device
+        WAIT,
+        Applying,
+        Running_Eclipse,
+        Running,
 #endregion
 	}
 

@@ -9,5 +9,7 @@ namespace Fentenor.Enums
 	{
 		[Description("CPS")] CPS = 0,
         [Description("IRS")] IRS = 1,
+        ORIENTATION = 2,
+        POSITION = 3,
 	}
 }

@@ -10,5 +10,7 @@ namespace Fentenor.Enums
         /// </summary>
         [Description("Type 1")] SiliconSensing = 0,
         [Description("Type 2")] MTi = 1,
+        SMI330 = 2,
+        Elvonor = 3,
     }
 }

@@ -109,5 +109,6 @@ namespace Fentenor.Enums
         /// </summary>
         DF_CHKSUM = 0xA6,
         NotUsed167 = 0xA7,
+        IRS_MTi_DFLASH_SECT_B_SENSOR_CHECK = 0xA8,
     }
 }

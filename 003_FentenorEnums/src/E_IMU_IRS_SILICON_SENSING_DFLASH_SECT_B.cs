@@ -141,5 +141,6 @@ namespace Fentenor.Enums
         NotUsed227 = 0xE3,
         NotUsed228 = 0xE4,
         NotUsed229 = 0xE5,
+        IRS_SSNTC_DFLASH_SECT_B_SENSOR_CHECK = 0xE6,
     }
 }

@@ -19,5 +19,7 @@ namespace Fentenor.Enums
         FilterADSBMessageAck = 0x0B,   // Acknowledgement of message filtering-acknowledgment happens only after an update to data so no artificial heartbeat.
         DebugString = 0x0C,   // a String that should be sent to the Debug/Data Window. 
         CANFilterAck = 0x0D,   // Acknowledgement we processed the CAN Filter Command sent to us 
+        PowerReset = 0x0E,
+        LogEventToFTDI = 0x0F,
     }
 }

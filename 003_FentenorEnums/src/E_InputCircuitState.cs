@@ -9,5 +9,10 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Circuit_HighOpenCircuit")]  High_OpenCircuit = 1,
         [LocalizedDescription("Enum_Circuit_LowClosedCircuit")]  Low_ClosedCircuit = 0,
         [LocalizedDescription("Enum_State_NotYetReported")]  Unknown = 2,
+        Off = 3,
+        Invalid = 4,
+        On = 5,
+        IC_LOW = Low_ClosedCircuit,
+        IC_UNDEFINED = Unknown,
     }
 }

@@ -10,5 +10,8 @@ namespace Fentenor.Enums
         [Description("Default")]  Default = 0,
         [Description("Inclusion Only")]  InclusionOnly = 1,
         [Description("Exclusion Only")]  ExclusionOnly = 2,
+        RunTimeType = 3,
+        AssignmentDataType = 4,
+        ClockwiseIsWaterType = 5,
     }
 }

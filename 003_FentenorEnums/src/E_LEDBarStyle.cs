@@ -14,6 +14,11 @@ namespace Fentenor.Enums
 
         [LocalizedDescription("Enum_Lightbar_Motion")]  Motion  ,// chasing LED
         [Description("used to detect initial data needing to update")] // not to be transmitted over serial line
-        Unknown
+        Unknown,
+        Progressive,
+        Flashing,
+        Scaled,
+        One,
+        Two
     }
 }

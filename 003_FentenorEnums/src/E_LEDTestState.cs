@@ -8,5 +8,10 @@ namespace Fentenor.Enums
         Stop = 0,
         Play = 1,
         Pause = 2,
+        UnKnown = 3,
+        Start = 4,
+        Off = 5,
+        Stopped = Stop,
+        Started = Play,
     }
 }

@@ -8,5 +8,8 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enums_LatLon_Degrees")]  Degrees = 0,
         [LocalizedDescription("Enums_LatLon_DegreesMinutes")]  DegreesMinutes = 1,
         [LocalizedDescription("Enums_LatLon_DegreesMinutesSeconds")]  DegreesMinutesSeconds = 2,
+        DECIMAL_FHD = 3,
+        DEGREE_DMH = 4,
+        PPM = 5,
     }
 }

@@ -20,5 +20,12 @@ namespace Fentenor.Enums
         Left_Underline = 9,//*
         AB_Prime_Underline = 10,//*
         WaitC = 11,      //* 
+        eLBSNH_A = 12,
+        eLBSNH_DrivingToPacking = 13,
+        eLBSNH_EndsWithPackingLine = 14,
+        eLBSNH_Offset1 = 15,
+        eLBSNH_OffsetAndEndPacking = 16,
+        Neutral = 17,
+        Idle = 18,
     }
 }

@@ -10,5 +10,9 @@ namespace Fentenor.Enums
         [Description("Unknown")]  Unknown = -1,
         [LocalizedDescription("Enum_Lightbar_Standard")]  Standard = 0,
         [LocalizedDescription("Enum_Lightbar_NoChasing")]  NoZoops = 1,
+        PatternA = 2,
+        PatternB = 3,
+        SixZoop = 4,
+        FourZoop = 5,
     }
 }

@@ -10,5 +10,8 @@ namespace Fentenor.Enums
         [Description("Unknown")]  Unknown = -1,
         [LocalizedDescription("Enum_Lightbar_Standard")]  Standard = 0,
         [LocalizedDescription("Enum_Lightbar_NoChasing")]  NoZoops = 1,
+        Profile1 = 2,
+        Profile2 = 3,
+        FourColor = 4,
     }
 }

@@ -7,5 +7,8 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription("Enum_Fraction_ExpandedFractionsEx")]  Expanded = 0,
         [LocalizedDescription("Enum_Fraction_ReducedFractionsEx")]  Reduced = 1,
+        AsAFraction = 2,
+        AsDecimal = 3,
+        Span53 = 4,
     }
 }

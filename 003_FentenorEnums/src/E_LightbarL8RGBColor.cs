@@ -22,5 +22,18 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_DimOrange")]  HalfOrange = 10,
         [LocalizedDescription("Global_Text_DimBlue")]  HalfBlue = 11,
         [LocalizedDescription("Global_Text_DimPurple")]  HalfPurple = 12,
+        Violet = 13,
+        [LocalizedDescription("Global_Text_DarkGreen")]
+        DarkGreen = 14,
+        [LocalizedDescription("Global_Text_LightBlue")]
+        LightBlue = 15,
+        Teal = 16,
+        [LocalizedDescription("Global_Text_DarkGray")]
+        DarkGray = 17,
+        [LocalizedDescription("Global_Text_Gray")]
+        Gray = 18,
+        [LocalizedDescription("Global_Text_Gold")]
+        Gold = 19,
+        Amber = 20,
     }
 }

@@ -10,5 +10,10 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Lightbar_BothBarsCentered")]  Anded = 2,
         [LocalizedDescription("Enum_Lightbar_AlwaysOn")]  AlwaysOn = 3,
         [LocalizedDescription("Enum_Lightbar_AlwaysOff")]  AlwaysOff = 4,
+        LVL_0 = 5,
+        LVL_1 = 6,
+        LVL_2 = 7,
+        LVL_4 = 8,
+        LVL_3 = 9,
     }
 }

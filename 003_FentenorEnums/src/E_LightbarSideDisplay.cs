@@ -7,5 +7,6 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription("Enum_Info_Blank")]  None = 0,
         [LocalizedDescription("Enum_Info_AgLaserHeight")]  AgLaserHeight = 1,
+        GDI = 2,
     }
 }

@@ -9,5 +9,9 @@ namespace Fentenor.Enums
         Exit = 0x01,
         Crossing = 0x02,
         NoChange = 0x03,
+        Sad = 0x04,
+        SmileToFrown = 0x05,
+        Smile = 0x06,
+        Stop = 0x07,
     }
 }

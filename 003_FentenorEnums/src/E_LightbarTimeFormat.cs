@@ -7,5 +7,8 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription("Enum_Time_12Hour")]  Time12Hour = 0,
         [LocalizedDescription("Enum_Time_24Hour")]  Time24Hour = 1,
+        MinutesSeconds = 2,
+        SecondsOnly = 3,
+        eTF_h_mm = 4,
     }
 }

@@ -13,6 +13,9 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_On")]
         On = 1,
         [LocalizedDescription("Enum_Virtual_AutoWhenNoL8")]
-        Auto = 2
+        Auto = 2,
+        Vir_Color_Only = 3,
+        Vir_Combo = 4,
+        Vir_Text_Only = 5
     }
 }

@@ -17,5 +17,14 @@ namespace Fentenor.Enums
         Outer = 3,
         [LocalizedDescription("Enum_Virtual_AllTextFields")]
         All = 4,
+        CustomOption = 5,
+        TextDisplayOption = 6,
+        AltOptions = 7,
+        ReverseCentsOnly = 8,
+        Run_Left = 9,
+        Run_Right = 10,
+        SpeedAppPer_Mile = 11,
+        SpeedAppPer_Hr = 12,
+        SpeedAppPer_Sec = 13,
     }
 }

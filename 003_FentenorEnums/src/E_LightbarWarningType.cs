@@ -8,6 +8,9 @@ namespace Fentenor.Enums
     {
         None,
         Blink,
-        Blank
+        Blank,
+        FLASH_LIMITED,
+        FLASH_UNLIMITED,
+        NO_FLASH = None
     }
 }

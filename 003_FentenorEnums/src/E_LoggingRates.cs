@@ -27,5 +27,9 @@ namespace Fentenor.Enums
         Hz1 = 100,
         [LocalizedDescription("Enum_Rate_PointsPerSecond0_5")]
         Hz0_5 = 200,
+        TWELVE_HZ = 201,
+        FIFTEEN_HZ = 202,
+        TWENTY_FOUR_HZ = 203,
+        FORTY_HZ = 204,
     }
 }

@@ -26,6 +26,17 @@ namespace Fentenor.Enums
         /// None has no label, and it is last, so its value is 7 rather than zero and it is not the
         /// default.
         /// </summary>
-        None
+        None,
+        TankPush,
+        ReturnToIdle,
+        Nonspraying,
+        TankFlush,
+        AutoRtn,
+        AerialWash,
+        OpenAJob,
+        NewJob,
+        QuickSettings,
+        MainSetup,
+        ApplicationComingSoon
     }
 }

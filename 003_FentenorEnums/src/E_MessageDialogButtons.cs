@@ -14,6 +14,17 @@ namespace Fentenor.Enums
         YesNoBackCancel,
         YesNoMinimize,
         ReplaceReplaceAllSkipSkipAll,
-        RenameOverwriteCancel
+        RenameOverwriteCancel,
+        None,
+        Yes,
+        OK_TwoButtons,
+        Default,
+        SaveCancel,
+        Close,
+        ContinueCancel,
+        OK = Ok,
+        NONE = None,
+        OkOnly = Ok,
+        OKCANCEL = OkCancel
     }
 }

@@ -19,6 +19,11 @@ namespace Fentenor.Enums
         Skip,
         SkipAll,
         Rename,
-        Overwrite
+        Overwrite,
+        ReplaceDuplicate,
+        ImportUnique,
+        ImportAll,
+        CancelImport,
+        OK = Ok
     }
 }

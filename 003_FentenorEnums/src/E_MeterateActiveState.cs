@@ -13,5 +13,16 @@ namespace Fentenor.Enums
         AutomaticMode = 1,
         [LocalizedDescription("Enum_State_NotSet")]
         NotSet = 2,
+        OPENED = 3,
+        CLOSED = 4,
+        MeterateActive = 5,
+        eMA_On = 6,
+        On = 7,
+        Metering = 8,
+        Enabled = 9,
+        Disabled = 10,
+        FeatheringOrSlopingMode = 11,
+        Active = 12,
+        Automatic = AutomaticMode,
     }
 }

@@ -10,6 +10,8 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Meterate_SetArmatureRPM")]
         SetArmatureRPM,
         [LocalizedDescription("Enum_Meterate_SetRotorRPM")]
-        SetRotorRPM
+        SetRotorRPM,
+        CHANGE_ARMATURE_IP_DOT_ZERO,
+        CHANGE_ROTOR_RPM_IP_2_DOT_O
     }
 }

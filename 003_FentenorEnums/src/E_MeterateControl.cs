@@ -12,5 +12,12 @@ namespace Fentenor.Enums
         UserValues = 0,
         [LocalizedDescription("Enum_Meterate_CalculatedRPM")]
         CalculatedRPM = 1,
+        DryNone = 2,
+        CONTINUOUS = 3,
+        CALIBRATION = 4,
+        eMC_Auto = 5,
+        On = 6,
+        AutomaticApplicationRate = 7,
+        User = UserValues,
     }
 }

@@ -12,6 +12,7 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Meterate_RPMTooHigh")]
         TooHigh,
         [LocalizedDescription("Enum_Meterate_RPMTooLow")]
-        TooLow
+        TooLow,
+        LessThanZero
     }
 }

@@ -10,6 +10,8 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Meterate_EnterArmToRotorRatio")]
         EnterArmatureToRotorRatio,
         [LocalizedDescription("Enum_Meterate_CalcArmToRotorRatio")]
-        CalculateArmatureToRotorRatio
+        CalculateArmatureToRotorRatio,
+        CHANGE_CONTROL_RATIO,
+        CHANGE_CONTROL_RATIO_ONLY
     }
 }

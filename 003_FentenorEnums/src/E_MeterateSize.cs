@@ -11,5 +11,8 @@ namespace Fentenor.Enums
         Meterate38 = 0,
         [LocalizedDescription("Enum_Meterate_Meterate41")]
         Meterate41 = 1,
+        SmallCleanout = 2,
+        SMALL = 3,
+        BIG = 4,
     }
 }

@@ -14,6 +14,15 @@ namespace Fentenor.Enums
         [Description("AU7000")]
         AU7000,
         [Description("AU6539")]
-        AU6539
+        AU6539,
+        Standard,
+        SprayingSystems,
+        Wetting,
+        CP_HASH,
+        CENTRIFUGAL,
+        HYDRAULIC,
+        OTHER,
+        ROTARY,
+        RVG100
     }
 }

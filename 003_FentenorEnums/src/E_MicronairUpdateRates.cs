@@ -10,6 +10,8 @@ namespace Fentenor.Enums
         [Description("1 Second")]
         OneSecond,
         [Description("5 Seconds")]
-        FiveSeconds
+        FiveSeconds,
+        HI,
+        LO
     }
 }

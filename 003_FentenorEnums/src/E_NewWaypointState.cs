@@ -16,6 +16,13 @@ namespace Fentenor.Enums
         Name,
         CanadianEntry,
         CanadianType,
-        CanadianName
+        CanadianName,
+        LatitudeLongitudeMetric,
+        StatuteComplete,
+        MetricTypeSelection,
+        Idle = none,
+        Normal = none,
+        State0Off = none,
+        NewWaypointLatitudeSet = Longitude
     }
 }

@@ -11,6 +11,7 @@ namespace Fentenor.Enums
         [Description("Connecting")]
         Connecting,
         [Description("Connected")]
-        Connected
+        Connected,
+        ByGPS
     }
 }

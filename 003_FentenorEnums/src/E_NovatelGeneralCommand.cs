@@ -12,6 +12,13 @@ namespace Fentenor.Enums
         [Description("Elevation")]
         Elevation,
         [Description("Track SV")]
-        TrackSV
+        TrackSV,
+        [Description("Follow System")]
+        FOLLOW_SYSTEM,
+        [Description("RTK")]
+        RTK,
+        [Description("SBAS")]
+        SBAS,
+        Unused = 0
     }
 }

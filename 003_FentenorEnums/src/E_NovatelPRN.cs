@@ -254,6 +254,7 @@ namespace Fentenor.Enums
         [Description("PRN 201")]
         PRN201 = 201,
         [Description("PRN 202")]
-        PRN202 = 202
+        PRN202 = 202,
+        NotSelected = Any
     }
 }

@@ -35,5 +35,6 @@ namespace Fentenor.Enums
         TrackSVNAVIC,
         [Description("Track SV SBAS")]
         TrackSVSBAS,
+        Idle
     }
 }

@@ -334,6 +334,26 @@ namespace Fentenor.Enums
        /// This is the last member, so adding new entries here leaves every existing value
        /// unchanged.
        /// </summary>
-       FlexPatternQuickTrackXTotalSwaths
+       FlexPatternQuickTrackXTotalSwaths,
+       DevicesBoomsSensingPort1Offset,
+       DevicesBoomsSensingPort2Offset,
+       Advanced_Flow_Primary_FlowLitersMin,
+       Advanced_Flow_Primary_FlowPGGall,
+       Advanced_Flow_Primary_TankPressure,
+       Advanced_Flow_Primary_TankPGPress,
+       Advanced_Flow_Primary_FlowPGPLTotal,
+       Advanced_Flow_Primary_FlowPPGRotation,
+       Advanced_Flow_Primary_ZCalcFactor,
+       Applications_Flex_SwathsPerPass,
+       Service_AIMMS_CPSHardwareVer1,
+       Service_AIMMS_IRSHardwareVer1,
+       Speed2,
+       BackToBackMulti,
+       EstimatedFlowRateDryGate,
+       EverySpeedDryGate,
+       K_Factor_IntelliFlow3,
+       ApplicationHeight = FlowApplicationHeight,
+       ApplicationHeightTolerance = FlowApplicationHeightTolerance,
+       TargetApplicationRateDryGate = FlowDryGateTargetApplicationRate
     }
 }

@@ -201,6 +201,7 @@ namespace Fentenor.Enums
         [Description("Virgin Islands")]
         VirginIslands,
         [Description("Samoa")]
-        Samoa
+        Samoa,
+        NA = Error
     }
 }

@@ -29,7 +29,8 @@ namespace Fentenor.Enums
         A1NM,
 
         [Description("Unknown")]
-        Unknown
+        Unknown,
+        NA = Error
     }
 
 }

@@ -32,7 +32,8 @@ namespace Fentenor.Enums
         [Description("Unknown")]
         Unknown,
         [Description("Synchronized Red Lighting")]
-        SynchronizedRedLighting
+        SynchronizedRedLighting,
+        NA = Error
     }
 
 }

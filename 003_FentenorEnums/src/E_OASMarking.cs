@@ -24,7 +24,8 @@ namespace Fentenor.Enums
         [Description("Unknown")]
         Unknown = 5,
         [Description("White Paint Only")]
-        WhitePaintOnly = 6
+        WhitePaintOnly = 6,
+        NA = Error
     }
 
 }

@@ -13,7 +13,8 @@ namespace Fentenor.Enums
         [Description("Verified")]
         Verified,
         [Description("Unverified")]
-        Unverified
+        Unverified,
+        NA = Error
     }
 
 }

@@ -29,6 +29,7 @@ namespace Fentenor.Enums
         A1000,
 
         [Description("Unknown")]
-        Unknown
+        Unknown,
+        NA = Error
     }
 }

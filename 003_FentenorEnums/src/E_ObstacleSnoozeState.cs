@@ -10,6 +10,8 @@ namespace Fentenor.Enums
         AwaitingSnooze30,
         AwaitingSnooze1min,
         AwaitingSnooze5min,
-        Snoozing
+        Snoozing,
+        NotSnoozed = None,
+        Snooze30Active = Snoozing
     }
 }

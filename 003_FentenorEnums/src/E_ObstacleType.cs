@@ -10,6 +10,8 @@ namespace Fentenor.Enums
         [Description("Point")]
         Point = 0,
         [Description("Line Segment")]
-        LineSegment = 1
+        LineSegment = 1,
+        Obstacle = Point,
+        PointObstacle = Point
     }
 }

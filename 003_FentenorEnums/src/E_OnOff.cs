@@ -10,6 +10,7 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_Off")]
         Off = 0,
         [LocalizedDescription("Global_Text_On")]
-        On = 1
+        On = 1,
+        OFF = Off
     }
 }

@@ -19,6 +19,12 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Orient_ToPort")]
         Port = 4,
         [LocalizedDescription("Enum_Orient_ToStarboard")]
-        Starboard = 5
+        Starboard = 5,
+        North = Nose,
+        South = Tail,
+        Up = Sky,
+        Down = Ground,
+        West = Port,
+        East = Starboard
     }
 }

@@ -7,6 +7,10 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Pattern_Left")]
         Left = 0,
         [LocalizedDescription("Enum_Pattern_Right")]
-        Right = 1
+        Right = 1,
+        TrackBased = Left,
+        AntiTrackBased = Right,
+        Up = Left,
+        Down = Right
     }
 }

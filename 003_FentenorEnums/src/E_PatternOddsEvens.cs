@@ -7,6 +7,8 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Pattern_SwathLinesOdd")]
         Odds = 0,
         [LocalizedDescription("Enum_Pattern_SwathLinesEven")]
-        Evens = 1
+        Evens = 1,
+        Left = Evens,
+        Normal = Odds
     }
 }

@@ -400,6 +400,222 @@ namespace Fentenor.Enums
         /// without a clash.
         /// </summary>
         [Description("Test Data")]
-        TestData = 999
+        TestData = 999,
+
+        SCR_OPEN_PERIMETER_TIME = 135,
+
+        SCR_OPEN_TIME = 136,
+
+        SCR_COMPASS = 137,
+
+        SCR_ALTITUDE = 138,
+
+        SCR_AREA = 139,
+
+        SCR_ASPECT_RATIO = 140,
+
+        SCR_BATTERY = 141,
+
+        SCR_BATTERY_VOLTAGE = 142,
+
+        SCR_BOOM_HEIGHT_CAG = 143,
+
+        SCR_BOOM_HEIGHT_HAG = 144,
+
+        SCR_BOOM_HEIGHT_RADAR = 145,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC = 146,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC2 = 147,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC3 = 148,
+
+        SCR_BOOM_HEIGHT = 149,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC4 = 150,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC5 = 151,
+
+        SCR_BOOM_HEIGHT_ULTRASONIC6 = 152,
+
+        SCR_LIDAR_HEIGHT = 153,
+
+        SCR_BROADHERBICIDE = 154,
+
+        SCR_BROADHERBICIDE_RATE = 155,
+
+        SCR_BULK_FERT = 156,
+
+        SCR_CAG_SETTING = 157,
+
+        SCR_CHEM_CALIBRATION = 158,
+
+        SCR_CHEM = 159,
+
+        SCR_CHEM_2 = 160,
+
+        SCR_INCLINE = 161,
+
+        SCR_MOID = 162,
+
+        SCR_LIQFERTILIZER = 163,
+
+        SCR_LIQFERTILIZER_RATE = 164,
+
+        SCR_DIFF_AGE = 165,
+
+        SCR_DISTANCE = 166,
+
+        SCR_DRIFT = 167,
+
+        SCR_EMPTY_TIME = 168,
+
+        SCR_FUEL = 169,
+
+        SCR_HDOP = 170,
+
+        SCR_HOPPER_RATE = 171,
+
+        SCR_INFO_ALT = 172,
+
+        SCR_INFO_ALT2 = 173,
+
+        SCR_PACKET = 174,
+
+        SCR_PITCH = 175,
+
+        SCR_RESPONSETIME = 176,
+
+        SCR_ROLL = 177,
+
+        SCR_SPEED = 178,
+
+        SCR_SPEED_ZONE = 179,
+
+        SCR_SPEED_ROLL_TIMING = 180,
+
+        SCR_STALL_SPEED = 181,
+
+        SCR_STALL_SPEED_90 = 182,
+
+        SCR_THROUGHPUT = 183,
+
+        SCR_DRONE_PRODUCTION = 184,
+
+        SCR_DRONE_PRODUCTION_2 = 185,
+
+        SCR_TOLERANCE = 186,
+
+        SCR_TP_TIMING = 187,
+
+        SCR_VELOCITY = 188,
+
+        SCR_TEMPERATURE = 189,
+
+        DASHBOARD_GROUP = 190,
+
+        DASHBOARD_LEVEL = 191,
+
+        SCR_PDOP = 192,
+
+        FLOW_RATE_GROUP = 193,
+
+        SCR_DUAL_CAL = 194,
+
+        SCR_FERTILIZER = 195,
+
+        SCR_FERTILIZER_2 = 196,
+
+        SCR_ELAPSED_TIME = 197,
+
+        SCR_PDOP_SETTINGS = 198,
+
+        SCR_JOB_TOTAL = 199,
+
+        SCR_SPREADER_SPEED = 200,
+
+        SCR_SPREADER_SPEED_2 = 201,
+
+        SCR_STEERING_ENGINE_PWM = 202,
+
+        SCR_SPREADER_WIDTH = 203,
+
+        SCR_DISPERSION_MATERIAL = 204,
+
+        SCR_DISPERSION_MATERIAL_RATE = 205,
+
+        COMPASS_GROUP = 206,
+
+        SCR_SPREADER_OVERLAP = 207,
+
+        SCR_COLUMN_HOPPER = 208,
+
+        SCR_COLUMN_RATE = 209,
+
+        SCR_COLUMN_BATTERY = 210,
+
+        BROADHERBICIDE_CALIBRATION_GROUP = 211,
+
+        BROADHERBICIDE_RATE_CALIBRATION_GROUP = 212,
+
+        FERTILIZER_CALIBRATION_GROUP = 213,
+
+        FERTILIZER_CALIBRATION_GROUP_2 = 214,
+
+        LIQUIDFERTILIZER_RATE_CALIBRATION_GROUP = 215,
+
+        DISPERSIONMATERIAL_RATE_CALIBRATION_GROUP = 216,
+
+        HOPPER_CALIBRATION_GROUP = 217,
+
+        SCR_SOC = 218,
+
+        SCR_AIRCRAFT_SPEED = 219,
+
+        SCR_DEVIATION_FROM_RECORDED_DOSE = 220,
+
+        SCR_TARGET_DOSE = 221,
+
+        SCR_RECORDED_DOSE = 222,
+
+        SCR_WIND_SPEED = 223,
+
+        SCR_WIND_DIRECTION = 224,
+
+        SCR_TANK_LEVEL = 225,
+
+        SCR_TANK_LEVEL_2 = 226,
+
+        SCR_PRESSURE = 227,
+
+        SCR_PRESSURE_2 = 228,
+
+        SCR_SIGNAL_QUALITY = 229,
+
+        SCR_ENGINE_RPM = 230,
+
+        UTCTime = 231,
+
+        Cpa = 232,
+
+        OffsetApply = 233,
+
+        CommandHandeling = 234,
+
+        Ultrasonics = 235,
+
+        ScreenControl = 236,
+
+        UltrasonicControl = 237,
+
+        DevicesSetup = 238,
+
+        UltrasonicDevice = 239,
+
+        MapLayers = 240,
+
+        USB = 241,
+
+        ProductCalibrate = 242,
     }
 }

@@ -321,6 +321,196 @@ namespace Fentenor.Enums
         /// 999 is kept far above the other values so new readouts can be added below it.
         /// </summary>
         [Description("Debug Double")]
-        DebugDouble = 999
+        DebugDouble = 999,
+
+        Empty = None,
+
+        SUMMARYPACKAGE_STARTED = 114,
+
+        SUMMARYPACKAGE_COMPLETED = 115,
+
+        TASKSTATUS = 116,
+
+        AVERAGEGROUNDSPEED = 117,
+
+        PERCENTCOVERAGE = 118,
+
+        LINEARMILESCOMPLETE = 119,
+
+        LINEARMILESREMAINING = 120,
+
+        ACREAGEAPPLIED = 121,
+
+        ACREAGECOMPLETED = 122,
+
+        ACREAGEREMAINING = 123,
+
+        BOUNDARYACREAGEREMAINING = 124,
+
+        SWATHACREAGEREMAINING = 125,
+
+        FARMACREAGEREMAINING = 126,
+
+        FLAGACREAGEREMAINING = 127,
+
+        FIELDACREAGEREMAINING = 128,
+
+        CHANNELACREAGEREMAINING = 129,
+
+        NOFLYZONEACREAGEREMAINING = 130,
+
+        NOSPRAYZONEACREAGEREMAINING = 131,
+
+        SEEDINGACREAGEREMAINING = 132,
+
+        SPRAYINGACREAGEREMAINING = 133,
+
+        SPREADINGACREAGEREMAINING = 134,
+
+        PRODUCTAPPLIEDPERAREA = 135,
+
+        PRODUCTAPPLIED = 136,
+
+        FLAGPRODUCTAPPLIED = 137,
+
+        FIELDPRODUCTAPPLIED = 138,
+
+        CHANNELPRODUCTAPPLIED = 139,
+
+        NOFLYZONEPRODUCTAPPLIED = 140,
+
+        NOSPRAYZONEPRODUCTAPPLIED = 141,
+
+        SEEDINGPRODUCTAPPLIED = 142,
+
+        SPRAYINGPRODUCTAPPLIED = 143,
+
+        SPREADINGPRODUCTAPPLIED = 144,
+
+        TIME = 145,
+
+        RUNTIMEACTIVE = 146,
+
+        APPLICATIONSPEED = 147,
+
+        PRELOADCALCULATIONS = 148,
+
+        PRELOADLOADLIMIT = 149,
+
+        ESTIMATEDTIMEREMAINING = 150,
+
+        REQUIREDLITERSPERMIN = 151,
+
+        FLOWRATEUSED = 152,
+
+        FLOWRATEREMAINING = 153,
+
+        GPSMODEACTIVEUSED = 154,
+
+        ASCENDINGGPSMODEUSED = 155,
+
+        SUMMARYSWATHSSUBMITTED = 156,
+
+        SUMMARYUNGROUPED_BOUNDARIES_IN_OVERAPPLIED_TREATMENTPLAN = 157,
+
+        SUMMARYUNGROUPED_BOUNDARIES_IN_UNAPPLIED_TREATMENTPLAN = 158,
+
+        GPS_MODE_SOLUTION = 159,
+
+        FLOWPERMIN = 160,
+
+        FLOWLOWERLIMIT = 161,
+
+        WALKIN_ACTIVE = 162,
+
+        FLOWUPPERLIMIT = 163,
+
+        BOUNDARYREMAINING = 164,
+
+        SWATHLILBEFOREPASSES = 165,
+
+        LILBEFOREPASSES = 166,
+
+        LILINPASSES = 167,
+
+        LILTOTAL = 168,
+
+        LILNEEDSTOBEDONE = 169,
+
+        LILNEEDSTOBEDONEUSINGLOADSIZE = 170,
+
+        SOLATPROCESSORPOWERUP = 171,
+
+        WINDSPEED = 172,
+
+        WINDDIRECTION = 173,
+
+        TEMPERATURE = 174,
+
+        HEIGHTABOVEGROUND = 175,
+
+        DISTANCETONEXTSWATH = 176,
+
+        DISTANCETOBOUNDARY = 177,
+
+        TANKLEVEL = 178,
+
+        LOADNUMBER = 179,
+
+        LOADSREMAINING = 180,
+
+        FUELREMAINING = 181,
+
+        ENGINEHOURS = 182,
+
+        SPRAYTIME = 183,
+
+        FERRYTIME = 184,
+
+        TURNTIME = 185,
+
+        TOTALFLIGHTTIME = 186,
+
+        DISTANCEFLOWN = 187,
+
+        SWATHSCOMPLETED = 188,
+
+        SWATHSREMAINING = 189,
+
+        PATTERNTYPE = 190,
+
+        FIELDNAME = 191,
+
+        PRODUCTNAME = 192,
+
+        APPLICATIONRATE = 193,
+
+        TARGETRATE = 194,
+
+        RATEDEVIATION = 195,
+
+        DIFFERENTIALAGE = 196,
+
+        Logname = 197,
+
+        PolyInsideOutside = 198,
+
+        WindMeter = 199,
+
+        NeedleValve = 200,
+
+        Weather = 201,
+
+        NeedleHistory = 202,
+
+        WindHistory = 203,
+
+        NeedleStatus = 204,
+
+        FirstButtonGroup = 205,
+
+        SpacerTopLeft = 206,
+
+        ProductCalibration = 207,
     }
 }

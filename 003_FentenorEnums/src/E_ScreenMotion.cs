@@ -18,6 +18,40 @@ namespace Fentenor.Enums
         AircraftStationaryWithAutoZoom = 2,
 
         [LocalizedDescription("Enum_Screen_AircraftStationaryBottom")]
-        AircraftStationaryAtMapBottom = 3
+        AircraftStationaryAtMapBottom = 3,
+
+        eManualPan = 4,
+
+        AircraftTrackUp = 5,
+
+        NorthUp = 6,
+
+        ManualSettingDriver = 7,
+
+        ManualSettingPilot = 8,
+
+        ReturnToGPSOneShot = 9,
+
+        ReturnToGPS = 10,
+
+        CenterMap = 11,
+
+        PanMap = 12,
+
+        MoveToReCenter = 13,
+
+        ZOOM = 14,
+
+        Off = 15,
+
+        PanCenter = 16,
+
+        PanTopThird = 17,
+
+        Stationary = 18,
+
+        Push = 19,
+
+        Pull = 20,
     }
 }

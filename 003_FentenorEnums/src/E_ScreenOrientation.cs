@@ -15,6 +15,22 @@ namespace Fentenor.Enums
         CourseUp = 1,
 
         [LocalizedDescription("Enum_Screen_NorthUp")]
-        NorthUp = 2
+        NorthUp = 2,
+
+        eWindowsAuto = 3,
+
+        LandscapeLeft = 4,
+
+        LandscapeRight = 5,
+
+        PortraitLeft = 6,
+
+        FineAlignment = 7,
+
+        TrackOffset = 8,
+
+        NorthFacingFlying = 9,
+
+        FlyingFacingNorth = 10,
     }
 }

@@ -7,6 +7,8 @@ namespace Fentenor.Enums
     {
         DeleteJobs,
         RestoreJobs,
-        PolygonSelection
+        PolygonSelection,
+        POLYGONSDELETE,
+        POLYGONSRESTORE,
     }
 }

@@ -201,6 +201,60 @@ namespace Fentenor.Enums
         GPSUpdateTrackSVCondition,
 
         FlexPatternDirection,
-        FlexSubPatternInitialType
+        FlexSubPatternInitialType,
+
+        MPS_Tracking_Backup_Pole,
+
+        MPS_Tracking_Edge_Reference,
+
+        ConfigureSoftwareVersionForRollTo,
+
+        DeviceInputCOMPortUsage,
+
+        TTYDevicePort,
+
+        TransferDevicePort,
+
+        TiltSensorDevicePort,
+
+        SBASDevicePort,
+
+        FlowControllerDevicePort,
+
+        MagnetometerDevicePort,
+
+        FlexSubPatternCollectionRepeat,
+
+        DeviceGIUTrackSVSet,
+
+        PointTypeSelect,
+
+        ChangeApplicationModeTLEGTimeout,
+
+        MappingPattern,
+
+        MappingFlexPattern,
+
+        FlexQuickTrack_SubPatternDirection,
+
+        REUSE_NEW_JOB_SINGLE_SWATHING,
+
+        REUSE_NEW_JOB_MULTIPLE_SWATHING,
+
+        REUSE_FERRY_SELECTION,
+
+        TouchListWithMessage,
+
+        PolyPattern,
+
+        GateAdjustsWithSpeedToAMax,
+
+        Generic_List_Selection,
+
+        FALCON_SELECTED_VERSION,
+
+        NewWaypointType = NewWaypointPinType,
+
+        COMPort = DevicesCOMPortSelection,
     }
 }

@@ -22,6 +22,10 @@ namespace Fentenor.Enums
         VariableRateProfileSelection,
         ApplicationOffsetLookupTable,
         FalconPointObstacle,
-        FalconLineObstacle
+        FalconLineObstacle,
+        DRYGATELEVEL,
+        DRYGATELEVEL_SINGLE,
+        DRYAPPSELECT,
+        SimpleSelect,
     }
 }

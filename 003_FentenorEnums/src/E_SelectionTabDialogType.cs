@@ -29,5 +29,19 @@ namespace Fentenor.Enums
 
         SBASPRNSelection,
         TrackSVPRNSelection,
+
+        Controller,
+
+        Mute,
+
+        AppFlowControlRateTargetStyle2,
+
+        DeviceGIUSBASSet,
+
+        DeviceGIUTracking,
+
+        GHGeneral,
+
+        GPSYSndTrackSVPRN = TrackSVPRNSelection,
     }
 }

@@ -22,6 +22,10 @@ namespace Fentenor.Enums
         BR57600,
         [DescriptionAttribute("115,200")]
         BR115200,
+        [DescriptionAttribute("28,800")]
+        B28800,
+        [DescriptionAttribute("14,400")]
+        B14400,
     }
 
     /// <summary>

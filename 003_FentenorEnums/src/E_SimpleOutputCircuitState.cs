@@ -24,6 +24,24 @@ namespace Fentenor.Enums
         /// we don't know voltage
         /// </summary>
         [LocalizedDescription(StringID.Global_Text_Unknown)]
-        Unknown = -1
+        Unknown = -1,
+
+        SendWhileFlowing = 2,
+
+        STANDARD_ON = 3,
+
+        REVERSED_OFF = 4,
+
+        ActuatorOnOrOpen = 5,
+
+        Off = 6,
+
+        none = Unknown,
+
+        high = High,
+
+        low = Low,
+
+        None = Unknown,
     }
 }

@@ -17,5 +17,22 @@ namespace Fentenor.Enums
         Breckenridge,
         [LocalizedDescription(StringID.Enum_Spreader_Generic)]
         Generic,
+        DualMeaterates,
+        SpinnerDisc,
+        STRIPPER,
+        DROP,
+        SPINNER,
+        LIQUID_CENTERLINE,
+        LIQUID_BOOM,
+        Spinner,
+        VariRate,
+        Broadcast,
+        LeftOnly,
+        RightOnly,
+        Industrial,
+        Aerial,
+        None,
+        Granular,
+        Liquid,
     }
 }

@@ -7,5 +7,6 @@ namespace Fentenor.Enums
     {
         NonExpire = 0,
         Expire,
+        Maintenance,
     }
 }

@@ -8,5 +8,7 @@ namespace Fentenor.Enums
         A_To_B = 0,
         B_To_A = 1,
         NotSet = -1,
+        InToOut = 2,
+        OutToIn = 3,
     }
 }

@@ -9,5 +9,15 @@ namespace Fentenor.Enums
         Inbetween,
         Flown,
         PaintedOnly,
+        Empty,
+        Starting,
+        Incomplete,
+        None,
+        SwathedSingleLine,
+        SwathedAndShifted,
+        Started,
+        FlightCondition,
+        Ref,
+        Target,
     }
 }

@@ -30,6 +30,9 @@ namespace Fentenor.Enums
         /// <summary>
         /// The TLEG just got turn off and we're notifying it
         /// </summary>
-        LostHeartbeatAndCANDisabled
+        LostHeartbeatAndCANDisabled,
+        TaskmaticGateGPSed,
+        eTLEG_Connected = Heartbeating,
+        Good = Heartbeating,
     }
 }

@@ -9,6 +9,9 @@ namespace Fentenor.Enums
         ReadyForTransform,
         Transforming,
         Completed,
-        Warning
+        Warning,
+        Export,
+        Queued = ReadyForTransform,
+        Pending = ActivePending,
     }
 }

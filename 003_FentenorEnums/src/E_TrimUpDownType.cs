@@ -14,5 +14,14 @@ namespace Fentenor.Enums
         RateIncrement,
         [DescriptionAttribute("not set...used only for initial value for comparison")]
         NotSet,
+        CurrentFlowRate,
+        Mult,
+        Pots,
+        Keys,
+        PrimaryRate,
+        FlowRateUnits,
+        Also_ML_Min,
+        TrueApplicationRate,
+        Percent = PercentTargetRate,
     }
 }

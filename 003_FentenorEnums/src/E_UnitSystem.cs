@@ -17,6 +17,16 @@ namespace Fentenor.Enums
         [LocalizedDescription(StringID.Enum_UnitSystem_Custom)]  //Not implemented yet.  The user shall choose the units in each category from a drop down menu
         Custom,  //and the application shall display the actual field value using the selected units.
         [DescriptionAttribute("Unique")]  //this is used only for WindInput where if you have chosen manual input, you cannot swath
-        Unique
+        Unique,
+        UKImperial,
+        eUSCams,
+        MixingKit,
+        eMetric = Metric,
+        eUS = English,
+        eMixed = Custom,
+        Hectare = Metric,
+        US = English,
+        Standard = English,
+        Speed = Nautical,
     }
 }

@@ -76,5 +76,7 @@ namespace Fentenor.Enums
         /// </summary>
         [DescriptionAttribute("Canadian Legal Land Description")]
         CLLD,
+
+        NoFalconPro,
     }
 }

@@ -27,5 +27,7 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription(StringID.Enum_Updating_Fail)]
         Fail = 3,
+        Succeeded = 4,
+        None = Idle,
     }
 }

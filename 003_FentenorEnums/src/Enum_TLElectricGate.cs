@@ -19,7 +19,9 @@ namespace Fentenor.Enums
         /// <summary>
         /// currently trying to save
         /// </summary>
-        Saving
+        Saving,
+        Full,
+        Calibrating,
     }
 
     /// <summary>
@@ -33,7 +35,11 @@ namespace Fentenor.Enums
         [LocalizedDescription(StringID.Enum_Screen_Auto)]
         Auto = 0,
         [LocalizedDescription(StringID.Global_Text_Manual)]
-        Manual = 1
+        Manual = 1,
+        Reverse = 2,
+        OLD_RX_DLL23_SETTINGS = 3,
+        NEW_RX_DLL24_SETTINGS = 4,
+        CommandedClosed = 5,
     }
 
     /// <summary>
@@ -46,7 +52,9 @@ namespace Fentenor.Enums
         /// </summary>
         None = 0,
         AttemptingLatch,
-        FailedLatch
+        FailedLatch,
+        Latch,
+        Resetting,
     }
 
     /// <summary>
@@ -93,7 +101,11 @@ namespace Fentenor.Enums
         /// Unknown is last by position; a state added before it changes its value.
         /// </summary>
         [LocalizedDescription(StringID.Global_Text_Unknown)]
-        Unknown
+        Unknown,
+        NotConnected,
+        Calibration,
+        Running,
+        ManualOpMode,
     }
 
     /// <summary>
@@ -127,7 +139,24 @@ namespace Fentenor.Enums
         /// None sits outside the 0-based run, so adding a member after OverrideRecovery does not
         /// change its value.
         /// </summary>
-        None = -1
+        None = -1,
+        Test = 9,
+        EndOfSwath = 10,
+        FreeFlow = 11,
+        GPSFeedback = 12,
+        CruiseControl = 13,
+        Regeneration = 14,
+        Automatic = 15,
+        Disengaged = 16,
+        Idle = 17,
+        HoldForTemp = 18,
+        STATIC = 19,
+        LevelOpening = 20,
+        Neutral = 21,
+        ManualTrim = 22,
+        ManualOn = 23,
+        AdvEcoFlow = 24,
+        Open = OpenGate,
     }
 
     /// <summary>
@@ -158,7 +187,9 @@ namespace Fentenor.Enums
         // This will be the TL Electric Gate that will be Fentenor CAN Controller 
         // Controlled Directly over R232->SLCAN
         [DescriptionAttribute("TL Electric Gate--Future Direct SLCAN Connection")]
-        DirectTLElectricGate
+        DirectTLElectricGate,
+        Other,
+        G4TLEG,
     }
 
     /// <summary>

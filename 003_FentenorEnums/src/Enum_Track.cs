@@ -33,6 +33,29 @@ namespace Fentenor.Enums
         /// </summary>
         [DescriptionAttribute("Always")]
         Always, 
+        Noone,
+        AtLeastOne,
+        Manual,
+        TRACK_MINIMUM,
+        TRACK_NOMINAL,
+        TRACK_MAXIMUM,
+        UNDEFINED,
+        NS,
+        Acquired,
+        Tracked,
+        NotTracked,
+        Disabled = Never,
+        UseAnyHealth = AnyHealth,
+        AnyHealthMask = AnyHealth,
+        AlwaysMask = Always,
+        Good_health = GoodHealth,
+        Any_health = AnyHealth,
+        NAVIC_GoodHealth = GoodHealth,
+        NAVIC_AnyHealth = AnyHealth,
+        NAVIC_DISABLED = Never,
+        NAVIC_ALWAYS = Always,
+        NEVER = Never,
+        NotReported = Unknown,
     }
 
     /// <summary>
@@ -61,6 +84,17 @@ namespace Fentenor.Enums
         // unknown
         [LocalizedDescription(StringID.Global_Text_Unknown)]
         Unknown,
+        AIMMS_CenterPivot_Source,
+        AIMMS_IRS1_Source,
+        GIU_Standard1_Source,
+        GIU_TLug1_Source,
+        Lightbar_1_Source,
+        Lightbar_2_Source,
+        FalconuPSerial_Source,
+        ExtrapolatedDataOnly,
+        InternalGPS,
+        GPS = GPS_Only,
+        GPSIMU = GPS_IMU,
     }
 
     /// <summary>
@@ -83,5 +117,20 @@ namespace Fentenor.Enums
         NMEA_RMC,
         [DescriptionAttribute("External CAN Replay")]
         ExternalCAN,
+        ExternalGPS,
+        GIU,
+        GIUJupiter,
+        AUTO,
+        RADAR,
+        FENTENOR_AIRBORNE,
+        NONE,
+        SimulationTimer,
+        GPSSimulationFile,
+        GPS2,
+        AOA,
+        Other,
+        SimulatorRampUp,
+        SIMULATOR = Simulator,
+        Internal = Simulator,
     }
 }

@@ -58,7 +58,17 @@ namespace Fentenor.Enums
         [LocalizedDescription(StringID.Enum_Wind_ManualInput)]
         ManualInput = 0,
         [LocalizedDescription(StringID.Global_Text_AIMMS)]
-        AIMMS = 1
+        AIMMS = 1,
+        Internal = 2,
+        GROUND_SPEED = 3,
+        AIR_SPEED = 4,
+        Direct = 5,
+        SETPOINT = 6,
+        AUTO_LIVE = 7,
+        Capture = 8,
+        CapWind = 9,
+        Constant = 10,
+        Manual = ManualInput,
     }
 
 }

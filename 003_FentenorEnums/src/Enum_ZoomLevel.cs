@@ -24,6 +24,14 @@ namespace Fentenor.Enums
         z3mi = 12,
         [DescriptionAttribute("12")]
         z6mi = 11,
+        E6ft7in = 19,
+        E13ft7in = 20,
+        E26ft3in = 21,
+        E52ft6in = 22,
+        E104ft9in = 23,
+        E209ft6in = 24,
+        E418ft = 25,
+        E836ft1in = 26,
     }
 
     /// <summary>
@@ -51,5 +59,13 @@ namespace Fentenor.Enums
         z5km = 12,
         [DescriptionAttribute("12")]
         z10km = 11,
+        E2m = 19,
+        E4m = 20,
+        E8m = 21,
+        E15m = 22,
+        E30m = 23,
+        E60m = 24,
+        E125m = 25,
+        E350m = 26,
     }
 }

@@ -1,0 +1,12 @@
+namespace Fentenor.Enums
+{
+    /// <summary>
+    /// First subtype byte of the lightbar frames (message type 3) passed through the Falcon uP.
+    /// The firmware's numbers for these codes are not in the code; they are numbered from 0 in the
+    /// order the code first uses them.
+    /// </summary>
+    public enum E_LB_CANThroughSubTypes
+    {
+        MatrixSetIndividual = 0,
+    }
+}
