@@ -27,5 +27,6 @@ namespace Fentenor.Enums
         COMInput1_Fall = 32,
         Flowmeter_Rise = 33,
         Flowmeter_Fall = 34,
+        FalconO2_IO2_Input_IsTransmit = 35,
     }
 }

@@ -39,6 +39,20 @@ namespace Fentenor.Enums
         //Added 08/24/2019 for Falcon Flow Control
         FalconFlowControl,          // 0x1A
         //Module for combining GPM for Dual Ground Speed Control
-        SpeedGlobal = 31 //0x1F
+        SpeedGlobal = 31, //0x1F
+        GPS_LBand,
+        RemoteEchoTx,
+        uP_DataLogger,
+        uP_LightbarDisplays,
+        ID_SEQUOIA,
+        CANIMUIRSL = AIMMSIRS,
+        FalconControlToFlowController = FalconSoftware,
+        eDisplay = FalconSoftware,
+        FlowControl = FlowController,
+        GPS = GPSInterfaceUnitGIU,
+        ID_FALCON_DISPLAY = FalconDisplay,
+        ID_LIGHTBAR = Lightbar,
+        ID_ELVONOR = Lightbar,
+        VehicleSpeeds = SpeedGlobal,
     };
 }

@@ -22,6 +22,10 @@ namespace Fentenor.Enums
         KeyStatus,              // 0x100000 "
         Alive,                  // 0x110000 " "
         Info,                   // 0x120000 " "
-        CommandResponse = 31    // 0x140000 Once a Command is Received this is the Response it Sends out
+        CommandResponse = 31,    // 0x140000 Once a Command is Received this is the Response it Sends out
+        VelocityPacket,
+        PositionPacket,
+        PositionVelocityPacket,
+        ErrorStatusPacket,
     };
 }

@@ -23,5 +23,6 @@ namespace Fentenor.Enums
         WriteFlashAInfo = 135,                   // CAN ID = 00870003
         Erase_Program_Command = 133,             // CAN ID = 00850003
         ProgramMemoryCommand = 255,              // CAN ID = 00FF0003
+        EnterProgMode,
     }
 }

@@ -23,5 +23,6 @@ namespace Fentenor.Enums
         WriteFlashAInfo = 135,                   // 0x008C0001
         Erase_Program_Command = 133,             // 0x008C0001
         ProgramMemoryCommand = 255,              // 0x00FF0001
+        FromAIMMS_CDS_EnterProgMode,
     };
 }

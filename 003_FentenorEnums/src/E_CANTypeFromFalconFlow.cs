@@ -13,6 +13,7 @@ namespace Fentenor.Enums
         ECUHeaderInfo,                          // CAN ID = 183AFF87
         ECUHeaderData,                          // CAN ID = 183BFF87
         SWHeaderInfo,                           // CAN ID = 183CFF87
-        SWHeaderData = 8                        // CAN ID = 183DFF87
+        SWHeaderData = 8,                        // CAN ID = 183DFF87
+        FFlow_Com_Reset,
     }
 }

@@ -28,5 +28,6 @@ namespace Fentenor.Enums
         Payload5Decoder,                        // CAN ID = 0E1DAA87
         Payload6Decoder,                        // CAN ID = 0E1EAA87
         Payload7Decoder = 31,                   // CAN ID = 0E1FAA87
+        InfoFromCANSim,
     }
 }

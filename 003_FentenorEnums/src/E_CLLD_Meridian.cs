@@ -36,6 +36,22 @@ namespace Fentenor.Enums
         [Description("E1")]
         E1,
         [Description("E2")]
-        E2
+        E2,
+        [Description("W1")]
+        W = W1,
+        [Description("W2")]
+        Z = W2,
+        [Description("W3")]
+        K = W3,
+        [Description("W4")]
+        M = W4,
+        [Description("W5")]
+        C_G = W5,
+        [Description("W6")]
+        C_R = W6,
+        [Description("W7")]
+        E = W7,
+        [Description("E1")]
+        NB = E1,
     }
 }

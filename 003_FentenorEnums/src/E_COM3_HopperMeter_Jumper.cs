@@ -16,6 +16,10 @@ namespace Fentenor.Enums
         [System.ComponentModel.Description("Flowmeter")]
         FlowMeter,
         [LocalizedDescription("Global_Text_Input")]
-        Input
+        Input,
+        [LocalizedDescription("FalconDevices_Radio_COM3")]
+        COM = COM3,
+        [System.ComponentModel.Description("Flowmeter")]
+        HopperMeter = FlowMeter,
     }
 }

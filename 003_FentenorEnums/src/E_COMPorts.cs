@@ -21,6 +21,7 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_COM_COMPort3")]
         COM3,
         [LocalizedDescription("Global_Text_None")]
-        None
+        None,
+        COM4,
     };
 }

@@ -26,5 +26,12 @@ namespace Fentenor.Enums
         DryFlow,
         [Description("Area Calculations")]
         Area,
+        ADDITIVE,
+        RATETANK,
+        NOZZZLE,
+        ZONING,
+        FP,
+        TANK,
+        Density,
     } 
 }

@@ -48,5 +48,20 @@ namespace Fentenor.Enums {
 
 		[LocalizedDescription( nameof( Translations.Enum_ValueUnit_BarometricPressure ) )]
 		BarometricPressure,
+		[LocalizedDescription("Enum_ValueUnit_Speed")]
+		SPEED,
+		ACRE,
+		LITER,
+		GALLON,
+		INCHES,
+		HECTARE,
+		CENTIMETER,
+		MILLIMETER,
+		METER,
+		BAR,
+		PSI,
+		KPA,
+		OUNCE,
+		NONE,
 	}
 }

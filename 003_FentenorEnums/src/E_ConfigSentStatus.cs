@@ -5,6 +5,8 @@ namespace Fentenor.Enums {
 	public enum E_ConfigSentStatus {
 		NotSent = 0,
 		SentButNotAckd = 1,
-		Ackd = 2
+		Ackd = 2,
+		Confirmed = Ackd,
+		None = NotSent,
 	}
 }

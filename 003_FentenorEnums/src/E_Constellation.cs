@@ -29,6 +29,13 @@ namespace Fentenor.Enums {
 		NAVIC,
 
 		[Description( "All" )]
-		All = 0x20
+		All = 0x20,
+		GPSacGLO,
+		GPSaGlG,
+		GPSaGlGS,
+		GPSIaGlI,
+		GPSnGlI,
+		Unknown,
+		SV_Status_change_non_important,
 	}
 }

@@ -13,6 +13,10 @@ namespace Fentenor.Enums {
 		LineObstacleLat1,
 		LineObstacleLon1,
 		LineObstacleLat2,
-		LineObstacleLon2
+		LineObstacleLon2,
+		GeneralEditLonElseLat,
+		WaypointLatitudeLongitudeMetric,
+		MappingNewWaypointLatitude = NewWaypointLat,
+		MappingNewWaypointLongitude = NewWaypointLon,
 	}
 }

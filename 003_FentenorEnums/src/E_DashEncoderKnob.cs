@@ -4,6 +4,16 @@ namespace Fentenor.Enums {
 	/// </summary>
 	public enum E_DashEncoderKnob {
 		InnerRing = 0,
-		OuterRing
+		OuterRing,
+		RightOrSecondaryOrBottomOrOuter = OuterRing,
+		Left = InnerRing,
+		PRIMARY = InnerRing,
+		Knob1 = InnerRing,
+		SmallLeftEncoder = InnerRing,
+		Right = OuterRing,
+		BigRightEncoder = OuterRing,
+		eofs_DashEncoderKnob_FSettingsF = InnerRing,
+		FOCUSED_CONTROL = InnerRing,
+		eGeneralConfig = InnerRing,
 	}
 }

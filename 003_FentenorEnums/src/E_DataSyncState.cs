@@ -6,6 +6,9 @@ namespace Fentenor.Enums {
 		PendingUpload = 0,
 		Uploading,
 		UploadCompleted,
-		Warning
+		Warning,
+		LocalDbOnly,
+		Error,
+		Unknown,
 	}
 }

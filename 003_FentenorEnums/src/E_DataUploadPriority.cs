@@ -5,6 +5,8 @@ namespace Fentenor.Enums {
 	public enum E_DataUploadPriority {
 		Standard = 0,
 		High = 1,
-		Highest = 2
+		Highest = 2,
+		Low = 3,
+		DoNotUpload = 4,
 	}
 }

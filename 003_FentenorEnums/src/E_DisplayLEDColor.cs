@@ -13,6 +13,8 @@ namespace Fentenor.Enums
 		[LocalizedDescription(nameof(Translations.Global_Text_Orange))]
 		Orange,
 		[LocalizedDescription(nameof(Translations.Global_Text_Red))]
-		Red
+		Red,
+		Yellow,
+		BlueishPurple,
 	}
 }

@@ -11,7 +11,8 @@ namespace Fentenor.Enums
 		[LocalizedDescription(nameof(Translations.Enum_Lightbar_Solid))]
 		Solid,
 		[LocalizedDescription(nameof(Translations.Enum_Lightbar_Blink))]
-		Blink
+		Blink,
+		Flashed,
 		
 	}
 }

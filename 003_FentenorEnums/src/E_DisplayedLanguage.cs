@@ -12,6 +12,9 @@ namespace Fentenor.Enums {
 		Spanish,
 
 		[LocalizedDescription( nameof( Translations.Global_Language_Portuguese ) )]
-		Portuguese
+		Portuguese,
+		Finnish,
+		French,
+		Other,
 	}
 }

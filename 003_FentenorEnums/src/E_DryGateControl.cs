@@ -18,6 +18,23 @@ namespace Fentenor.Enums {
 		/// FDG uses a fixed English description instead of a translation.
 		/// </summary>
 		[Description( "FDG Data" )]
-		FDG = 3              // V = F/M.... implies F = M but with FDG Data
+		FDG = 3,              // V = F/M.... implies F = M but with FDG Data
+		Manual = 4,
+		SystemDefaults = 5,
+		Product = 6,
+		TaskData = 7,
+		S_Flow = 8,
+		VrMotor = 9,
+		BasicTask = 10,
+		Encode = 11,
+		Ready = 12,
+		NonAutoLTSpeed = 13,
+		Regular = 14,
+		On = 15,
+		Remote = 16,
+		SLOW = 17,
+		FAST = 18,
+		ANALOG = 19,
+		DIGITAL = 20,
 	}
 }

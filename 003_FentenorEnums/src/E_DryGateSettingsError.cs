@@ -27,6 +27,12 @@ namespace Fentenor.Enums {
 		NoVRProfile,
 
 		[Description("No PMap Loaded")]
-		NoPMap
+		NoPMap,
+		ProductBaseRateTarget_NotEstimable,
+		FlowType_NotSupported,
+		PMAP_Combined_VR_NotGood,
+		AutoRateFDG_CombinedRateProfile_NotGood,
+		[Description( "FDG Data does not have Constant Rate Information" )]
+		FDG_CRP_NotGood = BadFDGConstantRate,
 	}
 }

@@ -9,6 +9,12 @@ namespace Fentenor.Enums {
 		VRProfile = 0,
 
 		[Description( "FDG Rates" )]
-		FDGRates
+		FDGRates,
+		DryGateVRMode_Disabled,
+		Polygon,
+		TaskData,
+		CTPID,
+		BothProblem,
+		Impact,
 	}
 }

@@ -13,6 +13,10 @@ namespace Fentenor.Enums {
 		Time = 1,
 
 		[LocalizedDescription( nameof( Translations.Enum_ValueUnit_Distance ) )]
-		Distance = 2
+		Distance = 2,
+		FlashEdge = 3,
+		BlowWarningHorn = 4,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		Disabled = None,
 	}
 }

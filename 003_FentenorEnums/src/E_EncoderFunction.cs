@@ -12,6 +12,8 @@ namespace Fentenor.Enums {
         ButtonOuter = 1,
         Inner     = 2,
         ButtonInner  = 3,
-        Button      = 4              
+        Button      = 4,              
+        OuterKnob = Outer,
+        InnerKnob = Inner,
 	}
 }

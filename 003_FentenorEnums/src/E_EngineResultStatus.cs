@@ -8,6 +8,10 @@ namespace Fentenor.Enums {
 		/// Valid is 0 and is the default.
 		/// </summary>
 		Valid = 0,
-		Invalid
+		Invalid,
+		SimulatorEmpty,
+		Good = Valid,
+		OK = Valid,
+		Okay = Valid,
 	}
 }

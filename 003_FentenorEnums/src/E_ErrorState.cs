@@ -16,6 +16,24 @@ namespace Fentenor.Enums {
 		Error,	//red on front panel
 
 		[LocalizedDescription( nameof( Translations.Global_Text_Unknown ) )]
-		Unknown = -1
+		Unknown = -1,
+		Locked = 3,
+		GPS_Error,
+		Link_Error,
+		NearAltitudeLimits,
+		OutOfOperatingParameters,
+		FlowMeterFailure,
+		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
+		None = Off,
+		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
+		OK = Off,
+		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
+		Normal = Off,
+		[LocalizedDescription( nameof( Translations.Global_Text_Error ) )]
+		Active = Error,
+		[LocalizedDescription( nameof( Translations.Global_Text_Error ) )]
+		CritcalError = Error,
+		[LocalizedDescription( nameof( Translations.Global_Text_Warning ) )]
+		Warning = Warn,
 	}
 }

@@ -17,6 +17,7 @@ namespace Fentenor.Enums {
 
 		InfoFromWindows,
 
-		InfoToWindows
+		InfoToWindows,
+		PowerResetData,
 	}
 }

@@ -70,7 +70,12 @@ namespace Fentenor.Enums {
 		/// FT_INITIAL_VALUE is -1, outside that range, so it never matches a returned status.
 		/// </summary>
 		[LocalizedDescription( nameof( Translations.Enum_FTDI_CPUNotInitialized ) )]
-		FT_INITIAL_VALUE = -1  //ensure we stay initialized as this value
+		FT_INITIAL_VALUE = -1,  //ensure we stay initialized as this value
+		None = 18,
+		[LocalizedDescription( nameof( Translations.Enum_FTDI_CPUNotInitialized ) )]
+		NoStatus = FT_INITIAL_VALUE,
+		[LocalizedDescription( nameof( Translations.Enum_FTDI_CPUConnectionOK ) )]
+		Ok = FT_OK,
 
 	}
 }

@@ -10,6 +10,21 @@ namespace Fentenor.Enums {
 		[LocalizedDescription(nameof(Translations.Enum_Circuit_CloseToCloseValve))]
 		CloseRelayCircuitToCloseValve,
 		[LocalizedDescription(nameof(Translations.Enum_Circuit_FalconNoValveControl))]
-		NoFalconValveControl
+		NoFalconValveControl,
+		TwoSolenoids,
+		AllBoomsMustBeConnected,
+		INVERTED_OFF,
+		STANDARD_ON,
+		INVERTED_PWM,
+		[LocalizedDescription(nameof(Translations.Enum_Circuit_FalconNoValveControl))]
+		none = NoFalconValveControl,
+		[LocalizedDescription(nameof(Translations.Enum_Circuit_OpenToCloseValve))]
+		open = OpenRelayCircuitToCloseValve,
+		[LocalizedDescription(nameof(Translations.Enum_Circuit_CloseToCloseValve))]
+		close = CloseRelayCircuitToCloseValve,
+		[LocalizedDescription(nameof(Translations.Enum_Circuit_CloseToCloseValve))]
+		ValveClosedToCutsOff = CloseRelayCircuitToCloseValve,
+		[LocalizedDescription(nameof(Translations.Enum_Circuit_OpenToCloseValve))]
+		ValveOpenToCutsOff = OpenRelayCircuitToCloseValve,
 	}
 }

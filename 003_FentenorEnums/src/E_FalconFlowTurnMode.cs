@@ -10,6 +10,9 @@ namespace Fentenor.Enums {
 		InitialOnTurn = 0,
 
 		[Description("Go to Predicted Valve During Turns (non-spray)")]
-		PredictOnTurn
+		PredictOnTurn,
+		Override,
+		VALVE_ON,
+		VALVE_TIMED,
 	}
 }

@@ -8,6 +8,8 @@ namespace Fentenor.Enums {
 		[Description("Show Encoder in Degrees")]
 		Degrees = 0,
 		[Description("Show Encoder in Percent")]
-        Percent
+        Percent,
+        HALF_DEGREES,
+        FULL_DEGREES,
 	}
 }

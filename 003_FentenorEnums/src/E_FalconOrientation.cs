@@ -83,6 +83,45 @@ namespace Fentenor.Enums {
 		MainTailGPSGround,         
 
 		[LocalizedDescription( nameof( Translations.Enum_Orient_CustomOrientation ) )]
-		Custom                     //#24
+		Custom,                     //#24
+		_Final,
+		BL0degrees,
+		BL90degrees,
+		BL180degrees,
+		BL270degrees,
+		BR0degrees,
+		BR90degrees,
+		BR180degrees,
+		BR270degrees,
+		BL0degreesH,
+		BL180degreesH,
+		BL270degreesH,
+		BR0degreesH,
+		BR180degreesH,
+		BR270degreesH,
+		LowerFrontUprightH,
+		LowerFrontUpsideDownH,
+		LowerSideUprightH,
+		LowerSideUpsideDownH,
+		UpperFrontUpsideDownH,
+		UpperSideUprightH,
+		UpperSideUpsideDownH,
+		BottomLeftUprightH,
+		BottomLeftUpsideDownH,
+		BottomRightUpsideDownH,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainGroundAntPort ) )]
+		OrientationDeg270 = MainGroundGPSPort,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainNoseAntGround ) )]
+		OrientationDeg270_R = MainNoseGPSGround,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainPortAntGround ) )]
+		OrientationDeg270_U = MainPortGPSGround,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainSkyAntPort ) )]
+		OrientationDeg270_B = MainSkyGPSPort,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainStarboardAntGround ) )]
+		OrientationDeg270_D = MainStarboardGPSGround,
+		[LocalizedDescription( nameof( Translations.Enum_Orient_MainTailAntGround ) )]
+		OrientationDeg270_L = MainTailGPSGround,
+		[LocalizedDescription( nameof( Translations.Enum_State_NotSet ) )]
+		_Unknown_ = NotSet,
 	}
 }

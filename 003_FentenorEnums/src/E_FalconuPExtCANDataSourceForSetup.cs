@@ -52,6 +52,8 @@ namespace Fentenor.Enums {
 
 		// 1M 
 		GenericDevice1M11Bit,		// Default setting
-		GenericDevice1M29Bit
+		GenericDevice1M29Bit,
+		NMEA = 256,
+		BothBuses,
 	}
 }

@@ -16,5 +16,30 @@ namespace Fentenor.Enums
 
         [LocalizedDescription("Global_Text_IntelliFlow3Dual")]
         IF3Dual,
+        Unknown,
+        CANIF3Boom,
+        CANIF3Hopper,
+        CANIF_2G,
+        CAN_IntelliFlowDryGate,
+        CaptureBasic,
+        CaptureV201orUp,
+        IF2Flowmeter,
+        IF3Dry,
+        IFA4,
+        IFV4_2,
+        IF_FC,
+        IF_IC,
+        INTELLI_FLOW_ONE,
+        IntelliFlowDryOnly,
+        LegacyFentenorFlowController2,
+        LiquidOnly,
+        RDFlow2,
+        RDFlow3,
+        UniversalPeristalticP,
+        UniversalPressurized,
+        [LocalizedDescription("Global_Text_None")]
+        NoIntelliFlow = None,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        CAN_IntelliFlow = IF3,
     }
 }

@@ -10,6 +10,8 @@ namespace Fentenor.Enums {
 		TargetDryGateOpening,
 		SwathWidth,
 		PrimaryCalFactor,
-		IncrementLoadCounter
+		IncrementLoadCounter,
+		QuickSettings,
+		ReloadMap,
 	}
 }

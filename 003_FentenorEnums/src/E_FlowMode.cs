@@ -31,6 +31,80 @@ namespace Fentenor.Enums {
 		/// entry.
 		/// </summary>
 		[LocalizedDescription( "Fire Gate" )]
-		Fire = 7
+		Fire = 7,
+		Boom = 8,
+		Boundary = 9,
+		ByWeight = 10,
+		Continuing = 11,
+		Dry = 12,
+		DryControl = 13,
+		DryOnly = 14,
+		DryRateReduction = 15,
+		DryTargetedLH = 16,
+		DryVariable = 17,
+		DualWheel = 18,
+		FIRE_ACTIVATION = 19,
+		Gate = 20,
+		GateControl = 21,
+		ISO = 22,
+		IntelliFlow = 23,
+		LIQUID_METERED = 24,
+		LiquidFlow = 25,
+		LiquidMinControl = 26,
+		LiquidOnly = 27,
+		LiquidRateReduction = 28,
+		Liquid_Off = 29,
+		Liquid_On = 30,
+		[LocalizedDescription("Enum_ValueUnit_LiquidPressure")]
+		Liquid_Pressure = 31,
+		Liquid_Rate = 32,
+		Map = 33,
+		Mass = 34,
+		Metered = 35,
+		MeteredFire = 36,
+		MeteredGate = 37,
+		MeteredLiquid = 38,
+		NURSE = 39,
+		NoApplyData = 40,
+		PrimaryFlowRateSelect = 41,
+		QuickChart = 42,
+		Radial = 43,
+		Speed = 44,
+		Swath = 45,
+		TLOpenClose = 46,
+		UnMetered = 47,
+		Unknown = 48,
+		VolumeDry = 49,
+		VolumeLiquid = 50,
+		eFIRECASTER = 51,
+		eLiquidByRPM = 52,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DRYGATE = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DRY_GATE = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		Dry_Gate = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		eDryGate = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		FC_DRY_GATE = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryMetered ) )]
+		FC_DRY_METERED = DryMetered,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryMetered ) )]
+		eDryMeterate = DryMetered,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LIQUID = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		FC_LIQUID = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		eLiquid = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LiquidControl = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_LiquidDual ) )]
+		FC_LIQUID_DUAL = LiquidDual,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_LiquidDual ) )]
+		DualLiquid = LiquidDual,
+		[LocalizedDescription( "Fire Gate" )]
+		FC_FIRE = Fire,
 	}
 }

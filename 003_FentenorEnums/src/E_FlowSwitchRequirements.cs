@@ -10,6 +10,18 @@ namespace Fentenor.Enums {
 		[LocalizedDescription( nameof( Translations.Enum_Flow_RequireFalcon ) )]
 		OnlyFalcon,
 		[LocalizedDescription( nameof( Translations.Enum_Flow_OnlyForIFSetup ) )]
-		NotSetup
+		NotSetup,
+		AttachedToLiquid,
+		Clear,
+		Closed_When_Flowing,
+		HighlyControlled,
+		ModeratelyFlexible,
+		NotRequired,
+		Open_When_Flowing,
+		POWERAPP_SETUP_BoomOnly,
+		POWERAPP_SETUP_Disabled,
+		POWERAPP_SETUP_UseFlowSwitch,
+		SwitchRequired,
+		Toggle,
 	}
 }

@@ -331,7 +331,7 @@ namespace Fentenor.Enums
 	   MaxSwathCount ,
        GPSUpdateElevationAngle ,
        /// <summary>
-       /// This is the last member, so adding new entries here leaves every existing value
+       /// New entries go at the end of the list, so every existing value stays
        /// unchanged.
        /// </summary>
        FlexPatternQuickTrackXTotalSwaths,

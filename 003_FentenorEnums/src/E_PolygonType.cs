@@ -8,5 +8,7 @@ namespace Fentenor.Enums
         Inclusion = 0,
         Exclusion,
         Open,
+        Normal = Inclusion,
+        Include = Inclusion
     }
 }

@@ -75,6 +75,26 @@ namespace Fentenor.Enums
 		/// device.
 		/// </summary>
 		[LocalizedDescription("Enum_Port_TestLoopback")]
-		TestFeedback115200 = 255, 
+		TestFeedback115200 = 255,
+		FentenorFireEngineUse = 12,
+		AGSETattleTale = 13,
+		DeviceNetToolBoxProtocol = 14,
+		ECM2Protocol = 15,
+		Wintec = 16,
+		RadioDataModem = 17,
+		DataCardRadio = 18,
+		ModbusRTUProtocol = 19,
+		TTY = 20,
+		Transfer = 21,
+		TiltSensorCOMPort = 22,
+		USlaveSBASCOMPort = 23,
+		FlowControllerCOMPort = 24,
+		Magnetometer = 25,
+		GPS = 26,
+		LoopTest = TestFeedback115200,
+		AG = AgLaser,
+		Transland_Meterate = Meterate,
+		Legacy_IntelliFlow = LegacyIF,
+		IntelliFlow_2platform = LegacyIF 
 	}
 }

@@ -12,6 +12,9 @@ namespace Fentenor.Enums
 
         [Description("Aircraft")]
         Aircraft = 1,
+        LocalDatabase = 2,
+        User = Aircraft,
+        LocalModified = Aircraft
 
     }
 }

@@ -15,7 +15,10 @@ namespace Fentenor.Enums
         Queue5,
         QueueLow,
         QueueNoTransaction,
-        Debug
+        Debug,
+        Unsent,
+        Queued,
+        Completed
     }
 
 }

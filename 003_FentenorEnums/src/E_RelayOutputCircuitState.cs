@@ -13,6 +13,17 @@ namespace Fentenor.Enums
 		CircuitClosed,
 		
 		[LocalizedDescription("Global_Text_Unknown")]
-		Unknown = -1
+		Unknown = -1,
+		SendWhileFlowing = 2,
+		TOGGLE = 3,
+		NON_TOGGLE = 4,
+		open = CircuitOpen,
+		closed = CircuitClosed,
+		none = Unknown,
+		None = Unknown,
+		Energized = CircuitClosed,
+		Deenergized = CircuitOpen,
+		ActuatorForward = CircuitClosed,
+		Off = CircuitOpen
 	}
 }

@@ -26,6 +26,8 @@ namespace Fentenor.Enums
 
         [Description("QZSS")]
         QZSS,
+        LANDSAT = 8,
+        OMNI_STAR = 9
 
 
     }

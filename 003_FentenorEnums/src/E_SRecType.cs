@@ -13,6 +13,12 @@ namespace Fentenor.Enums
         RECTYPE_24BIT_ADDR,
         RECTYPE_32BIT_ADDRA,
         RECTYPE_32BIT_ADDRB = 7,
+        S0 = Header,
+        S1 = RECTYPE_16BIT_ADDR,
+        S2 = RECTYPE_24BIT_ADDR,
+        S3 = RECTYPE_32BIT_ADDRA,
+        S7 = RECTYPE_32BIT_ADDRB,
+        Invalid = BadSRec
 
 
     }

@@ -13,6 +13,9 @@ namespace Fentenor.Enums
 
         [LocalizedDescription("Enum_Screen_Auto")]
         Auto,
+        FlyingMode,
+        eScreenFull,
+        Night = Dark
         
     }
 

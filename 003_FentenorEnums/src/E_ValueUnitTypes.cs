@@ -231,9 +231,6 @@ namespace Fentenor.Enums
         Electric,
         DistanceFeet,
         Height_Meters,
-        ReservedValue14,
-        ReservedValue22,
-        Length,
         Spraytanks,
         MassGPA,
         Pounds_Per_Minute_X1000,
@@ -260,5 +257,6 @@ namespace Fentenor.Enums
         Acres = Area,
         Weight = DryWeight,
         Speed = SpeedFast,
+        ReservedValue14 = SpeedFast,
     }
 }

@@ -48,6 +48,10 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_State_NotSet")] none = -1, // NOT_SET_VALUE
         [LocalizedDescription("Enum_Gear_2to1GearRatio")] Ratio_2_to_1 = 0, // RATIO2to1
         [LocalizedDescription("Enum_Gear_1_5to1GearRatio")] Ratio_1_5_to_1, // RATIO15to1
+        STD,
+        REV,
+        [LocalizedDescription("Enum_State_NotSet")]
+        Unknown = none,
     }
 
     /// <summary>
@@ -65,7 +69,8 @@ namespace Fentenor.Enums
         [Description("Port Side")]
         Port,
         [Description("Starboard Side")]
-        Starboard
+        Starboard,
+        HORIZONTAL,
     };
     /// <summary>
     /// ADS-B values from latest 2120-791, Table 3-18
@@ -292,7 +297,13 @@ namespace Fentenor.Enums
         LoggingLeg1,
         WaitingToStartLeg2,
         LoggingLeg2,
-        Complete
+        Complete,
+        Idle,
+        Capturing,
+        Analysis,
+        Leg2,
+        Started,
+        Starting,
     }
 
     /// <summary>
@@ -305,6 +316,10 @@ namespace Fentenor.Enums
 
         [LocalizedDescription("Enum_AIMMS_AIMMS2030")]
         AIMMS2030 = 1,
+        AIMMS_20_ACTIVE = 2,
+        AIMMS_20_PASSIVE = 3,
+        Aimms_2014_9002 = 4,
+        e_AIMMSType_V2 = 5,
     }
 
     /// <summary>
@@ -354,7 +369,18 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Hotkey_CompleteJob")]
         CompleteJob,
         [LocalizedDescription("Enum_State_AllowCloudWrite")]
-        AllowCloudOverwrite
+        AllowCloudOverwrite,
+        Deleted,
+        None,
+        Paused,
+        Ready,
+        Serviceable,
+        [LocalizedDescription("Enum_State_Active")]
+        A = Active,
+        [LocalizedDescription("Enum_State_Inactive")]
+        InActive = Inactive,
+        [LocalizedDescription("Enum_Hotkey_CompleteJob")]
+        Completed = CompleteJob,
     };
 
     /// <summary>
@@ -369,6 +395,7 @@ namespace Fentenor.Enums
         Dead = 0,
         Alive,
         Simulated,
+        RevivedPreviouslyWasAlive,
     }
 
     /// <summary>
@@ -416,6 +443,10 @@ namespace Fentenor.Enums
         //           Do NOT allow any of them to go to/from the cloud
         ImportSwathing = 8,
         ImportActivePolys = 9,
+        APPLICATION_DATA_PATTERNS,
+        ApplicationDataList,
+        KeepOutList,
+        TmpSwathingList,
     }
 
 
@@ -435,6 +466,7 @@ namespace Fentenor.Enums
         UserSaysReplaceAll,
         UserSaysSkip,
         UserSaysSkipAll,
+        DuplicateCancelImport,
     };
 
     /// <summary>
@@ -453,6 +485,8 @@ namespace Fentenor.Enums
 
         [LocalizedDescription("Enum_Offset_AgDisp")]
         AgDisp,
+        WAYPOINT_OFFSET,
+        BOOM_BIAS_OFFSET,
     };
 
     /// <summary>
@@ -476,6 +510,9 @@ namespace Fentenor.Enums
         StartUnlocked = 0,
         [LocalizedDescription("Enum_AD_StartLocked")]
         StartLocked,
+        Powered,
+        NonPowered,
+        UseMinimumRate,
     };
 
     /// <summary>
@@ -526,6 +563,15 @@ namespace Fentenor.Enums
         Half = 0,
         [LocalizedDescription("Enum_Pattern_Full")]
         Full,
+        Single,
+        Accurate,
+        Cross,
+        Vertical,
+        Horizontal,
+        NON_DIRECTIONAL,
+        RIGHT_ONLY,
+        Precision,
+        Performance,
     };
 
     /// <summary>
@@ -540,7 +586,13 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Screen_Satellite")]
         Satellite,
         [LocalizedDescription("Enum_Screen_DownloadData")]
-        DownloadData
+        DownloadData,
+        Flightline,
+        FlightAndField,
+        [LocalizedDescription("Enum_PinType_Field")]
+        Field,
+        GoogleStandard,
+        Hybrid,
     }
 
     /// <summary>
@@ -559,7 +611,21 @@ namespace Fentenor.Enums
         ReuseSwathingMultiplePatterns,
         ReuseSwathingOnePattern,
         NewRetainTrimQuery,
-        NewPatternForFlex
+        NewPatternForFlex,
+        LoadClearAcceptCancelLiquid,
+        LoadClearAcceptCancelFire,
+        LoadClearAcceptCancelDryGate,
+        LoadClearAcceptCancelDryMetered,
+        NewJobCopyEditPattern,
+        NewPatternSelect,
+        ALFlowMangagementCalibrationLiquid,
+        ClearTrim,
+        Boom,
+        Dry,
+        Metered,
+        CHM_Liquid,
+        CHM_Dry,
+        CHM_Metered,
     }
 
     /// <summary>
@@ -574,7 +640,16 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Lightbar_BlinkMatrixTextOnly")]
         Matrix,
         [LocalizedDescription("Enum_Lightbar_BlinkAll")]
-        All
+        All,
+        [LocalizedDescription("Enum_Lightbar_Solid")]
+        SOLID,
+        SINGLE_BLINK,
+        DOUBLE_BLINK,
+        Medium,
+        Sequential,
+        Zoop,
+        WhoopMa,
+        WhooHaa,
     }
 
     /// <summary>
@@ -596,6 +671,18 @@ namespace Fentenor.Enums
         Capstan,
         [LocalizedDescription("Global_Text_Micronair")]
         Micronair,
+        Manual,
+        PercentValue,
+        BinaryValve,
+        CutOffOnly,
+        NONE_PROPORTIONAL,
+        AIMMS_LC,
+        DYNAMIC,
+        MSDSWITCH,
+        OPT_ATOMIZER,
+        Swathall,
+        [LocalizedDescription("Global_Text_Micronair")]
+        eBC_MicronAir = Micronair,
     };
 
     /// <summary>
@@ -609,6 +696,13 @@ namespace Fentenor.Enums
         LowFeedbackInputMeansNoFlow,
         [LocalizedDescription("Enum_Boom_NoFeedback")]
         NoFeedbackForFlow,
+        ByBoom,
+        [LocalizedDescription("Enum_Boom_LowIsNoFlow")]
+        Closed = LowFeedbackInputMeansNoFlow,
+        [LocalizedDescription("Enum_Boom_HighIsNoFlow")]
+        Open = HighFeedbackInputMeansNoFlow,
+        [LocalizedDescription("Enum_Boom_NoFeedback")]
+        Invalid = NoFeedbackForFlow,
     }
 
     /// <summary>
@@ -618,6 +712,7 @@ namespace Fentenor.Enums
     {
         Active = 1,
         NotActive = 0,
+        Inactive = NotActive,
     }
 
     /// <summary>
@@ -642,6 +737,8 @@ namespace Fentenor.Enums
     {
         Flowing = 1,
         NoFlow = 0,
+        Open = Flowing,
+        Closed = NoFlow,
     }
 
     /// <summary>
@@ -687,6 +784,13 @@ namespace Fentenor.Enums
         NoLegitimateControl,
         [LocalizedDescription("Enum_Warning_FalconNotReportInputState")]
         PilotInputNotYetSet,
+        OnCorrect,
+        OffCorrect,
+        OffUnexpectedLockBoom,
+        CowboyValveControlMethod,
+        ExpectedToCutOff,
+        CheckInjector,
+        CheckPilotValveControl,
     }
 
     /// <summary>
@@ -720,6 +824,11 @@ namespace Fentenor.Enums
         Leftward = 0,
         [LocalizedDescription("Enum_Boom_ValveCutsOffRightward")]
         Rightward,
+        INLINE,
+        [LocalizedDescription("Enum_Boom_ValveCutsOffLeftward")]
+        Left = Leftward,
+        [LocalizedDescription("Enum_Boom_ValveCutsOffRightward")]
+        Right = Rightward,
     }
 
     /// <summary>
@@ -734,7 +843,15 @@ namespace Fentenor.Enums
         [LocalizedDescription("FlowControl_Text_Flowing")]
         Flow = 0,
         [LocalizedDescription("FlowControl_Text_NoFlow")]
-        NoFlow
+        NoFlow,
+        [LocalizedDescription("FlowControl_Text_Flowing")]
+        Open = Flow,
+        [LocalizedDescription("FlowControl_Text_NoFlow")]
+        Closed = NoFlow,
+        [LocalizedDescription("FlowControl_Text_Flowing")]
+        ON = Flow,
+        [LocalizedDescription("FlowControl_Text_NoFlow")]
+        OFF = NoFlow,
     }
 
     /// <summary>
@@ -746,6 +863,10 @@ namespace Fentenor.Enums
         Day = 0,
 
         [LocalizedDescription("Global_Text_Night")]
-        Night
+        Night,
+        [LocalizedDescription("Enum_Screen_Auto")]
+        AUTO,
+        MANUAL,
+        Flying,
     }
 }
