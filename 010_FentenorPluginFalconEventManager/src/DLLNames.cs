@@ -10,7 +10,7 @@ namespace Fentenor.Plugin.Falcon.EventManager
     /// <summary>
     /// Application Engine DLL
     /// </summary>
-    public const string CALC_ENGINE_APPLICATION = @"Fentenor.Plugin.ApplicationEngine.FentenorApplication, Fentenor.Plugin.ApplicationEngine";
+    public const string CALC_ENGINE_APPLICATION = @"Fentenor.Plugin.ApplicationEngine.ApplicationEngine, Fentenor.Plugin.ApplicationEngine";
 
     /// <summary>
     /// Tracking DLL
