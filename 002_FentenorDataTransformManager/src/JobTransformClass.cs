@@ -192,8 +192,8 @@ namespace Fentenor.DataTransformManager
 
                 // These two values are reused for every marker. Each MarkerPoint is built from
                 // their current user values at the moment of creation.
-                var Latitude = new SLDouble("Latitude", 0, E_ValueUnitTypes.Degrees, E_ValueLimitType.First, E_ValueLimitType.Second, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.D7, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default);
-                var Longitude = new SLDouble("Longitude", 0, E_ValueUnitTypes.Degrees, E_ValueLimitType.First, E_ValueLimitType.Second, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.D7, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default);
+                var Latitude = new SLDouble("Latitude", 0, E_ValueUnitTypes.Degrees, E_ValueLimitType.First, E_ValueLimitType.Second, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.f7, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default);
+                var Longitude = new SLDouble("Longitude", 0, E_ValueUnitTypes.Degrees, E_ValueLimitType.First, E_ValueLimitType.Second, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.f7, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default, Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.Default);
 
                 if (!string.IsNullOrEmpty(jobData))
                 {
@@ -409,7 +409,7 @@ namespace Fentenor.DataTransformManager
 
                             // Without an earlier unit line the flow mode is NotDefined. The
                             // polygon stays Include and gets no rate.
-                            if (appData.PMHData.PMapFlowMode != E_FlowMode.NotDefined)
+                            if (appData.PMHData.PMapFlowMode != E_FlowMode.NotSetup)
                             {
                                 // Only lower-case "inc" and upper-case "INC" are stripped. Any
                                 // other casing leaves text in the number, which then parses as 0
@@ -446,7 +446,7 @@ namespace Fentenor.DataTransformManager
                                 }
                                 else if (converterRate == 0.0D)
                                 {
-                                    polygon.PolygonType = E_PolygonType.Exclude;
+                                    polygon.PolygonType = E_PolygonType.Exclusion;
                                     polygon.InPolyDryRateMetric = 0;
                                     polygon.InPolyLiquidRateMetric = 0;
                                 }
@@ -457,7 +457,7 @@ namespace Fentenor.DataTransformManager
                             // Exclude and open polygons carry zero rates in both modes. This
                             // matters for the FDG rate-table check further down, which compares
                             // dry rates.
-                            polygon.PolygonType = E_PolygonType.Exclude;
+                            polygon.PolygonType = E_PolygonType.Exclusion;
                             polygon.InPolyDryRateMetric = 0;
                             polygon.InPolyLiquidRateMetric = 0;
                         }
@@ -566,12 +566,12 @@ namespace Fentenor.DataTransformManager
                                 }
                                 else if (dataToken.Equals("squeeze"))
                                 {
-                                    swathingList[fdgPatCount].CurrentPattern = E_PatternType.HeadlandSqueeze;
+                                    swathingList[fdgPatCount].CurrentPattern = E_PatternType.Squeeze;
                                     patternGood = true;
                                 }
                                 else if (dataToken.Equals("quick_racetrack") || dataToken.Equals("quick"))
                                 {
-                                    swathingList[fdgPatCount].CurrentPattern = E_PatternType.QuickTrack;
+                                    swathingList[fdgPatCount].CurrentPattern = E_PatternType.QuickRacetrack;
                                     patternGood = true;
                                 }
                                 else if (dataToken.Equals("rev_racetrack") || dataToken.Equals("reverse_racetrack"))
@@ -911,6 +911,7 @@ namespace Fentenor.DataTransformManager
                                                     switch (swathingList[fdgPatCount].CurrentPattern)
                                                     {
                                                         case E_PatternType.Racetrack:
+                                                        {
                                                             // For racetrack-style patterns the offset moves A
                                                             // and B toward the side of the A→B line where C
                                                             // lies, using the sign of C's normal distance.
@@ -1061,7 +1062,9 @@ namespace Fentenor.DataTransformManager
 
                                                             lineType = string.Empty;
                                                             break;
-                                                        case E_PatternType.HeadlandSqueeze:
+                                                        }
+                                                        case E_PatternType.Squeeze:
+                                                        {
                                                             if (patternOffsetSet && (offset > 0.0D))
                                                             {
                                                                 var currentHeadingRadianTemporary = TrackingData.CalculateHeadingRadFromLatLons(markerPointA.Latitude.Value, markerPointA.Longitude.Value, markerPointB.Latitude.Value, markerPointB.Longitude.Value);
@@ -1195,7 +1198,9 @@ namespace Fentenor.DataTransformManager
 
                                                             lineType = string.Empty;
                                                             break;
-                                                        case E_PatternType.QuickTrack:
+                                                        }
+                                                        case E_PatternType.QuickRacetrack:
+                                                        {
                                                             if (patternOffsetSet && (offset > 0.0D))
                                                             {
                                                                 var currentHeadingRadianTemporary = TrackingData.CalculateHeadingRadFromLatLons(markerPointA.Latitude.Value, markerPointA.Longitude.Value, markerPointB.Latitude.Value, markerPointB.Longitude.Value);
@@ -1310,7 +1315,9 @@ namespace Fentenor.DataTransformManager
 
                                                             lineType = string.Empty;
                                                             break;
+                                                        }
                                                         case E_PatternType.ReverseRacetrack:
+                                                        {
                                                             if (patternOffsetSet && (offset > 0.0D))
                                                             {
                                                                 var currentHeadingRadianTemporary = TrackingData.CalculateHeadingRadFromLatLons(markerPointA.Latitude.Value, markerPointA.Longitude.Value, markerPointB.Latitude.Value, markerPointB.Longitude.Value);
@@ -1453,6 +1460,7 @@ namespace Fentenor.DataTransformManager
 
                                                             lineType = string.Empty;
                                                             break;
+                                                        }
                                                     }
                                                 }
                                                 else
@@ -2052,7 +2060,7 @@ namespace Fentenor.DataTransformManager
                 {
                     appData.ApplicationDataProfileList.Add(new ApplicationDataProfile
                     {
-                        ProfileType = E_ApplicationDataProfileType.PMHData,
+                        ProfileType = E_ApplicationDataProfileType.BasePMHData,
                         SerializedData = appData.PMHData.ToBinaryString()
                     });
 

@@ -1,5 +1,6 @@
 using Fentenor.Enums;
 using Fentenor.Model;
+using Fentenor.DataTransformManager.Interfaces;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -823,7 +824,7 @@ namespace Fentenor.DataTransformManager
                     case E_TLElectricGateOpMode.Test:
                         result = 0x01;
                         break;
-                    case E_TLElectricGateOpMode.Shutoff:
+                    case E_TLElectricGateOpMode.Off:
                         result = 0x02;
                         break;
                     case E_TLElectricGateOpMode.EndOfSwath:
@@ -832,7 +833,7 @@ namespace Fentenor.DataTransformManager
                     case E_TLElectricGateOpMode.FreeFlow:
                         result = 0x04;
                         break;
-                    case E_TLElectricGateOpMode.Calibrating:
+                    case E_TLElectricGateOpMode.Calibration:
                         result = 0x05;
                         break;
                     case E_TLElectricGateOpMode.GPSFeedback:
@@ -1576,7 +1577,7 @@ namespace Fentenor.DataTransformManager
 
                             byteList.AddRange(AddControllerType(_defaultControllerType));
                             break;
-                        case E_LogSettingProfileType.Cputemp:
+                        case E_LogSettingProfileType.CPUTemp:
                             FalconuPStatus falconuPStatus = profile.SerializedData.FromBinaryString<FalconuPStatus>();
                             byteList.AddRange(AddCPUTemp(falconuPStatus));
                             break;

@@ -18,6 +18,10 @@ namespace Fentenor.Enums {
 		InfoFromWindows,
 
 		InfoToWindows,
-		PowerResetData,
+		/// <summary>
+		/// The receive filter in FTDIFunctions takes this type with a payload of at most 8 bytes and then
+		/// decodes it as CANToWindows: the older name of the same wire value.
+		/// </summary>
+		PowerResetData = CANToWindows,
 	}
 }

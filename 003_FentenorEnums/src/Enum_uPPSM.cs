@@ -121,6 +121,8 @@ namespace Fentenor.Enums
         Ext1, // 3 = Ext 1 subsystem
         Ext2, // 4 = Ext 2 subsystem
         IMU_Reset, //  5 = IMU reset pin (not a full subsystem)
+        POWER_SS_GPS = GPS,
+        POWER_SS_ReStart_IMU = IMU_Reset,
     }
 
     public enum e_uPPowerSubSystemAction
@@ -132,5 +134,7 @@ namespace Fentenor.Enums
         PowerOn, // 1 = Power on the subsystem (relay pin is off)
         PowerOff, // 2 = Power off the subsystem (relay pin is on)
         Restart, // 3 = Power off, wait 5 seconds, Power on
+        POWER_SS_TurnOn = PowerOn,
+        POWER_SS_TurnOff = PowerOff,
     }
 }

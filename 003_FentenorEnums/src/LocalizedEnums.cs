@@ -381,6 +381,7 @@ namespace Fentenor.Enums
         InActive = Inactive,
         [LocalizedDescription("Enum_Hotkey_CompleteJob")]
         Completed = CompleteJob,
+        Selected = 10,
     };
 
     /// <summary>

@@ -215,11 +215,11 @@ namespace Fentenor.Model
 
         public uint ACStatePacketTime { get; set; } = UInt32.MaxValue;
 
-        public SLDouble Temperature { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_OutsideAirTemp"], 0, E_ValueUnitTypes.e_ValueUnitTypes_C);
+        public SLDouble Temperature { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_OutsideAirTemp"], 0, E_ValueUnitTypes.Temperature);
 
-        public SLDouble RelativeHumidity { get; set; } = new SLDouble(TranslationSource.Instance["DiagGPS_Text_RelativeHumidity"], 0, E_ValueUnitTypes.e_ValueUnitTypes_Percent);
+        public SLDouble RelativeHumidity { get; set; } = new SLDouble(TranslationSource.Instance["DiagGPS_Text_RelativeHumidity"], 0, E_ValueUnitTypes.Percent);
 
-        public SLDouble BarometricPressure { get; set; } = new SLDouble(TranslationSource.Instance["Application_Text_BarometricPress"], 0, E_ValueUnitTypes.e_ValueUnitTypes_mbar);
+        public SLDouble BarometricPressure { get; set; } = new SLDouble(TranslationSource.Instance["Application_Text_BarometricPress"], 0, E_ValueUnitTypes.BarometricPressure);
 
         public SLDouble WindFlowVectorNorth { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindFlowVectorNorth"], 0, E_ValueUnitTypes.e_ValueUnitType_KPH);
 
@@ -248,25 +248,25 @@ namespace Fentenor.Model
 
         public Polygon ReciprocalExclusion { get; set; } = new Polygon();
 
-        public SLDouble Leg2Offset { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSLeg2Offset"], 0, E_ValueUnitTypes.e_ValueUnitType_Meter, E_ValueLimitType.E_ValueLimitType_None, E_ValueLimitType.E_ValueLimitType_None, 0, 0, 0, format: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
-        public E_AIMMSLoggingForCaptureState CaptureState { get; set; } = E_AIMMSLoggingForCaptureState.e_AIMMSLoggingForCaptureState_None;
+        public SLDouble Leg2Offset { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSLeg2Offset"], 0, E_ValueUnitTypes.e_ValueUnitType_Meter, E_ValueLimitType.None, E_ValueLimitType.None, 0, 0, 0, pFormatSpecifierMetric: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
+        public E_AIMMSLoggingForCaptureState CaptureState { get; set; } = E_AIMMSLoggingForCaptureState.Idle;
 
         public SwathLine Leg1Line { get; set; } = new SwathLine();
 
-        public SLDouble Leg2IdealHeading = new SLDouble(TranslationSource.Instance["Application_Name_ReciprocalHeading"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3d.ToRadians(), 20d.ToRadians(), (1d).ToRadians(), format: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
+        public SLDouble Leg2IdealHeading = new SLDouble(TranslationSource.Instance["Application_Name_ReciprocalHeading"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3d.ToRadians(), 20d.ToRadians(), (1d).ToRadians(), pFormatSpecifierMetric: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
         public SLDouble Roll { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSRoll"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians);
 
         public SLDouble Pitch { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSPitch"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians);
 
         public SLDouble Yaw { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSYaw"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians);
 
-        public SLDouble SideSlipAngle { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SideslipAngle"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, format: E_FormatSpecifiers.E_FormatSpecifiers_Decimal);
+        public SLDouble SideSlipAngle { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SideslipAngle"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_2);
 
         public SLDouble TrueAirspeed { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_TrueAirSpeed"], 0, E_ValueUnitTypes.e_ValueUnitType_KPH);
 
-        public SLDouble AOAPressureDifferential { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AOAPressDiff"], 0, E_ValueUnitTypes.e_ValueUnitType_MPS, format: E_FormatSpecifiers.E_FormatSpecifiers_Percent);
+        public SLDouble AOAPressureDifferential { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_AOAPressDiff"], 0, E_ValueUnitTypes.e_ValueUnitType_MPS, pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_1);
 
-        public SLDouble SideSlipDifferential { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_SideslipDiff"], 0, E_ValueUnitTypes.e_ValueUnitType_MPS, format: E_FormatSpecifiers.E_FormatSpecifiers_Percent);
+        public SLDouble SideSlipDifferential { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_SideslipDiff"], 0, E_ValueUnitTypes.e_ValueUnitType_MPS, pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_1);
 
         #endregion
 
@@ -288,7 +288,7 @@ namespace Fentenor.Model
             _samplesLeg2 = 0;
         }
 
-        public E_WindAnalysisStatus WindAnalysisStatus { get; set; } = E_WindAnalysisStatus.e_WindAnalysisStatus_Idle;
+        public E_WindAnalysisStatus WindAnalysisStatus { get; set; } = E_WindAnalysisStatus.NotSet;
 
         public SLDouble WindAnalysisUW_WindVectorNorth { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindAnalysisVectorNorth"], 0, E_ValueUnitTypes.e_ValueUnitType_KPH);
 
@@ -296,7 +296,7 @@ namespace Fentenor.Model
 
         public SLDouble WindAnalysisTAS_Bias { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindAnalysisAirspeedBias"], 0, E_ValueUnitTypes.e_ValueUnitType_KPH);
 
-        public SLDouble WindAnalysisSSlip_Bias { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindAnalysisSideslipBias"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, format: E_FormatSpecifiers.E_FormatSpecifiers_Decimal);
+        public SLDouble WindAnalysisSSlip_Bias { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindAnalysisSideslipBias"], 0, E_ValueUnitTypes.e_ValueUnitType_Radians, pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_2);
 
         /// <summary>
         /// Used to set aircraft status packets into the class
@@ -310,7 +310,7 @@ namespace Fentenor.Model
         {
             switch (State)
             {
-                case E_AIMMSLoggingForCaptureState.e_AIMMSLoggingForCaptureState_NeedsLeg1:
+                case E_AIMMSLoggingForCaptureState.LoggingLeg1:
                     FlightDataLeg1.Add(Rec);
                     // The buffer is capped by dropping the oldest records first, so the analysis
                     // always sees the most recent 1000 samples.
@@ -327,7 +327,7 @@ namespace Fentenor.Model
                     }
                     break;
 
-                case E_AIMMSLoggingForCaptureState.e_AIMMSLoggingForCaptureState_NeedsLeg2:
+                case E_AIMMSLoggingForCaptureState.LoggingLeg2:
                     FlightDataLeg2.Add(Rec);
                     while (FlightDataLeg2.Count > 1000) // 1000 records is about 27 minutes.  We don't need more than that?
                     {
@@ -354,9 +354,9 @@ namespace Fentenor.Model
         public (SLDouble, int, SLDouble, SLDouble, double) FlightDataLegAnalysis(int Leg, SLDouble MaxHeadingVariance, SLDouble MaxAltitudeVariance, double MinDuationSeconds, double currentOffset)
         {
             // Default out variables.
-            SLDouble remainingSecondsFromMonitorsPOV = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSRemainingTime"], 5, E_ValueUnitTypes.e_ValueUnitType_Second, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3, 30, 1, format: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
-            SLDouble headingOut = new SLDouble(TranslationSource.Instance["Application_Name_CurrentAIMMSHeading"], 5d.ToRadians(), E_ValueUnitTypes.e_ValueUnitType_Radians, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3d.ToRadians(), 20d.ToRadians(), (1d).ToRadians(), format: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
-            SLDouble altitudeOut = new SLDouble(TranslationSource.Instance["Application_Name_CurrentAIMMSAltitude"], (50d).ToMeters(), E_ValueUnitTypes.e_ValueUnitType_Meter, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 10, 500, 1, format: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
+            SLDouble remainingSecondsFromMonitorsPOV = new SLDouble(TranslationSource.Instance["Application_Name_AIMMSRemainingTime"], 5, E_ValueUnitTypes.e_ValueUnitType_Second, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3, 30, 1, pFormatSpecifierMetric: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
+            SLDouble headingOut = new SLDouble(TranslationSource.Instance["Application_Name_CurrentAIMMSHeading"], 5d.ToRadians(), E_ValueUnitTypes.e_ValueUnitType_Radians, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 3d.ToRadians(), 20d.ToRadians(), (1d).ToRadians(), pFormatSpecifierMetric: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
+            SLDouble altitudeOut = new SLDouble(TranslationSource.Instance["Application_Name_CurrentAIMMSAltitude"], (50d).ToMeters(), E_ValueUnitTypes.e_ValueUnitType_Meter, E_ValueLimitType.E_ValueLimitType_MinActive, E_ValueLimitType.E_ValueLimitType_MaxActive, 10, 500, 1, pFormatSpecifierMetric: E_FormatSpecifiers.E_FormatSpecifiers_Integer);
             
             int SamplesCaptured = 0;
 
@@ -428,7 +428,7 @@ namespace Fentenor.Model
                 double currentSpeedKph = SumSpeedKph / (double)SamplesCaptured;
                 // This should error on the side of caution.
 
-                if (CaptureState == E_AIMMSLoggingForCaptureState.e_AIMMSLoggingForCaptureState_NeedsLeg2)
+                if (CaptureState == E_AIMMSLoggingForCaptureState.LoggingLeg2)
                 {
                     // Check that the record we are looking at is not outside the boundaries of the reciprocal line.
                     if ((!(TrackingData.IsAngleWithinDeltaRadian(currentHeading, Leg2IdealHeading.Value, (30d).ToRadians())
@@ -441,7 +441,7 @@ namespace Fentenor.Model
                         // 1 captured. The outer loop ends with zero samples, so the caller gets
                         // the default-derived values and the full MinDuationSeconds remaining.
                         SamplesCaptured = 0;
-                        CaptureState = E_AIMMSLoggingForCaptureState.e_AIMMSLoggingForCaptureState_Leg1Captured;
+                        CaptureState = E_AIMMSLoggingForCaptureState.WaitingToStartLeg2;
                         break;
                     }
                 }

@@ -12,7 +12,7 @@ namespace Fentenor.Model
     {
         public int DBVersion { get; set; } = 4;
         public bool DemoADSB { get; set; } = false;
-        public E_BrightnessMode BrightnessMode { get; set; } = E_BrightnessMode.Automatic;
+        public E_BrightnessMode BrightnessMode { get; set; } = E_BrightnessMode.AUTO;
         /// <summary>
         /// Swath number limit defaults to 2000 and is bounded to 100 through 5000 with a step of
         /// 10.

@@ -12,8 +12,8 @@ namespace Fentenor.Model
     public class AgLaserData : BaseObjectNonActive
     {
         public int DataIndex { get; set; }
-        public SLDouble AgLaserResult { get; set; } = new SLDouble("AgLaser Result", 0.0, E_ValueUnitTypes.AglaserHeight, E_ValueLimitType.Absolute, E_ValueLimitType.Absolute, 0.0, 0.0, 1.0, E_FormatSpecifiers.Standard2, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0);
-        public SLDouble RawHeight { get; set; } = new SLDouble("Raw Height", 0.0, E_ValueUnitTypes.AglaserHeight, E_ValueLimitType.Absolute, E_ValueLimitType.Absolute, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.Standard3, Double.NegativeInfinity, Double.PositiveInfinity, 1.0, E_FormatSpecifiers.Standard3, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0);
+        public SLDouble AgLaserResult { get; set; } = new SLDouble("AgLaser Result", 0.0, E_ValueUnitTypes.AglaserHeight, E_ValueLimitType.Absolute, E_ValueLimitType.Absolute, 0.0, 0.0, 1.0, E_FormatSpecifiers.Decimal_2, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0);
+        public SLDouble RawHeight { get; set; } = new SLDouble("Raw Height", 0.0, E_ValueUnitTypes.AglaserHeight, E_ValueLimitType.Absolute, E_ValueLimitType.Absolute, Double.NegativeInfinity, Double.PositiveInfinity, 0.25, E_FormatSpecifiers.Decimal_3, Double.NegativeInfinity, Double.PositiveInfinity, 1.0, E_FormatSpecifiers.Decimal_3, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.Standard0);
         /// <summary>
         /// Holds raw readings as plain doubles. Nothing in this class limits how many it holds.
         /// </summary>

@@ -1,9 +1,7 @@
 using System;
 using static System.Reflection.MethodBase;
 using System.ComponentModel.DataAnnotations;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 
 namespace Fentenor.Model
 {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Model.BaseObjects;
-using Fentenor.Model.Events;
 using Fentenor.Units;
 using System;
 using System.Collections.Generic;

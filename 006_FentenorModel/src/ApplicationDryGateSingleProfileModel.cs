@@ -217,9 +217,9 @@ namespace Fentenor.Model
         /// in the other, with a step of 0.5.
         /// </summary>
         public Units.SLDouble ApplicationRate = new Units.SLDouble(Languages.TranslationSource.Instance["Application_Name_ApplicationRate"], 10,
-            Enums.E_ValueUnitTypes.AcreAmount, Enums.E_ValueLimitType.Min, Enums.E_ValueLimitType.MinMax,
-            0, 1000, 0.5, Enums.E_FormatSpecifiers.FS3_0,
-            0, 1000, 0.5, Enums.E_FormatSpecifiers.FS3_0);
+            Enums.E_ValueUnitTypes.Area, Enums.E_ValueLimitType.Min, Enums.E_ValueLimitType.MinMax,
+            0, 1000, 0.5, Enums.E_FormatSpecifiers.Decimal_1,
+            0, 1000, 0.5, Enums.E_FormatSpecifiers.Decimal_1);
 
         /// <summary>
         /// The gate level is in 16ths of a full opening, in contrast to the 32nds used in the gate

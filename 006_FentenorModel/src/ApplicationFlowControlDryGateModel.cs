@@ -22,10 +22,10 @@ namespace Fentenor.Model
         /// </summary>
         [Required]
         [NotMapped]
-        public SLDouble ApplicationHeight = new SLDouble(TranslationSource.Instance["Lightbar_Name_ApplicationHeight"], 10.0, E_ValueUnitTypes.VALUE_UNIT_TYPE_DISTANCE_ALTITUDE, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, E_ValueLimitType.VALUE_LIMIT_TYPE_NONE, 1.0, double.MaxValue, 0.2, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL, 0.0, double.MaxValue, 0.5, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL);
+        public SLDouble ApplicationHeight = new SLDouble(TranslationSource.Instance["Lightbar_Name_ApplicationHeight"], 10.0, E_ValueUnitTypes.VALUE_UNIT_TYPE_DISTANCE_ALTITUDE, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, E_ValueLimitType.None, 1.0, double.MaxValue, 0.2, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL, 0.0, double.MaxValue, 0.5, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL);
 
         [NotMapped]
-        public SLDouble ApplicationHeightTolerance = new SLDouble(TranslationSource.Instance["Lightbar_Name_ApplicationHeightTolerance"], 1.0, E_ValueUnitTypes.VALUE_UNIT_TYPE_DISTANCE_ALTITUDE, E_ValueLimitType.VALUE_LIMIT_TYPE_MAXIMUM_ONLY, E_ValueLimitType.VALUE_LIMIT_TYPE_NONE, 0.10, 100.00, 0.02, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL, 0.10, 300.0, 0.5, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL);
+        public SLDouble ApplicationHeightTolerance = new SLDouble(TranslationSource.Instance["Lightbar_Name_ApplicationHeightTolerance"], 1.0, E_ValueUnitTypes.VALUE_UNIT_TYPE_DISTANCE_ALTITUDE, E_ValueLimitType.VALUE_LIMIT_TYPE_MAXIMUM_ONLY, E_ValueLimitType.None, 0.10, 100.00, 0.02, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL, 0.10, 300.0, 0.5, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL);
 
         /// <summary>
         /// Not mapped to the database; TargetFlowRateDryGate_DB below is the plain double that
@@ -45,7 +45,7 @@ namespace Fentenor.Model
         /// Typed as a liquid rate even though it belongs to the dry gate, so its unit conversion
         /// follows the liquid rules and not the bulk rules.
         /// </summary>
-        public SLDouble EstimatedFlowRateDry { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EstimatedFlowRate"], 2.267961850050177, E_ValueUnitTypes.VALUE_UNIT_TYPE_RATE_LIQUID, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, E_ValueLimitType.VALUE_LIMIT_TYPE_MAXIMUM_ONLY, 0.0, 10000.0, 1.0, E_FormatSpecifiers.FORMAT_SPECIFIER_2_DECIMALS, 0.0, 1000.00, 0.10, E_FormatSpecifiers.FORMAT_SPECIFIER_3_DECIMALS);
+        public SLDouble EstimatedFlowRateDry { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EstimatedFlowRate"], 2.267961850050177, E_ValueUnitTypes.LiquidApplicationRate, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, E_ValueLimitType.VALUE_LIMIT_TYPE_MAXIMUM_ONLY, 0.0, 10000.0, 1.0, E_FormatSpecifiers.FORMAT_SPECIFIER_2_DECIMALS, 0.0, 1000.00, 0.10, E_FormatSpecifiers.Decimal_3);
 
         public SLDouble EstimatedApplicationRateDry { get; set; } = new SLDouble("Estimated Application Rate", 112.0851156218504, E_ValueUnitTypes.VALUE_UNIT_TYPE_RATE_BULK, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, E_ValueLimitType.VALUE_LIMIT_TYPE_MINIMUM_ONLY, 0.0, 10000.0, 1.0, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL, 0.0, 1000.00, 1.0, E_FormatSpecifiers.FORMAT_SPECIFIER_1_DECIMAL);
 
@@ -82,9 +82,9 @@ namespace Fentenor.Model
         /// <summary>
         /// Gate opening is counted in thirty-seconds; this default adjustment step is a quarter.
         /// </summary>
-        public E_FractionalsThirtySeconds AdjustLevel = E_FractionalsThirtySeconds.QUARTER;
+        public E_FractionalsThirtySeconds AdjustLevel = E_FractionalsThirtySeconds.Fraction_1_4;
 
-        public E_FractionalsThirtySeconds MaxLevel = E_FractionalsThirtySeconds.FULL;
+        public E_FractionalsThirtySeconds MaxLevel = E_FractionalsThirtySeconds.Fraction_1;
 
         /// <summary>
         /// Number of thirty-second steps in a full opening, so 32 of them equal FULL.
@@ -143,7 +143,7 @@ namespace Fentenor.Model
         /// </summary>
         public double TargetFlowRateDryGate_DB{ get; set; }
 
-        public E_DryOpMode DryOPMode { get; set; } = E_DryOpMode.DryOpMode_CFD;
+        public E_DryOpMode DryOPMode { get; set; } = E_DryOpMode.NotSet;
 
         public E_DryGateVRMode VRMode { get; set; } = E_DryGateVRMode.DryGateVRMode_Disabled;
 

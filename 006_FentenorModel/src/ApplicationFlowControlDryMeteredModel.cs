@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using Fentenor.Interfaces;
 using Fentenor.Languages;
 using Fentenor.Units;
 using System;
@@ -151,7 +150,7 @@ namespace Fentenor.Model
         /// A dimensionless correction factor, defaulting to 1.14 within 0.1 to 10.
         /// </summary>
         public SLDouble CalculatedCorrectionFactor { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_CorrectionFactor"], 1.14,
-                                                                        E_ValueUnitTypes.UNIT_TYPE_LOCAL_DIMENSIONLESS, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN,
+                                                                        E_ValueUnitTypes.None, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN,
                                                                         0.1, 10, 0.01, E_FormatSpecifiers.FORMAT_FLOAT_3);
 
 
@@ -189,7 +188,7 @@ namespace Fentenor.Model
                                                                         E_ValueUnitTypes.UNIT_TYPE_RPM, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN,
                                                                         0.2, 105, 1, E_FormatSpecifiers.FORMAT_FLOAT_3);
 
-        public E_MeterateActiveState MeterateActiveState { get; set; } = E_MeterateActiveState.StatusNone;
+        public E_MeterateActiveState MeterateActiveState { get; set; } = E_MeterateActiveState.NotSet;
 
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using Fentenor.Interfaces;
 using Fentenor.Languages;
 using Fentenor.Units;
 using System;

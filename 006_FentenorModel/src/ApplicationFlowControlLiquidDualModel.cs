@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using Fentenor.Interfaces;
 using Fentenor.Languages;
 using Fentenor.Units;
 using System;
@@ -52,8 +51,8 @@ namespace Fentenor.Model
         [NotMapped]
         public SLDouble TargetFlowRateLiquidSecondary { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_SecondaryTargetAppRate"], 9.353956228884407,
                                                                         E_ValueUnitTypes.UNIT_TYPE_FLOW_VOLUME, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MINMAX,
-                                                                        0, 1000, 0.1, E_FormatSpecifiers.FORMAT_FLOAT_5,
-                                                                        0, 100, 0.01, E_FormatSpecifiers.FORMAT_FLOAT_6);
+                                                                        0, 1000, 0.1, E_FormatSpecifiers.Decimal_5,
+                                                                        0, 100, 0.01, E_FormatSpecifiers.Decimal_6);
         /// <summary>
         /// These mirror the target flow rates in label, default and limits, but are not mapped and
         /// have no database column.
@@ -67,8 +66,8 @@ namespace Fentenor.Model
         [NotMapped]
         public SLDouble TargetApplicationRateLiquidSecondary { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_SecondaryTargetAppRate"], 9.353956228884407,
                                                                         E_ValueUnitTypes.UNIT_TYPE_FLOW_VOLUME, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MINMAX,
-                                                                        0, 1000, 0.1, E_FormatSpecifiers.FORMAT_FLOAT_5,
-                                                                        0, 100, 0.01, E_FormatSpecifiers.FORMAT_FLOAT_6);
+                                                                        0, 1000, 0.1, E_FormatSpecifiers.Decimal_5,
+                                                                        0, 100, 0.01, E_FormatSpecifiers.Decimal_6);
 
         /// <summary>
         /// Defaults to no controller and no flow type, so a new dual record controls nothing until

@@ -57,7 +57,7 @@ namespace Fentenor.Model
         [NotMappedAttribute]
         public SLDouble TestValveOpenCloseTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_MoveFor"], 100F, E_ValueUnitTypes.Milliseconds, E_ValueLimitType.MinClamps, E_ValueLimitType.MinClamps, 5F, 2000F, 5F, E_FormatSpecifiers.StandardMetricDecimal);
 
-        public E_AutoDispersalInitialOption AutoDispersalInitialOption { get; set; } = E_AutoDispersalInitialOption.On;
+        public E_AutoDispersalInitialOption AutoDispersalInitialOption { get; set; } = E_AutoDispersalInitialOption.Powered;
 
         public ApplicationLiquidAdvancedModel()
         {

@@ -12,14 +12,14 @@ namespace Fentenor.Model
     public class ApplicationOffsetData : BaseObjectNonActive
     {
         public bool Applied { get; set; } = false;
-        public E_ApplicationOffsetType ApplicationOffsetType { get; set; } = E_ApplicationOffsetType.Unknown;
+        public E_ApplicationOffsetType ApplicationOffsetType { get; set; } = E_ApplicationOffsetType.None;
         public E_WindInputSource WindInputSource { get; set; } = E_WindInputSource.Internal;
         public string LookupProductName { get; set; } = "";
         public DateTime LookupImportDateTime { get; set; }
         public SLDouble LookupHeight { get; set; } = new SLDouble(TranslationSource.Instance["Global_Text_Height"], 0, E_ValueUnitTypes.Height, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.OneDigitAfterDecimal);
         public SLDouble WindSpeed { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_WindSpeed"], 0, E_ValueUnitTypes.Velocity, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.OneDigitAfterDecimal);
         public SLDouble Offset { get; set; } = new SLDouble(TranslationSource.Instance["Global_Text_Offset"], 0, E_ValueUnitTypes.Height, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.OneDigitAfterDecimal);
-        public SLDouble OffsetDirection { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_OffsetDirection"], 0, E_ValueUnitTypes.Heading, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.OneDigitAfterDecimal);
+        public SLDouble OffsetDirection { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_OffsetDirection"], 0, E_ValueUnitTypes.Angle, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.OneDigitAfterDecimal);
         public bool WindLow { get; set; } = false;
         public bool WindExtrapolation { get; set; } = false;
         public bool HeightExtrapolation { get; set; } = false;

@@ -75,13 +75,13 @@ namespace Fentenor.Model
         public E_BoomControl BoomControl = E_BoomControl.NONE_PROPORTIONAL;
 
         [System.ComponentModel.DataAnnotations.Schema.NotMapped]
-        public E_FalconBoomValveCircuitSetting FalconBoomValveCircuitSetting = E_FalconBoomValveCircuitSetting.None;
+        public E_FalconBoomValveCircuitSetting FalconBoomValveCircuitSetting = E_FalconBoomValveCircuitSetting.NoFalconValveControl;
 
         [System.ComponentModel.DataAnnotations.Schema.NotMapped]
-        public E_PilotBoomValveControl PilotBoomValveControl = E_PilotBoomValveControl.NONE_PROPORTIONAL;
+        public E_PilotBoomValveControl PilotBoomValveControl = E_PilotBoomValveControl.None;
 
         [System.ComponentModel.DataAnnotations.Schema.NotMapped]
-        public E_PilotBoomValveInput PilotBoomValveInput = E_PilotBoomValveInput.SINGLE_ENDED;
+        public E_PilotBoomValveInput PilotBoomValveInput = E_PilotBoomValveInput.None;
 
         [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public E_BoomFeedbackFlowingCondition BoomFeedbackFlowingCondition2 = E_BoomFeedbackFlowingCondition.ByBoom;

@@ -90,8 +90,8 @@ namespace Fentenor.Model
         public int DataBits = 8;
         public int StopBits = 1;
         public E_COMParity Parity = E_COMParity.None;
-        public E_SerialFlowControl FlowControl = E_SerialFlowControl.NoANDNo;
-        public E_SerialBaudRates BaudRate = E_SerialBaudRates.BaudRate9600;
+        public E_SerialFlowControl FlowControl = E_SerialFlowControl.None;
+        public E_SerialBaudRates BaudRate = E_SerialBaudRates.BR9600;
         public E_COMPorts ComPort = E_COMPorts.None;
 
         /// <summary>

@@ -1,12 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Web;
 using Newtonsoft.Json;
 using System.IO.Ports;
-using Fentenor.Model.Lighting;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 
 namespace Fentenor.Model
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Fentenor.Enums;
 using System;
-using Fentenor.Model.BaseObjects;
 
 namespace Fentenor.Model
 {

@@ -11,9 +11,9 @@ namespace Fentenor.Model
     [Serializable]
     public class CloudStatus : BaseObjectNonActive
     {
-        public E_ConnectionStatus InternetConnectionActive = E_ConnectionStatus.UNTESTED;
+        public E_ConnectionStatus InternetConnectionActive = E_ConnectionStatus.UnKnown;
         public DateTime InternetConnectionLastConnected = DateTime.MinValue;
-        public E_ConnectionStatus CloudConnectionActive = E_ConnectionStatus.UNTESTED;
+        public E_ConnectionStatus CloudConnectionActive = E_ConnectionStatus.UnKnown;
         public DateTime CloudConnectionLastConnected = DateTime.MinValue;
     }
 }

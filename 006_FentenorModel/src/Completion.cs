@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using Fentenor.Model.BaseObjects;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -78,9 +78,9 @@ namespace Fentenor.Model
         public bool LatLonValid = false;
 
         [NotMapped]
-        public SLDouble Latitude = new SLDouble(TranslationSource.Instance["Global_Text_Latitude"]);
+        public SLDouble Latitude = new SLDouble(TranslationSource.Instance["Global_Text_Latitude"], 0, E_ValueUnitTypes.None);
         [NotMapped]
-        public SLDouble Longitude = new SLDouble(TranslationSource.Instance["Global_Text_Longitude"]);
+        public SLDouble Longitude = new SLDouble(TranslationSource.Instance["Global_Text_Longitude"], 0, E_ValueUnitTypes.None);
 
         [NotMapped]
         public bool AltitudeValid = false;
@@ -89,10 +89,10 @@ namespace Fentenor.Model
         public SLDouble Altitude = new SLDouble(TranslationSource.Instance["Global_Text_Altitude"], 0, E_ValueUnitTypes.vu_Meters);
 
         [NotMapped]
-        public E_ADSBTrackValidity TrackValiditiy = E_ADSBTrackValidity.v_FailedOrUnavailable;
+        public E_ADSBTrackValidity TrackValiditiy = E_ADSBTrackValidity.NotValid;
 
         [NotMapped]
-        public E_ADSBReportUpdated ReportUpdated = E_ADSBReportUpdated.r_NoUpdate;
+        public E_ADSBReportUpdated ReportUpdated = E_ADSBReportUpdated.Extrapolated;
 
         [NotMapped]
         public E_ADSBAirborneGround AirborneGround = E_ADSBAirborneGround.Airborne;
@@ -110,16 +110,16 @@ namespace Fentenor.Model
         public SLDouble GroundSpeed = new SLDouble(TranslationSource.Instance["Global_Text_GroundSpeed"], 0, E_ValueUnitTypes.vu_MetersPerSecond);
 
         [NotMapped]
-        public E_ADSBVerticalSpeedState VerticalSpeedState = E_ADSBVerticalSpeedState.LevelFlight;
+        public E_ADSBVerticalSpeedState VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
 
         [NotMapped]
         public SLDouble VerticalSpeed = new SLDouble(TranslationSource.Instance["Tracking_Name_VerticalSpeed"], 0, E_ValueUnitTypes.vu_metersPerMinute);
 
         [NotMapped]
-        public SLDouble Heading = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_Heading"]);
+        public SLDouble Heading = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_Heading"], 0, E_ValueUnitTypes.Angle);
 
         [NotMapped]
-        public E_ADSBEmitterCategory EmitterCategory = E_ADSBEmitterCategory.NoEmitter;
+        public E_ADSBEmitterCategory EmitterCategory = E_ADSBEmitterCategory.NoInfo;
 
         [NotMapped]
         public string CallSign = "";
@@ -228,23 +228,23 @@ namespace Fentenor.Model
             // from the low nibble of byte 15 and all of byte 16. 0x800 marks level flight, and the
             // two fixed codes mark rates too large to encode.
             Int32 h2 = (b[15] & 0x0F) * 0x100 + b[16];
-            if (h2 == 2 * 255) this.VerticalSpeedState = E_ADSBVerticalSpeedState.ClimbingTooRapidlyToDetect;
-            else if (h2 == 3586) this.VerticalSpeedState = E_ADSBVerticalSpeedState.DescendingTooRapidlyToDetect;
-            else if (h2 == 0x800) this.VerticalSpeedState = E_ADSBVerticalSpeedState.LevelFlight;
+            if (h2 == 2 * 255) this.VerticalSpeedState = E_ADSBVerticalSpeedState.Above32576FPSAscend;
+            else if (h2 == 3586) this.VerticalSpeedState = E_ADSBVerticalSpeedState.Above32576FPSDescend;
+            else if (h2 == 0x800) this.VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
             else if (h2 < 2 * 255)
             {
-                this.VerticalSpeedState = E_ADSBVerticalSpeedState.Climbing;
+                this.VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
                 // For example, h2 = 10 gives 10 * 64 = 640 ft/min, which is about 195 m/min.
                 this.VerticalSpeed.Value = h2 * 64f /3.280839895;
             }
             else if (h2 > 3586)
             {
-                this.VerticalSpeedState = E_ADSBVerticalSpeedState.Climbing;
+                this.VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
                 // Values above 3586 are the upper half of the 12-bit range, so subtracting 4096
                 // gives the signed count. For example, h2 = 4086 gives -10 * 64 = -640 ft/min.
                 this.VerticalSpeed.Value = (-4096+h2) * 64f / 3.280839895;
             }
-            else this.VerticalSpeedState = E_ADSBVerticalSpeedState.Reserved;
+            else this.VerticalSpeedState = E_ADSBVerticalSpeedState.Error;
             // Heading uses 256 steps per turn, so each step is 1.40625 degrees. For example, 64
             // gives 90 degrees.
             this.Heading.UserValue = (b[17]) * 360f / (256f);
@@ -253,11 +253,11 @@ namespace Fentenor.Model
             // another. Only the remaining values are cast directly.
             if (b[18] == 8 || b[18] == 13 || (b[18] == 16))
             {
-                this.EmitterCategory = E_ADSBEmitterCategory.EmitterCategor_8;
+                this.EmitterCategory = E_ADSBEmitterCategory.Unassigned;
             }
             else if (b[18] >= 22)
             {
-                this.EmitterCategory = E_ADSBEmitterCategory.EmitterCategor_22;
+                this.EmitterCategory = E_ADSBEmitterCategory.Reserved;
             }
             else
             {
@@ -426,8 +426,8 @@ namespace Fentenor.Model
 
         public int RS232_Baud { get; set; } = 0;
        
-        public E_AntennaOrientation Ant_Orient { get; set; } = E_AntennaOrientation.ao_0;
-        public E_ADPOrientation Probe_Orient { get; set; } = E_ADPOrientation.o_0;
+        public E_AntennaOrientation Ant_Orient { get; set; } = E_AntennaOrientation.None;
+        public E_ADPOrientation Probe_Orient { get; set; } = E_ADPOrientation.None;
 
         public int X_GPS1 { get; set; } = 0;
         public int Y_GPS1 { get; set; } = 0;

@@ -5,13 +5,8 @@ namespace Fentenor.Model
     using Newtonsoft.Json;
     using Fentenor.Enums;
 
-    using Fentenor.Extensions;
     using Fentenor.Languages;
-    using Fentenor.Logs;
-    using Fentenor.Messages;
-    using Fentenor.Model.Operational.FenteNorMap;
     using Fentenor.Units;
-    using Fentenor.Utilities;
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
@@ -27,7 +22,7 @@ namespace Fentenor.Model
 	public class DevicesFalconAdvancedModel : BaseSetupObject
 	{
         public int DBVersion { get; set; } = 1;
-        public E_COM3_HopperMeter_Jumper COM3_HopperMeter_Jumper = E_COM3_HopperMeter_Jumper.RS485;
+        public E_COM3_HopperMeter_Jumper COM3_HopperMeter_Jumper = E_COM3_HopperMeter_Jumper.COM3;
         public E_IO1_Direction IO1_Direction = E_IO1_Direction.Input;
         /// <summary>
         /// The limits below are stored whatever this flag holds, so turning monitoring off keeps

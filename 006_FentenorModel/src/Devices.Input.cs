@@ -5,13 +5,8 @@ namespace Fentenor.Model
     using Newtonsoft.Json;
     using Fentenor.Enums;
 
-    using Fentenor.Extensions;
     using Fentenor.Languages;
-    using Fentenor.Logs;
-    using Fentenor.Messages;
-    using Fentenor.Model.Operational.FenteNorMap;
     using Fentenor.Units;
-    using Fentenor.Utilities;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;

@@ -45,7 +45,7 @@ namespace Fentenor.Model
         public E_FalconBoomValveCircuitSetting ActiveBoomCircuitSetting()
         {
             if (!HasBoom())
-                return E_FalconBoomValveCircuitSetting.FhydGpioNone;
+                return E_FalconBoomValveCircuitSetting.NoFalconValveControl;
             return ActiveBoom().FalconBoomValveCircuitSetting;
         }
     }

@@ -113,7 +113,7 @@ namespace Fentenor.Model
 	    /// </summary>
 	    public int DBVersion { get; set; } = 7;
 	    
-	    public E_SecuritySwitchUsage RequireSecuritySwitch = E_SecuritySwitchUsage.Physical;
+	    public E_SecuritySwitchUsage RequireSecuritySwitch = E_SecuritySwitchUsage.Required;
 		
 	    /// <summary>
 	    /// The default is Unknown, so no 7.5 gearing pair is implied until a ratio is chosen.

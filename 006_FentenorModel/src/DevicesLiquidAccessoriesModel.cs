@@ -25,15 +25,15 @@ namespace Fentenor.Model
 		/// </summary>
 		[NotMapped] public SLDouble PrimaryFlowmeterKFactor { get; set; } = new SLDouble(TranslationSource.Instance["Devices_Name_PrimaryFlowCalibrationFactor"], 40.0, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 1000.0, 1.0, E_FormatSpecifiers.Decimal, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
 		public E_FlowSwitchRequirements FlowSwitchInput = E_FlowSwitchRequirements.NotRequired;
-		public E_BoomNormalRelayPosition PrimaryBoomRelayNormalPosition { get; set; } = E_BoomNormalRelayPosition.Open;
+		public E_BoomNormalRelayPosition PrimaryBoomRelayNormalPosition { get; set; } = E_BoomNormalRelayPosition.NormalOpen;
 		/// <summary>
 		/// Not stored, so this setting keeps only its default after a database load.
 		/// </summary>
 		[NotMapped] 	public E_AutoDispersalFlowingRelayOutputCircuitSetting PrimaryBoomRelayOutputCircuitSetting
 		{
 			get;set;
-		}= E_AutoDispersalFlowingRelayOutputCircuitSetting.ShortChannelsToGround;
-		public E_HopperType HopperType = E_HopperType.NoHopper;
+		}= E_AutoDispersalFlowingRelayOutputCircuitSetting.CloseRelayCircuitToFlow;
+		public E_HopperType HopperType = E_HopperType.None;
 		public bool UseIntelliFlowPressureTransducer = false;
 		
 		/// <summary>

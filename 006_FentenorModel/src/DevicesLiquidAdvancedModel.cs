@@ -13,7 +13,7 @@ namespace Fentenor.Model
         public int DBVersion { get; set; } = 2;
 
         [System.ComponentModel.DataAnnotations.Required]
-        public E_IFLiquidFilterTolerance FilterTolerance { get; set; } = E_IFLiquidFilterTolerance.T_10_PERCENT;
+        public E_IFLiquidFilterTolerance FilterTolerance { get; set; } = E_IFLiquidFilterTolerance.Percent_10;
 
         /// <summary>
         /// 500d / 1000d makes 0.5, counted in screen refresh cycles, within a range of 0 to 5 in
@@ -74,7 +74,7 @@ namespace Fentenor.Model
                     TranslationSource.Instance["Application_Name_MoveOnTurn"],
                     50, E_ValueUnitTypes.PercentAsPercent, E_ValueLimitType.ClippedToRange,
                     E_ValueLimitType.ClippedToRange, 1, 100, 1,
-                    E_FormatSpecifiers.Percent0
+                    E_FormatSpecifiers.Decimal_0
         );
 
         /// <summary>

@@ -21,13 +21,13 @@ namespace Fentenor.Model
 		    get; set;
 	    } = false;
 
-	    public E_MeterateRatioSelection MeterateRatioSelection = E_MeterateRatioSelection.Manual;
+	    public E_MeterateRatioSelection MeterateRatioSelection = E_MeterateRatioSelection.EnterArmatureToRotorRatio;
 	    public SLDouble ChainMotorToRotorSprocketRatio = new SLDouble(Languages.TranslationSource.Instance["Devices_Name_ChainMotorToRotorRatio"], 2.25, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 20.0, 0.1, E_FormatSpecifiers.FourSig, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
 	    /// <summary>
 	    /// The default 5.333 is about 12 / 2.25, the value that the two default ratios above
 	    /// produce.
 	    /// </summary>
-	    public SLDouble ArmatureToRotorRatio = new SLDouble(Languages.TranslationSource.Instance["Devices_Name_ArmToRotorRatio"], 5.333, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 20.0, 0.1, E_FormatSpecifiers.Float, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
+	    public SLDouble ArmatureToRotorRatio = new SLDouble(Languages.TranslationSource.Instance["Devices_Name_ArmToRotorRatio"], 5.333, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 20.0, 0.1, E_FormatSpecifiers.Decimal_3, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue, double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
 	    
 	    /// <summary>
 	    /// Divides the motor-to-shaft ratio by the chain ratio; with the defaults, 12 / 2.25 =
@@ -36,7 +36,7 @@ namespace Fentenor.Model
 	    /// </summary>
 	    public SLDouble CalculatedArmatureToRotorRatio()
 	    {
-		    return new SLDouble(Languages.TranslationSource.Instance["Devices_Name_CalculatedArmToRotorRatio"], MotorArmatureToShaftGearRatio.Value / ChainMotorToRotorSprocketRatio.Value, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 20.0, 1.0,E_FormatSpecifiers.Float, double.MinValue,double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue,double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
+		    return new SLDouble(Languages.TranslationSource.Instance["Devices_Name_CalculatedArmToRotorRatio"], MotorArmatureToShaftGearRatio.Value / ChainMotorToRotorSprocketRatio.Value, E_ValueUnitTypes.Ratio, E_ValueLimitType.HardValueLimit, E_ValueLimitType.HardValueLimit, 1.0, 20.0, 1.0,E_FormatSpecifiers.Decimal_3, double.MinValue,double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals, double.MinValue,double.MaxValue, 0.0, E_FormatSpecifiers.NoDecimals);
 	    }
 	    /// <summary>
 	    /// Only when rotor selections are allowed does the stored or calculated ratio apply.
@@ -46,7 +46,7 @@ namespace Fentenor.Model
 	    {
 		    if (AllowRotorSelections)
 		    {
-			    if (MeterateRatioSelection == E_MeterateRatioSelection.Manual)
+			    if (MeterateRatioSelection == E_MeterateRatioSelection.EnterArmatureToRotorRatio)
 				    return ArmatureToRotorRatio.Value;
 			    return (CalculatedArmatureToRotorRatio()).Value;
 		    }
@@ -94,7 +94,7 @@ namespace Fentenor.Model
 		    return l;
 	    }
 
-	    public E_MeterateChangeArmatureOrRotorRPM MeterateChangeArmatureOrRotorRPM = E_MeterateChangeArmatureOrRotorRPM.ChangeArmature;
+	    public E_MeterateChangeArmatureOrRotorRPM MeterateChangeArmatureOrRotorRPM = E_MeterateChangeArmatureOrRotorRPM.SetArmatureRPM;
 
 	    public int DBVersion { get; set; } = 2;
     }

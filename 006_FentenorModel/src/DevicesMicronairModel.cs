@@ -12,8 +12,8 @@ namespace Fentenor.Model
     public class DevicesMicronairModel : BaseSetupObject
     {
         public int DBVersion { get; set; } = 1;
-        public E_SerialBaudRates BaudRate { get; set; } = E_SerialBaudRates.BaudRate57600;
-        public E_MicronairUpdateRates UpdateRate { get; set; } = E_MicronairUpdateRates.PerSecond;
+        public E_SerialBaudRates BaudRate { get; set; } = E_SerialBaudRates.BR57600;
+        public E_MicronairUpdateRates UpdateRate { get; set; } = E_MicronairUpdateRates.OneSecond;
 
         public DevicesMicronairModel()
         {

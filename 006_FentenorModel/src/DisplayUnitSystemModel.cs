@@ -20,7 +20,7 @@ namespace Fentenor.Model
         {
             switch (type)
             {
-                case E_ValueUnitTypes.eACRES:
+                case E_ValueUnitTypes.Area:
                     switch (system)
                     {
                         // Each inner switch lists only the systems it handles; an unlisted system
@@ -37,7 +37,7 @@ namespace Fentenor.Model
                 // Application rate and flow rate share one string naming both units, for example
                 // "kg/ha & kg/min", so both types get the same description.
                 case E_ValueUnitTypes.eAPPLICATION_RATE:
-                case E_ValueUnitTypes.eDRY_FLOW_RATE:
+                case E_ValueUnitTypes.DryFlowRate:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_kilograms"]} {TranslationSource.Instance["Global_Unit_per"]} {TranslationSource.Instance["Global_Unit_hectare"]}/{TranslationSource.Instance["Global_Unit_minute"]} ({TranslationSource.Instance["Global_Unit_kg"] + "/" + TranslationSource.Instance["Global_Unit_ha"]} & {TranslationSource.Instance["Global_Unit_kg"] + "/" + TranslationSource.Instance["Global_Unit_min"]})";
@@ -46,7 +46,7 @@ namespace Fentenor.Model
                     }
                     break;
 
-                case E_ValueUnitTypes.eDRYWEIGHT:
+                case E_ValueUnitTypes.DryWeight:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_kilograms"]} ({TranslationSource.Instance["Global_Unit_kg"]})";
@@ -55,7 +55,7 @@ namespace Fentenor.Model
                     }
                     break;
 
-                case E_ValueUnitTypes.eDRYWEIGHTDENSITY:
+                case E_ValueUnitTypes.DryDensity:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_KilogramsPerCubicMeter"]} ({TranslationSource.Instance["Global_Unit_kgcum"]})";
@@ -66,9 +66,9 @@ namespace Fentenor.Model
 
                 // All three length types share one description listing every unit the system uses,
                 // rather than the single unit for that length.
-                case E_ValueUnitTypes.eLENGTH_LONG:
-                case E_ValueUnitTypes.eLENGTH_MED:
-                case E_ValueUnitTypes.eLENGTH_SHORT:
+                case E_ValueUnitTypes.LengthLong:
+                case E_ValueUnitTypes.LengthMedium:
+                case E_ValueUnitTypes.LengthShort:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_kilometers"]}/{TranslationSource.Instance["Global_Unit_meters"]} ({TranslationSource.Instance["Global_Unit_km"]}/{TranslationSource.Instance["Global_Unit_m"]})";
@@ -80,9 +80,9 @@ namespace Fentenor.Model
                 // The liquid rate, flow rate and eVOLUMNE types share one combined rate
                 // description. eVOLUMNE is a separate member from eVOLUME below, which gets a
                 // plain volume string.
-                case E_ValueUnitTypes.eAPPLICATION_RATELIQ:
+                case E_ValueUnitTypes.LiquidApplicationRate:
                 case E_ValueUnitTypes.eFLOWRATE:
-                case E_ValueUnitTypes.eVOLUMNE:
+                case E_ValueUnitTypes.LiquidVolume:
                     switch (system)
                     {
                         // In this group eUSCams is listed above eUS; the order of the case labels
@@ -92,7 +92,7 @@ namespace Fentenor.Model
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_liters"]} {TranslationSource.Instance["Global_Unit_per"]} {TranslationSource.Instance["Global_Unit_hectare"]}/{TranslationSource.Instance["Global_Unit_minute"]} ({TranslationSource.Instance["Global_Unit_L"] + "/" + TranslationSource.Instance["Global_Unit_ha"]} & {TranslationSource.Instance["Global_Unit_L"] + "/" + TranslationSource.Instance["Global_Unit_min"]})";
                         // This liquid group is the only place eUK gets a description, with gallons
                         // per hectare; every other type returns an empty string for eUK.
-                        case E_UnitSystem.eUK: return $"{TranslationSource.Instance["Global_Unit_gallons"]} {TranslationSource.Instance["Global_Unit_per"]} {TranslationSource.Instance["Global_Unit_hectare"]}/{TranslationSource.Instance["Global_Unit_minute"]} ({TranslationSource.Instance["Global_Unit_gal"] + "/" + TranslationSource.Instance["Global_Unit_ha"]} & {TranslationSource.Instance["Global_Unit_gal"] + "/" + TranslationSource.Instance["Global_Unit_min"]})";
+                        case E_UnitSystem.UKImperial: return $"{TranslationSource.Instance["Global_Unit_gallons"]} {TranslationSource.Instance["Global_Unit_per"]} {TranslationSource.Instance["Global_Unit_hectare"]}/{TranslationSource.Instance["Global_Unit_minute"]} ({TranslationSource.Instance["Global_Unit_gal"] + "/" + TranslationSource.Instance["Global_Unit_ha"]} & {TranslationSource.Instance["Global_Unit_gal"] + "/" + TranslationSource.Instance["Global_Unit_min"]})";
                     }
                     break;
 
@@ -107,7 +107,7 @@ namespace Fentenor.Model
 
                 // Speed is the one type where eUS and eUSCams differ: eUSCams shows knots for
                 // ground speed, while both use feet per minute for vertical speed.
-                case E_ValueUnitTypes.eSPEED_GROUND:
+                case E_ValueUnitTypes.SpeedFast:
                 case E_ValueUnitTypes.eSPEED_VARIOMETER:
                     switch (system)
                     {
@@ -117,7 +117,7 @@ namespace Fentenor.Model
                     }
                     break;
             
-                case E_ValueUnitTypes.eTEMP:
+                case E_ValueUnitTypes.Temperature:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_DegreeC"]}";
@@ -126,7 +126,7 @@ namespace Fentenor.Model
                     }
                     break;
 
-                case E_ValueUnitTypes.eTORQUE:
+                case E_ValueUnitTypes.Torque:
                     switch (system)
                     {
                         case E_UnitSystem.eMetric: return $"{TranslationSource.Instance["Global_Unit_newtonmeter"]} ({TranslationSource.Instance["Global_Unit_Nm"]})";
@@ -137,7 +137,7 @@ namespace Fentenor.Model
 
                 // The following types do not depend on the unit system; they return the same text
                 // for every system, including eMixed.
-                case E_ValueUnitTypes.eANGLE:
+                case E_ValueUnitTypes.Angle:
                     return $"{TranslationSource.Instance["Global_Unit_degrees"]} ({TranslationSource.Instance["Global_Unit_DegreeSymbol"]})";
 
                 // Audio pin values have no unit, so their description is left empty.
@@ -156,7 +156,7 @@ namespace Fentenor.Model
                     return $"{TranslationSource.Instance["Global_Unit_hour"]}/{TranslationSource.Instance["Global_Unit_minute"]}/{TranslationSource.Instance["Global_Unit_second"]}/{TranslationSource.Instance["Global_Unit_millisecond"]} ({TranslationSource.Instance["Global_Unit_hr"]}/{TranslationSource.Instance["Global_Unit_min"]}/{TranslationSource.Instance["Global_Unit_sec"]}/{TranslationSource.Instance["Global_Unit_ms"]})";
                 case E_ValueUnitTypes.eELECTRICCONSUMPRATE:
                     return $"{TranslationSource.Instance["Global_Unit_Volts"]} ({TranslationSource.Instance["Global_Unit_V"]})";
-                case E_ValueUnitTypes.eELECTRCURRENTCONSUMRATE:
+                case E_ValueUnitTypes.Current:
                     return $"{TranslationSource.Instance["Global_Unit_Amps"]} ({TranslationSource.Instance["Global_Unit_A"]})";
                 // eELECTRCONSUMPTION returns the same volts text as eELECTRICCONSUMPRATE.
                 case E_ValueUnitTypes.eELECTRCONSUMPTION:
@@ -171,7 +171,7 @@ namespace Fentenor.Model
         /// Schema version number for this settings record.
         /// </summary>
         public int DBVersion { get; set; } = 2;
-        public E_LatLonFormat LatLonFormat { get; set; } = E_LatLonFormat.eDecimalDegrees;
+        public E_LatLonFormat LatLonFormat { get; set; } = E_LatLonFormat.Degrees;
 
         /// <summary>
         /// When this is anything other than eMixed, every per-measurement getter below returns this

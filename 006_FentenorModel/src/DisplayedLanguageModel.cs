@@ -16,6 +16,6 @@ namespace Fentenor.Model
         /// <summary>
         /// NotMapped, so Entity Framework does not store this value in the database.
         /// </summary>
-        [NotMapped] public E_DisplayedLanguage DisplayedLanguage { get; set; } = E_DisplayedLanguage.eEnglish;
+        [NotMapped] public E_DisplayedLanguage DisplayedLanguage { get; set; } = E_DisplayedLanguage.English;
     }
 }

@@ -38,7 +38,7 @@ namespace Fentenor.Model
         public string Product { get; set; } = "";
 
         // <ApplicationRate unit="lbsac">32</ApplicationRate>
-        public SLDouble ApplicationRate = new SLDouble(TranslationSource.Instance["Application_Name_ApplicationRate"], 10d, E_ValueUnitTypes.DryProductApplicationRateAerial, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardTwoDigits, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardTwoDigits); // lbsac or kgshectare
+        public SLDouble ApplicationRate = new SLDouble(TranslationSource.Instance["Application_Name_ApplicationRate"], 10d, E_ValueUnitTypes.DryApplicationRate, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 1000F, 0.5F, E_FormatSpecifiers.Decimal_2, 0F, 1000F, 0.5F, E_FormatSpecifiers.Decimal_2); // lbsac or kgshectare
 
         // <SwathWidth displayUnit="feet" unit="meters">24</SwathWidth>
         public SLDouble SwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SwathWidth"], 22.86000000009144, E_ValueUnitTypes.SwathWidthAerial, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 10000F, 10F, E_FormatSpecifiers.StandardMetricDecimal, 0F, 100 * 3300F, 10F, E_FormatSpecifiers.StandardEnglishDigits);
@@ -47,7 +47,7 @@ namespace Fentenor.Model
         public int GateLevel = 24;
 
         // <NoControlFlowRate displayUnit="lbsac" unit="kgshectare">32</NoControlFlowRate>
-        public SLDouble NoControlFlowRate = new SLDouble(TranslationSource.Instance["Application_Name_EstDryFlowRate"], 10d, E_ValueUnitTypes.DryProductFlowRateEstimateAerial, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardEnglishDigits, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardEnglishDigits); // lbsac or kgshectare
+        public SLDouble NoControlFlowRate = new SLDouble(TranslationSource.Instance["Application_Name_EstDryFlowRate"], 10d, E_ValueUnitTypes.DryFlowRate, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardEnglishDigits, 0F, 1000F, 0.5F, E_FormatSpecifiers.StandardEnglishDigits); // lbsac or kgshectare
 
         // <GateEdgeOnLeadTime unit="milliseconds">600</GateEdgeOnLeadTime>
         public SLDouble GateEdgeOnLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOnLeadTime"], 850d, E_ValueUnitTypes.Milliseconds, E_ValueLimitType.MinClamps, E_ValueLimitType.MaxClamps, 0F, 100 * 1000F, 1F, E_FormatSpecifiers.StandardZeroDigits);
@@ -165,7 +165,7 @@ namespace Fentenor.Model
         /// <param name="CumulativeTrim"></param>
         /// <param name="ZeroFlowOpening"></param>
         /// <returns></returns>
-        public static double TrimmedRatio(int GateLevel, int CumulativeTrim, int ZeroFlowOpening)
+        public static double TrimmedRatio(int GateLevel, int CumulativeTrim, int ZeroFlowOpening = 0)
         {
             // Only a gate opened past the zero-flow point yields a ratio; this also keeps the
             // divisor above zero.

@@ -1,10 +1,7 @@
 using System;
-using System.Web;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 
 namespace Fentenor.Model
 {

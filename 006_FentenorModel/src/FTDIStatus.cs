@@ -20,7 +20,7 @@ namespace Fentenor.Model
 		public float AliveSec { get; set; }
 
 		[NotMapped]
-		public E_FTDIStatus Status { get; set; } = E_FTDIStatus.INIT;
+		public E_FTDIStatus Status { get; set; } = E_FTDIStatus.FT_INITIAL_VALUE;
 		[NotMapped]
 		public E_FTDIPowerResetState ResetState { get; set; }
 

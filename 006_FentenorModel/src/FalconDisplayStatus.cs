@@ -4,7 +4,6 @@ using Fentenor.Languages;
 using Fentenor.Units;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Web.Mvc;
 
 namespace Fentenor.Model
 {
@@ -31,15 +30,15 @@ namespace Fentenor.Model
 		public bool TemperatureValid = false;
 		[NotMapped]
 		public SLDouble Temperature = new SLDouble(
-													title: TranslationSource.Instance[nameof(Translations.DiagGPS_Text_InternalTemperature)],
-													setValue: -1000,
-													valueType: E_ValueUnitTypes.Temperature,
-													minSetting: E_ValueLimitType.Constant,
-													maxSetting: E_ValueLimitType.Constant,
-													minValue: double.MinValue,
-													maxValue: double.MaxValue,
-													precision: 5.0,
-													formatting: E_FormatSpecifiers.One_Decimal);
+													pTextLabel: TranslationSource.Instance[nameof(Translations.DiagGPS_Text_InternalTemperature)],
+													pInitialValue: -1000,
+													pUnitType: E_ValueUnitTypes.Temperature,
+													pMinLimitType: E_ValueLimitType.Constant,
+													pMaxLimitType: E_ValueLimitType.Constant,
+													pMinValueMetric: double.MinValue,
+													pMaxValueMetric: double.MaxValue,
+													pIntevalMetric: 5.0,
+													pFormatSpecifierMetric: E_FormatSpecifiers.One_Decimal);
 
 		/// <summary>
 		/// Unlike the other members here, this one is mapped and so is persisted.

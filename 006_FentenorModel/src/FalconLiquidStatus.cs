@@ -24,11 +24,11 @@ namespace Fentenor.Model
 
 		public SLDouble StandardDeviation { get; set; } = new SLDouble("Flowmeter Standard Deviation", -1, E_ValueUnitTypes.Percent, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
 
-		public E_FalconFlowState State { get; set; } = E_FalconFlowState.Init;
+		public E_FalconFlowState State { get; set; } = E_FalconFlowState.Unknown;
 
-		public E_FalconFlowControlState ControlState { get; set; } = E_FalconFlowControlState.Init;
+		public E_FalconFlowControlState ControlState { get; set; } = E_FalconFlowControlState.Unknown;
 
-		public SLDouble TargetRateCumulative { get; set; } = new SLDouble("Cum Target Rate", -1, E_ValueUnitTypes.FlowRateLiquid, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
+		public SLDouble TargetRateCumulative { get; set; } = new SLDouble("Cum Target Rate", -1, E_ValueUnitTypes.LiquidFlowRate, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
 
 		/// <summary>
 		/// -1 means no target has been recorded; Reset sets it back to -1.
@@ -83,7 +83,7 @@ namespace Fentenor.Model
 		private SLDouble _closedPositionDegrees = new SLDouble("Full-Closed Position", -1, E_ValueUnitTypes.Degrees, E_ValueLimitType.Inside_Limit, E_ValueLimitType.Inside_Limit, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.One_Decimal);
 
 		//Operational sensor data
-		public SLDouble ApplicationRate { get; set; } = new SLDouble("Application Rate", -1, E_ValueUnitTypes.FlowRateLiquid, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
+		public SLDouble ApplicationRate { get; set; } = new SLDouble("Application Rate", -1, E_ValueUnitTypes.LiquidFlowRate, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
 
 		public SLDouble FlowRate { get; set; } = new SLDouble("Flow Rate", -1, E_ValueUnitTypes.FlowRateLiquidVolume, E_ValueLimitType.Constant, E_ValueLimitType.Constant);
 
@@ -96,13 +96,13 @@ namespace Fentenor.Model
 		public SLDouble ClosedPosition { get; set; } = new SLDouble("Full-Closed Position", -1, E_ValueUnitTypes.Percent, E_ValueLimitType.Inside_Limit, E_ValueLimitType.Inside_Limit, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.One_Decimal);
 
 		public SLDouble Voltage = new SLDouble(TranslationSource.Instance[nameof(Translations.Enum_ValueUnit_Voltage)], 0.0,
-													valueType: E_ValueUnitTypes.Voltage,
-													minSetting: E_ValueLimitType.Constant,
-													maxSetting: E_ValueLimitType.Constant,
-													minValue: double.MinValue,
-													maxValue: double.MaxValue,
-													precision: 5.0,
-													formatting: E_FormatSpecifiers.One_Decimal);
+													pUnitType: E_ValueUnitTypes.Voltage,
+													pMinLimitType: E_ValueLimitType.Constant,
+													pMaxLimitType: E_ValueLimitType.Constant,
+													pMinValueMetric: double.MinValue,
+													pMaxValueMetric: double.MaxValue,
+													pIntevalMetric: 5.0,
+													pFormatSpecifierMetric: E_FormatSpecifiers.One_Decimal);
 		/// <summary>
 		/// Returns every value to its starting state so the next connection begins with empty data
 		/// and no configuration marked as sent.
@@ -111,8 +111,8 @@ namespace Fentenor.Model
 		{
 			HeartBeating = false;
 
-			State = E_FalconFlowState.Init;
-			ControlState = E_FalconFlowControlState.Init;
+			State = E_FalconFlowState.Unknown;
+			ControlState = E_FalconFlowControlState.Unknown;
 
 			// The rates use UserValue while the positions use Value, matching how each one is set
 			// elsewhere in this class.

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Model.Settings;
 using Fentenor.Units;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -122,7 +121,7 @@ namespace Fentenor.Model
         /// Humidity uses the same -1000 starting value as the temperatures but is reported as a
         /// percentage. It is only meaningful while HumidityValid is true.
         /// </summary>
-        [NotMapped] public SLDouble Humidity 				= new SLDouble(TranslationSource.Instance["DiagCPU_Name_CPUHumidity"], -1000, E_ValueUnitTypes.HumidityPercent, E_ValueLimitType.None);
+        [NotMapped] public SLDouble Humidity 				= new SLDouble(TranslationSource.Instance["DiagCPU_Name_CPUHumidity"], -1000, E_ValueUnitTypes.Percent, E_ValueLimitType.None);
       
         #endregion
         

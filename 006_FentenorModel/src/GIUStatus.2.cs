@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using static Fentenor.Languages.LanguageValues;
 
 namespace Fentenor.Model
 {

@@ -70,31 +70,31 @@ namespace Fentenor.Model
                 // this branch the number of lines after the header equals 24 minus countGood, and
                 // the 13 Good case gives 11 lines. Each line starts with a CRLF and a tab, so the
                 // header stays on the first line and every exception is indented under it. ToName
-                // with showDescr set to true supplies the text shown for each setting.
-                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(showDescr: true); }
+                // supplies the description text shown for each setting.
+                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(); }
+                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(); }
+                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(); }
+                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(); }
+                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(); }
+                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(); }
+                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(); }
+                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(); }
+                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(); }
+                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(); }
+                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(); }
+                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(); }
+                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(); }
+                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(); }
+                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(); }
+                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(); }
+                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(); }
+                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(); }
+                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(); }
+                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(); }
+                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(); }
+                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(); }
+                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(); }
+                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.GoodHealth) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(); }
             }
             else if (countAny > countGood && countAny > countNever && countAny > countAlways)
             {
@@ -102,30 +102,30 @@ namespace Fentenor.Model
                 // instead. Only slots whose setting is not AnyHealth are appended, in ascending
                 // PRN order.
                 rv = "Constellation GLONASS, Tracking Option Any Health Except:";
-                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(showDescr: true); }
+                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(); }
+                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(); }
+                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(); }
+                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(); }
+                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(); }
+                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(); }
+                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(); }
+                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(); }
+                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(); }
+                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(); }
+                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(); }
+                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(); }
+                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(); }
+                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(); }
+                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(); }
+                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(); }
+                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(); }
+                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(); }
+                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(); }
+                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(); }
+                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(); }
+                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(); }
+                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(); }
+                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.AnyHealth) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(); }
             }
             else if (countNever > countGood && countNever > countAny && countNever > countAlways)
             {
@@ -133,60 +133,60 @@ namespace Fentenor.Model
                 // Disabled are listed. For example, 20 Disabled and 4 Good Health gives the header
                 // followed by those 4 Good Health slots.
                 rv = "Constellation GLONASS, Tracking Option Disabled Except:";
-                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(showDescr: true); }
+                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(); }
+                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(); }
+                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(); }
+                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(); }
+                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(); }
+                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(); }
+                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(); }
+                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(); }
+                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(); }
+                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(); }
+                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(); }
+                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(); }
+                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(); }
+                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(); }
+                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(); }
+                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(); }
+                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(); }
+                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(); }
+                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(); }
+                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(); }
+                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(); }
+                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(); }
+                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(); }
+                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.Disabled) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(); }
             }
             else if (countAlways > countGood && countAlways > countAny && countAlways > countNever)
             {
                 // This branch lists the slots that are not set to Always. It is reached only when
                 // countAlways is strictly above each of the other three counts.
                 rv = "Constellation GLONASS, Tracking Option Always Except:";
-                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(showDescr: true); }
-                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(showDescr: true); }
+                if (TrackSVConditionGLONASSPRN38 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(); }
+                if (TrackSVConditionGLONASSPRN39 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(); }
+                if (TrackSVConditionGLONASSPRN40 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(); }
+                if (TrackSVConditionGLONASSPRN41 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(); }
+                if (TrackSVConditionGLONASSPRN42 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(); }
+                if (TrackSVConditionGLONASSPRN43 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(); }
+                if (TrackSVConditionGLONASSPRN44 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(); }
+                if (TrackSVConditionGLONASSPRN45 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(); }
+                if (TrackSVConditionGLONASSPRN46 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(); }
+                if (TrackSVConditionGLONASSPRN47 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(); }
+                if (TrackSVConditionGLONASSPRN48 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(); }
+                if (TrackSVConditionGLONASSPRN49 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(); }
+                if (TrackSVConditionGLONASSPRN50 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(); }
+                if (TrackSVConditionGLONASSPRN51 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(); }
+                if (TrackSVConditionGLONASSPRN52 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(); }
+                if (TrackSVConditionGLONASSPRN53 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(); }
+                if (TrackSVConditionGLONASSPRN54 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(); }
+                if (TrackSVConditionGLONASSPRN55 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(); }
+                if (TrackSVConditionGLONASSPRN56 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(); }
+                if (TrackSVConditionGLONASSPRN57 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(); }
+                if (TrackSVConditionGLONASSPRN58 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(); }
+                if (TrackSVConditionGLONASSPRN59 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(); }
+                if (TrackSVConditionGLONASSPRN60 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(); }
+                if (TrackSVConditionGLONASSPRN61 != E_TrackSVCondition.Always) { rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(); }
             }
             else
             {
@@ -194,30 +194,30 @@ namespace Fentenor.Model
                 // three-way and four-way ties. Every slot is written out in PRN order from 38 to
                 // 61, whatever its value, giving a header plus 24 indented lines.
                 rv = "Constellation GLONASS, Tracking Options:";
-                rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName(showDescr: true);
-                rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName(showDescr: true);
-                rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName(showDescr: true);
-                rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName(showDescr: true);
-                rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName(showDescr: true);
-                rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName(showDescr: true);
-                rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName(showDescr: true);
-                rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName(showDescr: true);
-                rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName(showDescr: true);
-                rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName(showDescr: true);
-                rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName(showDescr: true);
-                rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName(showDescr: true);
-                rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName(showDescr: true);
-                rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName(showDescr: true);
-                rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName(showDescr: true);
-                rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName(showDescr: true);
-                rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName(showDescr: true);
-                rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName(showDescr: true);
-                rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName(showDescr: true);
-                rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName(showDescr: true);
-                rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName(showDescr: true);
-                rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName(showDescr: true);
-                rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName(showDescr: true);
-                rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName(showDescr: true);
+                rv += "\r\n\tPRN 38: " + TrackSVConditionGLONASSPRN38.ToName();
+                rv += "\r\n\tPRN 39: " + TrackSVConditionGLONASSPRN39.ToName();
+                rv += "\r\n\tPRN 40: " + TrackSVConditionGLONASSPRN40.ToName();
+                rv += "\r\n\tPRN 41: " + TrackSVConditionGLONASSPRN41.ToName();
+                rv += "\r\n\tPRN 42: " + TrackSVConditionGLONASSPRN42.ToName();
+                rv += "\r\n\tPRN 43: " + TrackSVConditionGLONASSPRN43.ToName();
+                rv += "\r\n\tPRN 44: " + TrackSVConditionGLONASSPRN44.ToName();
+                rv += "\r\n\tPRN 45: " + TrackSVConditionGLONASSPRN45.ToName();
+                rv += "\r\n\tPRN 46: " + TrackSVConditionGLONASSPRN46.ToName();
+                rv += "\r\n\tPRN 47: " + TrackSVConditionGLONASSPRN47.ToName();
+                rv += "\r\n\tPRN 48: " + TrackSVConditionGLONASSPRN48.ToName();
+                rv += "\r\n\tPRN 49: " + TrackSVConditionGLONASSPRN49.ToName();
+                rv += "\r\n\tPRN 50: " + TrackSVConditionGLONASSPRN50.ToName();
+                rv += "\r\n\tPRN 51: " + TrackSVConditionGLONASSPRN51.ToName();
+                rv += "\r\n\tPRN 52: " + TrackSVConditionGLONASSPRN52.ToName();
+                rv += "\r\n\tPRN 53: " + TrackSVConditionGLONASSPRN53.ToName();
+                rv += "\r\n\tPRN 54: " + TrackSVConditionGLONASSPRN54.ToName();
+                rv += "\r\n\tPRN 55: " + TrackSVConditionGLONASSPRN55.ToName();
+                rv += "\r\n\tPRN 56: " + TrackSVConditionGLONASSPRN56.ToName();
+                rv += "\r\n\tPRN 57: " + TrackSVConditionGLONASSPRN57.ToName();
+                rv += "\r\n\tPRN 58: " + TrackSVConditionGLONASSPRN58.ToName();
+                rv += "\r\n\tPRN 59: " + TrackSVConditionGLONASSPRN59.ToName();
+                rv += "\r\n\tPRN 60: " + TrackSVConditionGLONASSPRN60.ToName();
+                rv += "\r\n\tPRN 61: " + TrackSVConditionGLONASSPRN61.ToName();
             }
             // rv always holds a header by this point, because one of the five branches above
             // always assigns it. An empty string is never returned. The shortest output from this

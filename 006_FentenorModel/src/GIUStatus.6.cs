@@ -42,7 +42,7 @@ namespace Fentenor.Model
                 case Enums.E_TrackSVCondition.AtLeastOne:
                     countGood++;
                     break;
-                case Enums.E_TrackSVCondition.Any:
+                case Enums.E_TrackSVCondition.AnyHealth:
                     countAny++;
                     break;
             }

@@ -4,7 +4,6 @@ using Fentenor.Units;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
-using Fentenor.Extensions;
 using System.ComponentModel.DataAnnotations;
 
 namespace Fentenor.Model
@@ -16,7 +15,7 @@ namespace Fentenor.Model
     /// lost when the row is reloaded.
     /// </summary>
     [Serializable]
-    public class GIUStatus : BaseObjectNonActive
+    public partial class GIUStatus : BaseObjectNonActive
     {
         #region Properties
 
@@ -75,11 +74,11 @@ namespace Fentenor.Model
         /// This is a field and gets no column. The stored SBAS selection is in SBASSystem and
         /// SBASprn below.
         /// </summary>
-        public E_SBASSystem UpdatingSBASSystemType = E_SBASSystem.other;
+        public E_SBASSystem UpdatingSBASSystemType = E_SBASSystem.Unknown;
         /// <summary>
         /// This is a field and gets no column. Its stored counterpart is SBASprn, which is a byte.
         /// </summary>
-        public E_NovatelPRN UpdatingSBASPRN = E_NovatelPRN.Unkwnown_0;
+        public E_NovatelPRN UpdatingSBASPRN = E_NovatelPRN.Any;
 
         /// <summary>
         /// This is a field and gets no column. Its stored counterparts are the seven ElevAngle*
@@ -99,7 +98,7 @@ namespace Fentenor.Model
         /// together with UpdatingTrackSVPRN.
         /// </summary>
         public E_Constellation UpdatingTrackSVConstellation = E_Constellation.SV_Status_change_non_important;
-        public E_NovatelPRN UpdatingTrackSVPRN = E_NovatelPRN.Unkwnown_0;
+        public E_NovatelPRN UpdatingTrackSVPRN = E_NovatelPRN.Any;
 
         /// <summary>
         /// This is a field and gets no column. Its stored counterparts are the TrackSVCondition*
@@ -111,7 +110,7 @@ namespace Fentenor.Model
         /// SBASSystem and SBASprn are the stored SBAS settings. Both start at their defaults (other
         /// and 0).
         /// </summary>
-        public E_SBASSystem SBASSystem { get; set; } = E_SBASSystem.other;
+        public E_SBASSystem SBASSystem { get; set; } = E_SBASSystem.Unknown;
         /// <summary>
         /// A byte holds 0 to 255. That covers the SBAS PRN range 120 to 158 used by the properties
         /// below.

@@ -3,7 +3,6 @@ using Fentenor.Enums;
 
 namespace Fentenor.Model
 {
-    [Serializable]
     public partial class GIUStatus : BaseObjectNonActive
     {
         /// <summary>

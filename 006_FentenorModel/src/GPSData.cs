@@ -28,14 +28,14 @@ namespace Fentenor.Model
         /// time can be told apart from one that did.
         /// </summary>
         public DateTime ReceivedDataTime { get; set; } = new DateTime(2000, 1, 1);
-        public E_TrackingDataSource TrackingSource { get; set; } = E_TrackingDataSource.NA_APPLY;
+        public E_TrackingDataSource TrackingSource { get; set; } = E_TrackingDataSource.Unknown;
         public int GPSTime { get; set; } = 0;
         public int NavStatus { get; set; } = 0;
         /// <summary>
         /// Stored as a byte, so values are limited to 0 through 255.
         /// </summary>
         public System.Byte Latency { get; set; } = 0;
-        public E_GPSStandardDeviation StdDev { get; set; } = E_GPSStandardDeviation.None;
+        public E_GPSStandardDeviation StdDev { get; set; } = E_GPSStandardDeviation.NoSolution;
         public bool Applying { get; set; } = false;
 
         public Guid LogDataId { get; set; }

@@ -34,7 +34,7 @@ namespace Fentenor.Model
         [NotMapped]
         public SLInt NumOvershootMax = new SLInt(TranslationSource.Instance["Application_Name_OvershootsMaximum"], -1, E_ValueLimitType.UPPER_NONE_ALLOWED, E_ValueLimitType.LOWER_NONE_ALLOWED, int.MinValue, 2147483647, 1);
         [NotMapped]
-        public SLDouble StepTestsWithZeroOvershoots = new SLDouble(TranslationSource.Instance["Application_Name_StepTests0Overshoots"], -1, E_ValueUnitTypes.E_PERCENT, E_ValueLimitType.UPPER_NONE_ALLOWED, E_ValueLimitType.LOWER_NONE_ALLOWED, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.DECIMAL_2_DIGIT);
+        public SLDouble StepTestsWithZeroOvershoots = new SLDouble(TranslationSource.Instance["Application_Name_StepTests0Overshoots"], -1, E_ValueUnitTypes.Percent, E_ValueLimitType.UPPER_NONE_ALLOWED, E_ValueLimitType.LOWER_NONE_ALLOWED, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.Decimal_2);
         /// <summary>
         /// Plain ints, not wrappers, so they have no display name or unit; -1 still marks them as
         /// unset.

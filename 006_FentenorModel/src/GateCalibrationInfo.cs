@@ -67,89 +67,77 @@ namespace Fentenor.Model
 
         // open coil parameters
 
-        public SLDouble OpenCoilInductance = new SLDouble("Open Coil Inductance (mH)", -1.0)
-        {
-            Step = 0.01,
-            fs = E_FormatSpecifiers.Two,
-            MaxValue = 6500.0
-        };
+        public SLDouble OpenCoilInductance = new SLDouble("Open Coil Inductance (mH)", -1.0, E_ValueUnitTypes.None,
+            pIntevalMetric: 0.01,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_2,
+            pMaxValueMetric: 6500.0
+        );
 
         /// <summary>
         /// Every coil setting starts at -1 or -1.0, below the zero-or-more values a measurement in
         /// these units takes. This keeps an unfilled setting apart from a real reading of zero.
         /// </summary>
-        public SLDouble CloseCoilInductance = new SLDouble("Close Coil Inductance (mH)", -1.0)
-        {
-            Step = 0.01,
-            fs = E_FormatSpecifiers.Two,
-            MaxValue = 6500.0
-        };
+        public SLDouble CloseCoilInductance = new SLDouble("Close Coil Inductance (mH)", -1.0, E_ValueUnitTypes.None,
+            pIntevalMetric: 0.01,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Decimal_2,
+            pMaxValueMetric: 6500.0
+        );
 
         /// <summary>
         /// With a zero-decimal format, resistance shows as whole ohms; 12.6 displays as 13 while
         /// the stored double keeps 12.6.
         /// </summary>
-        public SLDouble OpenCoilResistance = new SLDouble("Open Coil Resistance (Ohm)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 100.0
-        };
+        public SLDouble OpenCoilResistance = new SLDouble("Open Coil Resistance (Ohm)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 100.0
+        );
 
-        public SLDouble CloseCoilResistance = new SLDouble("Close Coil Resistance (Ohm)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 100.0
-        };
+        public SLDouble CloseCoilResistance = new SLDouble("Close Coil Resistance (Ohm)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 100.0
+        );
 
-        public SLDouble OpenCoilMaximumCurrent = new SLDouble("Open Coil Maximum Current (mA)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 6500.0
-        };
+        public SLDouble OpenCoilMaximumCurrent = new SLDouble("Open Coil Maximum Current (mA)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 6500.0
+        );
 
-        public SLDouble CloseCoilMaximumCurrent = new SLDouble("Close Coil Maximum Current (mA)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 6500.0
-        };
+        public SLDouble CloseCoilMaximumCurrent = new SLDouble("Close Coil Maximum Current (mA)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 6500.0
+        );
 
-        public SLDouble OpenCoilMinimumCurrent = new SLDouble("Open Coil Minimum Current (mA)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 6500.0
-        };
+        public SLDouble OpenCoilMinimumCurrent = new SLDouble("Open Coil Minimum Current (mA)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 6500.0
+        );
 
-        public SLDouble CloseCoilMinimumCurrent = new SLDouble("Close Coil Minimum Current (mA)", -1.0)
-        {
-            fs = E_FormatSpecifiers.Zero,
-            MaxValue = 6500.0
-        };
+        public SLDouble CloseCoilMinimumCurrent = new SLDouble("Close Coil Minimum Current (mA)", -1.0, E_ValueUnitTypes.None,
+            pFormatSpecifierMetric: E_FormatSpecifiers.Zero,
+            pMaxValueMetric: 6500.0
+        );
 
         /// <summary>
         /// The delay counter is an integer setting with an upper limit of 20.
         /// </summary>
-        public SLInt OpenCoilDelayCounter = new SLInt("Open Coil Delay Counter", -1)
-        {
-            MaxValue = 20
-        };
+        public SLInt OpenCoilDelayCounter = new SLInt("Open Coil Delay Counter", -1,
+            pMaxValue: 20
+        );
 
-        public SLInt CloseCoilDelayCounter = new SLInt("Close Coil Delay Counter", -1)
-        {
-            MaxValue = 20
-        };
+        public SLInt CloseCoilDelayCounter = new SLInt("Close Coil Delay Counter", -1,
+            pMaxValue: 20
+        );
 
         /// <summary>
         /// The limit of 65000 stays below the 65535 ceiling of an unsigned 16-bit value.
         /// </summary>
-        public SLInt OpenCoilRateLimit = new SLInt("Open Coil Rate Limit (counts/sec)", -1)
-        {
-            MaxValue = 65000
-        };
+        public SLInt OpenCoilRateLimit = new SLInt("Open Coil Rate Limit (counts/sec)", -1,
+            pMaxValue: 65000
+        );
 
-        public SLInt CloseCoilRateLimit = new SLInt("Close Coil Rate Limit (counts/sec)", -1)
-        {
-            MaxValue = 65000
-        };
+        public SLInt CloseCoilRateLimit = new SLInt("Close Coil Rate Limit (counts/sec)", -1,
+            pMaxValue: 65000
+        );
 
         /// <summary>
         /// Each element is its own SLDouble, so setting one index leaves the others unchanged. All
@@ -157,33 +145,27 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble[] OpenCoilRateGain = new[]
         {
-            new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
+            new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
                 // A three-decimal format fits a gain such as 0.125 counts/sec/mA, which two
                 // decimals would show as 0.13.
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }, new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }, new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }, new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }, new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }, new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ), new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ), new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ), new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ), new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ), new SLDouble("Open Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            )
         };
 
         /// <summary>
@@ -192,36 +174,30 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble[] CloseCoilRateGain = new[]
         {
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0)
-            {
-                MaxValue = 650.0,
-                fs = E_FormatSpecifiers.Three
-            }
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Rate Gain (counts/sec/mA)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 650.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            )
         };
 
         /// <summary>
@@ -230,36 +206,30 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble[] OpenCoilBandwidth = new[]
         {
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            }
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Open Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            )
         };
 
         /// <summary>
@@ -267,36 +237,30 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble[] CloseCoilBandwidth = new[]
         {
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            },
-            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0)
-            {
-                MaxValue = 100.0,
-                fs = E_FormatSpecifiers.Three
-            }
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            ),
+            new SLDouble("Close Coil Bandwidth (radians/sec)", -1.0, E_ValueUnitTypes.None,
+                pMaxValueMetric: 100.0,
+                pFormatSpecifierMetric: E_FormatSpecifiers.Three
+            )
         };
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Fentenor.Model
 
         public E_GateReverseEncoder ReverseEncoder = E_GateReverseEncoder.HEDB;
 
-        public E_DryGateDevices DryGateDevices = E_DryGateDevices.UseEncoder;
+        public E_DryGateDevices DryGateDevices = E_DryGateDevices.NormalWithDevices;
 
         /// <summary>
         /// The default of -1 is outside the 0 to 10000 range. It marks an encoder that has not been

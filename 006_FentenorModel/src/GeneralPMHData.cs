@@ -25,7 +25,7 @@ namespace Fentenor.Model
 		public List<FDG_RateLevel> FDG_RateLevelList { get; set; } = new List<FDG_RateLevel>();
 
 		public SLDouble FDGConstantRate { get; set; } = new SLDouble("Target Dry Rate", 1, E_ValueUnitTypes.DryRateApp20M, E_ValueLimitType.Limited, E_ValueLimitType.Limited, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.U2, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.U2);
-        public SLDouble BaseSpeed { get; set; } = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"], 1, E_ValueUnitTypes.GroundSpeed, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 32.1868799998619, 321.868799998619, 5, E_FormatSpecifiers.U2, 20, 200, 5, E_FormatSpecifiers.U2);
+        public SLDouble BaseSpeed { get; set; } = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"], 1, E_ValueUnitTypes.SpeedFast, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 32.1868799998619, 321.868799998619, 5, E_FormatSpecifiers.U2, 20, 200, 5, E_FormatSpecifiers.U2);
 
 		public int MaxGPSStepsThirtySeconds { get; set; } = 0;
 
@@ -79,7 +79,7 @@ namespace Fentenor.Model
 		/// </summary>
 		public SLDouble EverySpeed()
 		{
-			SLDouble Value = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_EverySpeed"], 5, E_ValueUnitTypes.GroundSpeed, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 32.1868799998619, 321.868799998619, 5, E_FormatSpecifiers.U2, 20, 200, 5, E_FormatSpecifiers.U2);
+			SLDouble Value = new SLDouble(TranslationSource.Instance["FlightDisplay_Text_EverySpeed"], 5, E_ValueUnitTypes.SpeedFast, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 32.1868799998619, 321.868799998619, 5, E_FormatSpecifiers.U2, 20, 200, 5, E_FormatSpecifiers.U2);
 
 			if (this.BaseSpeed.Value / this.FDGConstantLevel > 0 && this.BaseSpeed.Value / this.FDGConstantLevel < 50)
 			{

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Fentenor.Model.BaseObjects;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -86,7 +86,7 @@ namespace Fentenor.Model
         public E_FentenorFlowControllerAttachedToCAN ConnectedCANIFType
         {
             get; set;
-        } = E_FentenorFlowControllerAttachedToCAN.IF_NONE;
+        } = E_FentenorFlowControllerAttachedToCAN.None;
 
         public GateCalibrationHealth GateCalibrationHealth { get; set; } = new GateCalibrationHealth();
         public GateCalibrationInfo GateCalibrationInfo { get; set; } = new GateCalibrationInfo();
@@ -100,7 +100,7 @@ namespace Fentenor.Model
 
         public bool DryCalMode = false;
 
-        public E_IFCalStep CalStep = E_IFCalStep.IDLE;
+        public E_IFCalStep CalStep = E_IFCalStep.NA;
         public List<int> TuneProgressList = new List<int>();
         public List<bool> TuneSuccessList = new List<bool>();
         public List<int> TuneErrorList = new List<int>();
@@ -116,7 +116,7 @@ namespace Fentenor.Model
         [NotMapped]
         public bool ReceivedHardwareVersion { get; set; } = false;
         [NotMapped]
-        public SLUInt HopperCumPulseCount { get; set; } = new SLUInt("Hopper Cumulative Turbine Pulse Count");
+        public SLUInt HopperCumPulseCount { get; set; } = new SLUInt("Hopper Cumulative Turbine Pulse Count", 0);
 
         [NotMapped]
         public DateTime LastHeartbeat { get; set; }
@@ -128,18 +128,18 @@ namespace Fentenor.Model
         [NotMapped]
         private SLDouble _temperature = new SLDouble(TranslationSource.Instance["DiagGPS_Text_InternalTemperature"],
             0,
-            E_ValueUnitTypes.TEMP,
+            E_ValueUnitTypes.Temperature,
             E_ValueLimitType.NONE,
             E_ValueLimitType.NONE,
-            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.CELCIUS);
+            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.Decimal_0);
 
         [NotMapped]
-        private SLDouble _aircraftVoltage = new SLDouble(TranslationSource.Instance["Application_Name_AircraftVoltage"], 0, E_ValueUnitTypes.VOLTS, E_ValueLimitType.NONE, E_ValueLimitType.NONE,
-                double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.DEFAULT);
+        private SLDouble _aircraftVoltage = new SLDouble(TranslationSource.Instance["Application_Name_AircraftVoltage"], 0, E_ValueUnitTypes.Voltage, E_ValueLimitType.NONE, E_ValueLimitType.NONE,
+                double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.None);
 
         [NotMapped]
-        private SLDouble _uBVoltage = new SLDouble(TranslationSource.Instance["Application_Name_AircraftUBVoltage"], 0, E_ValueUnitTypes.VOLTS, E_ValueLimitType.NONE, E_ValueLimitType.NONE,
-                double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.DEFAULT);
+        private SLDouble _uBVoltage = new SLDouble(TranslationSource.Instance["Application_Name_AircraftUBVoltage"], 0, E_ValueUnitTypes.Voltage, E_ValueLimitType.NONE, E_ValueLimitType.NONE,
+                double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.None);
 
         /// <summary>
         /// True only for IF_IC or IF_FC. IF_NONE and any other attachment type count as not
@@ -194,8 +194,8 @@ namespace Fentenor.Model
         public Enums.E_OnOff ArmSwitchState { get; set; } = Enums.E_OnOff.OFF;
         public Enums.E_OnOff SecuritySwitchState { get; set; } = Enums.E_OnOff.OFF;
         public Enums.E_OnOff TriggerSwitchState { get; set; } = Enums.E_OnOff.OFF;
-        public Enums.E_OpenClose GateSwitchState { get; set; } = Enums.E_OpenClose.CLOSE;
-        public Enums.E_GateOpenState GateStatus { get; set; } = Enums.E_GateOpenState.OPEN;
+        public Enums.E_OpenClose GateSwitchState { get; set; } = Enums.E_OpenClose.Close;
+        public Enums.E_GateOpenState GateStatus { get; set; } = Enums.E_GateOpenState.Open;
         public Enums.E_OnOff PumpStatus { get; set; } = Enums.E_OnOff.OFF;
         public Enums.E_OnOff OpenStatus { get; set; } = Enums.E_OnOff.OFF;
         public Enums.E_OnOff CloseStatus { get; set; } = Enums.E_OnOff.OFF;
@@ -207,7 +207,7 @@ namespace Fentenor.Model
         public bool GateLevelChange { get; set; } = false;
         public bool GateEncoderOperative { get; set; } = false;
         public Enums.E_GateOperationalState GateOperationalState { get; set; } = Enums.E_GateOperationalState.NORMAL;
-        public Enums.E_GateClosedPosition GateClosedPosition { get; set; } = Enums.E_GateClosedPosition.UNKNOWN;
+        public Enums.E_GateClosedPosition GateClosedPosition { get; set; } = Enums.E_GateClosedPosition.Unknown;
 
         //--------
         // for timing gate
@@ -226,7 +226,7 @@ namespace Fentenor.Model
             22.417023124370083,
             E_ValueUnitTypes.AREA_RATE,
             E_ValueLimitType.LOWER_LIMIT, E_ValueLimitType.UPPER_LIMIT, 
-            0.0, 1000.0D, 0.1, E_FormatSpecifiers.TARGET_APPLICATION_RATE);
+            0.0, 1000.0D, 0.1, E_FormatSpecifiers.Decimal_1);
 
         /// <summary>
         /// BaseFlowRateDry and EstimatedFlowRateDry share the same default and limits. The second
@@ -236,13 +236,13 @@ namespace Fentenor.Model
             2.267961850050177,
             E_ValueUnitTypes.VOLUME_WEIGHT_RATE,
             E_ValueLimitType.LOWER_LIMIT, E_ValueLimitType.UPPER_LIMIT,
-            0.0, 10000.0, 1.0, E_FormatSpecifiers.VOLUME_FLOW_RATE, 0, 1000, 0.1, E_FormatSpecifiers.VOLUME_WEIGHT_FLOW_RATE_PER_MPH);
+            0.0, 10000.0, 1.0, E_FormatSpecifiers.Decimal_0, 0, 1000, 0.1, E_FormatSpecifiers.Decimal_1);
 
         public SLDouble EstimatedFlowRateDry { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EstimatedFlowRate"],
             2.267961850050177,
             E_ValueUnitTypes.VOLUME_WEIGHT_RATE,
             E_ValueLimitType.LOWER_LIMIT, E_ValueLimitType.UPPER_LIMIT,
-            0.0, 10000.0, 1.0, E_FormatSpecifiers.VOLUME_FLOW_RATE, 0, 1000, 0.1, E_FormatSpecifiers.VOLUME_WEIGHT_FLOW_RATE_PER_MPH);
+            0.0, 10000.0, 1.0, E_FormatSpecifiers.Decimal_0, 0, 1000, 0.1, E_FormatSpecifiers.Decimal_1);
 
         /// <summary>
         /// The second range (20 to 200, step 5) is the first (32.1868... to 321.8688...) divided by
@@ -277,24 +277,24 @@ namespace Fentenor.Model
                 0.1, E_FormatSpecifiers.BASESTEP_DISP);
 
         public bool FDG_ConstantRateGood = false;
-        public E_FractionalsThirtySeconds AdjustLevel = E_FractionalsThirtySeconds.TwoThirtyseconds;
-        public E_FractionalsThirtySeconds MaxLevel = E_FractionalsThirtySeconds.EightThirtyseconds;
+        public E_FractionalsThirtySeconds AdjustLevel = E_FractionalsThirtySeconds.Fraction_1_16;
+        public E_FractionalsThirtySeconds MaxLevel = E_FractionalsThirtySeconds.Fraction_1_4;
 
-        public E_DryGateSettingsError Error = E_DryGateSettingsError.NO_ERROR;
+        public E_DryGateSettingsError Error = E_DryGateSettingsError.None;
 
         /// <summary>
         /// Lead times are limited to 0–100000 with a step of 1. The on edge defaults to 850 and the
         /// off edge to 350.
         /// </summary>
         public SLDouble GateEdgeOnLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOnLeadTime"],
-            850.0, E_ValueUnitTypes.TIME_LONG, 
+            850.0, E_ValueUnitTypes.TimeLongDuration, 
                 E_ValueLimitType.LOWER_LIMIT, E_ValueLimitType.UPPER_LIMIT, 0.0, 100000.0,
-                1.0, E_FormatSpecifiers.TIME_LONG);
+                1.0, E_FormatSpecifiers.Decimal_0);
 
         public SLDouble GateEdgeOffLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOffLeadTime"],
-            350.0, E_ValueUnitTypes.TIME_LONG, 
+            350.0, E_ValueUnitTypes.TimeLongDuration, 
                 E_ValueLimitType.LOWER_LIMIT, E_ValueLimitType.UPPER_LIMIT, 0.0, 100000.0,
-                1.0, E_FormatSpecifiers.TIME_LONG);
+                1.0, E_FormatSpecifiers.Decimal_0);
 
         public bool GateEdgeVisible = false;
 
@@ -307,19 +307,19 @@ namespace Fentenor.Model
         public SLDouble SwathWidth { get; set; } = new SLDouble(
             TranslationSource.Instance["FlightDisplay_Text_DryGate"] + " " + TranslationSource.Instance["Enum_Info_SwathWidth"],
             22.86000000009144,
-                E_ValueUnitTypes.LENGTH_SHORT,
+                E_ValueUnitTypes.LengthShort,
                 E_ValueLimitType.UPPER_LIMIT, E_ValueLimitType.LOWER_LIMIT,
                 0.0, 10000.0,
-                1.0, E_FormatSpecifiers.LENGTH_SHORT,
+                1.0, E_FormatSpecifiers.Decimal_0,
                 0, 330000,
-                1.0, E_FormatSpecifiers.WIDTH_TIMES_256);
+                1.0, E_FormatSpecifiers.Decimal_0);
 
         public bool SwathWidthEditable { get; set; } = false;
 
         public bool UseFDGToAMax = true;
 
         public E_TLElectricGateOpMode TLEGOpMode = E_TLElectricGateOpMode.Automatic;
-        public E_GateClosedPosition TLEGTargetLatchedState = E_GateClosedPosition.UNKNOWN;
+        public E_GateClosedPosition TLEGTargetLatchedState = E_GateClosedPosition.Unknown;
 
         /// <summary>
         /// LevelsOpeningThirtySeconds and PreGPS_PolyLevelsOpeningThirtySeconds both start at 32
@@ -352,12 +352,12 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble VRSwathWidth { get; set; } = new SLDouble("VR Swath Width",
             22.86000000009144,
-                E_ValueUnitTypes.LENGTH_SHORT,
+                E_ValueUnitTypes.LengthShort,
                 E_ValueLimitType.UPPER_LIMIT, E_ValueLimitType.LOWER_LIMIT,
                 0.0, 10000.0,
-                10.0, E_FormatSpecifiers.LENGTH_SHORT,
+                10.0, E_FormatSpecifiers.Decimal_0,
                 0, 330000,
-                10.0, E_FormatSpecifiers.WIDTH_TIMES_256);
+                10.0, E_FormatSpecifiers.Decimal_0);
 
         public bool LoadingVRRatesGood = false;
 
@@ -395,15 +395,15 @@ namespace Fentenor.Model
             }
         }
 
-        public SLInt OpenEncoder { get; set; } = new SLInt("Full-Open Encoder");
-        public SLInt ClosedEncoder { get; set; } = new SLInt("Full-Closed Encoder");
-        public SLInt CurrentEncoder { get; set; } = new SLInt("Current Encoder");
+        public SLInt OpenEncoder { get; set; } = new SLInt("Full-Open Encoder", 0);
+        public SLInt ClosedEncoder { get; set; } = new SLInt("Full-Closed Encoder", 0);
+        public SLInt CurrentEncoder { get; set; } = new SLInt("Current Encoder", 0);
 
         /// <summary>
         /// Unbounded (NONE with the full double range). It is shown with the LIMITEDCOMMAND format.
         /// </summary>
         public SLDouble Dual_Liquid_Trim_Percent { get; set; } = new SLDouble("Dual Trim Steps in Percent", 0, Enums.E_ValueUnitTypes.LIMITEDCOMMAND,
-            Enums.E_ValueLimitType.NONE, Enums.E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1, Enums.E_FormatSpecifiers.LIMITEDCOMMAND);
+            Enums.E_ValueLimitType.NONE, Enums.E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1, Enums.E_FormatSpecifiers.Decimal_0);
 
         public bool DualMotorHBError { get; set; } = false;
         public bool DualValvePotError { get; set; } = false;
@@ -415,18 +415,18 @@ namespace Fentenor.Model
         /// Starts at -1 with MINIMUM_CHECK on both sides and infinite bounds, so only the minimum
         /// check constrains it.
         /// </summary>
-        public SLDouble DualPressure { get; set; } = new SLDouble("Dual Boom Pressure", -1, E_ValueUnitTypes.PUMP_PRESSURE, E_ValueLimitType.MINIMUM_CHECK,
-                E_ValueLimitType.MINIMUM_CHECK, double.NegativeInfinity, double.PositiveInfinity, 1.0, E_FormatSpecifiers.PUMP_PRESSURE);
+        public SLDouble DualPressure { get; set; } = new SLDouble("Dual Boom Pressure", -1, E_ValueUnitTypes.LiquidPressure, E_ValueLimitType.MINIMUM_CHECK,
+                E_ValueLimitType.MINIMUM_CHECK, double.NegativeInfinity, double.PositiveInfinity, 1.0, E_FormatSpecifiers.Decimal_1);
         public SLDouble DualStandardDeviation { get; set; } = new SLDouble("Dual Flowmeter Standard Deviation", -1,
-            E_ValueUnitTypes.LIMITEDCOMMAND, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.LIMITEDCOMMAND);
+            E_ValueUnitTypes.LIMITEDCOMMAND, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.Decimal_0);
         public SLDouble DualAppliedRate { get; set; } = new SLDouble("Dual Applied Rate", -1,
-            E_ValueUnitTypes.AREA_RATE, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.SHORT_RATE);
+            E_ValueUnitTypes.AREA_RATE, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.Decimal_1);
         public SLDouble DualFlowRate { get; set; } = new SLDouble("Dual Flow Rate", -1,
-            E_ValueUnitTypes.VOLUME_WEIGHT_RATE, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.SHORT_RATE);
+            E_ValueUnitTypes.VOLUME_WEIGHT_RATE, E_ValueLimitType.NONE, E_ValueLimitType.NONE, double.MinValue, double.MaxValue, 1.0, E_FormatSpecifiers.Decimal_1);
 
         public bool DualBoomPressureSwitch { get; set; } = false;
         public bool DualBoomBypass { get; set; } = false;
 
-        public SLUInt DualCumPulseCount { get; set; } = new SLUInt("Dual Cumulative Turbine Pulse Count");
+        public SLUInt DualCumPulseCount { get; set; } = new SLUInt("Dual Cumulative Turbine Pulse Count", 0);
     }
 }

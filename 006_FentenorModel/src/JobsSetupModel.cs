@@ -27,7 +27,7 @@ namespace Fentenor.Model
         /// </summary>
         public E_PatternType PolyPatternType { get; set; } = E_PatternType.eFlat;
 
-        public E_PatternDirection PolyPatternDirection { get; set; } = E_PatternDirection.eXY;
+        public E_PatternDirection PolyPatternDirection { get; set; } = E_PatternDirection.Left;
 
         public E_SortPolyPattern SortPolyPattern { get; set; } = E_SortPolyPattern.eAlphabetical_Ascending;
 

@@ -63,7 +63,7 @@ namespace Fentenor.Model
 
         public E_LightbarColorScheme NightColorScheme = E_LightbarColorScheme.Night;
 
-        public E_LightbarVirtual VirtualLightbar = E_LightbarVirtual.None;
+        public E_LightbarVirtual VirtualLightbar = E_LightbarVirtual.Off;
 
         public E_LightbarVirtualText VirtualLightbarText = E_LightbarVirtualText.CustomOption;
 

@@ -9,8 +9,8 @@ namespace Fentenor.Model
     {
         public string Name = "";
 
-        public SLDouble Latitude = new SLDouble(TranslationSource.Instance["Global_Text_Latitude"]);
-        public SLDouble Longitude = new SLDouble(TranslationSource.Instance["Global_Text_Longitude"]);
+        public SLDouble Latitude = new SLDouble(TranslationSource.Instance["Global_Text_Latitude"], 0, Fentenor.Enums.E_ValueUnitTypes.None);
+        public SLDouble Longitude = new SLDouble(TranslationSource.Instance["Global_Text_Longitude"], 0, Fentenor.Enums.E_ValueUnitTypes.None);
 
         public bool Show = false;
 

@@ -59,7 +59,7 @@ namespace Fentenor.Model
             Latitude2.Value = latRad2;
             Longitude2.Value = lonRad2;
             Description = description;
-            MajorObstacleType = E_ObstacleType.Line;
+            MajorObstacleType = E_ObstacleType.LineSegment;
             Date = DateTime.UtcNow + CurrentStatus.UTCOffset;
             Source = source;
         }
@@ -96,7 +96,7 @@ namespace Fentenor.Model
                 Country = GetOASCode(s.Substring(12, 2));
                 // The state column is read only for US records. Other countries get None, which is
                 // a different value from NA.
-                if (Country == E_OASCodes.US)
+                if (Country == E_OASCodes.UnitedStates)
                 {
                     State = GetOASState(s.Substring(15, 2));
                 }
@@ -126,7 +126,7 @@ namespace Fentenor.Model
                 OASVerticalAccuracy = GetOASVerticalAccuracy(s.Substring(99, 1));
                 // The height flags and the variance are set only when the vertical accuracy code
                 // carries a height reference. Otherwise both flags stay false.
-                if (OASVerticalAccuracy != E_OASVerticalAccuracy.NoHeightReferenceData && OASVerticalAccuracy != E_OASVerticalAccuracy.NA)
+                if (OASVerticalAccuracy != E_OASVerticalAccuracy.Unknown && OASVerticalAccuracy != E_OASVerticalAccuracy.NA)
                 {
                     OASVerticalVarianceMeter = GetVerticalVarianceValue(OASVerticalAccuracy);
                     HeightAMSLDefined = true;
@@ -136,7 +136,7 @@ namespace Fentenor.Model
                 OASStudyNumber = s.Substring(103, 14);
                 OASAction = GetOASAction(s.Substring(118, 1));
                 Date = ConvertJulianDateToDateTime(s.Substring(120, 7));
-                Source = E_ObstacleSource.OAS;
+                Source = E_ObstacleSource.FAA_DOF;
             }
         }
 
@@ -149,14 +149,14 @@ namespace Fentenor.Model
         {
             switch (VerticalAccuracy)
             {
-                case E_OASVerticalAccuracy.eWithin1m: return 3 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin3m: return 10 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin6m: return 20 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin20m: return 50 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin125m: return 125 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin250m: return 250 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin500m: return 500 / 3.280839895;
-                case E_OASVerticalAccuracy.eWithin1000m: return 1000 / 3.280839895;
+                case E_OASVerticalAccuracy.A3: return 3 / 3.280839895;
+                case E_OASVerticalAccuracy.A10: return 10 / 3.280839895;
+                case E_OASVerticalAccuracy.A20: return 20 / 3.280839895;
+                case E_OASVerticalAccuracy.A50: return 50 / 3.280839895;
+                case E_OASVerticalAccuracy.A125: return 125 / 3.280839895;
+                case E_OASVerticalAccuracy.A250: return 250 / 3.280839895;
+                case E_OASVerticalAccuracy.A500: return 500 / 3.280839895;
+                case E_OASVerticalAccuracy.A1000: return 1000 / 3.280839895;
                 default: return 1e6;
             }
         }
@@ -190,7 +190,7 @@ namespace Fentenor.Model
             OASLighting = GetOASLighting(_OASLighting);
             OASHorizontalAccuracy = GetOASHorizontalAccuracy(_OASHorizontalAccuracy);
             OASVerticalAccuracy = GetOASVerticalAccuracy(_OASVerticalAccuracy);
-            if (OASVerticalAccuracy != E_OASVerticalAccuracy.NoHeightReferenceData && OASVerticalAccuracy != E_OASVerticalAccuracy.NA)
+            if (OASVerticalAccuracy != E_OASVerticalAccuracy.Unknown && OASVerticalAccuracy != E_OASVerticalAccuracy.NA)
             {
                 OASVerticalVarianceMeter = GetVerticalVarianceValue(OASVerticalAccuracy);
                 HeightAMSLDefined = true;
@@ -200,7 +200,7 @@ namespace Fentenor.Model
             OASStudyNumber = _OASStudyNumber;
             OASAction = GetOASAction(_OASAction);
             Date = ConvertJulianDateToDateTime(_OASJulianDate);
-            Source = E_ObstacleSource.OAS;
+            Source = E_ObstacleSource.FAA_DOF;
             MajorObstacleType = E_ObstacleType.PointObstacle;
         }
         #endregion
@@ -354,14 +354,14 @@ namespace Fentenor.Model
         private static E_OASAction GetOASAction(string input)
         {
             if (string.IsNullOrEmpty(input) || input.Length != 1)
-                return E_OASAction.NA;
+                return E_OASAction.Error;
 
             if (Enums.OASAction.DescriptionToEnumMap.TryGetValue(input.ToUpper(), out var codeEnum))
             {
                 return codeEnum;
             }
 
-            return E_OASAction.NA;
+            return E_OASAction.Error;
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Fentenor.Model
         public List<TimeDistance> TimeDistanceList = new List<TimeDistance>();
 
 
-        public E_ObstacleSource Source { get; set; } = E_ObstacleSource.NA;
+        public E_ObstacleSource Source { get; set; } = E_ObstacleSource.Unknown;
 
         public Fentenor.Enums.E_GlobalBrush FillColor { get; set; }
 
@@ -514,10 +514,10 @@ namespace Fentenor.Model
         /// <summary>
         /// The unit is labelled feet, but the constructors store metres.
         /// </summary>
-        public SLDouble AGLHeight = new SLDouble("Height AGL", 0, E_ValueUnitTypes.eFT, E_ValueLimitType.eNone, E_ValueLimitType.eNone, 0d, double.MaxValue, 1, E_FormatSpecifiers.f0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown);
+        public SLDouble AGLHeight = new SLDouble("Height AGL", 0, E_ValueUnitTypes.eFT, E_ValueLimitType.eNone, E_ValueLimitType.eNone, 0d, double.MaxValue, 1, E_FormatSpecifiers.Decimal_0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown);
         public Boolean HeightAGLDefined { get; set; } = false;
 
-        public SLDouble AMSLHeight = new SLDouble("Height AMSL", 0, E_ValueUnitTypes.eFT, E_ValueLimitType.eNone, E_ValueLimitType.eNone, 0d, double.MaxValue, 1, E_FormatSpecifiers.f0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown);
+        public SLDouble AMSLHeight = new SLDouble("Height AMSL", 0, E_ValueUnitTypes.eFT, E_ValueLimitType.eNone, E_ValueLimitType.eNone, 0d, double.MaxValue, 1, E_FormatSpecifiers.Decimal_0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Unknown);
 
         public double OASVerticalVarianceMeter { get; set; }
 

@@ -40,8 +40,8 @@ namespace Fentenor.Model
             = new SLDouble(
                 TranslationSource.Instance["Devices_Name_Tolerance"],
                 0.50, E_ValueUnitTypes.PercentAsDecimal, E_ValueLimitType.ClippedToRange, E_ValueLimitType.ClippedToRange,
-                0.01, 1, 0.01, E_FormatSpecifiers.Percent3,
-                0.001, 0.1, 0.001, E_FormatSpecifiers.Percent4);
+                0.01, 1, 0.01, E_FormatSpecifiers.Decimal_3,
+                0.001, 0.1, 0.001, E_FormatSpecifiers.Decimal_4);
         [NotMapped]
         public SLInt PositionP { get; set; }
             = new SLInt(
@@ -62,7 +62,7 @@ namespace Fentenor.Model
         public SLDouble PositionT { get; set; }
             = new SLDouble(
                 TranslationSource.Instance["Devices_Name_ValveAngularTolerance"],
-                Angle.FromDegrees(1.5), E_ValueUnitTypes.Degree, E_ValueLimitType.ClippedToRange, E_ValueLimitType.ClippedToRange,
+                Angle.FromDegrees(1.5), E_ValueUnitTypes.Angle, E_ValueLimitType.ClippedToRange, E_ValueLimitType.ClippedToRange,
                 Angle.FromDegrees(0.21 - 0.0), Angle.FromDegrees(3.0 - 0.0),
                 Angle.FromDegrees(0.01), E_FormatSpecifiers.Percent);
 

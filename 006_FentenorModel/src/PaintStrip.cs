@@ -19,6 +19,6 @@ namespace Fentenor.Model
 		public double Actual_B_Latitude = 0;
 		public double Actual_B_Longitude = 0;
 
-		public E_SwathDirection Dir = E_SwathDirection.None;
+		public E_SwathDirection Dir = E_SwathDirection.NotSet;
 	}
 }

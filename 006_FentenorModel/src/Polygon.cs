@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Model.BaseObjects;
 using Fentenor.Units;
 using System;
 using System.Collections.Generic;
@@ -125,7 +124,7 @@ namespace Fentenor.Model
 
         public LocationPoint CenterPointR { get; private set; } = new LocationPoint();
         [NotMapped]
-        public SLDouble PolyArea { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_PolygonArea"], 0, E_ValueUnitTypes.AREA, E_ValueLimitType.None, E_ValueLimitType.None, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.E3);
+        public SLDouble PolyArea { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_PolygonArea"], 0, E_ValueUnitTypes.Area, E_ValueLimitType.None, E_ValueLimitType.None, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.Decimal_3);
         [NotMapped]
         public double InPolyLiquidRateMetric { get; set; }
 
@@ -145,13 +144,13 @@ namespace Fentenor.Model
         public int GateLevelThirtySecond = 24;
 
         [NotMapped]
-        public SLDouble GateEdgeOnLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOnLeadTime"], 850, E_ValueUnitTypes.SECONDS, E_ValueLimitType.ExcludeLess, E_ValueLimitType.IncludeGreater, 0, 100000, 1, E_FormatSpecifiers.E1); //Seconds
+        public SLDouble GateEdgeOnLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOnLeadTime"], 850, E_ValueUnitTypes.SECONDS, E_ValueLimitType.ExcludeLess, E_ValueLimitType.IncludeGreater, 0, 100000, 1, E_FormatSpecifiers.Decimal_1); //Seconds
 
         [NotMapped]
-        public SLDouble GateEdgeOffLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOffLeadTime"], 350, E_ValueUnitTypes.SECONDS, E_ValueLimitType.ExcludeLess, E_ValueLimitType.IncludeGreater, 0, 100000, 1, E_FormatSpecifiers.E1);
+        public SLDouble GateEdgeOffLeadTime { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EdgeOffLeadTime"], 350, E_ValueUnitTypes.SECONDS, E_ValueLimitType.ExcludeLess, E_ValueLimitType.IncludeGreater, 0, 100000, 1, E_FormatSpecifiers.Decimal_1);
 
         [NotMapped]
-        public SLDouble ProfileApplicationRate = new SLDouble(TranslationSource.Instance["Application_Name_ProfileAppRate"], 10, E_ValueUnitTypes.AREARATE, E_ValueLimitType.IncludeGreater, E_ValueLimitType.ExcludeLess, 0, (1000), .5, E_FormatSpecifiers.E4, 0, 1000, .5, E_FormatSpecifiers.E4); //Gallons per Acre, Litres Per Hectare
+        public SLDouble ProfileApplicationRate = new SLDouble(TranslationSource.Instance["Application_Name_ProfileAppRate"], 10, E_ValueUnitTypes.AREARATE, E_ValueLimitType.IncludeGreater, E_ValueLimitType.ExcludeLess, 0, (1000), .5, E_FormatSpecifiers.Decimal_4, 0, 1000, .5, E_FormatSpecifiers.Decimal_4); //Gallons per Acre, Litres Per Hectare
     }
 
     public static class SphericalUtil

@@ -194,15 +194,15 @@ namespace Fentenor.Model
         private static DistanceAndLineSegment LastInterceptLine;
         private static LocationPoint LastInterceptSegmentP1 = new LocationPoint();
         private static LocationPoint LastInterceptSegmentP2 = new LocationPoint();
-        public SLDouble TimeToIntercept = new SLDouble("Time to Intercept", 0, E_ValueUnitTypes.Meter, precision: 1);
+        public SLDouble TimeToIntercept = new SLDouble("Time to Intercept", 0, E_ValueUnitTypes.Meter, pIntevalMetric: 1);
         public bool InsidePoly = false;
         public bool AutoDispersalInsidePoly = false;
         public bool ActuallyInsidePoly = false;
-        public SLDouble PMapLiquidTargetRate = new SLDouble("Liquid PMap Rate", 0, E_ValueUnitTypes.Liquid_Rate, precision: 1);
-        public SLDouble PMapDryTargetRate = new SLDouble("Dry PMap Rate", 0, E_ValueUnitTypes.Acres, precision: 1);
+        public SLDouble PMapLiquidTargetRate = new SLDouble("Liquid PMap Rate", 0, E_ValueUnitTypes.LiquidApplicationRate, pIntevalMetric: 1);
+        public SLDouble PMapDryTargetRate = new SLDouble("Dry PMap Rate", 0, E_ValueUnitTypes.Acres, pIntevalMetric: 1);
         public int PMapDryTargetLevel32 = 0;
         public InsidePolyInfo InsidePolyInfoData = new InsidePolyInfo();
-        public SLDouble CurrentPolyArea = new SLDouble("Total Poly Area", 0, E_ValueUnitTypes.Area, precision: 0);
+        public SLDouble CurrentPolyArea = new SLDouble("Total Poly Area", 0, E_ValueUnitTypes.Area, pIntevalMetric: 0);
 
         private static int LastInterceptPolygonPointIndex;
         private static int LastInterceptRectanglePointIndex;
@@ -285,7 +285,7 @@ namespace Fentenor.Model
             /// Starts at Double.MaxValue so the first intercept found is always shorter. This field
             /// is compared with distances from GeoutilLLDistance.
             /// </summary>
-            public SLDouble InterceptDistance = new SLDouble("Intercept Distance", Double.MaxValue, E_ValueUnitTypes.Radians, precision: 1);
+            public SLDouble InterceptDistance = new SLDouble("Intercept Distance", Double.MaxValue, E_ValueUnitTypes.Radians, pIntevalMetric: 1);
             public LocationPoint InterceptSegmentP1;
             public LocationPoint InterceptSegmentP2;
             public LocationPoint InterceptPoint;

@@ -68,12 +68,12 @@ namespace Fentenor.Model
         /// 电动机现在的位置
         /// </summary>
         public SLInt CurrentEncoder { get; set; } = new SLInt(TranslationSource.Instance["Application_Name_CurrentEncoder"], -1);
-        public SLDouble PrimaryStandardDeviation { get; set; } = new SLDouble("Flowmeter Standard Deviation", -1);
+        public SLDouble PrimaryStandardDeviation { get; set; } = new SLDouble("Flowmeter Standard Deviation", -1, E_ValueUnitTypes.None);
         /// <summary>
         /// There are no pressure limits at either end, so a reading is never clamped. It is shown
         /// to two decimal places.
         /// </summary>
-        public SLDouble PrimaryPressure { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_BoomPressure"], -1, E_ValueUnitTypes.boom_pressure, E_ValueLimitType.MinMax, E_ValueLimitType.MinMax, double.NegativeInfinity, double.PositiveInfinity, 1, E_FormatSpecifiers.F2);
+        public SLDouble PrimaryPressure { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_BoomPressure"], -1, E_ValueUnitTypes.LiquidPressure, E_ValueLimitType.MinMax, E_ValueLimitType.MinMax, double.NegativeInfinity, double.PositiveInfinity, 1, E_FormatSpecifiers.F2);
         /// <summary>
         /// The count starts at 0 rather than -1 because it is unsigned and cumulative.
         /// </summary>
@@ -96,7 +96,7 @@ namespace Fentenor.Model
         /// <summary>
         /// 液体微调步数
         /// </summary>
-        public SLDouble Primary_Liquid_Trim_Percent { get; set; } = new SLDouble("Primary Trim Steps in Percent", 0);
+        public SLDouble Primary_Liquid_Trim_Percent { get; set; } = new SLDouble("Primary Trim Steps in Percent", 0, E_ValueUnitTypes.Percent);
         /// <summary>
         /// 电机驱动板故障
         /// </summary>

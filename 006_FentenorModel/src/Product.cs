@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Fentenor.Enums;
-using Fentenor.Model.BaseObjects;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -27,7 +27,7 @@ namespace Fentenor.Model
         /// Dry work is measured by weight rather than volume. This name is a literal rather than a
         /// translation lookup, so it reads the same in every language.
         /// </summary>
-        public SLDouble DailyWeightDryGate { get; set; } = new SLDouble("Daily Weight Dry Gate", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.General);
+        public SLDouble DailyWeightDryGate { get; set; } = new SLDouble("Daily Weight Dry Gate", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.None);
         public SLDouble DailyWeightDryMetered { get; set; } = new SLDouble("Daily Weight Dry Metered", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.FixedPt);
 
 
@@ -71,7 +71,7 @@ namespace Fentenor.Model
         /// </summary>
         public SLDouble TotalVolumeLiquid { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_TotalVolume"] + " " + TranslationSource.Instance["FlightDisplay_Text_Liquid"], 0, E_ValueUnitTypes.GallonsUS, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, double.MaxValue, 5, E_FormatSpecifiers.FixedPt);
 
-        public SLDouble TotalWeightDryGate { get; set; } = new SLDouble("Total Weight Dry Gate", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.General);
+        public SLDouble TotalWeightDryGate { get; set; } = new SLDouble("Total Weight Dry Gate", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.None);
         public SLDouble TotalWeightDryMetered { get; set; } = new SLDouble("Total Weight Dry Metered", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, Double.MaxValue, 5, E_FormatSpecifiers.FixedPt);
 
         public SLDouble TotalTimeLiquid { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_TotalTime"] + " " + TranslationSource.Instance["FlightDisplay_Text_Liquid"], 0, E_ValueUnitTypes.Time2, E_ValueLimitType.Min, E_ValueLimitType.Min, 0, double.MaxValue, 5, E_FormatSpecifiers.FixedPt);

@@ -46,25 +46,25 @@ namespace Fentenor.Model
                     if (i == 0 && this.SRecList[i].Type != E_SRecType.S0)
                     {
                         Start = false;
-                        this.SRecErrorCode = E_SRecErrorCode.FirstNotS0;
+                        this.SRecErrorCode = E_SRecErrorCode.NoHeader;
                         break;
                     }
                     else if (i == this.SRecList.Count - 1 && this.SRecList[this.SRecList.Count - 1].Type != E_SRecType.S7)
                     {
                         Start = false;
-                        this.SRecErrorCode = E_SRecErrorCode.LastNotS7;
+                        this.SRecErrorCode = E_SRecErrorCode.NoFooter;
                         break;
                     }
                     else if (i > 0 && i < this.SRecList.Count - 1 && this.SRecList[i].Type != E_SRecType.S1 && this.SRecList[i].Type != E_SRecType.S2 && this.SRecList[i].Type != E_SRecType.S3)
                     {
                         Start = false;
-                        this.SRecErrorCode = E_SRecErrorCode.InvalidType;
+                        this.SRecErrorCode = E_SRecErrorCode.DataType;
                         break;
                     }
                     else if (!this.SRecList[i].GoodSrec())
                     {
                         Start = false;
-                        this.SRecErrorCode = E_SRecErrorCode.InvalidDataChecksum;
+                        this.SRecErrorCode = E_SRecErrorCode.RecordIssue;
                         break;
                     }
                 }
@@ -92,7 +92,7 @@ namespace Fentenor.Model
                     if (this.SRecDataList.Count == 0 || this.SRecDataList[0].Address != 0)
                     {
                         this.SRecIsGood = false;
-                        this.SRecErrorCode = E_SRecErrorCode.FirstAddressNotZero;
+                        this.SRecErrorCode = E_SRecErrorCode.Address0;
                         return;
                     }
                     // Addresses must rise strictly across the whole file. A repeated or backwards
@@ -111,7 +111,7 @@ namespace Fentenor.Model
                         else
                         {
                             this.SRecIsGood = false;
-                            this.SRecErrorCode = E_SRecErrorCode.InvalidBlockDataOrder;
+                            this.SRecErrorCode = E_SRecErrorCode.AddressOrder;
                             return;
                         }
                     }
@@ -124,7 +124,7 @@ namespace Fentenor.Model
                             if (LastAddress > 0x10000)
                             {
                                 this.SRecIsGood = false;
-                                this.SRecErrorCode = E_SRecErrorCode.DataTooLarge;
+                                this.SRecErrorCode = E_SRecErrorCode.Block0Address;
                                 return;
                             }
                             break;
@@ -132,13 +132,13 @@ namespace Fentenor.Model
                             if (LastAddress > 0x7000)
                             {
                                 this.SRecIsGood = false;
-                                this.SRecErrorCode = E_SRecErrorCode.DataTooLarge;
+                                this.SRecErrorCode = E_SRecErrorCode.Block0Address;
                                 return;
                             }
                             break;
                         default:
                             this.SRecIsGood = false;
-                            this.SRecErrorCode = E_SRecErrorCode.InvalidProcessorToProgram;
+                            this.SRecErrorCode = E_SRecErrorCode.WrongProcessor;
                             return;
                     }
                     // Unwritten words up to 0x10000 count as 0xFFFF. Adding 0xFFFF in 16 bits is
@@ -156,7 +156,7 @@ namespace Fentenor.Model
             else
             {
                 this.SRecIsGood = false;
-                this.SRecErrorCode = E_SRecErrorCode.MissingData;
+                this.SRecErrorCode = E_SRecErrorCode.GeneralFileFault;
             }
         }
     }

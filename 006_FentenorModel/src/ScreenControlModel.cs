@@ -21,7 +21,7 @@ namespace Fentenor.Model
         public E_ScreenDisplayMode DisplayMode { get; set; } = E_ScreenDisplayMode.eScreenFull;
         public E_ScreenOrientation ScreenOrientation { get; set; } = E_ScreenOrientation.eWindowsAuto;
         public E_ScreenMotion ScreenMotion { get; set; } = E_ScreenMotion.eManualPan;
-        public E_BackgroundMap BackgroundMap { get; set; } = E_BackgroundMap.eImageSat;
+        public E_BackgroundMap BackgroundMap { get; set; } = E_BackgroundMap.Satellite;
         public bool AutoZoom { get; set; } = false;
         /// <summary>
         /// As given, the default minimum (18) is larger than the default maximum (12); code that
@@ -40,23 +40,23 @@ namespace Fentenor.Model
         /// is read from the translation source when the object is built, so it uses whatever
         /// language is current at that moment.
         /// </summary>
-        public SLDouble ClearTracksTime { get; set; } = new SLDouble(Languages.TranslationSource.Instance["Display_Name_PlaneTrackHistoryTime"], 5, E_ValueUnitTypes.eTIME, E_ValueLimitType.eENFORCED, E_ValueLimitType.eENFORCED, 0.5, 120, 1, E_FormatSpecifiers.eNumber_xxx, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.eNumber_x, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.eNumber_x);
+        public SLDouble ClearTracksTime { get; set; } = new SLDouble(Languages.TranslationSource.Instance["Display_Name_PlaneTrackHistoryTime"], 5, E_ValueUnitTypes.eTIME, E_ValueLimitType.eENFORCED, E_ValueLimitType.eENFORCED, 0.5, 120, 1, E_FormatSpecifiers.Decimal_0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Decimal_0, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Decimal_0);
 
         public double ButtonOpacity { get; set; } = 0.7;
 
         /// <summary>
         /// Colours for each map element, chosen from the shared brush palette.
         /// </summary>
-        public E_GlobalBrush MyPlane { get; set; } = E_GlobalBrush.eOrange;
+        public E_GlobalBrush MyPlane { get; set; } = E_GlobalBrush.Orange;
         public E_GlobalBrush PaintColor { get; set; } = E_GlobalBrush.eRedAzaleaD;
-        public E_GlobalBrush PartnerPlanes { get; set; } = E_GlobalBrush.eGold;
-        public E_GlobalBrush GuidanceLine { get; set; } = E_GlobalBrush.eDarkBlue;
+        public E_GlobalBrush PartnerPlanes { get; set; } = E_GlobalBrush.Gold;
+        public E_GlobalBrush GuidanceLine { get; set; } = E_GlobalBrush.DarkBlue;
         public E_GlobalBrush ABLine { get; set; } = E_GlobalBrush.eForest;
-        public E_GlobalBrush CurrentSwathLine { get; set; } = E_GlobalBrush.eOrange;
+        public E_GlobalBrush CurrentSwathLine { get; set; } = E_GlobalBrush.Orange;
         public E_GlobalBrush SwathLines { get; set; } = E_GlobalBrush.eVioletDark;
         public E_GlobalBrush ADSBPlanes { get; set; } = E_GlobalBrush.eForest;
         public E_GlobalBrush ADSBPlanesText { get; set; } = E_GlobalBrush.eRedAzaleaD;
-        public E_GlobalBrush ObstacleLines { get; set; } = E_GlobalBrush.eGray;
+        public E_GlobalBrush ObstacleLines { get; set; } = E_GlobalBrush.Gray;
         public E_GlobalBrush InclusionPolys { get; set; } = E_GlobalBrush.eRedAzaleaD;
         public E_GlobalBrush ExclusionPolys { get; set; } = E_GlobalBrush.eForest;
 

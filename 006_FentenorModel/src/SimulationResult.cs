@@ -3,9 +3,7 @@ using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Collections.Generic;
 using Fentenor.Units;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 
 namespace Fentenor.Model
 {
@@ -20,7 +18,7 @@ namespace Fentenor.Model
 		/// <summary>
 		/// result status
 		/// </summary>
-		public E_EngineResultStatus Status { get; set; } = E_EngineResultStatus.Error;
+		public E_EngineResultStatus Status { get; set; } = E_EngineResultStatus.Invalid;
 		/// <summary>
 		/// Detailed data details about the result of the calculation.
 		/// </summary>

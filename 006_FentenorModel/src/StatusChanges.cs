@@ -1,7 +1,5 @@
 using System;
 using Fentenor.Enums;
-using Fentenor.Enums.CAN;
-using Fentenor.Enums.SatLink4;
 
 namespace Fentenor.Model
 {

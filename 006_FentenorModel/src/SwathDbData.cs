@@ -2,7 +2,6 @@ using Fentenor.Enums;
 using Fentenor.Languages;
 using System;
 using System.Data.SqlClient;
-using System.Web.Mvc;
 namespace Fentenor.Model
 {
 	[Serializable] public class SwathData

@@ -13,10 +13,10 @@ namespace Fentenor.Model
         public int Number;
 
         public SLDouble Width = new SLDouble("Width", 1, E_ValueUnitTypes.ValueUnitType_Distance);
-        public SLDouble A_Latitude = new SLDouble("A Latitude");
-        public SLDouble A_Longitude = new SLDouble("A Longitude");
-        public SLDouble B_Latitude = new SLDouble("B Latitude");
-        public SLDouble B_Longitude = new SLDouble("B Longitude");
+        public SLDouble A_Latitude = new SLDouble("A Latitude", 0, E_ValueUnitTypes.None);
+        public SLDouble A_Longitude = new SLDouble("A Longitude", 0, E_ValueUnitTypes.None);
+        public SLDouble B_Latitude = new SLDouble("B Latitude", 0, E_ValueUnitTypes.None);
+        public SLDouble B_Longitude = new SLDouble("B Longitude", 0, E_ValueUnitTypes.None);
         public E_SwathLineState State = E_SwathLineState.Empty;
 
         public List<PaintStrip> PaintStrips = new List<PaintStrip>();

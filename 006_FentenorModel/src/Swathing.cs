@@ -94,11 +94,11 @@ namespace Fentenor.Model
 		public SLDouble PatternDryMeteredWeight { get; set; } = new SLDouble("Pattern Dry Metered Weight", 0, E_ValueUnitTypes.Weight, E_ValueLimitType.ExclusiveNegative, E_ValueLimitType.ExclusiveNegative, 0.0, double.MaxValue, 5.0, E_FormatSpecifiers.TwoDecimalPlaces);
         public SLDouble PatternArea { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_PatternArea"], 0, E_ValueUnitTypes.Area, E_ValueLimitType.ExclusiveNegative, E_ValueLimitType.ExclusiveNegative, 0.0, double.MaxValue, 5.0, E_FormatSpecifiers.TwoDecimalPlaces);
 		public SLDouble PatternTime { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_PatternTime"], 0, E_ValueUnitTypes.Time, E_ValueLimitType.ExclusiveNegative, E_ValueLimitType.ExclusiveNegative, 0.0, double.MaxValue, 5.0, E_FormatSpecifiers.TwoDecimalPlaces);
-		public SLDouble SwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SwathWidth"], -1, E_ValueUnitTypes.Distance, E_ValueLimitType.InclusiveBoth, E_ValueLimitType.ExclusiveNegative, 0.0, 10000.0, 10.0, E_FormatSpecifiers.LatitudeLongitude, 0, 330000.0, 10.0, E_FormatSpecifiers.TwoDecimalPlaces);
+		public SLDouble SwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SwathWidth"], -1, E_ValueUnitTypes.Distance, E_ValueLimitType.Inclusive, E_ValueLimitType.ExclusiveNegative, 0.0, 10000.0, 10.0, E_FormatSpecifiers.LatitudeLongitude, 0, 330000.0, 10.0, E_FormatSpecifiers.TwoDecimalPlaces);
 		public int EstimatedCSwathNumberRelative = 0;
 
 		public int PolyPatternSwathCount = 0;
-		public SLDouble PolyPatternLastSwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_LastSwathWidth"], -1, E_ValueUnitTypes.Distance, E_ValueLimitType.InclusiveBoth, E_ValueLimitType.ExclusiveNegative, 0.0, 10000.0, 10.0, E_FormatSpecifiers.LatitudeLongitude, 0, 330000.0, 10.0, E_FormatSpecifiers.TwoDecimalPlaces);
+		public SLDouble PolyPatternLastSwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_LastSwathWidth"], -1, E_ValueUnitTypes.Distance, E_ValueLimitType.Inclusive, E_ValueLimitType.ExclusiveNegative, 0.0, 10000.0, 10.0, E_FormatSpecifiers.LatitudeLongitude, 0, 330000.0, 10.0, E_FormatSpecifiers.TwoDecimalPlaces);
 
 		// Pattern Data - Flex
 		public E_PatternType FlexPattern = E_PatternType.None;

@@ -18,14 +18,14 @@ namespace Fentenor.Model
 		public Guid SwathingId { get; set; } = Guid.Empty;
 
 		public E_PatternType Pattern { get; set; }
-		public SLDouble ABHeading { get; set; } = new SLDouble(TranslationSource.Instance["AssignData_Name_ABHeading"], 0, E_ValueUnitTypes.HeadingDPolarity, E_ValueLimitType.Unlimited, E_ValueLimitType.Unlimited, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.U3);
-		public SLDouble SwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SwathWidth"], 22.86000000009144, E_ValueUnitTypes.SwathWidthMetric, E_ValueLimitType.GreaterThanOrEqual, E_ValueLimitType.Limited, 0, 10000, 10, E_FormatSpecifiers.U3, 0, 330000, 10, E_FormatSpecifiers.U2, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.U0);
+		public SLDouble ABHeading { get; set; } = new SLDouble(TranslationSource.Instance["AssignData_Name_ABHeading"], 0, E_ValueUnitTypes.HeadingDPolarity, E_ValueLimitType.None, E_ValueLimitType.None, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.Decimal_3);
+		public SLDouble SwathWidth { get; set; } = new SLDouble(TranslationSource.Instance["Enum_Info_SwathWidth"], 22.86000000009144, E_ValueUnitTypes.SwathWidthMetric, E_ValueLimitType.GreaterThanOrEqual, E_ValueLimitType.Limited, 0, 10000, 10, E_FormatSpecifiers.Decimal_3, 0, 330000, 10, E_FormatSpecifiers.U2, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Decimal_0);
 		public int CurrentSwathNumber { get; set; }
 		public int CurrentFieldNumber { get; set; }
 		public Guid InLogDataId { get; set; } = Guid.Empty;
 		public E_FlowMode FlowMode { get; set; } = E_FlowMode.ISO;
         public DateTime LastUpdate { get; set; }
-        public SLDouble PatternArea { get; set; } = new SLDouble(Fentenor.Languages.TranslationSource.Instance["Enum_Info_PatternArea"], 0, E_ValueUnitTypes.AreaL2Metric, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 0, double.MaxValue, 5, E_FormatSpecifiers.U2);
+        public SLDouble PatternArea { get; set; } = new SLDouble(Fentenor.Languages.TranslationSource.Instance["Enum_Info_PatternArea"], 0, E_ValueUnitTypes.Area, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 0, double.MaxValue, 5, E_FormatSpecifiers.U2);
         public SLDouble PatternTime { get; set; } = new SLDouble(Fentenor.Languages.TranslationSource.Instance["Enum_Info_PatternTime"], 0, E_ValueUnitTypes.Timecmin, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 0, double.MaxValue, 5, E_FormatSpecifiers.U2);
         public SLDouble PatternLiquidVolume { get; set; } = new SLDouble(Fentenor.Languages.TranslationSource.Instance["Enum_Info_PatternLiquidVolume"], 0, E_ValueUnitTypes.LiquidVolume20, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 0, double.MaxValue, 5, E_FormatSpecifiers.U2);
         public SLDouble PatternDryGateWeight { get; set; } = new SLDouble("Pattern Dry Gate Weight", 0, E_ValueUnitTypes.DryWeight20, E_ValueLimitType.Limited, E_ValueLimitType.Limited, 0, double.MaxValue, 5, E_FormatSpecifiers.U1);

@@ -37,7 +37,7 @@ namespace Fentenor.Model
         /// Keeps track of heartbeating status
         /// </summary>
         [NotMapped]
-        public E_TLEGHeartbeatingStatus HeartBeating { get; set; } = E_TLEGHeartbeatingStatus.NotHeartbeating;  // Don't reset at page reload, after we first receive a heart beat
+        public E_TLEGHeartbeatingStatus HeartBeating { get; set; } = E_TLEGHeartbeatingStatus.None;  // Don't reset at page reload, after we first receive a heart beat
 
         #endregion
         #region Calibration Related Variables
@@ -334,7 +334,7 @@ namespace Fentenor.Model
                     }
                 }
             }
-            else if (GateType == E_GateType.SevenAndHalfInch)
+            else if (GateType == E_GateType.Gate_7_5)
             {
                 // A seven and a half inch gate with an unknown gear ratio is rejected before any
                 // angle is examined. Ratio is otherwise not used in this method.
@@ -560,15 +560,15 @@ namespace Fentenor.Model
         /// The voltage read by the gate controller.
         /// </summary>
         public SLDouble Voltage = new SLDouble(TranslationSource.Instance["Enum_ValueUnit_Voltage"], 0, E_ValueUnitTypes.Electric, E_ValueLimitType.LimitNone, E_ValueLimitType.LimitNone,
-            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.ElectricVolts,
+            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.Decimal_1,
             double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.ValueNone,
             double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.ValueNone);
         /// <summary>
         /// The current temperature of the gate controller.
         /// </summary>
         public SLDouble Temperature = new SLDouble(TranslationSource.Instance["DiagGPS_Text_InternalTemperature"], 0, E_ValueUnitTypes.Temperature, E_ValueLimitType.LimitNone, E_ValueLimitType.LimitNone,
-            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.TemperatureC,
-            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.TemperatureC,
+            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.Decimal_0,
+            double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.Decimal_0,
             double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.ValueNone);
         /// <summary>
         /// Trigger switch
@@ -712,7 +712,7 @@ namespace Fentenor.Model
         /// and when we receive a different operation mode we can know for sure it happened. The original state is set to -1 to
         /// trigger the state machine to request an update.
         /// </summary>
-        public E_TLElectricGateOpMode LastOpMode { get; set; } = E_TLElectricGateOpMode.Invalid;
+        public E_TLElectricGateOpMode LastOpMode { get; set; } = E_TLElectricGateOpMode.None;
         /// <summary>
         /// Keep track if we're in over temp mode
         /// </summary>
@@ -740,7 +740,7 @@ namespace Fentenor.Model
         /// <summary>
         /// For communication, the last received target latch state.
         /// </summary>
-        public E_GateClosedPosition LastTargetLatchedState { get; set; } = E_GateClosedPosition.Invalid;
+        public E_GateClosedPosition LastTargetLatchedState { get; set; } = E_GateClosedPosition.Unknown;
         /// <summary>
         /// The gate's current level position based on its received encoder value and last closed position.
         /// </summary>
@@ -786,15 +786,15 @@ namespace Fentenor.Model
         /// <summary>
         /// The last warning received.
         /// </summary>
-        public E_TLElectricGateWarnings LastWarning { get; set; } = E_TLElectricGateWarnings.NoWarning;
+        public E_TLElectricGateWarnings LastWarning { get; set; } = E_TLElectricGateWarnings.None;
         #endregion
         #region Config and Operational Variables
         /// <summary>
         /// The TLEG operating swath width.
         /// </summary>
         public SLDouble VRSwathWidth { get; set; } = new SLDouble("VR Swath Width", 22.86000000009144, E_ValueUnitTypes.DistanceFeet, E_ValueLimitType.LimitLowInstance, E_ValueLimitType.LimitCalculated,
-            0, 10000, 10, E_FormatSpecifiers.DistanceFMinInches,
-            0, 330000, 10, E_FormatSpecifiers.DistanceMeters,
+            0, 10000, 10, E_FormatSpecifiers.Decimal_0,
+            0, 330000, 10, E_FormatSpecifiers.Decimal_0,
             double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.ValueNone);
         #endregion
         #region Safety Lockout Conditions
@@ -848,7 +848,7 @@ namespace Fentenor.Model
         {
             // This reads the InitialStatesGood field and not SetInitialStatesGood. The field has
             // to be set elsewhere from that method's result before a run can start.
-            return HeartBeating == E_TLEGHeartbeatingStatus.Confirmed && TLEGFirmwareSufficient && InputsSetup && InitialStatesGood;
+            return HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating && TLEGFirmwareSufficient && InputsSetup && InitialStatesGood;
         }
         
         /// <summary>
@@ -866,7 +866,7 @@ namespace Fentenor.Model
         /// <summary>
         /// The non dry tleg stage it is currently in
         /// </summary>
-        public E_NonDryTLEGState NonDryTLEGState = E_NonDryTLEGState.Uninitilized;
+        public E_NonDryTLEGState NonDryTLEGState = E_NonDryTLEGState.Disabled;
         #endregion
         #region "Reset to defaults" function
         /// <summary>
@@ -877,7 +877,7 @@ namespace Fentenor.Model
         {
             // HeartBeating is set to Unknown here and not to the NotHeartbeating default, so a
             // rebooted gate can be told apart from one that has never been heard from.
-            HeartBeating = E_TLEGHeartbeatingStatus.Unknown;
+            HeartBeating = E_TLEGHeartbeatingStatus.None;
             LastHeartbeat = DateTime.MinValue;
             MachineState = E_TLElectricGateMachineState.NotConnected;
             ReceivedOpMode = E_TLElectricGateOpMode.Disengaged;
@@ -915,7 +915,7 @@ namespace Fentenor.Model
             // still holding the old lists keeps their contents.
             WarningList = new List<E_TLElectricGateWarnings>();
             HoldingWarningList = new List<E_TLElectricGateWarnings>();
-            LastWarning = E_TLElectricGateWarnings.NoWarning;
+            LastWarning = E_TLElectricGateWarnings.None;
             // SerialNumber -1 and an empty HardwareVersion alone make StaticInfoReceived return
             // false, so static info is requested again. The manufacturing date fields keep their
             // old values.
@@ -925,8 +925,8 @@ namespace Fentenor.Model
             // These sentinel values cannot match any received value, so the next comparison always
             // differs and the state machine sends the target level, op mode and latch state again.
             LastTargetGateLevel = -1;
-            LastOpMode = E_TLElectricGateOpMode.Invalid;
-            LastTargetLatchedState = E_GateClosedPosition.Invalid;
+            LastOpMode = E_TLElectricGateOpMode.None;
+            LastTargetLatchedState = E_GateClosedPosition.Unknown;
             ManualCleanout = false;
             ManualCleanoutPastDelay = false;
             LatchAndReset = E_TLElectricGateLatchAndResetState.Latch;
@@ -979,7 +979,7 @@ namespace Fentenor.Model
                 }
                 return -1;
             }
-            else if (GateType == E_GateType.SevenAndHalfInch)
+            else if (GateType == E_GateType.Gate_7_5)
             {
                 // A seven and a half inch gate needs all 17 entries set.
                 for (int i = 0; i < 17; i++)

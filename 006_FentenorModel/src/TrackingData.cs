@@ -66,8 +66,8 @@ namespace Fentenor.Model
         {
             switch (Source)
             {
-                case E_TrackingInputSelection.LiveGPS:
-                case E_TrackingInputSelection.PlaybackGPS:
+                case E_TrackingInputSelection.GPS:
+                case E_TrackingInputSelection.LogReplay:
                 case E_TrackingInputSelection.ExternalGPS:
                     return RecentGPSHeadingAverage;
                 default:
@@ -79,8 +79,8 @@ namespace Fentenor.Model
         {
             switch (Source)
             {
-                case E_TrackingInputSelection.LiveGPS:
-                case E_TrackingInputSelection.PlaybackGPS:
+                case E_TrackingInputSelection.GPS:
+                case E_TrackingInputSelection.LogReplay:
                 case E_TrackingInputSelection.ExternalGPS:
                     return RecentGPSGroundSpeedAverage;
                 default:
@@ -94,7 +94,7 @@ namespace Fentenor.Model
         /// </summary>
         public TrackingData()
         {
-            new TrackingData(0, 0, 0, 0, 0, E_TrackingDataSource.LiveSim_TrackingSimulator);
+            new TrackingData(0, 0, 0, 0, 0, E_TrackingDataSource.InternalSimulator);
             TrackingSource = E_TrackingDataSource.Unknown;
         }
 
@@ -583,7 +583,7 @@ namespace Fentenor.Model
         public SLDouble EastSpeed { get; set; } = new SLDouble(TranslationSource.Instance["Tracking_Name_EastSpeed"], 0, E_ValueUnitTypes.ReservedValue14, E_ValueLimitType.None, E_ValueLimitType.None, double.NegativeInfinity, double.PositiveInfinity, 0.25, E_FormatSpecifiers.TwoDecimalPlaces, double.NegativeInfinity, double.PositiveInfinity, 1, E_FormatSpecifiers.SingleDecimalPlace, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None);
 
         [NotMapped]
-        public SLDouble VerticalSpeed { get; set; } = new SLDouble(TranslationSource.Instance["Tracking_Name_VerticalSpeed"], 0, E_ValueUnitTypes.ReservedValue22, E_ValueLimitType.None, E_ValueLimitType.None, double.NegativeInfinity, double.PositiveInfinity, 0.25, E_FormatSpecifiers.SingleDecimalPlace, double.NegativeInfinity, double.PositiveInfinity, 1, E_FormatSpecifiers.SingleDecimalPlace, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None);
+        public SLDouble VerticalSpeed { get; set; } = new SLDouble(TranslationSource.Instance["Tracking_Name_VerticalSpeed"], 0, E_ValueUnitTypes.SpeedMedium, E_ValueLimitType.None, E_ValueLimitType.None, double.NegativeInfinity, double.PositiveInfinity, 0.25, E_FormatSpecifiers.SingleDecimalPlace, double.NegativeInfinity, double.PositiveInfinity, 1, E_FormatSpecifiers.SingleDecimalPlace, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None);
 
         [NotMapped]
         public byte Latency { get; set; } = 0;

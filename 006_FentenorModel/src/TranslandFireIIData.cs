@@ -24,7 +24,7 @@ namespace Fentenor.Model
         }
         public DateTime LastHeartbeat { get; set; }
         public int DataIndex { get; set; }
-        public E_TranslandFireIILevel GateLevel { get; set; } = E_TranslandFireIILevel.Unknown;
+        public E_TranslandFireIILevel GateLevel { get; set; } = E_TranslandFireIILevel.Level_Unknown;
         public bool GateOpen { get; set; } = false;
         public bool AutoMode { get; set; } = false;
         public bool GPSSpeed { get; set; } = false;

@@ -1,4 +1,3 @@
-using Fentenor.Enumerations;
 using System;
 
 namespace Fentenor.Model

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Collections.Generic;
-using static Fentenor.Enums;
+using Fentenor.Enums;
 
 namespace Fentenor.Model
 {

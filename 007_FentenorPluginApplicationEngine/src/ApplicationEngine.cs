@@ -30,7 +30,7 @@ namespace Fentenor.Plugin.ApplicationEngine
             TestSwathToBoomValvesCalculationResult cr = new TestSwathToBoomValvesCalculationResult();
 
             // The checks are ordered so that ActiveBoom() is called only after HasBoom() succeeds.
-            if (DBM.HasBoom() && DBM.ActiveBoom().BoomControl == E_BoomControl.On && DBM.ActiveBoom().BoomValveProfileList.Count > 0)
+            if (DBM.HasBoom() && DBM.ActiveBoom().BoomControl == E_BoomControl.BoomValves && DBM.ActiveBoom().BoomValveProfileList.Count > 0)
             {
                 BoomCalculationResults retAppsub = new BoomCalculationResults();
 
@@ -69,7 +69,7 @@ namespace Fentenor.Plugin.ApplicationEngine
             // DevicesBoomModelBoomCalculationResult.
             if (DBM.HasBoom())
             {
-                if (DBM.ActiveBoom().BoomControl == E_BoomControl.On)
+                if (DBM.ActiveBoom().BoomControl == E_BoomControl.BoomValves)
                 {
                     DevicesBoomModelBoomCalculationResult cr = new DevicesBoomModelBoomCalculationResult();
                     BoomCalculationResults retOG = new BoomCalculationResults();
@@ -772,7 +772,7 @@ namespace Fentenor.Plugin.ApplicationEngine
                 {
                     // In this mode the pilot input of each valve is never read. The valve state
                     // comes from feedback, and the warning compares it with the commanded state.
-                    case E_PilotBoomValveControl.PilotPressureAndFallbackPressure_Falcon:
+                    case E_PilotBoomValveControl.None:
                         //set inputs (what we logically WOULD be sending)
                         switch (BD.BoomFeedbackFlowingCondition2)
                         {
@@ -873,14 +873,14 @@ namespace Fentenor.Plugin.ApplicationEngine
                         }
                         break;
 
-                    case E_PilotBoomValveControl.PilotPressureAndFallbackPressure_Solenoid:
+                    case E_PilotBoomValveControl.OtherPilotInput:
                         // In solenoid mode the pilot input decides the warnings. The two
                         // pilot-input settings are mirror images: for the same valve and commanded
                         // state, the On and Off pilot inputs swap warnings.
                         switch (BD.PilotBoomValveInput) //respond to pilot pressure accordingly
                         {
                             //if the valve is supposed to be shut by pilot
-                            case E_PilotBoomValveInput.ValveShutsWithPilot:
+                            case E_PilotBoomValveInput.HighInputCommandingValveClose:
                                 switch (BD.BoomFeedbackFlowingCondition2)
                                 {
                                     case E_BoomFeedbackFlowingCondition.Closed:
@@ -1027,7 +1027,7 @@ namespace Fentenor.Plugin.ApplicationEngine
                                 }
                                 break;
                             //if the valve is supposed to be shut by fallback
-                            case E_PilotBoomValveInput.ValveShutsWithFallback:
+                            case E_PilotBoomValveInput.LowInputCommandingValveClose:
                                 switch (BD.BoomFeedbackFlowingCondition2)
                                 {
                                     case E_BoomFeedbackFlowingCondition.Closed:
@@ -1165,7 +1165,7 @@ namespace Fentenor.Plugin.ApplicationEngine
                             // With an invalid pilot setting, the rules fall back to those of the
                             // pilot-pressure-and-fallback mode, except that two solenoids give
                             // OnCorrect instead of the two-solenoid warning.
-                            case E_PilotBoomValveInput.Invalid:
+                            case E_PilotBoomValveInput.None:
                                 switch (BD.BoomFeedbackFlowingCondition2)
                                 {
                                     case E_BoomFeedbackFlowingCondition.Closed:

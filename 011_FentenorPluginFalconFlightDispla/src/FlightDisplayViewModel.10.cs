@@ -343,7 +343,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                                 inputSelections.Add(E_MainJobStatusAction.NewJob.ToName());
                                                 inputSelections.Add(E_MainJobStatusAction.QuickSettings.ToName());
                                                 inputSelections.Add(E_MainJobStatusAction.MainSetup.ToName());
-                                                inputSelections.Add(E_MainJobStatusAction.ImportAJob.ToName());
+                                                inputSelections.Add(E_MainJobStatusAction.ImportJob.ToName());
                                                 inputSelections.Add(E_MainJobStatusAction.ReturnMark.ToName());
                                                 inputSelections.Add(E_MainJobStatusAction.ApplicationComingSoon.ToName());
 
@@ -402,7 +402,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             case E_FlightDisplayOpenCommand.None:
                                 break;
-                            case E_FlightDisplayOpenCommand.MainSetup:
+                            case E_FlightDisplayOpenCommand.Setup:
                                 ButtonCommand = E_FlightDisplayOpenCommand.None;
                                 _applicationCommands.ShowFlyoutCommand.Execute("MainSetup");
                                 break;
@@ -414,7 +414,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 ButtonCommand = E_FlightDisplayOpenCommand.None;
                                 ShowTargetLiquidApplicationRate();
                                 break;
-                            case E_FlightDisplayOpenCommand.DryGateOpening:
+                            case E_FlightDisplayOpenCommand.TargetDryGateOpening:
                                 ButtonCommand = E_FlightDisplayOpenCommand.None;
                                 ShowDryGateOpening();
                                 break;
@@ -422,7 +422,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 ButtonCommand = E_FlightDisplayOpenCommand.None;
                                 ShowSwathWidth();
                                 break;
-                            case E_FlightDisplayOpenCommand.PrimaryLiquidCalFactor:
+                            case E_FlightDisplayOpenCommand.PrimaryCalFactor:
                                 ButtonCommand = E_FlightDisplayOpenCommand.None;
                                 ShowPrimaryLiquidCalFactor();
                                 break;
@@ -826,7 +826,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                             else if (MainControlService.CurrentStatus.TLElectricGateStatus.MachineState == E_TLElectricGateMachineState.JamDetected)
                             {
-                                if(MainControlService.DevicesElectricGateSetupModel.JamMode == E_TLElectricGateJamMode.AutoCleanout)
+                                if(MainControlService.DevicesElectricGateSetupModel.JamMode == E_TLElectricGateJamMode.Auto)
                                 {
                                     BadWarning = TranslationSource.Instance["FlightDisplay_Text_JamAutoCleanout"];
                                 }
@@ -845,7 +845,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             {
                                 CautionWarning = TranslationSource.Instance["Enum_State_ManualOverride"] + "\r\n" + TranslationSource.Instance["FlightDisplay_Text_RearmToReset"];
                             }
-                            else if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating != E_TLEGHeartbeatingStatus.On)
+                            else if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating != E_TLEGHeartbeatingStatus.Heartbeating)
                             {
                                 BadWarning = TranslationSource.Instance["Global_Text_NoFlowControl"];
                             }
@@ -899,7 +899,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 {
                     if (MainControlService.ApplicationOffsetModel.Enabled)
                     {
-                        if (MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AIMMS20_Recorded)
+                        if (MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AIMMS)
                         {
                             if (!MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                             {
@@ -936,13 +936,13 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             // data. Samples > 0 keeps the leg text off until the first sample
                             // arrives.
                             if (MainControlService.ApplicationOffsetModel.WindInputSource != E_WindInputSource.Direct &&
-                                MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AIMMS20_Recorded)
+                                MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AIMMS)
                             {
                                 if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                                 {
                                     switch (MainControlService.CurrentStatus.AIMMSData.CaptureState)
                                     {
-                                        case E_AIMMSLoggingForCaptureState.Leg1:
+                                        case E_AIMMSLoggingForCaptureState.LoggingLeg1:
                                             if (MainControlService.CurrentStatus.AIMMSData.SamplesLeg1 > 0)
                                             {
                                                 CautionWarning = String.Format(
@@ -952,7 +952,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                                     MainControlService.CurrentStatus.AIMMSData.AverageAltitudeLeg1.FormattedText());
                                             }
                                             break;
-                                        case E_AIMMSLoggingForCaptureState.BetweenLegs:
+                                        case E_AIMMSLoggingForCaptureState.WaitingToStartLeg2:
                                             CautionWarning = String.Format(TranslationSource.Instance["FlightDisplay_Text_TurnRecipricalHeading"],
                                                     MainControlService.CurrentStatus.AIMMSData.Leg2IdealHeading.FormattedValueText(""),
                                                     MainControlService.CurrentStatus.AIMMSData.Leg2Offset.FormattedValueText(""),
@@ -988,10 +988,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 // 30° in track-up rotates the arrow 60°.
                                 switch(MainControlService.DisplayControlModel.ScreenOrientation)
                                 {
-                                    case E_ScreenOrientation.TrackUp:
+                                    case E_ScreenOrientation.CourseUp:
                                         OffsetArrowRotation = MainControlService.CurrentStatus.ApplicationOffsetData.OffsetDirection.UserValue - MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue;
                                         break;
-                                    case E_ScreenOrientation.FieldUp:
+                                    case E_ScreenOrientation.ABLineUp:
                                         double dir;
 
                                         // With fewer than 2 swath markers there is no field line
@@ -1010,7 +1010,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                                         OffsetArrowRotation = MainControlService.CurrentStatus.ApplicationOffsetData.OffsetDirection.UserValue - dir;
                                         break;
-                                    case E_ScreenOrientation.North:
+                                    case E_ScreenOrientation.NorthUp:
                                         OffsetArrowRotation = MainControlService.CurrentStatus.ApplicationOffsetData.OffsetDirection.UserValue;
                                         break;
                                 }
@@ -1051,37 +1051,37 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 // check.
                                 switch (MainControlService.DevicesLiquidAdvancedModel.FilterTolerance)
                                 {
-                                    case E_IFLiquidFilterTolerance.Disabled:
+                                    case E_IFLiquidFilterTolerance.Off:
                                         tolerance = 0;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent5:
+                                    case E_IFLiquidFilterTolerance.Percent_05:
                                         tolerance = .05;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent10:
+                                    case E_IFLiquidFilterTolerance.Percent_10:
                                         tolerance = .1;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent15:
+                                    case E_IFLiquidFilterTolerance.Percent_15:
                                         tolerance = .15;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent20:
+                                    case E_IFLiquidFilterTolerance.Percent_20:
                                         tolerance = .20;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent25:
+                                    case E_IFLiquidFilterTolerance.Percent_25:
                                         tolerance = .25;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent30:
+                                    case E_IFLiquidFilterTolerance.Percent_30:
                                         tolerance = .30;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent35:
+                                    case E_IFLiquidFilterTolerance.Percent_35:
                                         tolerance = .35;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent40:
+                                    case E_IFLiquidFilterTolerance.Percent_40:
                                         tolerance = .40;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent45:
+                                    case E_IFLiquidFilterTolerance.Percent_45:
                                         tolerance = .45;
                                         break;
-                                    case E_IFLiquidFilterTolerance.Percent50:
+                                    case E_IFLiquidFilterTolerance.Percent_50:
                                         tolerance = .50;
                                         break;
                                 }
@@ -1109,7 +1109,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                             switch (MainControlService.DevicesLiquidAccessoriesModel.FlowSwitchInput)
                             {
-                                case E_FlowSwitchRequirements.NotUsed:
+                                case E_FlowSwitchRequirements.NotSetup:
                                     break;
                                 case E_FlowSwitchRequirements.ModeratelyFlexible:
                                     // ModeratelyFlexible only needs zero applied rate while the
@@ -1193,7 +1193,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 // The extra button has one use at a time. An active wind capture outranks an obstacle line being
 // dropped, which outranks obstacle snoozing.
 if (MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Idle &&
-    MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Completed)
+    MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Complete)
 {
     ExtraButtonText = TranslationSource.Instance["FlightDisplay_Text_CancelWindCapture"];
     ExtraButtonVisibility = (Visibility.Visible);
@@ -1229,7 +1229,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                       if (needSnooze)
                       {
-                          MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.SnoozeOptions;
+                          MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.AwaitingSnooze30;
                       }
                       else
                       {
@@ -1241,7 +1241,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                       ExtraButtonVisibility = (Visibility.Collapsed);
                   }
                   break;
-              case E_ObstacleSnoozeState.SnoozeOptions:
+              case E_ObstacleSnoozeState.AwaitingSnooze30:
                   ExtraButtonText = string.Format("Snooze Obstacles 30 Seconds");
                   ExtraButtonVisibility = (Visibility.Visible);
                   ExtraButtonBackground = GlobalBrushes.Orange;
@@ -1270,7 +1270,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                   }
 
                   break;
-              case E_ObstacleSnoozeState.Snooze30:
+              case E_ObstacleSnoozeState.AwaitingSnooze1min:
                   // For 2 seconds after a snooze click the button offers the next longer snooze.
                   // After that the state moves on to the active countdown.
                   if ((DateTime.UtcNow + CurrentStatus.UTCOffset - MainControlService.CurrentStatus.ObstactleSnoozeClick).TotalSeconds > 2)
@@ -1282,7 +1282,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                   ExtraButtonVisibility = (Visibility.Visible);
                   ExtraButtonBackground = GlobalBrushes.Orange;
                   break;
-              case E_ObstacleSnoozeState.Snooze60:
+              case E_ObstacleSnoozeState.AwaitingSnooze5min:
                   if ((DateTime.UtcNow + CurrentStatus.UTCOffset - MainControlService.CurrentStatus.ObstactleSnoozeClick).TotalSeconds > 2)
                   {
                       MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.Snooze30Active;
@@ -1412,7 +1412,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                         // The temperature and load boxes need a live gate heartbeat. Without it,
                         // both are collapsed rather than showing stale values.
-                        if(MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.On)
+                        if(MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                         {
                             Infobox3Visibility = Visibility.Visible;
                             Infobox3Text = string.Format("Temp: {0}", MainControlService.CurrentStatus.TLElectricGateStatus.Temperature.FormattedValueText(""));
@@ -1496,7 +1496,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                 // The release temperature is a fixed 65 °C, built as
                                                 // an SLDouble only so that it formats in the user's
                                                 // temperature unit.
-                                                SLDouble alpha = new SLDouble(TranslationSource.Instance["DiagGPS_Text_InternalTemperature"], 65, E_ValueUnitTypes.Celsius,
+                                                SLDouble alpha = new SLDouble(TranslationSource.Instance["DiagGPS_Text_InternalTemperature"], 65, E_ValueUnitTypes.Temperature,
                                                                               E_ValueLimitType.None, E_ValueLimitType.None, double.MinValue, double.MaxValue, 5, E_FormatSpecifiers.F1,
                                                                               double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None,
                                                                               double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None);
@@ -1550,7 +1550,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                     {
                         switch (MainControlService.CurrentStatus.MeterateRPM_Error)
                         {
-                            case E_MeterateRPM_Error.NoError:
+                            case E_MeterateRPM_Error.None:
                                 Infobox1Background = GlobalBrushes.Green;
                                 Infobox1Text = TranslationSource.Instance["FlightDisplay_Box_Motor"];
                                 break;
@@ -1583,8 +1583,8 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                 {
                     string text = "";
 
-                    text += TranslationSource.Instance["FlightDisplay_Text_Speed"] + " " + MainControlService.CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.SimulatorInput).FormattedValueText("") + "\r\n";
-                    text += TranslationSource.Instance["FlightDisplay_Text_Heading"] + " " + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(E_TrackingInputSelection.SimulatorInput).FormattedValueText("");
+                    text += TranslationSource.Instance["FlightDisplay_Text_Speed"] + " " + MainControlService.CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.Simulator).FormattedValueText("") + "\r\n";
+                    text += TranslationSource.Instance["FlightDisplay_Text_Heading"] + " " + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(E_TrackingInputSelection.Simulator).FormattedValueText("");
 
                     SimText = text;
                 }
@@ -2335,16 +2335,16 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                     // Off passes 0 with the clear flag set.
                     switch (ld.TopRGBMode)
                     {
-                        case E_LightbarTopBotttomDisplay.Cross_Track:
+                        case E_LightbarTopBotttomDisplay.Xtrack:
                             SetVirtualRGBs(MainControlService.CurrentStatus.LastLightbarXTrackLED, false, ld);
                             break;
-                        case E_LightbarTopBotttomDisplay.Area_of_Interest:
+                        case E_LightbarTopBotttomDisplay.AOI:
                             SetVirtualRGBs(MainControlService.CurrentStatus.LastLightbarAOILED, false, ld);
                             break;
                         case E_LightbarTopBotttomDisplay.Application_Rate:
                             SetVirtualRGBs(MainControlService.CurrentStatus.LastLightbarGuidanceLED, false, ld);
                             break;
-                        case E_LightbarTopBotttomDisplay.Off:
+                        case E_LightbarTopBotttomDisplay.None:
                             SetVirtualRGBs(0, true, ld);
                             break;
                     }

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Fentenor.Language;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.UserControls;

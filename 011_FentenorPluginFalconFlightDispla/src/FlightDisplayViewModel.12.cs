@@ -13,7 +13,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
     {
       switch (TD)
       {
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDRateAC:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationRateLiquidPrimary:
           // Only the three liquid controllers listed give a rate. Any other controller returns an
           // empty string, not a dash.
           switch (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -26,9 +26,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
               return base.MainControlService.CurrentStatus.FalconLiquidStatus.GetDisplayAppliedRate(base.MainControlService.CurrentStatus.Applying, false);
           }
           return "";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTargetRate:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationRateTargetLiquidPrimary:
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eLiquid ? base.MainControlService.GetDisplayTargetApplicationRate(false) : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTargetRateDry:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationRateTargetDryGate:
           // A dry gate target rate is shown only for a TL controller or the direct channel
           // controller with the USCO flow type, and only when the prepared target is above zero. A
           // zero target falls through to the metered check and then to a dash.
@@ -39,22 +39,22 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           if (base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate && base.MainControlService.ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered == Fentenor.Enums.E_FlowController.eAgLaserServo && base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == Fentenor.Enums.E_MeterateActiveState.eMA_On)
             return base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateControl == Fentenor.Enums.E_MeterateControl.eMC_Auto ? base.MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedApplicationRateDryMetered.FormattedValueOnlyText("") : base.MainControlService.ApplicationFlowControlDryMeteredModel.UserApplicationRateDryMetered.FormattedValueOnlyText("");
           return " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDEMTachRPM:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationMeteredTargetTachRPM:
           // The tach RPM target needs metered mode, an active meterate state and active
           // application. If any of these is missing it shows a dash.
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate ? (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState != Fentenor.Enums.E_MeterateActiveState.eMA_On || !base.MainControlService.CurrentStatus.Applying ? " - " : base.MainControlService.CurrentStatus.CurrentMeterateTachRPMTarget.FormattedValueOnlyText("")) : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDEMRotorRPM:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationMeteredTargetRotorRPM:
           // Same conditions as the tach RPM readout, applied to the rotor RPM target.
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate ? (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState != Fentenor.Enums.E_MeterateActiveState.eMA_On || !base.MainControlService.CurrentStatus.Applying ? " - " : base.MainControlService.CurrentStatus.CurrentMeterateRotorRPMTarget.FormattedValueOnlyText("")) : " - ";
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDTapeSpeed:
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate ? (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == Fentenor.Enums.E_MeterateActiveState.eMA_On ? base.MainControlService.GetDryMeteredBaseSpeed().FormattedValueOnlyText("") : " - ") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDEverySpeed:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationMeteredEverySpeed:
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate ? (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == Fentenor.Enums.E_MeterateActiveState.eMA_On ? base.MainControlService.GetDryMeteredEverySpeed().FormattedValueOnlyText("") : " - ") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDEMControlMode:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationMeteredActive:
           // Shows "N/A" outside metered mode. Inside metered mode, the meterate active state alone
           // decides between "Auto" and "Manl", without checking the control setting.
           return base.MainControlService.ApplicationFlowControlModel.FlowMode != Fentenor.Enums.E_FlowMode.eDryMeterate ? "N/A" : (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState != Fentenor.Enums.E_MeterateActiveState.eMA_On ? "Manl" : "Auto");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDEMControlVolts:
+        case Fentenor.Enums.E_LightbarTextDisplay.ApplicationMeteredMotorControlVoltage:
           return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryMeterate ? (base.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == Fentenor.Enums.E_MeterateActiveState.eMA_On ? base.MainControlService.CurrentStatus.CurrentMeterateVoltage.FormattedValueOnlyText("") : " - ") : " - ";
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDMiles:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -96,7 +96,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           return base.MainControlService.CurrentStatus.Swathing.PatternArea.FormattedValueOnlyText("");
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDJobDistance:
           return base.MainControlService.CurrentStatus.JobArea.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTotalTime:
+        case Fentenor.Enums.E_LightbarTextDisplay.TimeTotal:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -108,7 +108,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDDayTotalTime:
+        case Fentenor.Enums.E_LightbarTextDisplay.TimeDaily:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -122,12 +122,12 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           }
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDFieldTime:
           return base.MainControlService.CurrentStatus.Swathing.PatternTime.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDJobTime:
+        case Fentenor.Enums.E_LightbarTextDisplay.TimeJob:
           return base.MainControlService.CurrentStatus.JobTime.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDDistanceToEdge:
+        case Fentenor.Enums.E_LightbarTextDisplay.DistanceToEdge:
           // Zero or negative distance means no edge ahead, so it shows a dash instead of 0.
           return base.MainControlService.CurrentStatus.DistanceToEdge.Value > 0.0 ? base.MainControlService.CurrentStatus.DistanceToEdge.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTimeToEdge:
+        case Fentenor.Enums.E_LightbarTextDisplay.TimeToEdge:
           // Zero or negative time shows a dash, using the same rule as distance to edge.
           return base.MainControlService.CurrentStatus.TimeToEdge.Value > 0.0 ? base.MainControlService.CurrentStatus.TimeToEdge.FormattedValueOnlyText("") : " - ";
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDEstFlowRate:
@@ -148,9 +148,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
               return base.MainControlService.CurrentStatus.FalconLiquidStatus.GetDisplayFlowRate(base.MainControlService.CurrentStatus.Applying, false);
           }
           return "";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAltitude:
+        case Fentenor.Enums.E_LightbarTextDisplay.GPSMSLAltitude:
           return base.MainControlService.CurrentStatus.TrackingData.Height.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDHeading:
+        case Fentenor.Enums.E_LightbarTextDisplay.GPSHeading:
           // Heading and ground speed are averages over recent samples, using the configured
           // tracking input.
           return base.MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(this.ConfigManagerService.TrackingInput).FormattedValueOnlyText("");
@@ -192,7 +192,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // text is never built.
           if (base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine == null)
             return "→A|B";
-          Fentenor.Enums.E_LightBarSwathNumberHeader DesiredHeaderFlags1 = Fentenor.Enums.E_LightBarSwathNumberHeader.eLBSNH_None;
+          Fentenor.Enums.E_LightBarSwathNumberHeader DesiredHeaderFlags1 = Fentenor.Enums.E_LightBarSwathNumberHeader.None;
           int BackgroundColor1 = 0;
           int TextColor1 = 0;
           // The final true argument is the only difference from the second field number readout.
@@ -217,17 +217,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return swathNumberText;
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDSwathWidth:
+        case Fentenor.Enums.E_LightbarTextDisplay.SwathWidth:
           return base.MainControlService.GetActualSwathWidth(false).FormattedValueOnlyText("");
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDSoftwareRev:
           // The software revision slot always shows nothing.
           return "";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAgLaserHeight:
+        case Fentenor.Enums.E_LightbarTextDisplay.AgLaserHeight:
           // Only the text part of the returned pair is shown.
           return base.MainControlService.GetDisplayAgLaserHeight(false, false).Item2;
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDNoSat:
+        case Fentenor.Enums.E_LightbarTextDisplay.GPSSatelliteCount:
           return base.MainControlService.CurrentStatus.TrackingData.NumSats.FormattedValueText();
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTime:
+        case Fentenor.Enums.E_LightbarTextDisplay.Time:
           // Local time is UTC plus the status offset, not the machine's time zone. For example,
           // 14:05 UTC with an offset of -2 hours is "12:05" in HH:mm form and "12:05" in h:mm
           // form, and 01:05 local is "1:05" in h:mm form.
@@ -258,7 +258,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             return "→A|B";
           int BackgroundColor2 = 0;
           int TextColor2 = 0;
-          Fentenor.Enums.E_LightBarSwathNumberHeader DesiredHeaderFlags2 = Fentenor.Enums.E_LightBarSwathNumberHeader.eLBSNH_None;
+          Fentenor.Enums.E_LightBarSwathNumberHeader DesiredHeaderFlags2 = Fentenor.Enums.E_LightBarSwathNumberHeader.None;
           // Same as the first field number readout, except false is passed as the last argument to
           // FieldCurrentSwathNumberText.
           string text = base.MainControlService.FieldCurrentSwathNumberText(base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref DesiredHeaderFlags2, ref BackgroundColor2, ref TextColor2, false);
@@ -278,11 +278,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return text;
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAGDistance:
+        case Fentenor.Enums.E_LightbarTextDisplay.GuidanceDistance:
           return base.MainControlService.CurrentStatus.Direction.GuidanceDistance.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAGTime:
+        case Fentenor.Enums.E_LightbarTextDisplay.GuidanceTime:
           return base.MainControlService.CurrentStatus.Direction.GuidanceTime.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAGBearing:
+        case Fentenor.Enums.E_LightbarTextDisplay.GuidanceBearing:
           return base.MainControlService.CurrentStatus.Direction.GuidanceBearing.FormattedValueOnlyText("");
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDRequestedRate:
           // The base speed and every speed from the last dry gate preparation apply only to TL dry
@@ -305,7 +305,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDDayLoads:
+        case Fentenor.Enums.E_LightbarTextDisplay.DailyLoads:
           // Load counts are formatted with units, and the fire mode has its own counters here and
           // in total loads.
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -322,7 +322,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTotalLoads:
+        case Fentenor.Enums.E_LightbarTextDisplay.TotalLoads:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -337,49 +337,49 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDWindInstrunmentSource:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSInstantaneousWindSource:
           // Every AIMMS readout needs the unit's heartbeat; without it the readout shows a dash so
           // that stale data is never shown.
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.AIMMSWindInstantaneousSource().FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDWindInstantaneousWindSpeed:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSInstantaneousWindSpeed:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.AIMMSWindInstantaneousSpeed().FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAirTemperature:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSOutsideAirTemperature:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.Temperature.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDRelativeHumidity:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSRelativeHumidity:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.RelativeHumidity.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtmosphericBarometricPressure:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSBarometricPressure:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.BarometricPressure.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAircraftTrueAirspeed:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSTrueAirSpeed:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.TrueAirspeed.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAircraftSideSlipAngle:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSSideslipAngle:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.SideSlipAngle.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAOAPressureDifferential:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSAOAPressureDifferential:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.AOAPressureDifferential.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDSSPressureDifferential:
+        case Fentenor.Enums.E_LightbarTextDisplay.AIMMSSideslipDifferential:
           return base.MainControlService.CurrentStatus.AIMMSData.HeartBeating() ? base.MainControlService.CurrentStatus.AIMMSData.SideSlipDifferential.FormattedValueOnlyText("") : " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer1:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_1:
           // Atomizer speeds need liquid flow mode, an active boom with Micronair control, and a
           // Micronair heartbeat. HasBoom is checked first so that ActiveBoom is read only when a
           // boom exists.
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[0].FormattedValueOnlyText(""));
         // Atomizers 2 to 10 follow the same rule and read indexes 1 to 9 of AtomizerData.
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer2:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_2:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[1].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer3:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_3:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[2].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer4:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_4:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[3].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer5:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_5:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[4].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer6:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_6:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[5].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer7:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_7:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[6].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer8:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_8:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[7].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer9:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_9:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[8].FormattedValueOnlyText(""));
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDAtomizerSpeedAtomizer10:
+        case Fentenor.Enums.E_LightbarTextDisplay.Micronair_10:
           return !base.MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() || !base.MainControlService.DevicesBoomsModel.HasBoom() || base.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl != Fentenor.Enums.E_BoomControl.eBC_MicronAir ? " - " : (!base.MainControlService.CurrentStatus.MicronairData.HeartBeating ? " - " : base.MainControlService.CurrentStatus.MicronairData.AtomizerData[9].FormattedValueOnlyText(""));
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDDryGateOpening:
           if (base.MainControlService.ApplicationFlowControlModel.FlowMode != Fentenor.Enums.E_FlowMode.eDryGate)
@@ -445,7 +445,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           if (base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eFIRECASTER)
             return base.MainControlService.CurrentStatus.TranslandFireIIData.HeartBeating ? (base.MainControlService.CurrentStatus.TranslandFireIIData.AutoMode ? base.MainControlService.CurrentStatus.TranslandFireIIData.GateLevel.ToName(false, true) : "Mnl") : " - ";
           return " - ";
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDPrimaryPressure:
+        case Fentenor.Enums.E_LightbarTextDisplay.LiquidPressurePrimaryBoom:
           // The primary pressure shows a dash when the IntelliFlow heartbeat is missing or the
           // pressure transducer reports an error.
           return !base.MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating || base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryPressureTransducerError ? " - " : base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryPressure.FormattedValueOnlyText("");
@@ -462,7 +462,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // so the current field number must be a valid key. It always reads the IntelliFlow
           // value, whatever controller is selected.
           return base.MainControlService.CurrentStatus.Swathing.FieldSwathLines[base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber].Count <= 0 || base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine == null ? " - " : base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryStandardDeviation.FormattedValueOnlyText("");
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDDayVolumes:
+        case Fentenor.Enums.E_LightbarTextDisplay.DailyVolumeWeight:
           // Liquid modes show volume, while dry modes show the weight applied.
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
@@ -475,7 +475,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDJobVolumes:
+        case Fentenor.Enums.E_LightbarTextDisplay.JobVolumeWeight:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -487,7 +487,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDPatternVolumes:
+        case Fentenor.Enums.E_LightbarTextDisplay.PatternVolumeWeight:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -499,7 +499,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDTotalVolumes:
+        case Fentenor.Enums.E_LightbarTextDisplay.TotalVolumeWeight:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:
@@ -511,7 +511,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             default:
               return " - ";
           }
-        case Fentenor.Enums.E_LightbarTextDisplay.eLTDSwathVolumes:
+        case Fentenor.Enums.E_LightbarTextDisplay.SwathVolumeWeight:
           switch (base.MainControlService.ApplicationFlowControlModel.FlowMode)
           {
             case Fentenor.Enums.E_FlowMode.eLiquid:

@@ -38,7 +38,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				case E_BrightnessMode.Day:
 					switch (MainControlService.LightbarSetupModel.DayColorScheme)
 					{
-						case E_LightbarColorScheme.Default:
+						case E_LightbarColorScheme.Standard:
 							break;
 
 						// Single-colour schemes give all three lit slots one brush and all three
@@ -85,7 +85,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				case E_BrightnessMode.Night:
 					switch (MainControlService.LightbarSetupModel.NightColorScheme)
 					{
-						case E_LightbarColorScheme.Default:
+						case E_LightbarColorScheme.Standard:
 							break;
 						case E_LightbarColorScheme.Blue:
 							// The Night Blue scheme uses SkyBlue where Day uses Blue; the other
@@ -516,15 +516,15 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     case E_Hotkeys.DisplayOrientation:
                         switch (MainControlService.DisplayControlModel.ScreenMotion)
                         {
-                            case E_ScreenMotion.FixedNorth:
+                            case E_ScreenMotion.AircraftStationary:
                                 result = TranslationSource.Instance["FlightDisplay_Button_Aircraft"];
                                 break;
 
-                            case E_ScreenMotion.FixedAircraft:
+                            case E_ScreenMotion.BackgroundStationary:
                                 result = TranslationSource.Instance["FlightDisplay_Button_Background"];
                                 break;
                             // Screen motion values not listed here leave the label empty.
-                            case E_ScreenMotion.HomeBase:
+                            case E_ScreenMotion.AircraftStationaryAtMapBottom:
                                 result = "Bottom";
                                 break;
                         }
@@ -555,15 +555,15 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             // Off shows the hotkey's own name. An unlisted value gives an empty
                             // label.
-                            case E_DroppingObstacleLine.Off:
+                            case E_DroppingObstacleLine.None:
                                 result = E_Hotkeys.DroppingObstacleLine.ToName();
                                 break;
 
-                            case E_DroppingObstacleLine.SingleLine:
+                            case E_DroppingObstacleLine.Single:
                                 result = "Single Line";
                                 break;
 
-                            case E_DroppingObstacleLine.RepeatedLines:
+                            case E_DroppingObstacleLine.Repeating:
                                 result = "Repeated Lines";
                                 break;
 
@@ -572,7 +572,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_Hotkeys.ShowPolyLabels:
+                    case E_Hotkeys.ShowPolyLabel:
                         result = MainControlService.DisplayControlModel.ShowPolyLabels ? "Show Poly Labels" : "Hide Poly Labels";
                         break;
 
@@ -681,10 +681,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         break;
 
                     case E_Hotkeys.DroppingObstacleLine:
-                        result = MainControlService.CurrentStatus.DroppingObstacleLine == E_DroppingObstacleLine.Off ? GlobalBrushes.AquaBackground : GlobalBrushes.Orange;
+                        result = MainControlService.CurrentStatus.DroppingObstacleLine == E_DroppingObstacleLine.None ? GlobalBrushes.AquaBackground : GlobalBrushes.Orange;
                         break;
 
-                    case E_Hotkeys.ShowPolyLabels:
+                    case E_Hotkeys.ShowPolyLabel:
                         result = MainControlService.DisplayControlModel.ShowPolyLabels ? GlobalBrushes.AquaBackground : GlobalBrushes.Orange;
                         break;
 

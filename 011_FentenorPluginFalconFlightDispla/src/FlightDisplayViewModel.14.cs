@@ -61,7 +61,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.DRYGATE:
                   enable = (MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.AUTOMATIC);
                   break;
-                case E_FlowMode.DRYMETERED:
+                case E_FlowMode.DryMetered:
                   enable = (MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered == E_FlowType.AUTOMATIC);
                   break;
                 default:
@@ -172,7 +172,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                   enable = false;
               }
               break;
-              case E_FlowMode.DRYMETERED:
+              case E_FlowMode.DryMetered:
               {
                 enable = false;
               }
@@ -308,13 +308,13 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
         switch (MainControlService.LightbarSetupModel.VirtualLightbar)
         {
-          case E_LightbarVirtual.HIDE:
+          case E_LightbarVirtual.Off:
             VirtualLightBarVisibility = Visibility.Collapsed;
             break;
-          case E_LightbarVirtual.DISPLAY:
+          case E_LightbarVirtual.On:
             VirtualLightBarVisibility = (MainControlService.LightbarDisplaysModel.HasDisplay() ? Visibility.Visible : Visibility.Collapsed);
             break;
-          case E_LightbarVirtual.AUTODISPLAY:
+          case E_LightbarVirtual.Auto:
             // In AUTODISPLAY, the virtual lightbar is hidden whenever the physical lightbar
             // reports a heartbeat.
             VirtualLightBarVisibility = (MainControlService.CurrentStatus.LightbarStatus.HeartBeating ? Visibility.Collapsed : (MainControlService.LightbarDisplaysModel.HasDisplay() ? Visibility.Visible : Visibility.Collapsed));

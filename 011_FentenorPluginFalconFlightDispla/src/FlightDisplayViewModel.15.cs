@@ -18,7 +18,7 @@ using System.Windows.Controls;
 using Fentenor.CoreDomain;
 using Fentenor.Units;
 using Fentenor.Model.Status;
-using Microsoft.Practices.Unity;
+using Unity;
 using MapControl;
 using Fentenor.Infrastructure.Services;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
@@ -57,11 +57,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 // for it is absent or not reporting.
                 switch (type)
                 {
-                    case E_ScreenInfoTopDisplay.LaserHeight:
+                    case E_ScreenInfoTopDisplay.AgLaserHeight:
                         // Item2 of the returned tuple is the display string; Item1 is not used
                         // here.
                         return MainControlService.GetDisplayAgLaserHeight(false, true).Item2;
-                    case E_ScreenInfoTopDisplay.DryGateTarget:
+                    case E_ScreenInfoTopDisplay.ApplicationRateTargetDry:
                         // The dry gate target is shown only when the dry gate controller is
                         // TL-type, or when no controller is set and the flow type is VariableRate.
                         // Any other dry gate setup falls through to the metered check and then to
@@ -109,7 +109,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_Target"] +
                             " - " +
                             MainControlService.CurrentStatus.LastDryGatePreparation.TargetApplicationRateDryGate.ShortUnit;
-                    case E_ScreenInfoTopDisplay.EstimatedFlowDrygate:
+                    case E_ScreenInfoTopDisplay.DryFlowRate:
                         // The estimated flow value is shown only while applying. When not
                         // applying, the label keeps its unit but shows "-" instead of a number, so
                         // its width stays roughly the same.
@@ -149,7 +149,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             " - " +
                             MainControlService.CurrentStatus.LastDryGatePreparation.EstimatedFlowRateDry.ShortUnit;
 
-                    case E_ScreenInfoTopDisplay.LiquidTarget:
+                    case E_ScreenInfoTopDisplay.ApplicationRateTargetLiquid:
                         // The live target is formatted only in Liquid mode; other modes show just
                         // the liquid rate unit.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
@@ -164,7 +164,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 " - " +
                                 MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.ShortUnit;
                         }
-                    case E_ScreenInfoTopDisplay.Applied:
+                    case E_ScreenInfoTopDisplay.ApplicationRateLiquid:
                         // The applied rate is chosen by the liquid controller type alone, without
                         // checking flow mode. An unlisted controller gives an empty label.
                         switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -182,7 +182,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return "";
                         }
-                    case E_ScreenInfoTopDisplay.TimedLeveling:
+                    case E_ScreenInfoTopDisplay.ApplicationRateDryBaseSpeed:
                         // Base speed is meaningful only for a TL-type dry gate controller in
                         // DryGate mode.
                         if ((MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate) &&
@@ -191,7 +191,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return MainControlService.CurrentStatus.LastDryGatePreparation.BaseSpeed.FormattedText(E_FormattedTextSeparators.space);
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"] + " " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.TimedLevelingESpeed:
+                    case E_ScreenInfoTopDisplay.ApplicationRateDryEverySpeed:
                         if ((MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate) &&
                             (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGateIsTL()))
                         {
@@ -199,7 +199,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         return "E-Speed: " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.MeterateTach:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredTargetTachRPM:
                         // The RPM target number needs three things at once: DryMetered mode,
                         // Meterate active, and applying. If any one is missing, the caption is
                         // shown with the unit and a dash.
@@ -216,7 +216,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_TargetTach"] + " - " + MainControlService.CurrentStatus.CurrentMeterateTachRPMTarget.ShortUnit;
-                    case E_ScreenInfoTopDisplay.MeterateRotor:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredTargetRotorRPM:
                         // Same three conditions as the tach target, applied to the rotor RPM
                         // target.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
@@ -232,7 +232,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_TargetRotor"] + " - " + MainControlService.CurrentStatus.CurrentMeterateRotorRPMTarget.ShortUnit;
-                    case E_ScreenInfoTopDisplay.Base:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredBaseSpeed:
                         // With Meterate active, base speed comes from GetDryMeteredBaseSpeed().
                         // When it is not active, the user base speed supplies only its unit, not
                         // its value.
@@ -248,7 +248,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"] + " - " + MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseSpeed.ShortUnit;
-                    case E_ScreenInfoTopDisplay.ESpeed:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredEverySpeed:
                         // Same rule as Base: the value comes from GetDryMeteredEverySpeed() only
                         // when Meterate is active.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
@@ -263,7 +263,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return "E-Speed: - " + MainControlService.ApplicationFlowControlDryMeteredModel.UserEverySpeed.ShortUnit;
-                    case E_ScreenInfoTopDisplay.Meterate:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredActive:
                         // Shows Automatic when Meterate is active and Manual when it is not. N/A
                         // is shown outside DryMetered mode.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
@@ -278,7 +278,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return TranslationSource.Instance["Global_Text_Meterate"] + " " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.MeterateVolts:
+                    case E_ScreenInfoTopDisplay.ApplicationMeteredMotorControlVoltage:
                         // The motor control voltage is shown only when Meterate is active in
                         // DryMetered mode.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
@@ -293,7 +293,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_MotorControl"] + " " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.TotalRetentionMetric:
+                    case E_ScreenInfoTopDisplay.VolumeWeightTotal:
                         // The retention cases below all pick the total that belongs to the current
                         // flow mode. Liquid uses volume and the dry modes use weight. Modes that
                         // are not listed, such as LiquidDual and MeteredFire, show N/A.
@@ -307,7 +307,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Total Weight: " + MainControlService.RetentionItemsModel.TotalWeightDryMetered.FormattedValueText();
                         }
                         return "Total Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.DailyRetentionMetric:
+                    case E_ScreenInfoTopDisplay.VolumeWeightDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -318,7 +318,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Daily Weight: " + MainControlService.RetentionItemsModel.DailyWeightDryMetered.FormattedValueText();
                         }
                         return "Daily Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.PatternRetentionMetric:
+                    case E_ScreenInfoTopDisplay.VolumeWeightPattern:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -329,7 +329,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Pattern Weight: " + MainControlService.CurrentStatus.Swathing.PatternDryMeteredWeight.FormattedValueText();
                         }
                         return "Pattern Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.JobRetentionMetric:
+                    case E_ScreenInfoTopDisplay.VolumeWeightJob:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -340,7 +340,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Job Weight: " + MainControlService.CurrentStatus.JobDryMeteredWeight.FormattedValueText();
                         }
                         return "Job Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.CurrentRetentionMetric:
+                    case E_ScreenInfoTopDisplay.SwathVolumeWeight:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -351,7 +351,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Swath Weight: " + MainControlService.CurrentStatus.SwathWeightDryMetered.FormattedValueText();
                         }
                         return "Swath Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.ThreeCurrentRetentionMetrics:
+                    case E_ScreenInfoTopDisplay.ThreeSwathVolumeWeight:
                         // Shows the current swath and the two swaths before it in one label. Only
                         // the last value carries its unit, so the three numbers share it; for
                         // example "Sw Vols: 12 10 11 gal" if the unit text were gal.
@@ -374,7 +374,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     MainControlService.CurrentStatus.SwathMinus2WeightDryMetered.FormattedValueText();
                         }
                         return "3 Swath Volume/Weight: N/A";
-                    case E_ScreenInfoTopDisplay.TotalArea:
+                    case E_ScreenInfoTopDisplay.AreaTotal:
                         // Area and time totals are also split by flow mode. Pattern and job area
                         // and time, further down, are not split by mode.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -387,7 +387,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Total Area: " + MainControlService.RetentionItemsModel.TotalAreaDryMetered.FormattedValueText();
                         }
                         return TranslationSource.Instance["Enum_Info_TotalArea"] + ": " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.LoadArea:
+                    case E_ScreenInfoTopDisplay.AreaLoad:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -398,7 +398,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Load Area: " + MainControlService.RetentionItemsModel.LoadAreaDryMetered.FormattedValueText();
                         }
                         return "Load Area: " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.DailyArea:
+                    case E_ScreenInfoTopDisplay.AreaDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -409,11 +409,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Daily Area: " + MainControlService.RetentionItemsModel.DailyAreaDryMetered.FormattedValueText();
                         }
                         return TranslationSource.Instance["Enum_Info_DailyArea"] + ": " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.PatternArea:
+                    case E_ScreenInfoTopDisplay.AreaPattern:
                         return "Pattern Area: " + MainControlService.CurrentStatus.Swathing.PatternArea.FormattedValueText();
-                    case E_ScreenInfoTopDisplay.JobArea:
+                    case E_ScreenInfoTopDisplay.AreaJob:
                         return "Job Area: " + MainControlService.CurrentStatus.JobArea.FormattedValueText();
-                    case E_ScreenInfoTopDisplay.TotalTime:
+                    case E_ScreenInfoTopDisplay.TimeTotal:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -424,7 +424,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Total Time: " + MainControlService.RetentionItemsModel.TotalTimeDryMetered.FormattedValueText();
                         }
                         return TranslationSource.Instance["Enum_Info_TotalTime"] + ": " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.DailyTime:
+                    case E_ScreenInfoTopDisplay.TimeDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -435,11 +435,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 return "Daily Time: " + MainControlService.RetentionItemsModel.DailyTimeDryMetered.FormattedValueText();
                         }
                         return TranslationSource.Instance["Enum_Info_DailyTime"] + ": " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.PatternTime:
+                    case E_ScreenInfoTopDisplay.TimePattern:
                         return "Pattern Time: " + MainControlService.CurrentStatus.Swathing.PatternTime.FormattedValueText();
-                    case E_ScreenInfoTopDisplay.JobTime:
+                    case E_ScreenInfoTopDisplay.TimeJob:
                         return "Job Time: " + MainControlService.CurrentStatus.JobTime.FormattedValueText();
-                    case E_ScreenInfoTopDisplay.BaseLevel:
+                    case E_ScreenInfoTopDisplay.DryGateTargetLevel:
                         // Every non-DryGate mode shows a fixed dash with an inch mark.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode != E_FlowMode.DryGate)
                         {
@@ -674,7 +674,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // Reached when the controller or flow type matches none of the branches
                         // above.
                         return "Base Lvl -\"";
-                    case E_ScreenInfoTopDisplay.TargetLevel:
+                    case E_ScreenInfoTopDisplay.DryGateTargetLevelWithManualTrim:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode != E_FlowMode.DryGate)
                         {
                             return "Target Lvl -\"";
@@ -742,7 +742,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                         return "Target Lvl -\"";
 
-                    case E_ScreenInfoTopDisplay.EncoderFeedback:
+                    case E_ScreenInfoTopDisplay.DryGateEncoderPosition:
                         // The encoder reading is shown only if the selected controller is
                         // reporting. IntelliFlow must be connected; the TL gate heartbeat must be
                         // Good.
@@ -839,7 +839,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // Reached when the needed controller is not reporting, and in every other
                         // unhandled combination.
                         return TranslationSource.Instance["FlightDisplay_Text_DryLevel"] + " - \"";
-                    case E_ScreenInfoTopDisplay.LiquidEncoder:
+                    case E_ScreenInfoTopDisplay.EncoderPositionLiquidValve:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -895,7 +895,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                             return TranslationSource.Instance["FlightDisplay_Text_LiquidEncoder"] + " -";
                         }
-                    case E_ScreenInfoTopDisplay.FlowmeterSD:
+                    case E_ScreenInfoTopDisplay.FlowmeterStandardDeviation:
                         // The flowmeter standard deviation comes only from CaptureUSBNoV204 while
                         // connected, or from Falcon while its heartbeat is up. Everything else
                         // shows a dash.
@@ -935,7 +935,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Global_Text_FlowControl"] + " -";
                         }
-                    case E_ScreenInfoTopDisplay.EstimatedFlow:
+                    case E_ScreenInfoTopDisplay.FlowRateLiquid:
                         // Like Applied, this is chosen by liquid controller only. An unlisted
                         // controller gives an empty label.
                         switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -949,28 +949,28 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return "";
                         }
-                    case E_ScreenInfoTopDisplay.Heading:
+                    case E_ScreenInfoTopDisplay.GPSHeading:
                         // Heading and speed are recent averages over the configured tracking
                         // input, not single fixes.
                         return TranslationSource.Instance["FlightDisplay_Text_Heading"] + " " + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).FormattedValueText();
-                    case E_ScreenInfoTopDisplay.Speed:
+                    case E_ScreenInfoTopDisplay.GPSGroundSpeed:
                         return TranslationSource.Instance["FlightDisplay_Text_Speed"] + " " + MainControlService.CurrentStatus.TrackingData.RecentGroundSpeedAverage(ConfigManagerService.TrackingInput).FormattedValueText();
-                    case E_ScreenInfoTopDisplay.Height:
+                    case E_ScreenInfoTopDisplay.GPSMSLAltitude:
                         return MainControlService.CurrentStatus.TrackingData.Height.FormattedText(E_FormattedTextSeparators.space);
-                    case E_ScreenInfoTopDisplay.Sats:
+                    case E_ScreenInfoTopDisplay.GPSSatelliteCount:
                         return MainControlService.CurrentStatus.TrackingData.NumSats.FormattedText(E_FormattedTextSeparators.space);
-                    case E_ScreenInfoTopDisplay.GPS:
+                    case E_ScreenInfoTopDisplay.GPSStatus:
                         // Any GPS state other than Good or Warning is shown as Error.
                         switch (MainControlService.Errors.GPSErrorSummary)
                         {
-                            case E_ErrorState.Good:
+                            case E_ErrorState.Off:
                                 return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + ": " + TranslationSource.Instance["Global_Text_Good"];
                             case E_ErrorState.Warning:
                                 return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + ": " + TranslationSource.Instance["Global_Text_Warning"];
                             default:
                                 return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + ": " + TranslationSource.Instance["Global_Text_Error"];
                         }
-                    case E_ScreenInfoTopDisplay.Pressure:
+                    case E_ScreenInfoTopDisplay.LiquidPressurePrimaryBoom:
                         // Pressure shows Error when IntelliFlow has no heartbeat or its transducer
                         // reports an error. The heartbeat test comes first in the condition.
                         if ((!MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating) ||
@@ -1005,7 +1005,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         return TranslationSource.Instance["Enum_Info_SwathHeading"] + " " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.Swath:
+                    case E_ScreenInfoTopDisplay.SwathNumberAbsolute:
                         // With no selected swath line, the swath number is shown as a dash.
                         if (MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine is null)
                         {
@@ -1017,7 +1017,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             // only input that differs between the two labels.
                             return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# {0}", MainControlService.FieldCurrentSwathNumberText(MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref swathNumberHeader, ref pattern, ref hmn, true));
                         }
-                    case E_ScreenInfoTopDisplay.Swath_N:
+                    case E_ScreenInfoTopDisplay.SwathNumberRelative:
                         if (MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine is null)
                         {
                             return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# -");
@@ -1047,7 +1047,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return MainControlService.CurrentStatus.DistanceToEdge.TextLabel;
                         }
-                    case E_ScreenInfoTopDisplay.CrossTrackError:
+                    case E_ScreenInfoTopDisplay.CrossTrack:
                         // The sign of the error becomes an arrow. Positive puts ">" after the
                         // value; negative puts "<" before the magnitude. For example, -2.5 shows
                         // "<2.5" with its unit.
@@ -1067,7 +1067,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return MainControlService.CurrentStatus.SwathingResults.CrossTrackError.TextLabel + " " + MainControlService.CurrentStatus.SwathingResults.CrossTrackError.FormattedValueText();
                         }
-                    case E_ScreenInfoTopDisplay.AOIOffset:
+                    case E_ScreenInfoTopDisplay.AOI:
                         if (MainControlService.CurrentStatus.SwathingResults.AOIError.Value > 0.0)
                         {
                             return MainControlService.CurrentStatus.SwathingResults.AOIError.TextLabel + " " + MainControlService.CurrentStatus.SwathingResults.AOIError.FormattedValueText() + ">";
@@ -1090,7 +1090,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return MainControlService.CurrentStatus.TrackingData.DoubleSpray ?
                             TranslationSource.Instance["Global_Text_DoubleSpray"] + " - " + TranslationSource.Instance["FlightDisplay_Text_YES"] :
                             TranslationSource.Instance["Global_Text_DoubleSpray"] + " - " + TranslationSource.Instance["FlightDisplay_Text_no"];
-                    case E_ScreenInfoTopDisplay.PatternAreaActualRate:
+                    case E_ScreenInfoTopDisplay.AreaLogApplicationRateLiquid:
                         // While applying, shows the applied rate from a controller that is
                         // reporting. CaptureUSBNoV204 counts only when the attached CAN type is
                         // CaptureBasic or CaptureV201orUp. When not applying, the label shows
@@ -1145,11 +1145,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_ValueUnit_Time"] + " " + MainControlService.CurrentStatus.Direction.GuidanceTime.FormattedValueText();
                     case E_ScreenInfoTopDisplay.GuidanceBearing:
                         return TranslationSource.Instance["FlightDisplay_Text_Bearing"] + " " + MainControlService.CurrentStatus.Direction.GuidanceBearing.FormattedValueText();
-                    case E_ScreenInfoTopDisplay.CurrentLogName:
+                    case E_ScreenInfoTopDisplay.CurrentLog:
                         return MainControlService.CurrentLogName;
-                    case E_ScreenInfoTopDisplay.Job:
+                    case E_ScreenInfoTopDisplay.CurrentJob:
                         return TranslationSource.Instance["FlightDisplay_Text_Job"] + ": " + MainControlService.CurrentJobName;
-                    case E_ScreenInfoTopDisplay.DailyLoads:
+                    case E_ScreenInfoTopDisplay.DailyLoadCount:
                         // Load counts include MeteredFire. Unlisted modes show the Loads caption
                         // with N/A.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -1166,7 +1166,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Global_Text_Loads"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.TotalLoads:
+                    case E_ScreenInfoTopDisplay.TotalLoadCount:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1181,7 +1181,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Global_Text_Loads"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.OffsetProduct:
+                    case E_ScreenInfoTopDisplay.ApplicationOffsetLookupTableProduct:
                         // The offset product name is shown only in a liquid mode, with offset
                         // enabled and a lookup table present.
                         if ((MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid) ||
@@ -1194,7 +1194,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return TranslationSource.Instance["FlightDisplay_Text_OffsetProduct"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_OffsetProduct"] + " " + TranslationSource.Instance["Global_Text_NA"];
-                    case E_ScreenInfoTopDisplay.ApplicationHeight:
+                    case E_ScreenInfoTopDisplay.TargetApplicationHeight:
                         // Each flow mode has its own model holding application height and
                         // tolerance.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -1212,7 +1212,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.ApplicationHeightTolerance:
+                    case E_ScreenInfoTopDisplay.TargetApplicationHeightTolerance:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1228,7 +1228,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Wind:
+                    case E_ScreenInfoTopDisplay.CapturedWind:
                         // Wind is shown only when offset is enabled, the flow mode is liquid, and
                         // offset data has been applied. The source decides between the capture and
                         // manual captions.
@@ -1249,7 +1249,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return TranslationSource.Instance["FlightDisplay_Text_CapWind"] + ": N/A";
                         }
                         return TranslationSource.Instance["FlightDisplay_Text_CapWind"] + ": N/A";
-                    case E_ScreenInfoTopDisplay.AIMMSWind:
+                    case E_ScreenInfoTopDisplay.AIMMSCurrentWind:
                         // AIMMS wind needs both a heartbeat and a good wind status. The other
                         // AIMMS labels need only the heartbeat.
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating() && MainControlService.CurrentStatus.AIMMSData.WindStatusGood)
@@ -1259,7 +1259,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 MainControlService.CurrentStatus.AIMMSData.AIMMSWindInstantaneousSource().FormattedValueText());
                         }
                         return TranslationSource.Instance["Global_Text_AIMMS"] + " " + TranslationSource.Instance["Global_Text_Error"];
-                    case E_ScreenInfoTopDisplay.AIMMSTemperature:
+                    case E_ScreenInfoTopDisplay.AIMMSOutsideAirTemperature:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.Temperature.FormattedText(E_FormattedTextSeparators.none);
@@ -1283,25 +1283,25 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return MainControlService.CurrentStatus.AIMMSData.RelativeHumidity.FormattedText(E_FormattedTextSeparators.none);
                         }
                         return MainControlService.CurrentStatus.AIMMSData.RelativeHumidity.TextLabel + ": " + TranslationSource.Instance["Global_Text_Error"];
-                    case E_ScreenInfoTopDisplay.AIMMSSideSlipAngle:
+                    case E_ScreenInfoTopDisplay.AIMMSSideslipAngle:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.SideSlipAngle.FormattedText(E_FormattedTextSeparators.none);
                         }
                         return MainControlService.CurrentStatus.AIMMSData.SideSlipAngle.TextLabel + ": " + TranslationSource.Instance["Global_Text_Error"];
-                    case E_ScreenInfoTopDisplay.AIMMSSideSlipDifferential:
+                    case E_ScreenInfoTopDisplay.AIMMSSideslipDifferential:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.SideSlipDifferential.FormattedText(E_FormattedTextSeparators.none);
                         }
                         return MainControlService.CurrentStatus.AIMMSData.SideSlipDifferential.TextLabel + ": " + TranslationSource.Instance["Global_Text_Error"];
-                    case E_ScreenInfoTopDisplay.AIMMSTrueAirspeed:
+                    case E_ScreenInfoTopDisplay.AIMMSTrueAirSpeed:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.TrueAirspeed.FormattedText(E_FormattedTextSeparators.none);
                         }
                         return MainControlService.CurrentStatus.AIMMSData.TrueAirspeed.TextLabel + ": " + TranslationSource.Instance["Global_Text_Error"];
-                    case E_ScreenInfoTopDisplay.FireLevel:
+                    case E_ScreenInfoTopDisplay.FireGateLevel:
                         // Fire labels need MeteredFire mode and a Fire II heartbeat. Without the
                         // heartbeat they show Error. The gate level is shown only in auto mode.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.MeteredFire)
@@ -1317,7 +1317,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return "Fire Lvl: Error";
                         }
                         return "Fire Lvl: N/A";
-                    case E_ScreenInfoTopDisplay.FireMode:
+                    case E_ScreenInfoTopDisplay.FireGateMode:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.MeteredFire)
                         {
                             if (MainControlService.CurrentStatus.TranslandFireIIData.HeartBeating)
@@ -1333,7 +1333,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "Fire Mode: N/A";
                     case E_ScreenInfoTopDisplay.PolyArea:
                         return MainControlService.CurrentStatus.Polygons.CurrentPolyArea.FormattedText(E_FormattedTextSeparators.none);
-                    case E_ScreenInfoTopDisplay.KFactor:
+                    case E_ScreenInfoTopDisplay.PrimaryCalFactor:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1361,7 +1361,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             default:
                                 return TranslationSource.Instance["Enum_Hotkey_CalFactor"] + " N/A";
                         }
-                    case E_ScreenInfoTopDisplay.Micronair1:
+                    case E_ScreenInfoTopDisplay.Micronair_1:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             // Atomizer N is read from index N-1 of AtomizerData. It is shown only
@@ -1388,7 +1388,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer1"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair2:
+                    case E_ScreenInfoTopDisplay.Micronair_2:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1412,7 +1412,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer2"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair3:
+                    case E_ScreenInfoTopDisplay.Micronair_3:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1436,7 +1436,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer3"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair4:
+                    case E_ScreenInfoTopDisplay.Micronair_4:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1460,7 +1460,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer4"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair5:
+                    case E_ScreenInfoTopDisplay.Micronair_5:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1484,7 +1484,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer5"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair6:
+                    case E_ScreenInfoTopDisplay.Micronair_6:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1508,7 +1508,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer6"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair7:
+                    case E_ScreenInfoTopDisplay.Micronair_7:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1532,7 +1532,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer7"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair8:
+                    case E_ScreenInfoTopDisplay.Micronair_8:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1556,7 +1556,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer8"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair9:
+                    case E_ScreenInfoTopDisplay.Micronair_9:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1580,7 +1580,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             return TranslationSource.Instance["Enum_Info_Atomizer9"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
-                    case E_ScreenInfoTopDisplay.Micronair10:
+                    case E_ScreenInfoTopDisplay.Micronair_10:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Micronair)
@@ -1605,7 +1605,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             return TranslationSource.Instance["Enum_Info_Atomizer10"] + " " + TranslationSource.Instance["Global_Text_NA"];
                         }
 
-                    case E_ScreenInfoTopDisplay.TLElectricGatePressure:
+                    case E_ScreenInfoTopDisplay.TLEGTemp:
                         // The value is shown only while the TL gate heartbeat is Good.
                         if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Good)
                         {

@@ -30,24 +30,24 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             {
                 switch (type)
                 {
-                    case E_ScreenInfoLeftButtons.ApplicationHeight:
+                    case E_ScreenInfoLeftButtons.TargetApplicationHeightBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DRY_GATE)
                         {
                             if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TLC)
                             {
                                 // The gate checks run only while the gate heartbeat is present.
                                 // Without it the button stays DarkText.
-                                if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.HEARTBEATING)
+                                if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                                 {
                                     // The encoder level is read once, here, so that every branch
                                     // below compares against the same sample.
                                     var levels = MainControlService.GetElectricDryGateLevelThirtySecondFromEncoder();
 
-                                    if (MainControlService.CurrentStatus.LastDryGatePreparation.TLEGOpMode == E_TLElectricGateOpMode.CALIBRATION)
+                                    if (MainControlService.CurrentStatus.LastDryGatePreparation.TLEGOpMode == E_TLElectricGateOpMode.Calibration)
                                     {
                                         // During calibration a latched-closed target expects an
                                         // encoder level of -1. Any other target expects 0.
-                                        if (MainControlService.CurrentStatus.LastDryGatePreparation.TLEGTargetLatchedState == E_GateClosedPosition.LATCHED_CLOSED)
+                                        if (MainControlService.CurrentStatus.LastDryGatePreparation.TLEGTargetLatchedState == E_GateClosedPosition.Latched)
                                         {
                                             if (levels != -1)
                                             {
@@ -83,7 +83,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ApplicationRate:
+                    case E_ScreenInfoLeftButtons.ApplicationRateLiquid:
 
                         // The rate is judged only while applying, so an idle system is never
                         // flagged for being off target.
@@ -92,7 +92,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             if (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.MD4400)
                             {
                                 if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.INTELLI_FLOW_ONE ||
-                                    MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.INTELLI_FLOW_TWO)
+                                    MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2)
                                 {
                                     // Rate alarms wait until the holdoff time has passed since
                                     // StartPaintTime. Both times carry the UTC offset, so the
@@ -106,17 +106,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                                         switch (MainControlService.DevicesLiquidAdvancedModel.FilterTolerance)
                                         {
-                                            case E_IFLiquidFilterTolerance.OFF: tolerance = 0.0; break;
-                                            case E_IFLiquidFilterTolerance.ONEPERCENT: tolerance = 0.05; break;
-                                            case E_IFLiquidFilterTolerance.TWOPERCENT: tolerance = 0.1; break;
-                                            case E_IFLiquidFilterTolerance.THREEPERCENT: tolerance = 0.15; break;
-                                            case E_IFLiquidFilterTolerance.FOURPERCENT: tolerance = 0.2; break;
-                                            case E_IFLiquidFilterTolerance.FIVEPERCENT: tolerance = 0.25; break;
-                                            case E_IFLiquidFilterTolerance.SIXPERCENT: tolerance = 0.3; break;
-                                            case E_IFLiquidFilterTolerance.SEVENPERCENT: tolerance = 0.35; break;
-                                            case E_IFLiquidFilterTolerance.EIGHTPERCENT: tolerance = 0.4; break;
-                                            case E_IFLiquidFilterTolerance.NINEPERCENT: tolerance = 0.45; break;
-                                            case E_IFLiquidFilterTolerance.TENPERCENT: tolerance = 0.5; break;
+                                            case E_IFLiquidFilterTolerance.Off: tolerance = 0.0; break;
+                                            case E_IFLiquidFilterTolerance.Percent_05: tolerance = 0.05; break;
+                                            case E_IFLiquidFilterTolerance.Percent_10: tolerance = 0.1; break;
+                                            case E_IFLiquidFilterTolerance.Percent_15: tolerance = 0.15; break;
+                                            case E_IFLiquidFilterTolerance.Percent_20: tolerance = 0.2; break;
+                                            case E_IFLiquidFilterTolerance.Percent_25: tolerance = 0.25; break;
+                                            case E_IFLiquidFilterTolerance.Percent_30: tolerance = 0.3; break;
+                                            case E_IFLiquidFilterTolerance.Percent_35: tolerance = 0.35; break;
+                                            case E_IFLiquidFilterTolerance.Percent_40: tolerance = 0.4; break;
+                                            case E_IFLiquidFilterTolerance.Percent_45: tolerance = 0.45; break;
+                                            case E_IFLiquidFilterTolerance.Percent_50: tolerance = 0.5; break;
                                         };
                                         // OFF, or any setting not listed above, leaves the
                                         // tolerance at 0.0, which turns the rate check off
@@ -143,7 +143,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.AltitudeMSL:
+                    case E_ScreenInfoLeftButtons.GPSMSLAltitude:
                         // Starting at the Double extremes means no height band applies unless the
                         // active flow mode has a tolerance above zero. Unknown modes also keep no
                         // band.
@@ -163,7 +163,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                                 break;
 
-                            case E_FlowMode.LIQUID_DUAL:
+                            case E_FlowMode.LiquidDual:
                                 if (MainControlService.ApplicationFlowControlLiquidDualModel.ApplicationHeightTolerance.Value > 0)
                                 {
                                     maxHeight = MainControlService.ApplicationFlowControlLiquidDualModel.ApplicationHeight.Value + MainControlService.ApplicationFlowControlLiquidDualModel.ApplicationHeightTolerance.Value;
@@ -179,7 +179,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 }
                                 break;
 
-                            case E_FlowMode.DRY_METERED:
+                            case E_FlowMode.DryMetered:
                                 if (MainControlService.ApplicationFlowControlDryMeteredModel.ApplicationHeightTolerance.Value > 0)
                                 {
                                     maxHeight = MainControlService.ApplicationFlowControlDryMeteredModel.ApplicationHeight.Value + MainControlService.ApplicationFlowControlDryMeteredModel.ApplicationHeightTolerance.Value;
@@ -187,7 +187,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 }
                                 break;
 
-                            case E_FlowMode.FIRE:
+                            case E_FlowMode.Fire:
                                 if (MainControlService.ApplicationFlowControlFireModel.ApplicationHeightTolerance.Value > 0)
                                 {
                                     maxHeight = MainControlService.ApplicationFlowControlFireModel.ApplicationHeight.Value + MainControlService.ApplicationFlowControlFireModel.ApplicationHeightTolerance.Value;
@@ -217,7 +217,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_1_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_1:
                         // The RPM limit applies only in a liquid flow mode with a DYNAMIC active
                         // boom. HasBoom is tested first so that ActiveBoom is not reached when
                         // there is no boom.
@@ -232,7 +232,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_2_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_2:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[1].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -242,7 +242,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_3_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_3:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[2].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -252,7 +252,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_4_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_4:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[3].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -262,7 +262,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_5_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_5:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[4].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -272,7 +272,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_6_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_6:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
 
@@ -283,7 +283,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_7_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_7:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[6].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -293,7 +293,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_8_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_8:
                         {
                             if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                             {
@@ -305,7 +305,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             break;
                         }
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_9_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_9:
                         {
                             if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                             {
@@ -317,7 +317,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             break;
                         }
 
-                    case E_ScreenInfoLeftButtons.ATOMIZER_10_RPM:
+                    case E_ScreenInfoLeftButtons.Micronair_10:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode() == true && MainControlService.DevicesBoomsModel.HasBoom() == true && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.DYNAMIC)
                         {
                             if (MainControlService.CurrentStatus.MicronairData.AtomizerData[9].Value > MainControlService.DevicesBoomsModel.ActiveBoom().MaxRPM().Value)
@@ -327,7 +327,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.AIRSPEED:
+                    case E_ScreenInfoLeftButtons.AIMMSTrueAirSpeed:
                         // AIMMS values are judged only while AIMMS is heartbeating, so stale data
                         // does not raise an alarm.
                         if(MainControlService.CurrentStatus.AIMMSData.HeartBeating() == true)
@@ -341,7 +341,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.HORIZONTAL_SPEED:
+                    case E_ScreenInfoLeftButtons.AIMMSSideslipDifferential:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating() == true)
                         {
                             // The side slip differential is compared by magnitude, so a slip to
@@ -353,8 +353,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoLeftButtons.TEMPERATURE:
-                        if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.HEARTBEATING)
+                    case E_ScreenInfoLeftButtons.TLEGTemp:
+                        if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                         {
                             // Both comparisons are strict. Above 65 is red, above 55 up to 65 is
                             // orange, and exactly 55 stays DarkText. The red test must come first,

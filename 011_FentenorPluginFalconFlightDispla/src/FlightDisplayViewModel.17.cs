@@ -28,18 +28,18 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             {
                 switch (type)
                 {
-                    case E_ScreenInfoTopDisplay.DryGateCurrentLevel:
+                    case E_ScreenInfoTopDisplay.DryGateLevel:
 
                         // The dry gate level is only checked in dry gate flow mode with an
                         // electric gate controller. Otherwise it keeps the default colour.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DRY_GATE)
                         {
-                            if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.ELECTRIC_DRY_GATE)
+                            if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.ElectricGate)
                             {
                                 // Without a heartbeat from the electric gate the encoder value is
                                 // not compared at all, so the readout keeps the default colour
                                 // rather than turning red.
-                                if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.IS_PRESENT)
+                                if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                                 {
                                     // This is read once, before the op mode is checked, so both
                                     // calibration and level-opening compare against the same
@@ -81,14 +81,14 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoTopDisplay.FlowRateInCLDeviation:
+                    case E_ScreenInfoTopDisplay.FlowRateLiquid:
                         // Deviation is only judged while applying and with this liquid controller.
                         // Outside that, the readout stays at the default colour.
                         if (MainControlService.CurrentStatus.Applying && MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.INTELLIFLOW)
                         {
                             // Only these two controller types are checked. Other controller types
                             // on the bus never colour this value.
-                            if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF_2 || MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF_2G)
+                            if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2 || MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF_2G)
                             {
                                 // This is the applied rate reported by the flow controller. The
                                 // target it is compared with comes from
@@ -99,57 +99,57 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                                 switch (MainControlService.DevicesLiquidAdvancedModel.FilterTolerance)
                                 {
-                                    case E_IFLiquidFilterTolerance.OFF:
+                                    case E_IFLiquidFilterTolerance.Off:
                                         {
                                             val = 0;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._5_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_05:
                                         {
                                             val = .05;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._10_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_10:
                                         {
                                             val = .10;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._15_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_15:
                                         {
                                             val = .15;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._20_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_20:
                                         {
                                             val = .20;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._25_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_25:
                                         {
                                             val = .25;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._30_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_30:
                                         {
                                             val = .30;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._35_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_35:
                                         {
                                             val = .35;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._40_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_40:
                                         {
                                             val = .40;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._45_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_45:
                                         {
                                             val = .45;
                                             break;
                                         }
-                                    case E_IFLiquidFilterTolerance._50_Percent:
+                                    case E_IFLiquidFilterTolerance.Percent_50:
                                         {
                                             val = .50;
                                             break;
@@ -187,7 +187,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_ScreenInfoTopDisplay.ApplicationHeight:
+                    case E_ScreenInfoTopDisplay.TargetApplicationHeight:
 
                         // The limits start wide open, so a flow mode not listed below, or a
                         // tolerance of zero or less, never flags the height as out of range. It
@@ -212,7 +212,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                                 break;
 
-                            case E_FlowMode.LIQUID_DUAL:
+                            case E_FlowMode.LiquidDual:
 
                                 if (MainControlService.ApplicationFlowControlLiquidDualModel.ApplicationHeightTolerance.Value > 0)
                                 {
@@ -232,7 +232,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 }
 
                                 break;
-                            case E_FlowMode.DRY_METERED:
+                            case E_FlowMode.DryMetered:
 
                                 if (MainControlService.ApplicationFlowControlDryMeteredModel.ApplicationHeightTolerance.Value > 0)
                                 {
@@ -275,7 +275,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                         break;
 
-                    case E_ScreenInfoTopDisplay.AOAPressureDifferential:
+                    case E_ScreenInfoTopDisplay.AIMMSAOAPressureDifferential:
 
                         // The pressure differentials are only judged while the air-data source is
                         // heartbeating. A stale value never turns red.
@@ -290,7 +290,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.SideslipPressureDifferential:
+                    case E_ScreenInfoTopDisplay.AIMMSSideslipDifferential:
 
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
@@ -302,7 +302,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                         break;
 
-                    case E_ScreenInfoTopDisplay.AtomizerRPMLeft1:
+                    case E_ScreenInfoTopDisplay.Micronair_1:
 
                         // Atomizer speed only matters in a liquid flow mode, and only when the
                         // active boom is controlled by atomizers.
@@ -320,7 +320,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMLeft2:
+                    case E_ScreenInfoTopDisplay.Micronair_2:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -333,7 +333,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMCenter1:
+                    case E_ScreenInfoTopDisplay.Micronair_3:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -346,7 +346,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMCenter2:
+                    case E_ScreenInfoTopDisplay.Micronair_4:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -359,7 +359,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMRight1:
+                    case E_ScreenInfoTopDisplay.Micronair_5:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -372,7 +372,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMRight2:
+                    case E_ScreenInfoTopDisplay.Micronair_6:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -385,7 +385,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMLeft3:
+                    case E_ScreenInfoTopDisplay.Micronair_7:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -398,7 +398,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMLeft4:
+                    case E_ScreenInfoTopDisplay.Micronair_8:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -411,7 +411,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMCenter3:
+                    case E_ScreenInfoTopDisplay.Micronair_9:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -424,7 +424,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.AtomizerRPMCenter4:
+                    case E_ScreenInfoTopDisplay.Micronair_10:
 
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
@@ -437,9 +437,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         break;
-                    case E_ScreenInfoTopDisplay.TLeftElectricGateDryGateTemperature:
+                    case E_ScreenInfoTopDisplay.TLEGTemp:
                         // Temperature is only judged while the electric gate heartbeat is present.
-                        if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.IS_PRESENT)
+                        if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                         {
                             // Checked from the hottest band down. Above 65 is red, above 55 up to
                             // 65 is amber, and 55 or below stays default. Swapping the order would

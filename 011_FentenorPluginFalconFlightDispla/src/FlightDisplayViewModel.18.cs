@@ -42,7 +42,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             {
                 switch (type)
                 {
-                    case Enums.E_ScreenInfoLeftButtons.AGLASER_Height:
+                    case Enums.E_ScreenInfoLeftButtons.AgLaserHeight:
                         return MainControlService.GetDisplayAgLaserHeight(true, true).Item2;
                     break;
 
@@ -50,7 +50,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // means a TL controller, or LKHT with Intelligate, and a target above zero. In
                     // DryMetered the meter must be actively metering. Every other state shows a
                     // dash with the dry-gate rate unit.
-                    case Enums.E_ScreenInfoLeftButtons.BaseSpeed:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationRateTargetDryBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
                         {
                             if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGateIsTL() ||
@@ -85,7 +85,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_TargetDry"]}%%- {MainControlService.CurrentStatus.LastDryGatePreparation.TargetApplicationRateDryGate.ShortUnit}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.EverySpeed:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationRateTargetLiquidBtn:
                         // The liquid target is shown only in Liquid mode. In other modes the
                         // caption keeps the liquid unit after a dash.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
@@ -96,7 +96,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_TargetLiquid"]}%%- {MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.ShortUnit}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Est_Flow: 
+                    case Enums.E_ScreenInfoLeftButtons.DryFlowRate: 
                         // The estimated flow comes from the gate preparation in DryGate and from
                         // the metered status in DryMetered. It is shown only while applying;
                         // otherwise a dash and the unit are shown.
@@ -122,7 +122,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                MainControlService.CurrentStatus.LastDryGatePreparation.EstimatedFlowRateDry.ShortUnit;
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Applied:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationRateLiquid:
                         // This switches on the liquid controller, not on the flow mode. The
                         // applied rate therefore reads from whichever liquid controller is
                         // configured, even in a dry mode. An unknown controller gives an empty
@@ -146,7 +146,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.BaseSpeed_Display:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationDryBaseSpeedBtn:
                         // Base speed applies only to a TL dry-gate controller. FormattedText
                         // already holds both caption lines, so no "%%" is added here.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate &&
@@ -157,7 +157,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"] + "%%N/A";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.EverySpeed_Display:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationDryEverySpeed:
                         // E-Speed follows the same TL dry-gate rule as the base speed.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate &&
                             MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGateIsTL())
@@ -167,7 +167,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "E-Speed%%N/A";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.BaseSpeed_Meterate:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredBaseSpeedBtn:
                         // The metered base speed and E-Speed show numbers only while the meter is
                         // metering. Otherwise only the unit is shown.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered &&
@@ -178,7 +178,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_BaseSpeed"]}%%- {MainControlService.GetDryMeteredBaseSpeed().ShortUnit}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.EverySpeed_Meterate:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredEverySpeedBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered &&
                             MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == E_MeterateActiveState.Metering)
                         {
@@ -187,7 +187,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "E-Speed%%- " + MainControlService.GetDryMeteredEverySpeed().ShortUnit;
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.MeterActive:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredTargetTachRPM:
                         // The tach and rotor targets need both metering and applying. The
                         // non-metered-mode branch gives the same dash text as the idle branch.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
@@ -202,7 +202,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_TargetTach"]}%%- {MainControlService.CurrentStatus.CurrentMeterateTachRPMTarget.ShortUnit}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.MeterRotor:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredTargetRotorRPM:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
                             if (MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState == E_MeterateActiveState.Metering &&
@@ -215,7 +215,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_TargetRotor"]}%%- {MainControlService.CurrentStatus.CurrentMeterateRotorRPMTarget.ShortUnit}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.MotorSpeed:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredMotorControlVoltage:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
                             // Motor control shows the voltage while metering, even when not
@@ -229,7 +229,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_MotorControl"]}%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Meterate:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationMeteredActiveBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
                             // The Meterate button reports the metering state as Automatic or
@@ -245,7 +245,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                     // Areas, times, weights and volumes are kept apart per flow mode. Modes not
                     // listed, such as DualLiquid and Fire, show N/A here.
-                    case Enums.E_ScreenInfoLeftButtons.TotalArea:
+                    case Enums.E_ScreenInfoLeftButtons.AreaTotalBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return TranslationSource.Instance["Enum_Info_TotalArea"] + "%%" + MainControlService.RetentionItemsModel.TotalAreaLiquid.FormattedValueText();
@@ -255,7 +255,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LoadArea:
+                    case Enums.E_ScreenInfoLeftButtons.AreaLoad:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Load Area%%" + MainControlService.RetentionItemsModel.LoadAreaLiquid.FormattedValueText();
@@ -265,7 +265,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.DailyArea:
+                    case Enums.E_ScreenInfoLeftButtons.AreaDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return TranslationSource.Instance["Enum_Info_DailyArea"] + "%%" + MainControlService.RetentionItemsModel.DailyAreaLiquid.FormattedValueText();
@@ -275,16 +275,16 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.PatternArea:
+                    case Enums.E_ScreenInfoLeftButtons.AreaPattern:
                         // The pattern and job values are not split by flow mode.
                         return "Pattern Area%%" + MainControlService.CurrentStatus.Swathing.PatternArea.FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.JobArea:
+                    case Enums.E_ScreenInfoLeftButtons.AreaJob:
                         return "Job Area%%" + MainControlService.CurrentStatus.JobArea.FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.TotalTime:
+                    case Enums.E_ScreenInfoLeftButtons.TimeTotalBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return TranslationSource.Instance["Enum_Info_TotalTime"] + "%%" + MainControlService.RetentionItemsModel.TotalTimeLiquid.FormattedValueText();
@@ -294,7 +294,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.DailyTime:
+                    case Enums.E_ScreenInfoLeftButtons.TimeDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return TranslationSource.Instance["Enum_Info_DailyTime"] + "%%" + MainControlService.RetentionItemsModel.DailyTimeLiquid.FormattedValueText();
@@ -304,17 +304,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.PatternTime:
+                    case Enums.E_ScreenInfoLeftButtons.TimePattern:
                         return "Pattern Time%%" + MainControlService.CurrentStatus.Swathing.PatternTime.FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.JobTime:
+                    case Enums.E_ScreenInfoLeftButtons.TimeJob:
                         return "Job Time%%" + MainControlService.CurrentStatus.JobTime.FormattedValueText();
                     break;
 
                     // Liquid modes report a volume and dry modes a weight, so the first caption
                     // line changes with the mode.
-                    case Enums.E_ScreenInfoLeftButtons.TotalWeight:
+                    case Enums.E_ScreenInfoLeftButtons.VolumeWeightTotalBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Total Volume%%" + MainControlService.RetentionItemsModel.TotalVolumeLiquid.FormattedValueText();
@@ -324,7 +324,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.DailyWeight:
+                    case Enums.E_ScreenInfoLeftButtons.VolumeWeightDaily:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Daily Volume%%" + MainControlService.RetentionItemsModel.DailyVolumeLiquid.FormattedValueText();
@@ -334,7 +334,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.PatternWeight:
+                    case Enums.E_ScreenInfoLeftButtons.VolumeWeightPattern:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Pattern Volume%%" + MainControlService.CurrentStatus.Swathing.PatternLiquidVolume.FormattedValueText();
@@ -344,7 +344,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.JobWeight:
+                    case Enums.E_ScreenInfoLeftButtons.VolumeWeightJob:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Job Volume%%" + MainControlService.CurrentStatus.JobLiquidVolume.FormattedValueText();
@@ -354,7 +354,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.SwathWeight:
+                    case Enums.E_ScreenInfoLeftButtons.SwathVolumeWeight:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid: return "Swath Volume%%" + MainControlService.CurrentStatus.SwathVolumeLiquid.FormattedValueText();
@@ -367,7 +367,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // Shows the current swath and the two before it on one line. Only the last
                     // value includes the unit, so the three numbers share one unit text. Example:
                     // "1.2 1.4 1.3 gal".
-                    case Enums.E_ScreenInfoLeftButtons.SwathWeight3:
+                    case Enums.E_ScreenInfoLeftButtons.ThreeSwathVolumeWeight:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             // Only the last value uses FormattedValueText. Keep that order if
@@ -379,11 +379,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Calculator:
+                    case Enums.E_ScreenInfoLeftButtons.CalculatorBtn:
                         return TranslationSource.Instance["FlightDisplay_Button_Calculator"];
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.DoubleSwath:
+                    case Enums.E_ScreenInfoLeftButtons.DoubleSpray:
                         if (MainControlService.CurrentStatus.TrackingData.DoubleSpray)
                         {
                             return $"{TranslationSource.Instance["Global_Text_DoubleSpray"]}%%{TranslationSource.Instance["FlightDisplay_Text_YES"]}";
@@ -394,7 +394,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.BaseLvl:
+                    case Enums.E_ScreenInfoLeftButtons.DryGateTargetLevelBtn:
                         // BaseLvl and TgtLvl apply only to DryGate. Every unsupported combination
                         // ends in "- \"", a dash plus an inch mark.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode != E_FlowMode.DryGate)
@@ -614,7 +614,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // The target level is the base opening plus the manual trim steps, in
                     // thirty-seconds. Example: base 16 and trim 4 give the fraction for 20. The
                     // GPS trim is not added.
-                    case Enums.E_ScreenInfoLeftButtons.TgtLvl:
+                    case Enums.E_ScreenInfoLeftButtons.DryGateTargetLevelWithManualTrimBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode != E_FlowMode.DryGate)
                         {
                             return "Target Level%%- \"";
@@ -687,7 +687,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "Target Lvl%%- \"";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.GateEdgeOnTime:
+                    case Enums.E_ScreenInfoLeftButtons.PolyEdgeOntime:
                         // The gate edge lead times apply only to DryGate. Their FormattedText
                         // already holds both caption lines.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
@@ -697,7 +697,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "Edge On time:%%--";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.GateEdgeOffTime:
+                    case Enums.E_ScreenInfoLeftButtons.PolyEdgeOfftime:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
                         {
                             return MainControlService.CurrentStatus.LastDryGatePreparation.GateEdgeOffLeadTime.FormattedText();
@@ -708,7 +708,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // The liquid encoder is shown only when the configured controller is
                     // connected. A disconnected controller breaks out of the switch and falls to
                     // the dash caption.
-                    case Enums.E_ScreenInfoLeftButtons.EncoderLiquid:
+                    case Enums.E_ScreenInfoLeftButtons.EncoderPositionLiquidValve:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -747,7 +747,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_LiquidEncoder"] + "%%-";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LifFlowSD:
+                    case Enums.E_ScreenInfoLeftButtons.FlowmeterStandardDeviation:
                         // The flowmeter standard deviation is available only for IntelliFlow when
                         // connected, or for Falcon while heart beating. Every other case shows a
                         // dash.
@@ -768,7 +768,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_FlowmeterSD"] + "%%-";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.EncoderDry:
+                    case Enums.E_ScreenInfoLeftButtons.DryGateEncoderPosition:
                         // The dry encoder shows only for GADner with IntelliFlow connected, or
                         // TLElectric with its heartbeat. Other controllers show a dash.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
@@ -790,7 +790,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // Encoder levels map like this: below -1 is unknown, -1 is latched, 0 is soft
                     // close, and above 0 is an opening one step lower. Example: encoder level 9
                     // shows the fraction for 8.
-                    case Enums.E_ScreenInfoLeftButtons.DryLvl:
+                    case Enums.E_ScreenInfoLeftButtons.DryGateLevel:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
                         {
                             if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TLElectric)
@@ -871,7 +871,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_DryLevel"] + "%%- \"";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.FlowControl:
+                    case Enums.E_ScreenInfoLeftButtons.FlowControlBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.DryGate: return TranslationSource.Instance["Global_Text_FlowControl"] + "%%" + TranslationSource.Instance["FlightDisplay_Text_DryGate"];
@@ -882,7 +882,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Flow:
+                    case Enums.E_ScreenInfoLeftButtons.FlowRateLiquid:
                         // The flow rate, like Applied, switches on the liquid controller setting
                         // alone. An unknown controller gives an empty caption.
                         switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -894,21 +894,21 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Heading:
+                    case Enums.E_ScreenInfoLeftButtons.GPSHeading:
                         // Heading and speed are recent averages over the configured tracking
                         // input, not single fixes.
                         return TranslationSource.Instance["FlightDisplay_Text_Heading"] + "%%" + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Speed:
+                    case Enums.E_ScreenInfoLeftButtons.GPSGroundSpeed:
                         return TranslationSource.Instance["FlightDisplay_Text_Speed"] + "%%" + MainControlService.CurrentStatus.TrackingData.RecentGroundSpeedAverage(ConfigManagerService.TrackingInput).FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Height:
+                    case Enums.E_ScreenInfoLeftButtons.GPSMSLAltitude:
                         return MainControlService.CurrentStatus.TrackingData.Height.FormattedText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Sats:
+                    case Enums.E_ScreenInfoLeftButtons.GPSSatelliteCount:
                         return MainControlService.CurrentStatus.TrackingData.NumSats.TextLabel + "%%" + MainControlService.CurrentStatus.TrackingData.NumSats.FormattedValueText();
                     break;
 
@@ -916,13 +916,13 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // Any GPS error state other than Good or Warning is shown as Error.
                         switch (MainControlService.Errors.GPSErrorSummary)
                         {
-                            case E_ErrorState.Good: return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + "%%" + TranslationSource.Instance["Global_Text_Good"];
+                            case E_ErrorState.Off: return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + "%%" + TranslationSource.Instance["Global_Text_Good"];
                             case E_ErrorState.Warning: return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + "%%" + TranslationSource.Instance["Global_Text_Warning"];
                             case E_ErrorState.Error: default: return TranslationSource.Instance["FlightDisplay_Text_GPSStatus"] + "%%" + TranslationSource.Instance["Global_Text_Error"];
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Pressure:
+                    case Enums.E_ScreenInfoLeftButtons.LiquidPressurePrimaryBoom:
                         // The pressure shows Error when IntelliFlow is not heart beating or when
                         // the transducer reports a fault, even if a reading is present.
                         if (!MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating ||
@@ -934,7 +934,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryPressure.FormattedText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Pattern:
+                    case Enums.E_ScreenInfoLeftButtons.PatternBtn:
                         // Fire mode has no pattern to show.
                         if (MainControlService.ApplicationFlowControlModel.FlowMode != E_FlowMode.Fire)
                         {
@@ -958,7 +958,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_SwathHeading"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.SwathNo:
+                    case Enums.E_ScreenInfoLeftButtons.SwathNumberAbsolute:
                         if (MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine == null)
                         {
                             // String.Format has no arguments here, so a brace in the translated
@@ -977,7 +977,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             true));
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.SwathNo2:
+                    case Enums.E_ScreenInfoLeftButtons.SwathNumberRelative:
                         if (MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine == null)
                         {
                             return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "#%%-");
@@ -992,7 +992,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     break;
 
 
-                    case Enums.E_ScreenInfoLeftButtons.Spread_WD:
+                    case Enums.E_ScreenInfoLeftButtons.SwathWidthBtn:
                         // DryMetered and other modes break out here. They reach the empty caption
                         // at the end of the method.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -1004,7 +1004,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.QTX_Swaths:
+                    case Enums.E_ScreenInfoLeftButtons.QTrackXTotalSwathsBtn:
                         // The QuickTrackX swath count applies only to that pattern type.
                         if (MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.QuickTrackX)
                         {
@@ -1014,7 +1014,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_QTXSwaths"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.Time:
+                    case E_ScreenInfoLeftButtons.DateTime:
                         // Local time is UTC plus the status offset, formatted with the current
                         // culture. This result has no "%%" separator.
                         return (DateTime.UtcNow + CurrentStatus.UTCOffset).ToString();
@@ -1029,7 +1029,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return MainControlService.CurrentStatus.TimeToEdge.TextLabel;
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.DistToEdge:
+                    case Enums.E_ScreenInfoLeftButtons.DistanceToEdge:
                         if (MainControlService.CurrentStatus.DistanceToEdge.Value > 0)
                         {
                             return MainControlService.CurrentStatus.DistanceToEdge.FormattedText();
@@ -1037,11 +1037,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return MainControlService.CurrentStatus.DistanceToEdge.TextLabel;
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LT_6:
+                    case Enums.E_ScreenInfoLeftButtons.None:
                         return "------";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LT_5:
+                    case E_ScreenInfoLeftButtons.CrossTrack:
                         // The sign of the cross-track error becomes an arrow: positive puts ">"
                         // after the value, negative puts "<" before the absolute value. Example:
                         // -3.2 shows "<3.2".
@@ -1060,7 +1060,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{MainControlService.CurrentStatus.SwathingResults.CrossTrackError.TextLabel}%%{MainControlService.CurrentStatus.SwathingResults.CrossTrackError.FormattedValueText()}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LT_4:
+                    case Enums.E_ScreenInfoLeftButtons.AreaPatternApplicationRateLiquid:
 
                         // While applying, this button shows the live applied rate. Otherwise it
                         // shows the pattern area.
@@ -1098,7 +1098,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{MainControlService.CurrentStatus.Swathing.PatternArea.TextLabel}%%{MainControlService.CurrentStatus.Swathing.PatternArea.FormattedValueText()}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LT_3:
+                    case Enums.E_ScreenInfoLeftButtons.AOI:
                         // The AOI error uses the same arrow rule as the cross-track error, and it
                         // also negates a copy.
                         if (MainControlService.CurrentStatus.SwathingResults.AOIError.Value > 0.0)
@@ -1114,7 +1114,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{MainControlService.CurrentStatus.SwathingResults.AOIError.TextLabel}%%{MainControlService.CurrentStatus.SwathingResults.AOIError.FormattedValueText()}";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.Hopper:
+                    case Enums.E_ScreenInfoLeftButtons.HopperBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             // DualLiquid shares the liquid hopper load.
@@ -1140,19 +1140,19 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["FlightDisplay_Text_Bearing"]}%%" + MainControlService.CurrentStatus.Direction.GuidanceBearing.FormattedValueText();
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.LogName:
+                    case Enums.E_ScreenInfoLeftButtons.CurrentLog:
                         return MainControlService.CurrentLogName;
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.JobName:
+                    case Enums.E_ScreenInfoLeftButtons.CurrentJobBtn:
                         return $"{TranslationSource.Instance["FlightDisplay_Text_Job"]}%%" + MainControlService.CurrentJobName;
                     break;
 
                     // The guidance mode label keeps a colon before the separator.
-                    case Enums.E_ScreenInfoLeftButtons.GuidanceMode: return TranslationSource.Instance["Global_Text_GuidanceMode"] + ":%%" + MainControlService.CurrentStatus.CurrentFlightMode.ToName(false, true);
+                    case Enums.E_ScreenInfoLeftButtons.GuidanceModeBtn: return TranslationSource.Instance["Global_Text_GuidanceMode"] + ":%%" + MainControlService.CurrentStatus.CurrentFlightMode.ToName(false, true);
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.FlowMeterKFactor:
+                    case Enums.E_ScreenInfoLeftButtons.SetPrimaryCalFactorBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
@@ -1181,7 +1181,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["Enum_Hotkey_CalFactor"]}%%N/A";
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.PatternPoly:
+                    case Enums.E_ScreenInfoLeftButtons.PolyPatternBtn:
                         return $"{TranslationSource.Instance["Enum_Hotkey_PolyPattern"]}";
                     break;
 
@@ -1192,7 +1192,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                     // Loads are kept per mode, and Fire has its own counts. FormattedText already
                     // holds both caption lines.
-                    case Enums.E_ScreenInfoLeftButtons.DailyLoads:
+                    case Enums.E_ScreenInfoLeftButtons.DailyLoadCount:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1205,7 +1205,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.TotalLoads:
+                    case Enums.E_ScreenInfoLeftButtons.TotalLoadCountBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1218,7 +1218,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.OffsetProduct:
+                    case Enums.E_ScreenInfoLeftButtons.ApplicationOffsetLookupTableProductBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1238,7 +1238,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                     // The application height and its tolerance come from the model of the active
                     // mode. An unknown mode shows only N/A, with no label line.
-                    case E_ScreenInfoLeftButtons.ApplyHeight:
+                    case E_ScreenInfoLeftButtons.TargetApplicationHeightBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1257,7 +1257,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case E_ScreenInfoLeftButtons.ApplyHeightTolerance:
+                    case E_ScreenInfoLeftButtons.TargetApplicationHeightToleranceBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -1276,7 +1276,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case Enums.E_ScreenInfoLeftButtons.CapWindData:
+                    case Enums.E_ScreenInfoLeftButtons.CaptureWindBtn:
                         // Wind data needs offset enabled, a liquid mode, and an applied offset.
                         // The first caption line says whether the wind came from CapWind or was
                         // entered by hand.
@@ -1301,7 +1301,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["FlightDisplay_Text_CapWind"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_WindMPH:
+                    case E_ScreenInfoLeftButtons.AIMMSCurrentWind:
                         // AIMMS wind needs both a heartbeat and a good wind status. Otherwise it
                         // shows Error.
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating()  && MainControlService.CurrentStatus.AIMMSData.WindStatusGood)
@@ -1314,7 +1314,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"{TranslationSource.Instance["Global_Text_AIMMS"]}%%{TranslationSource.Instance["Global_Text_Error"]}";
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_Temp:
+                    case E_ScreenInfoLeftButtons.AIMMSOutsideAirTemperature:
                         // The remaining AIMMS values need only the heartbeat, and on failure keep
                         // their own label with Error.
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
@@ -1325,7 +1325,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_PressDiff:
+                    case E_ScreenInfoLeftButtons.AIMMSAOAPressureDifferential:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.AOAPressureDifferential.FormattedText();
@@ -1334,7 +1334,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_PressBaro:
+                    case E_ScreenInfoLeftButtons.AIMMSBarometricPressure:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.BarometricPressure.FormattedText();
@@ -1343,7 +1343,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_RelHum:
+                    case E_ScreenInfoLeftButtons.AIMMSRelativeHumidity:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.RelativeHumidity.FormattedText();
@@ -1352,7 +1352,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_SlipAngle:
+                    case E_ScreenInfoLeftButtons.AIMMSSideslipAngle:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.SideSlipAngle.FormattedText();
@@ -1361,7 +1361,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_SlipDiff:
+                    case E_ScreenInfoLeftButtons.AIMMSSideslipDifferential:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.SideSlipDifferential.FormattedText();
@@ -1370,7 +1370,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AirInfo_TrueAirSpeed:
+                    case E_ScreenInfoLeftButtons.AIMMSTrueAirSpeed:
                         if (MainControlService.CurrentStatus.AIMMSData.HeartBeating())
                         {
                             return MainControlService.CurrentStatus.AIMMSData.TrueAirspeed.FormattedText();
@@ -1379,7 +1379,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                TranslationSource.Instance["Global_Text_Error"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressA:
+                    case E_ScreenInfoLeftButtons.Micronair_1:
                         // Atomizer values need a liquid mode and an active boom under AIMMS_LC
                         // control. If there is no Micronair heartbeat, ERR is shown; if the setup
                         // does not apply, N/A is shown.
@@ -1400,7 +1400,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer1"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressB:
+                    case E_ScreenInfoLeftButtons.Micronair_2:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1416,7 +1416,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer2"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressC:
+                    case E_ScreenInfoLeftButtons.Micronair_3:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1432,7 +1432,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer3"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressD:
+                    case E_ScreenInfoLeftButtons.Micronair_4:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1448,7 +1448,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer4"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressE:
+                    case E_ScreenInfoLeftButtons.Micronair_5:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1464,7 +1464,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer5"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressF:
+                    case E_ScreenInfoLeftButtons.Micronair_6:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1480,7 +1480,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer6"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressG:
+                    case E_ScreenInfoLeftButtons.Micronair_7:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1496,7 +1496,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer7"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressH:
+                    case E_ScreenInfoLeftButtons.Micronair_8:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1512,7 +1512,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer8"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressI:
+                    case E_ScreenInfoLeftButtons.Micronair_9:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1528,7 +1528,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return TranslationSource.Instance["Enum_Info_Atomizer9"] + "%%" + TranslationSource.Instance["Global_Text_NA"];
                     break;
 
-                    case E_ScreenInfoLeftButtons.AtomizerAir_PressJ:
+                    case E_ScreenInfoLeftButtons.Micronair_10:
                         if (MainControlService.ApplicationFlowControlModel.IsLiquidFlowMode())
                         {
                             if (MainControlService.DevicesBoomsModel.HasBoom() && MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.AIMMS_LC)
@@ -1545,7 +1545,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     break;
 
 
-                    case E_ScreenInfoLeftButtons.LTGUI_FireGateStatus:
+                    case E_ScreenInfoLeftButtons.FireGateLevel:
                         // The fire gate level and mode apply only in Fire mode. Without a
                         // heartbeat they show Error. In manual mode the level button shows Manual
                         // instead of a level.
@@ -1564,7 +1564,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "Fire Lvl%%N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_FireGateMode:
+                    case E_ScreenInfoLeftButtons.FireGateMode:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Fire)
                         {
                             if (MainControlService.CurrentStatus.TranslandFireIIData.HeartBeating)
@@ -1580,11 +1580,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "Fire Mode%%N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_PolygonArea:
+                    case E_ScreenInfoLeftButtons.PolyArea:
                         return MainControlService.CurrentStatus.Polygons.CurrentPolyArea.FormattedText();
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ADSBWarning1:
+                    case E_ScreenInfoLeftButtons.L8Warning1:
                         // Warning N reads list index N-1, and only when the list holds at least N
                         // entries. A null or short list shows N/A.
                         if (MainControlService.CurrentStatus._newLightbarADSBWarningPointList != null
@@ -1596,7 +1596,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Warning 1: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ADSBWarning2:
+                    case E_ScreenInfoLeftButtons.L8Warning2:
                         if (MainControlService.CurrentStatus._newLightbarADSBWarningPointList != null
                             && MainControlService.CurrentStatus._newLightbarADSBWarningPointList.Count >= 2)
                         {
@@ -1606,7 +1606,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Warning 2: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ADSBWarning3:
+                    case E_ScreenInfoLeftButtons.L8Warning3:
                         if (MainControlService.CurrentStatus._newLightbarADSBWarningPointList != null
                             && MainControlService.CurrentStatus._newLightbarADSBWarningPointList.Count >= 3)
                         {
@@ -1616,7 +1616,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Warning 3: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ADSBWarning4:
+                    case E_ScreenInfoLeftButtons.L8Warning4:
                         if (MainControlService.CurrentStatus._newLightbarADSBWarningPointList != null
                             && MainControlService.CurrentStatus._newLightbarADSBWarningPointList.Count >= 4)
                         {
@@ -1626,7 +1626,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Warning 4: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ADSBWarning5:
+                    case E_ScreenInfoLeftButtons.L8Warning5:
                         if (MainControlService.CurrentStatus._newLightbarADSBWarningPointList != null
                             && MainControlService.CurrentStatus._newLightbarADSBWarningPointList.Count >= 5)
                         {
@@ -1636,7 +1636,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Warning 5: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ContactPoint1:
+                    case E_ScreenInfoLeftButtons.L8Contact1:
                         // Contact N reads sortedContacts index N-1. An obstacle needs at least one
                         // time-distance entry, and only its first distance is shown, rounded to
                         // whole units. Angle and state are shown to two decimals.
@@ -1666,7 +1666,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Contact 1: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ContactPoint2:
+                    case E_ScreenInfoLeftButtons.L8Contact2:
                         if (MainControlService.CurrentStatus.sortedContacts != null
                             && MainControlService.CurrentStatus.sortedContacts.Count >= 2)
                         {
@@ -1692,7 +1692,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Contact 2: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ContactPoint3:
+                    case E_ScreenInfoLeftButtons.L8Contact3:
                         if (MainControlService.CurrentStatus.sortedContacts != null
                             && MainControlService.CurrentStatus.sortedContacts.Count >= 3)
                         {
@@ -1718,7 +1718,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Contact 3: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ContactPoint4:
+                    case E_ScreenInfoLeftButtons.L8Contact4:
                         if (MainControlService.CurrentStatus.sortedContacts != null
                             && MainControlService.CurrentStatus.sortedContacts.Count >= 4)
                         {
@@ -1744,7 +1744,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Contact 4: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ContactPoint5:
+                    case E_ScreenInfoLeftButtons.L8Contact5:
                         if (MainControlService.CurrentStatus.sortedContacts != null
                             && MainControlService.CurrentStatus.sortedContacts.Count >= 5)
                         {
@@ -1770,7 +1770,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return $"L8 Contact 5: N/A";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_TLEGTemp:
+                    case E_ScreenInfoLeftButtons.TLEGTemp:
                         // The gate temperature is shown only while the electric gate is heart
                         // beating.
                         if (MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
@@ -1780,7 +1780,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return "TLEG Temp:%%-";
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_SwathLineCount:
+                    case E_ScreenInfoLeftButtons.SwathLineCount:
                         {
                             // Counts the swath lines across all fields, not just the current
                             // field.
@@ -1793,7 +1793,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                     break;
 
-                    case E_ScreenInfoLeftButtons.LTGUI_ApplicationZoomLevel:
+                    case E_ScreenInfoLeftButtons.ZoomLevel:
                         return "Zoom Level%%" + MainControlService.CurrentStatus.ZoomLevel.ToString();
                     break;
 

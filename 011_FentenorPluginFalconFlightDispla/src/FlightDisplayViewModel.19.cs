@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Resources;
 using Prism.Events;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.IPC;
 using System.Windows;

@@ -33,7 +33,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 Double vesselHeading = 0;
                 switch (this.MainControlService.DisplayControlModel.ScreenOrientation)
                 {
-                    case E_ScreenOrientation.Northup:
+                    case E_ScreenOrientation.NorthUp:
                         {
                             Swathing swathingModel = this.MainControlService.CurrentStatus.Swathing;
                             // With fewer than 2 swath markers in the current field, the map
@@ -109,7 +109,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         //Noth Up
-                        if (this.MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.Northup)
+                        if (this.MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.NorthUp)
                         {
                             // Rotation is contact heading minus 90 minus vessel heading,
                             // normalised, then truncated to Int32. For example, heading 180 with
@@ -128,7 +128,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             });
                         }
                         //Course Up
-                        else if (this.MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.Courseup)
+                        else if (this.MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.CourseUp)
                         {
                             // The same formula as North Up, but it reads the live recent heading
                             // average for each contact rather than the precomputed vesselHeading.
@@ -507,7 +507,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                             else if ((this.MainControlService.JobsAssignmentData.TaskList.First().ApplicationList.First().PMHData.PMapFlowMode == E_FlowMode.Dry))
                             {
-                                SliderLabel = new SLDouble("tmp", Polygon.InPolyDryRateMetric, E_ValueUnitTypes.UserDArea,
+                                SliderLabel = new SLDouble("tmp", Polygon.InPolyDryRateMetric, E_ValueUnitTypes.Area,
                                     E_ValueLimitType.Minimum, E_ValueLimitType.Minimum,
                                     Double.MinValue, Double.MaxValue, 1, E_FormatSpecifiers.DoubleFormat,
                                     Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.NoFormat,
@@ -585,7 +585,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     }
                                     else if ((this.MainControlService.JobsAssignmentData.TaskList.First().ApplicationList.First().PMHData.PMapFlowMode == E_FlowMode.Dry))
                                     {
-                                        SliderLabel = new SLDouble("tmp", Polygon.InPolyDryRateMetric, E_ValueUnitTypes.UserDArea,
+                                        SliderLabel = new SLDouble("tmp", Polygon.InPolyDryRateMetric, E_ValueUnitTypes.Area,
                                             E_ValueLimitType.Minimum, E_ValueLimitType.Minimum,
                                             Double.MinValue, Double.MaxValue, 1, E_FormatSpecifiers.DoubleFormat,
                                             Double.MinValue, Double.MaxValue, 0, E_FormatSpecifiers.NoFormat,

@@ -1,5 +1,5 @@
 using MapControl;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Events;
 using Fentenor.Enums;
 using Fentenor.Model;

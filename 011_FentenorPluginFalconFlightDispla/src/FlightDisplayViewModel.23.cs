@@ -10,7 +10,7 @@ using System.Windows;
 using System.Windows.Threading;
 
 using MapControl;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Fentenor.Enums;
 using Fentenor.Languages;
@@ -198,12 +198,12 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 // degrees before the icon's default angle offset is added.
                 var angle = (int)TrackingData.RadianToDegree(chunkData.AircraftLocationList.LastOrDefault().Heading) + AG_AIRCRAFT_DEFAULT_ANGLE;
                 // Rotate tractor heading based on screen orientation
-                if (MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation._SW_SCREENORIENTATION_NORTH_UP)
+                if (MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.NorthUp)
                 {
                     // For North-up, show tractor heading
                     angle = (int)TrackingData.NormalizeAngle(angle - MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue);
                 }
-                else if (MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation._SW_SCREENORIENTATION_COURSE_UP)
+                else if (MainControlService.DisplayControlModel.ScreenOrientation == E_ScreenOrientation.CourseUp)
                 {
                     // For Course-up, don't show tractor heading, but show airplane icons relative to the screen
                     angle += RIGHT_WIDTH;

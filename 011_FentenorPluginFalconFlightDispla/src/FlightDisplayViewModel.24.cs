@@ -1,7 +1,6 @@
 #define TRACE
 
-using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.Unity;
+using Unity;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;

@@ -178,7 +178,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                         ObstaclesTall.Add(new ObstaclePoint() { Name = obstacle.AGLHeight.FormattedValueOnlyText(""), Location = new MapControl.Location(obstacle.Latitude.UserValue, obstacle.Longitude.UserValue), FillColor = GlobalBrushes.Red });
                                     }
                                 }
-                                else if (obstacle.MajorObstacleType == Enums.E_ObstacleType.Line)
+                                else if (obstacle.MajorObstacleType == Enums.E_ObstacleType.LineSegment)
                                 {
                                     // Line obstacles use raw Value fields rather than UserValue,
                                     // so these endpoints are passed through LocationPoint.
@@ -253,11 +253,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
 
                         // Add pin with object tooltip
-                        if (MainControlService.CurrentStatus.CurrentFlightMode == Enums.E_FlightMode.Ferrying && MainControlService.CurrentStatus.CurrentFerryingType == Enums.E_FerryingType.LegalLandDescription)
+                        if (MainControlService.CurrentStatus.CurrentFlightMode == Enums.E_FlightMode.Ferrying && MainControlService.CurrentStatus.CurrentFerryingType == Enums.E_FerryingType.ToLatLon)
                         {
                             Pushpins.Add(new Point() { Name = MainControlService.CurrentStatus.CanadianLegalLandDescription.ToString(), Location = new MapControl.Location(MainControlService.CurrentStatus.CanadianLegalLandDescription.Latitude, MainControlService.CurrentStatus.CanadianLegalLandDescription.Longitude) }); 
                         }
-                        else if (MainControlService.CurrentStatus.CurrentFlightMode == Enums.E_FlightMode.Ferrying && MainControlService.CurrentStatus.CurrentFerryingType == Enums.E_FerryingType.GeneralPin && MainControlService.MappingGeneralPinsModel.HasPin())
+                        else if (MainControlService.CurrentStatus.CurrentFlightMode == Enums.E_FlightMode.Ferrying && MainControlService.CurrentStatus.CurrentFerryingType == Enums.E_FerryingType.ToPin && MainControlService.MappingGeneralPinsModel.HasPin())
                         {
                             // The active ferry target is added here only when its category is
                             // hidden. When the category is shown, the general pin loop below
@@ -389,7 +389,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     CreatingObstacleLine.Clear();
                     // A latitude of exactly 0 for the line start means no start point has been
                     // dropped yet. The rubber-band line runs from the aircraft to that start.
-                    if (MainControlService.MappingObstaclesModel.FalconLineObstacleListActive && MainControlService.CurrentStatus.DroppingObstacleLine != Enums.E_DroppingObstacleLine.NotCreatingObstacleLine && MainControlService.CurrentStatus.DroppedLineStartLatitude.Value != 0)
+                    if (MainControlService.MappingObstaclesModel.FalconLineObstacleListActive && MainControlService.CurrentStatus.DroppingObstacleLine != Enums.E_DroppingObstacleLine.None && MainControlService.CurrentStatus.DroppedLineStartLatitude.Value != 0)
                     {
                         CreatingObstacleLine.Add(new Polyline(new LocationPoint(MainControlService.CurrentStatus.TrackingData.Latitude.Value, MainControlService.CurrentStatus.TrackingData.Longitude.Value), new LocationPoint(MainControlService.CurrentStatus.DroppedLineStartLatitude.Value, MainControlService.CurrentStatus.DroppedLineStartLongitude.Value)));
                     }
@@ -419,7 +419,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     {
                         switch (MainControlService.CurrentStatus.CurrentFerryingType)
                         {
-                            case Enums.E_FerryingType.Home:
+                            case Enums.E_FerryingType.ToHome:
                                 if (MainControlService.CurrentStatus.HomePin != null)
                                 {
                                     DirectionLine.Add(new Polyline(new LocationPoint(MainControlService.CurrentStatus.TrackingData.Latitude.Value, MainControlService.CurrentStatus.TrackingData.Longitude.Value), new LocationPoint(MainControlService.CurrentStatus.HomePin.Latitude.Value, MainControlService.CurrentStatus.HomePin.Longitude.Value)));
@@ -431,7 +431,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     GuidanceTextVisibility = System.Windows.Visibility.Collapsed;
                                 }
                                 break;
-                            case Enums.E_FerryingType.GeneralPin:
+                            case Enums.E_FerryingType.ToPin:
                                 var pin = MainControlService.MappingGeneralPinsModel.ActivePin();
                                 if (pin != null)
                                 {
@@ -444,7 +444,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     GuidanceTextVisibility = System.Windows.Visibility.Collapsed;
                                 }
                                 break;
-                            case Enums.E_FerryingType.LegalLandDescription:
+                            case Enums.E_FerryingType.ToLatLon:
                                 // A legal land description with a zero latitude or longitude is
                                 // treated as unset.
                                 if (MainControlService.CurrentStatus.CanadianLegalLandDescription.Latitude != 0 && MainControlService.CurrentStatus.CanadianLegalLandDescription.Longitude != 0)
@@ -458,7 +458,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     GuidanceTextVisibility = System.Windows.Visibility.Collapsed;
                                 }
                                 break;
-                            case Enums.E_FerryingType.CurrentMark:
+                            case Enums.E_FerryingType.ToMark:
                                 if (MainControlService.CurrentStatus.ReturnedMarkLocation != null)
                                 {                                    
                                     DirectionLine.Add(new Polyline(new LocationPoint(MainControlService.CurrentStatus.TrackingData.Latitude.Value, MainControlService.CurrentStatus.TrackingData.Longitude.Value), new LocationPoint(MainControlService.CurrentStatus.ReturnedMarkLocation.Latitude, MainControlService.CurrentStatus.ReturnedMarkLocation.Longitude)));
@@ -602,7 +602,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                     }
-                    else if (MainControlService.DisplayControlModel.ScreenOrientation == Enums.E_ScreenOrientation.TrackUp)
+                    else if (MainControlService.DisplayControlModel.ScreenOrientation == Enums.E_ScreenOrientation.CourseUp)
                     {
                         RotateAngle = 45;
                         MapHeading = -1 * MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue; // fast response

@@ -11,7 +11,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using MapControl;
 using Prism.Events;
 using Prism.Regions;
@@ -456,7 +456,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         // This must run after ZoomLevelTarget and MapCenter are assigned above, because it reads
         // _zoomLevelTarget and the latitude correction reads MapCenter. The shift stays 0.0 in
         // every screen motion mode except PlaneNSecondTargetPlaneSpecificPlacement.
-        _shiftDistance = _screenMotion == E_ScreenMotion.PlaneNSecondTargetPlaneSpecificPlacement ? GetDistanceByZoomLevel(_zoomLevelTarget) : 0.0;
+        _shiftDistance = _screenMotion == E_ScreenMotion.AircraftStationaryAtMapBottom ? GetDistanceByZoomLevel(_zoomLevelTarget) : 0.0;
         if (MapCenter != null)
         {
           // The factor is 1 - ((|latitude| - 30) / 60). It is 1.0 at 30°, 0.5 at 60° and 0 at 90°,

@@ -94,7 +94,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			// The extra button has three jobs, tried in a fixed order: end an AIMMS capture first,
 			// else cancel an obstacle line drop, else step the obstacle snooze. Only one of them
 			// happens per press.
-			bool flag = base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.ePages4 && base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.ePages0;
+			bool flag = base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Complete && base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Idle;
 			if (flag)
 			{
 				// The current field's swath state is restored before the logging data is reset, so
@@ -103,15 +103,15 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				base.MainControlService.CurrentStatus.AIMMSData.ResetLoggingData();
 				// Setting ePages4 makes the next press skip this branch, because ePages4 is one of
 				// the two states that count as not capturing.
-				base.MainControlService.CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.ePages4;
+				base.MainControlService.CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.Complete;
 				this.CreateAIMMSPolygon();
 			}
 			else
 			{
-				bool flag2 = base.MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.eNone;
+				bool flag2 = base.MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.None;
 				if (flag2)
 				{
-					base.MainControlService.CurrentStatus.DroppingObstacleLine = E_DroppingObstacleLine.eNone;
+					base.MainControlService.CurrentStatus.DroppingObstacleLine = E_DroppingObstacleLine.None;
 				}
 				else
 				{
@@ -120,25 +120,25 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 					// press does nothing.
 					switch (base.MainControlService.CurrentStatus.ObstacleSnoozeState)
 					{
-					case E_ObstacleSnoozeState.ON:
+					case E_ObstacleSnoozeState.AwaitingSnooze30:
 						// Both the click time and the end time use UTC plus UTCOffset, so they are
 						// on the same clock as the other timestamps in this class.
 						base.MainControlService.CurrentStatus.ObstactleSnoozeClick = (DateTime.UtcNow + CurrentStatus.UTCOffset);
 						base.MainControlService.CurrentStatus.ObstactleSnoozeEnd = (DateTime.UtcNow + CurrentStatus.UTCOffset).AddSeconds(30.0);
-						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.SMALL_SNOOZE;
+						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.AwaitingSnooze1min;
 						break;
-					case E_ObstacleSnoozeState.SMALL_SNOOZE:
+					case E_ObstacleSnoozeState.AwaitingSnooze1min:
 						base.MainControlService.CurrentStatus.ObstactleSnoozeClick = (DateTime.UtcNow + CurrentStatus.UTCOffset);
 						base.MainControlService.CurrentStatus.ObstactleSnoozeEnd = (DateTime.UtcNow + CurrentStatus.UTCOffset).AddSeconds(60.0);
-						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.MEDIUM_SNOOZE;
+						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.AwaitingSnooze5min;
 						break;
-					case E_ObstacleSnoozeState.MEDIUM_SNOOZE:
+					case E_ObstacleSnoozeState.AwaitingSnooze5min:
 						base.MainControlService.CurrentStatus.ObstactleSnoozeClick = (DateTime.UtcNow + CurrentStatus.UTCOffset);
 						base.MainControlService.CurrentStatus.ObstactleSnoozeEnd = (DateTime.UtcNow + CurrentStatus.UTCOffset).AddSeconds(300.0);
-						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.LARGE_SNOOZE;
+						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.Snoozing;
 						break;
-					case E_ObstacleSnoozeState.LARGE_SNOOZE:
-						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.OFF;
+					case E_ObstacleSnoozeState.Snoozing:
+						base.MainControlService.CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.None;
 						break;
 					}
 				}

@@ -39,7 +39,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.VolumeDry:
                     switch (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate)
                     {
-                        case E_FlowController.CfgTaskl_Intelli_Dry_Flow: // IntelliFlowDryGate:
+                        case E_FlowController.IntelliFlowDry: // IntelliFlowDryGate:
                             if (MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.ManualTrimSteps != 0)
                             {
                                 var SDryTrimAmountAsPrcnt = "";
@@ -64,7 +64,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 EventAggregator.GetEvent<ShowBigButtonDialog>().Publish(TwoBigButtonData);
                             }
                             break;
-                        case E_FlowController.TLElectricGate:
+                        case E_FlowController.ElectricGate:
                             if (MainControlService.CurrentStatus.TLElectricGateStatus.ManualTrimSteps != 0)
                             {
                                 var SDryTrimAmountAsPrcnt = "";
@@ -95,7 +95,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.VolumeLiquid:
                     switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                     {
-                        case E_FlowController.CfgTaskl_Intelli_Liquid_Flow: // IntelliFlowLiquid:
+                        case E_FlowController.IntelliFlowLiquid: // IntelliFlowLiquid:
                             // The liquid controllers need an active heartbeat before the dialog is
                             // offered; the dry IntelliFlow gate only checks its step count.
                             if (MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating &&
@@ -146,7 +146,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 EventAggregator.GetEvent<ShowBigButtonDialog>().Publish(TwoBigButtonData);
                             }
                             break;
-                        case E_FlowController.Falcon_Liquid_Flow: // FalconLiquidFlow:
+                        case E_FlowController.FalconLiquid: // FalconLiquidFlow:
                             if (MainControlService.CurrentStatus.FalconLiquidStatus.HeartBeating &&
                                 MainControlService.CurrentStatus.FalconLiquidStatus.ManualTrimSteps != 0)
                             {
@@ -233,7 +233,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     case E_FlowMode.VolumeDry:
                         _FlowType = MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate;
                         break;
-                    case E_FlowMode.MeteredDry:
+                    case E_FlowMode.DryMetered:
                         _FlowType = MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered;
                         break;
                     case E_FlowMode.UnMetered:
@@ -319,7 +319,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.VolumeDry:
                     _FlowType = MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate;
                     break;
-                case E_FlowMode.MeteredDry:
+                case E_FlowMode.DryMetered:
                     _FlowType = MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered;
                     break;
                 case E_FlowMode.UnMetered:
@@ -331,7 +331,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
             // A missing job or empty name shows an empty name in the title.
             var jobName = MainControlService.JobsAssignmentData == null || string.IsNullOrEmpty(MainControlService.JobsAssignmentData.Name) ? string.Empty : MainControlService.JobsAssignmentData.Name;
-            var DropDownData = new DropDownSelectionDialogInputData(E_SelectionDialogType.LoadJob,
+            var DropDownData = new DropDownSelectionDialogInputData(E_SelectionDialogType.JobLogSelection,
                             string.Format(Fentenor.Languages.TranslationSource.Instance["Dialog_Title_LoadJob"], jobName),
                             jobName, MainControlService.JobList, -1, 1);
             EventAggregator.GetEvent<ShowSelectionDialog>().Publish(DropDownData);
@@ -612,7 +612,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         {
             var _NumericDialogInputData = new NumericDialogInputData(
             MainControlService.GetInternalSimLat());
-            _NumericDialogInputData.NumericDialogType = E_NumericDialogType.SimLatitude;
+            _NumericDialogInputData.NumericDialogType = E_NumericDialogType.MappingGotoSimLatitude;
             EventAggregator.GetEvent<ShowNumericDialog>().Publish(_NumericDialogInputData);
         }
 
@@ -620,7 +620,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         {
             var _NumericDialogInputData = new NumericDialogInputData(
             MainControlService.GetInternalSimLon());
-            _NumericDialogInputData.NumericDialogType = E_NumericDialogType.SimLongitude;
+            _NumericDialogInputData.NumericDialogType = E_NumericDialogType.MappingGotoSimLongitude;
             EventAggregator.GetEvent<ShowNumericDialog>().Publish(_NumericDialogInputData);
         }
 
@@ -630,7 +630,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
         private void BottomButton0Method()
         {
-            if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.NotDropping)
+            if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.None)
             {
                 // A zero start latitude and longitude mean no line is in progress, so this press
                 // records the start point. The next press closes the line at the current position.
@@ -670,7 +670,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         MainControlService.CurrentStatus.DroppedLineStartLongitude.Value,
                         MainControlService.CurrentStatus.TrackingData.Latitude.Value,
                         MainControlService.CurrentStatus.TrackingData.Longitude.Value,
-                        E_ObstacleSource.FlightDisplay);
+                        E_ObstacleSource.Falcon);
                     MainControlService.MappingObstaclesModel.FalconLineObstacleList.Add(_ObstacleAdd);
                     // The obstacle list is sent on as a change after the add, and the obstacle
                     // check is flagged for a rerun.
@@ -683,9 +683,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                     // A single requested line ends dropping mode; other modes keep dropping
                     // further lines.
-                    if (MainControlService.CurrentStatus.DroppingObstacleLine == E_DroppingObstacleLine.OneLineRequested)
+                    if (MainControlService.CurrentStatus.DroppingObstacleLine == E_DroppingObstacleLine.Single)
                     {
-                        MainControlService.CurrentStatus.DroppingObstacleLine = E_DroppingObstacleLine.NotDropping;
+                        MainControlService.CurrentStatus.DroppingObstacleLine = E_DroppingObstacleLine.None;
                     }
                 }
 
@@ -715,7 +715,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         break;
 
-                    case E_FlightMode.Ferry:
+                    case E_FlightMode.Ferrying:
 
                         // In ferry mode this button requests a flight mode switch.
                         MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo());

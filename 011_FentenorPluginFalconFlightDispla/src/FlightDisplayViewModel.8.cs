@@ -197,7 +197,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     case E_Hotkeys.ClearTracks:
                         ClearTracks();
                         break;
-                    case E_Hotkeys.CompleteJob:
+                    case E_Hotkeys.CloseJob:
                         CompleteJob();
                         break;
                     case E_Hotkeys.EditJob:
@@ -323,7 +323,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         SLInt customInt = new SLInt(TranslationSource.Instance["FlightDisplay_Name_EnterSwathNum"],
                                                     swathNumber, E_ValueLimitType.ErrorIfOnLimit, E_ValueLimitType.ErrorIfOnLimit,
                                                     1, 10000, 1);
-                        NumericDialogInputData vm = new NumericDialogInputData(customInt, "", false) {NumericDialogType = E_NumericDialogType.UIFieldDisplaySetCurrentSwathNumber};
+                        NumericDialogInputData vm = new NumericDialogInputData(customInt, "", false) {NumericDialogType = E_NumericDialogType.GoToSwath};
                         EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                         break;
                     // Builds the go-to-waypoint tabs. The current waypoint label is "None" unless
@@ -425,7 +425,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             MainControlService.CurrentStatus.HomePin = GeneralPin.Copy(MainControlService.MappingGeneralPinsModel.HomePin());
                             if (MainControlService.MappingSetupModel.CurrentFlightMode != E_FlightMode.HomeLand)
                             {
-                                MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.FlyToHome));
+                                MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToHome));
                             }
                         }
                         break;
@@ -439,7 +439,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             {
                                 if (MainControlService.CurrentStatus.Polygons.ActiveInclusionPolyCount() == 1)
                                 {
-                                    MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.FlyToPolygon));
+                                    MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToAllPoly));
                                 }
                                 else
                                 {
@@ -468,10 +468,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     case E_Hotkeys.SetMark:
                         SetMarkDialog();
                         break;
-                    case E_Hotkeys.ReturnToMark:
+                    case E_Hotkeys.ReturnMark:
                         ReturnMarkDialog();
                         break;
-                    case E_Hotkeys.ReturnToMark0:
+                    case E_Hotkeys.ReturnMark0:
                         ReturnMark0();
                         break;
                     // Opens the screen for setting the rate. Boom uses the liquid target rate. Dry
@@ -490,7 +490,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     if (MainControlService.ApplicationFlowControlDryGateModel.DryGateControl == E_DryGateControl.NonAutoLTSpeed)
                                     {
                                         NumericDialogInputData NDIData4 = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.TargetApplicationRateDryGate); 
-                                        NDIData4.NumericDialogType = E_NumericDialogType.DryGateTargetApplicationRate;
+                                        NDIData4.NumericDialogType = E_NumericDialogType.FlowDryGateTargetApplicationRate;
                                         EventAggregator.GetEvent<ShowNumericDialog>().Publish(NDIData4);
                                     }
                                     else
@@ -500,7 +500,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 }
                                 else if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.Capture)
                                 {
-                                    if (MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.Variable || MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.MoreVariable)
+                                    if (MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.VariableRate || MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.MoreVariable)
                                     {
                                         ShowApplicationFlowControl();                                        
                                     }
@@ -551,7 +551,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     case E_Hotkeys.GateCleanout:
                         this.ShowGateCleanout();
                         break;
-                    case E_Hotkeys.ReUseSwathing:
+                    case E_Hotkeys.ReuseSwathing:
                         ShowReuseSwathing();
                         break;
                     case E_Hotkeys.Calculator:
@@ -564,10 +564,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // be restored later. The state is then set to AIMMS_Recording before the leg
                     // recording starts. Other wind sources set the offset at once.
                     case E_Hotkeys.SetOffset:
-                        if (MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AeroNav_AIMMS)
+                        if (MainControlService.ApplicationOffsetModel.WindInputSource == E_WindInputSource.AIMMS)
                         {
                             MainControlService.CurrentStatus.Swathing.AfterAIMMSSwathState = MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber];
-                            MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] = E_SwathState.AIMMS_Recording;
+                            MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] = E_SwathState.CapturingWind;
                             MainControlService.StartAIMMSLegRecording();
                         }
                         else

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;

@@ -194,7 +194,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                 // The look-ahead shift applies only in Forward screen motion. In any other motion
                 // it is zero and the aircraft stays at the centre.
-                _shiftDistance = _screenMotion == E_ScreenMotion.Forward ? GetDistanceByZoomLevel(_zoomLevelTarget) : 0;
+                _shiftDistance = _screenMotion == E_ScreenMotion.AircraftStationaryAtMapBottom ? GetDistanceByZoomLevel(_zoomLevelTarget) : 0;
                 // The shift is scaled by latitude: factor = 1 - (|lat| - 30) / 60. At 30 degrees
                 // the factor is 1, at 60 degrees it is 0.5, at 0 degrees it is 1.5 and at 90
                 // degrees it is 0. Without a MapCenter the shift is left unscaled.

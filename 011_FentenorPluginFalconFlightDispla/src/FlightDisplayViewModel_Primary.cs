@@ -38,28 +38,28 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             {
                 switch (Button)
                 {
-                    case E_ScreenInfoLeftButtons.Aircraft:
+                    case E_ScreenInfoLeftButtons.GuidanceModeBtn:
                         FlightModeMethod();
                         break;
-                    case E_ScreenInfoLeftButtons.CalFactor:
+                    case E_ScreenInfoLeftButtons.SetPrimaryCalFactorBtn:
                         ShowPrimaryLiquidCalFactor();
                         break;
-                    case E_ScreenInfoLeftButtons.Pattern:
+                    case E_ScreenInfoLeftButtons.PatternBtn:
                         SelectPolyPattern();
                         break;
-                    case E_ScreenInfoLeftButtons.GateCleanout:
+                    case E_ScreenInfoLeftButtons.TLElectricGateCleanoutBtn:
                         ShowGateCleanout();
                         break;
-                    case E_ScreenInfoLeftButtons.FlowRate:
+                    case E_ScreenInfoLeftButtons.FlowControlBtn:
                         ShowApplicationFlowControl();
                         break;
-                    case E_ScreenInfoLeftButtons.Rate:
+                    case E_ScreenInfoLeftButtons.ApplicationRateTargetLiquidBtn:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
                         {
                             ShowTargetLiquidApplicationRate();
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.Speed:
+                    case E_ScreenInfoLeftButtons.GPSGroundSpeed:
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryTargetedLH)
                         {
                             // The WhiffDriveDrive and TrippLiteHopperBoxEGGate branches behave the
@@ -123,14 +123,14 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                         case E_FlowController.WhiffDriveDrive:
                                             {
                                                 NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.BaseSpeed);
-                                                vm.NumericDialogType = E_NumericDialogType.DryGateBaseSpeed;
+                                                vm.NumericDialogType = E_NumericDialogType.FlowDryGateLevelsBaseSpeed;
                                                 EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                                                 break;
                                             }
                                         case E_FlowController.TrippLiteHopperBoxEGGate:
                                             {
                                                 NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.TLEGBaseSpeed);
-                                                vm.NumericDialogType = E_NumericDialogType.TLEGDryGateBaseSpeed;
+                                                vm.NumericDialogType = E_NumericDialogType.FlowDryGateLevelsTLEGBaseSpeed;
                                                 EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                                                 break;
                                             }
@@ -152,7 +152,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                                     {
                                                         // Base Speed
                                                         NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.BaseSpeed);
-                                                        vm.NumericDialogType = E_NumericDialogType.DryGateBaseSpeed;
+                                                        vm.NumericDialogType = E_NumericDialogType.FlowDryGateLevelsBaseSpeed;
                                                         EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                                                         break;
                                                     }
@@ -160,7 +160,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                                     {
                                                         // Base Speed
                                                         NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.TLEGBaseSpeed);
-                                                        vm.NumericDialogType = E_NumericDialogType.TLEGDryGateBaseSpeed;
+                                                        vm.NumericDialogType = E_NumericDialogType.FlowDryGateLevelsTLEGBaseSpeed;
                                                         EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                                                         break;
                                                     }
@@ -189,25 +189,25 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.DriveSpeed:
+                    case E_ScreenInfoLeftButtons.ApplicationMeteredBaseSpeedBtn:
                         // Dry Metered DriveSpeed
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
                             NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseSpeed);
-                            vm.NumericDialogType = E_NumericDialogType.DryMeteredBaseSpeed;
+                            vm.NumericDialogType = E_NumericDialogType.FlowDryMeteredUserBaseSpeed;
                             EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.DriveMpl:
+                    case E_ScreenInfoLeftButtons.ApplicationMeteredEverySpeedBtn:
                         // Dry Metered DriveMpl
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
                             NumericDialogInputData vm = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserEverySpeed);
-                            vm.NumericDialogType = E_NumericDialogType.DryMeteredEverySpeed;
+                            vm.NumericDialogType = E_NumericDialogType.FlowDryMeteredUserEverySpeed;
                             EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm);
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.MeterateEnable:
+                    case E_ScreenInfoLeftButtons.ApplicationMeteredActiveBtn:
                         // Dry Metered Meterate Enable
                         if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
                         {
@@ -221,7 +221,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel, true);
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.TotalWeightReset:
+                    case E_ScreenInfoLeftButtons.VolumeWeightTotalBtn:
                         // Only Liquid, DryTargetedLH and DryMetered ask for a reset here. In any
                         // other mode, including LiquidDual and Radial, the tap is ignored. The
                         // reset itself runs later, keyed by MessageDialogType.
@@ -246,7 +246,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.TotalAreaReset:
+                    case E_ScreenInfoLeftButtons.AreaTotalBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -266,7 +266,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.TimerReset:
+                    case E_ScreenInfoLeftButtons.TimeTotalBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -286,7 +286,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.HopperManage:
+                    case E_ScreenInfoLeftButtons.HopperBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             // Liquid and LiquidDual share the liquid hopper values and the
@@ -315,17 +315,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.SwathWidth:
+                    case E_ScreenInfoLeftButtons.SwathWidthBtn:
                         ShowSwathWidth();
                         break;
-                    case E_ScreenInfoLeftButtons.QuickTrack:
+                    case E_ScreenInfoLeftButtons.QTrackXTotalSwathsBtn:
                         // This numeric dialog is built with the extra "" and false arguments,
                         // unlike the other numeric dialogs in this method.
                         NumericDialogInputData vm3 = new NumericDialogInputData(MainControlService.PatternSwathPatternModel.QuickTrackXSwaths, "", false);
-                        vm3.NumericDialogType = E_NumericDialogType.NumXSwathsSetup;
+                        vm3.NumericDialogType = E_NumericDialogType.PatternQuickTrackXTotalSwaths;
                         EventAggregator.GetEvent<ShowNumericDialog>().Publish(vm3);
                         break;
-                    case E_ScreenInfoLeftButtons.ApplicationHeight:
+                    case E_ScreenInfoLeftButtons.TargetApplicationHeightBtn:
                         // Every flow mode uses the same ApplicationHeight dialog type. Only the
                         // model the value comes from changes. Radial reads from the fire model.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -357,7 +357,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.ApplicationHeightTolerance:
+                    case E_ScreenInfoLeftButtons.TargetApplicationHeightToleranceBtn:
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
                         {
                             case E_FlowMode.Liquid:
@@ -387,7 +387,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.PatternPolyPattern:
+                    case E_ScreenInfoLeftButtons.PolyPatternBtn:
                         // The order of this list sets the order of the choices shown. FlexPattern
                         // is added last, and only when the advanced visibility flag allows it.
                         List<string> patternTypeList = new List<string>();
@@ -402,7 +402,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         patternTypeList.Add(E_PatternType.ABLine.ToName(false, true));
                         if (MainControlService.AdvancedVisibilityModel.FlexPattern == true)
                         {
-                            patternTypeList.Add(E_PatternType.FlexPattern.ToName(false, true));
+                            patternTypeList.Add(E_PatternType.Flex.ToName(false, true));
                         }
                         ObservableCollection<string> listSourceList = FlightDisplayGlobalMethods.ConvertToObservableCollection(patternTypeList, true);
                         // The current pattern name is passed as the selected value. It is found by
@@ -413,16 +413,16 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             TranslationSource.Instance["Dialog_Title_Pattern"], valueSource, listSourceList, -1, 3);
                         EventAggregator.GetEvent<ShowSelectionDialog>().Publish(vmd);
                         break;
-                    case E_ScreenInfoLeftButtons.OpenJob:
+                    case E_ScreenInfoLeftButtons.CurrentJobBtn:
                         OpenJob();
                         break;
-                    case E_ScreenInfoLeftButtons.OffsetPickProduct:
+                    case E_ScreenInfoLeftButtons.ApplicationOffsetLookupTableProductBtn:
                         PickOffsetProduct();
                         break;
-                    case E_ScreenInfoLeftButtons.GateOpening:
+                    case E_ScreenInfoLeftButtons.DryGateTargetLevelBtn:
                     // Both gate-opening buttons open the same dialog. The opening is given in
                     // thirty-seconds (LevelsOpeningThirtySeconds).
-                    case E_ScreenInfoLeftButtons.GateOpeningQuarter:
+                    case E_ScreenInfoLeftButtons.DryGateTargetLevelWithManualTrimBtn:
                         // Constant Opening
                         if ((MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryTargetedLH) &&
                             (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGateIsTL()))
@@ -465,7 +465,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             }
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.PrimaryReset:
+                    case E_ScreenInfoLeftButtons.TotalLoadCountBtn:
                         // Radial has its own load-count reset here, which the weight, area and
                         // timer resets do not offer.
                         switch (MainControlService.ApplicationFlowControlModel.FlowMode)
@@ -494,7 +494,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 break;
                         }
                         break;
-                    case E_ScreenInfoLeftButtons.Calculator:
+                    case E_ScreenInfoLeftButtons.CalculatorBtn:
                         ShowCalculator();
                         break;
                     case E_ScreenInfoLeftButtons.OffsetApply:

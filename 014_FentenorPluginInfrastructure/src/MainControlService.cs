@@ -2,15 +2,8 @@ using Fentenor.CloudAPIEngine;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
-using Fentenor.Model.Models;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Logging;
-using Fentenor.Plugin.Infrastructure.Utilities;
 using Fentenor.ShapefileReader;
-using Fentenor.ShapefileReader.Converion;
-using Fentenor.ShapefileReader.ObjectFactory;
-using Fentenor.SolutionApplication;
-using Fentenor.Util;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
 
@@ -28,7 +21,7 @@ namespace Fentenor.Plugin.Infrastructure . Services
         {
             if (ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
             {
-                if (ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.FalconFlow)
+                if (ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.FalconLiquid)
                 {
                     if (ApplicationFlowControlLiquidModel.FlowTypeLiquid == E_FlowType.SpotMap)
                     {
@@ -127,7 +120,7 @@ namespace Fentenor.Plugin.Infrastructure . Services
                         }
                     }
                 }
-                else if (ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TLElectricGate)
+                else if (ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.ElectricGate)
                 {
                     // Any pending calibration disarm wait is cleared whenever a target is set in
                     // this mode.

@@ -1,4 +1,3 @@
-using Fentenor.Log;
 
 namespace FenteNor.Repository
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Linq;
-using Fentenor.Log;
 using Fentenor.Enums;
 
 namespace FenteNor.Repository
@@ -160,7 +159,7 @@ namespace FenteNor.Repository
             UnitAircraftLog model = null;
             try
             {
-                model = DataContext.UnitAircraftLogs.Where(a => a.TransformState == E_DataTransformState.NotStarted).OrderBy(a => a.UploadedDate).Take(1).FirstOrDefault();
+                model = DataContext.UnitAircraftLogs.Where(a => a.TransformState == E_DataTransformState.None).OrderBy(a => a.UploadedDate).Take(1).FirstOrDefault();
             }
             catch (Exception ex)
             {

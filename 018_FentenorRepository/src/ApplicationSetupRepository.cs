@@ -1,5 +1,4 @@
 using Fentenor.Enums;
-using Fentenor.Log;
 using Fentenor.Model;
 using System.Data.Entity;
 

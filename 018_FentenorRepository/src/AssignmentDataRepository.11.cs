@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using System.Linq;
 using Fentenor.Model;
-using Fentenor.Util;
 using Fentenor.Enums;
 using EntityFramework.MemoryJoin;
 using System.Data.Entity;
@@ -125,7 +124,7 @@ namespace FenteNor.Repository
                 var companyId = Guid.Empty;
                 // The newest Sync-type unlock is preferred. Only when none exists does the newest
                 // unlock of any type apply, and Guid.Empty when there are none at all.
-                var companyUnlock = DataContext.CompanyUnlocks.Where(a => a.UnlockTypeId.Equals((int)Fentenor.Enums.E_CompanyUnlockType.Sync)).OrderByDescending(a => a.CreatedDate).FirstOrDefault();
+                var companyUnlock = DataContext.CompanyUnlocks.Where(a => a.UnlockTypeId.Equals((int)Fentenor.Enums.E_UnlockType.Cloud)).OrderByDescending(a => a.CreatedDate).FirstOrDefault();
                 if (companyUnlock != null)
                 {
                     companyId = companyUnlock.CompanyId;

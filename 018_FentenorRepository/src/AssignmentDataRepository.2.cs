@@ -80,7 +80,7 @@ namespace FenteNor.Repository
             {
                 // The fixed id is the preset job, always excluded here and loaded by
                 // LoadPresetAssignmentDataById.
-                result = DataContext.AssignmentDatas.Where(a => !a.Id.Equals(new Guid("da2e2377-a0c4-450e-96f7-bf57b240d7d0")) && a.ActiveState != ActiveState.Selected).ToList();
+                result = DataContext.AssignmentDatas.Where(a => !a.Id.Equals(new Guid("da2e2377-a0c4-450e-96f7-bf57b240d7d0")) && a.ActiveState != Fentenor.Enums.E_ActiveState.Selected).ToList();
             }
             catch (Exception ex)
             {
@@ -203,7 +203,7 @@ namespace FenteNor.Repository
             ExternalAircraft result = null;
             try
             {
-                var aircraft = DataContext.Aircrafts.Where(a => a.Id.Equals(aircraftId) && a.ActiveState == ActiveState.Selected).FirstOrDefault();
+                var aircraft = DataContext.Aircrafts.Where(a => a.Id.Equals(aircraftId) && a.ActiveState == Fentenor.Enums.E_ActiveState.Selected).FirstOrDefault();
                 if (aircraft != null)
                 {
                     // Only the first active log for this aircraft is used; the result stays null

@@ -365,10 +365,10 @@ namespace FenteNor.Repository
                     case E_LogSettingProfileType.DryFlowData:
                         json = LoadDryFlowData(logDataId).ToJson();
                         break;
-                    case E_LogSettingProfileType.GpsData:
+                    case E_LogSettingProfileType.GPSData:
                         json = LoadGPSData(logDataId).ToJson();
                         break;
-                    case E_LogSettingProfileType.GpsStatus:
+                    case E_LogSettingProfileType.GPSStatus:
                         json = LoadGPSStatusData(logDataId).ToJson();
                         break;
                     case E_LogSettingProfileType.MicronairData:

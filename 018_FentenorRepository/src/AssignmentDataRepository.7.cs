@@ -156,7 +156,7 @@ namespace FenteNor.Repository
                 if (dataToSave != null)
                 {
                     // set to the done state
-                    dataToSave.ActiveState = E_ActiveState.asComplete;
+                    dataToSave.ActiveState = E_ActiveState.CompleteJob;
                     this.Save(dataToSave);
 
                     // The parent job is marked complete only when a JobId is set. The return value

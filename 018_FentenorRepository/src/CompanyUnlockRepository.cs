@@ -596,7 +596,7 @@ namespace FenteNor.Repository
                         // assigned to the unit. Other types need no extra step.
                         if (unlock.UnlockTypeId.Equals((int)UnlockTypes.CloudUnlock))
                         {
-                            unlock.ActiveState = E_ActiveState.P; ; //Pending
+                            unlock.ActiveState = E_ActiveState.PendingActivation; ; //Pending
                             unlock.PIN = GeneratePin();
                             retVal = new UnitRepository().AssignCompanyToUnit(model.UnitId, model.CompanyId);
                         }
@@ -689,7 +689,7 @@ namespace FenteNor.Repository
                 if (unlock != null)
                 {
                     // This is a soft delete, so the row stays with state T.
-                    unlock.ActiveState = E_ActiveState.T; //Trash
+                    unlock.ActiveState = E_ActiveState.Deleted; //Trash
                     Save(unlock);
 
                     retVal = true;

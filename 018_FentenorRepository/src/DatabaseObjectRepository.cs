@@ -170,7 +170,7 @@ namespace FenteNor.Repository
 						{
 							dbData.DatabaseId = dbObject.Id;
 						}
-						dbData.DataSyncState = E_DataSyncState.Synced;
+						dbData.DataSyncState = E_DataSyncState.UploadCompleted;
 						dbData.DataUploadPriority = E_DataUploadPriority.DoNotUpload;
 
 						Save(dbData);

@@ -37,7 +37,7 @@ namespace FenteNor.Repository
                 // showType is compared to the ToName() text of E_JobShowType. An unknown value
                 // returns an empty list with jobCount 0. A null showType throws, which is logged,
                 // and the empty list is returned.
-                if (showType.Equals(E_JobShowType.LastRecord.ToName()))
+                if (showType.Equals(E_JobShowType.Show10.ToName()))
                 {
                     jobList = DataContext.Jobs
                         .Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == E_ActiveState.Active)
@@ -45,7 +45,7 @@ namespace FenteNor.Repository
                         .Take(10)
                         .ToList();
                 }
-                else if (showType.Equals(E_JobShowType.Last20Record.ToName()))
+                else if (showType.Equals(E_JobShowType.Show20.ToName()))
                 {
                     jobList = DataContext.Jobs
                         .Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == E_ActiveState.Active)
@@ -53,7 +53,7 @@ namespace FenteNor.Repository
                         .Take(20)
                         .ToList();
                 }
-                else if (showType.Equals(E_JobShowType.Last50Record.ToName()))
+                else if (showType.Equals(E_JobShowType.Show50.ToName()))
                 {
                     jobList = DataContext.Jobs
                         .Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == E_ActiveState.Active)
@@ -61,7 +61,7 @@ namespace FenteNor.Repository
                         .Take(50)
                         .ToList();
                 }
-                else if (showType.Equals(E_JobShowType.Last100Record.ToName()))
+                else if (showType.Equals(E_JobShowType.Show100.ToName()))
                 {
                     jobList = DataContext.Jobs
                         .Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == E_ActiveState.Active)
@@ -69,7 +69,7 @@ namespace FenteNor.Repository
                         .Take(100)
                         .ToList();
                 }
-                else if (showType.Equals(E_JobShowType.All.ToName()))
+                else if (showType.Equals(E_JobShowType.ShowAll.ToName()))
                 {
                     jobList = DataContext.Jobs
                         .Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == E_ActiveState.Active)

@@ -186,7 +186,7 @@ namespace Fentenor.Repository
                             .Where(a => a.IsCombinedExport.Equals(combineExport) && a.TransformState == E_TransformState.Queued).OrderBy(a => a.CreatedDate).FirstOrDefault();
                 if (result != null)
                 {
-                    result.TransformState = E_TransformState.Processing;
+                    result.TransformState = E_TransformState.Transforming;
                     // Through this call WarningMessage is also cleared, because the state is no
                     // longer Error.
                     UpdateLogDataTransformQueueState(result, caller);
@@ -533,14 +533,14 @@ namespace Fentenor.Repository
                     {
                         dbData.ModifiedDate = DateTime.Now;
                         dbData.LastSyncDate = logData.LastSyncDate;
-                        if (dbData.TransformState == E_TransformState.Complete)
+                        if (dbData.TransformState == E_TransformState.Completed)
                         {
                             dbData.TransformState = E_TransformState.Pending;
                         }
 
                         dbCombinedData.ModifiedDate = DateTime.Now;
                         dbCombinedData.LastSyncDate = logData.LastSyncDate;
-                        if (dbCombinedData.TransformState == E_TransformState.Complete)
+                        if (dbCombinedData.TransformState == E_TransformState.Completed)
                         {
                             dbCombinedData.TransformState = E_TransformState.Pending;
                         }
@@ -574,7 +574,7 @@ namespace Fentenor.Repository
                     dbData.TransformState = transformQueue.TransformState;
                     // A warning is kept only in the Error state, so any other state wipes an
                     // earlier message.
-                    dbData.WarningMessage = transformQueue.TransformState == E_TransformState.Error ? transformQueue.WarningMessage : string.Empty;
+                    dbData.WarningMessage = transformQueue.TransformState == E_TransformState.Warning ? transformQueue.WarningMessage : string.Empty;
                     dbData.ModifiedDate = DateTime.Now;
                     Save(dbData);
                 }

@@ -8,7 +8,6 @@ using System.Linq;
 
 namespace FenteNor.Repository {
     public partial class LogDataRepository : BaseLogDataRepository {
-        private const string CODE_FILE = "LogDataRepository";
 
         /// <summary>
         /// Returns the next unsynchronised batch of one log: at most recordCount GPS rows after

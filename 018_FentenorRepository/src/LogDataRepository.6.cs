@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Fentenor.Enums;
 using Fentenor.Model;
-using FenteNor.Repository.Common;
-using FenteNor.Repository.Common.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

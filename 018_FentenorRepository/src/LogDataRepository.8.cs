@@ -1,6 +1,5 @@
 using EntityFramework.MemoryJoin;
 using Fentenor.Model;
-using FenteNor.Interfaces.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using EntityFramework.MemoryJoin;
 using Fentenor.Enums;
-using FenteNor.Interfaces;
 using Fentenor.Model;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,7 @@ namespace FenteNor.Repository
     /// Every public method catches its own exceptions, writes them to the error log and returns a
     /// fallback value, so callers never see a database failure directly.
     /// </summary>
-    public class LogDataRepository : BaseLogDataRepository
+    public partial class LogDataRepository : BaseLogDataRepository
     {
         const String CODE_FILE = "LogDataRepository";
 
@@ -151,7 +150,7 @@ namespace FenteNor.Repository
                 // This takes the newest swathing profile at or before the index. With profiles at
                 // indexes 0, 40 and 90 and a dataIndex of 60, the one at 40 is returned. A profile
                 // at exactly 60 would also qualify.
-                result = DataContext.LogSettingProfiles.Where(a => a.LogDataId.Equals(logDataId) && a.ProfileType == E_ProfileType.Swathing
+                result = DataContext.LogSettingProfiles.Where(a => a.LogDataId.Equals(logDataId) && a.ProfileType == E_LogSettingProfileType.Swathing
                                                                  && a.DataIndex <= dataIndex).OrderByDescending(b => b.DataIndex).FirstOrDefault();
             }
             catch (Exception ex)
@@ -168,7 +167,7 @@ namespace FenteNor.Repository
             {
                 // Same rule for application offsets: the highest DataIndex that does not exceed
                 // dataIndex.
-                result = DataContext.LogSettingProfiles.Where(a => a.LogDataId.Equals(logDataId) && a.ProfileType == E_ProfileType.ApplicationOffset &&
+                result = DataContext.LogSettingProfiles.Where(a => a.LogDataId.Equals(logDataId) && a.ProfileType == E_LogSettingProfileType.ApplicationOffset &&
                                                                  a.DataIndex <= dataIndex).OrderByDescending(b => b.DataIndex).FirstOrDefault();
             }
             catch (Exception ex)

@@ -82,27 +82,27 @@ namespace Fentenor.Repository
                             dataId = rabs.Id;
                             jsonData = rabs.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationDryGateSingle:
+                        case E_ProfileType.ApplicationDryGateSingleProfile:
                             ApplicationDryGateSingleProfileModel gatesSingle = new ApplicationDryGateSingleProfileModel();
                             dataId = gatesSingle.Id;
                             jsonData = gatesSingle.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationFlowControlDryGate:
+                        case E_ProfileType.ApplicationDryGate:
                             ApplicationFlowControlDryGateModel fcdg = new ApplicationFlowControlDryGateModel();
                             dataId = fcdg.Id;
                             jsonData = fcdg.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationFlowControlDryMetered:
+                        case E_ProfileType.ApplicationDryMetered:
                             ApplicationFlowControlDryMeteredModel afcdm = new ApplicationFlowControlDryMeteredModel();
                             dataId = afcdm.Id;
                             jsonData = afcdm.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationFlowControlLiquidDual:
+                        case E_ProfileType.ApplicationLiquidDual:
                             ApplicationFlowControlLiquidDualModel fcld = new ApplicationFlowControlLiquidDualModel();
                             dataId = fcld.Id;
                             jsonData = fcld.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationFlowControlLiquid:
+                        case E_ProfileType.ApplicationLiquid:
                             ApplicationFlowControlLiquidModel afclm = new ApplicationFlowControlLiquidModel();
                             dataId = afclm.Id;
                             jsonData = afclm.ToBinaryString();
@@ -112,7 +112,7 @@ namespace Fentenor.Repository
                             dataId = afcfm.Id;
                             jsonData = afcfm.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationSpectrometer:
+                        case E_ProfileType.ApplicationOffset:
                             ApplicationOffsetModel offsets = new ApplicationOffsetModel();
                             dataId = offsets.Id;
                             jsonData = offsets.ToBinaryString();
@@ -142,7 +142,7 @@ namespace Fentenor.Repository
                             dataId = degatesm.Id;
                             jsonData = degatesm.ToBinaryString();
                             break;
-                        case E_ProfileType.DevicesFlowControlSetup:
+                        case E_ProfileType.ApplicationFlowControl:
                             ApplicationFlowControlModel afcsm = new ApplicationFlowControlModel();
                             dataId = afcsm.Id;
                             jsonData = afcsm.ToBinaryString();
@@ -167,7 +167,7 @@ namespace Fentenor.Repository
                             dataId = asm.Id;
                             jsonData = asm.ToBinaryString();
                             break;
-                        case E_ProfileType.AgLaser:
+                        case E_ProfileType.DevicesAgLaser:
                             AgLaserModel al = new AgLaserModel();
                             dataId = al.Id;
                             jsonData = al.ToBinaryString();
@@ -192,12 +192,12 @@ namespace Fentenor.Repository
                             dataId = dlis.Id;
                             jsonData = dlis.ToBinaryString();
                             break;
-                        case E_ProfileType.ApplicationBooms:
+                        case E_ProfileType.DevicesBooms:
                             DevicesBoomsModel dbm = new DevicesBoomsModel();
                             dataId = dbm.Id;
                             jsonData = dbm.ToBinaryString();
                             break;
-                        case E_ProfileType.COMPortDevices:
+                        case E_ProfileType.DevicesCOMPorts:
                             COMPortDevicesModel cdpdm = new COMPortDevicesModel();
                             dataId = cdpdm.Id;
                             jsonData = cdpdm.ToBinaryString();
@@ -217,7 +217,7 @@ namespace Fentenor.Repository
                             dataId = lcm.Id;
                             jsonData = lcm.ToBinaryString();
                             break;
-                        case E_ProfileType.DisplayedLanguage:
+                        case E_ProfileType.DisplayLanguage:
                             DisplayedLanguageModel dlm = new DisplayedLanguageModel();
                             dataId = dlm.Id;
                             jsonData = dlm.ToBinaryString();
@@ -227,7 +227,7 @@ namespace Fentenor.Repository
                             dataId = dusm.Id;
                             jsonData = dusm.ToBinaryString();
                             break;
-                        case E_ProfileType.HotKeys:
+                        case E_ProfileType.DisplayHotKeys:
                             HotKeysModel hktm = new HotKeysModel();
                             dataId = hktm.Id;
                             jsonData = hktm.ToBinaryString();
@@ -237,12 +237,12 @@ namespace Fentenor.Repository
                             dataId = scm.Id;
                             jsonData = scm.ToBinaryString();
                             break;
-                        case E_ProfileType.ScreenDisplays:
+                        case E_ProfileType.DisplayScreenDisplay:
                             ScreenDisplaysModel sdm = new ScreenDisplaysModel();
                             dataId = sdm.Id;
                             jsonData = sdm.ToBinaryString();
                             break;
-                        case E_ProfileType.LightbarDisplays:
+                        case E_ProfileType.LightbarDisplay:
                             LightbarDisplaysModel ldm = new LightbarDisplaysModel();
                             dataId = ldm.Id;
                             jsonData = ldm.ToBinaryString();
@@ -277,7 +277,7 @@ namespace Fentenor.Repository
                             dataId = mo.Id;
                             jsonData = mo.ToBinaryString();
                             break;
-                        case E_ProfileType.AdvancedADSB:
+                        case E_ProfileType.MappingADSBControl:
                             MapppingADSBControlModel adsbm = new MapppingADSBControlModel();
                             dataId = adsbm.Id;
                             jsonData = adsbm.ToBinaryString();

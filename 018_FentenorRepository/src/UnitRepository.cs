@@ -268,7 +268,7 @@ namespace FenteNor.Repository
             {
                 Unit unit = DataContext.Units.Where(a => a.Id.Equals(unitId)).FirstOrDefault();
                 // Soft removal: the row stays in the table with its state set to Removed.
-                unit.ActiveState = E_ActiveState.Removed;
+                unit.ActiveState = E_ActiveState.Deleted;
                 Save(unit);
                 result = true;
             }

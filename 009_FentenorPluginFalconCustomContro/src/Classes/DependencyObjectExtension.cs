@@ -47,7 +47,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
         /// <summary>
         ///This method gets the first visual child with specified type
         /// </summary>
-        public static T FindVisualChild<T>(DependencyObject depObj) where T : DependencyObject
+        public static T FindVisualChild<T>(this DependencyObject depObj) where T : DependencyObject
         {
             // Depth-first: each child is tested before its subtree, so a match deep under an
             // earlier child wins over a later sibling. Returns null for a null start or when
@@ -103,7 +103,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
         /// Moves focus through buttonList as a ring. tabValue 0 steps forward, 1 steps back, and
         /// anything else leaves focusIndex and button untouched. An empty list changes nothing.
         /// </summary>
-        public static void SetFocusControl(List<Button> buttonList, int tabValue, ref int focusIndex, ref Button button)
+        public static void SetFocusControl(this List<Button> buttonList, int tabValue, ref int focusIndex, ref Button button)
         {
             if (buttonList.Count > 0)
             {

@@ -36,7 +36,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
                     return GlobalBrushes.Orange;
                 case E_ErrorState.Link_Error:
                     return GlobalBrushes.Red;
-                case E_ErrorState.No_Error:
+                case E_ErrorState.Off:
                 default:
                     return System.Windows.Media.Brushes.Transparent;
             }

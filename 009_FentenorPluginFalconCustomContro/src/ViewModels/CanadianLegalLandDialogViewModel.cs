@@ -7,7 +7,6 @@ using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure;
 using Fentenor.Plugin.Infrastructure.Base;
-using Fentenor.Plugin.Infrastructure.Base.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -338,12 +337,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             meridianDropdownList.Add(E_CLLD_Meridian.C_R.ToName());
             meridianDropdownList.Add(E_CLLD_Meridian.E.ToName());
             meridianDropdownList.Add(E_CLLD_Meridian.NB.ToName());
-            meridianDropdownList.Add(E_CLLD_Meridian.O.ToName());
+            meridianDropdownList.Add(E_CLLD_Meridian.E2.ToName());
             // The preselected value is read from the shared description, so the picker opens on
             // the value already in use.
             string selectedValue = MainControlService.CurrentStatus.CanadianLegalLandDescription.Meridian.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.CLLD_Meridian, "Meridian", selectedValue, meridianDropdownList);
+            ShowSelectionDialog(E_SelectionDialogType.CanadianLegalLandMeridian, "Meridian", selectedValue, meridianDropdownList);
         }
         /// <summary>
         /// Ranges 1 to 34 are split over four tabs whose headers name the span each tab holds. If
@@ -402,7 +401,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             string selectedValue = MainControlService.CurrentStatus.CanadianLegalLandDescription.Range.ToName();
 
-            ShowSelectionTabDialog(E_SelectionTabDialogType.CLLD_Range, "Range", selectedValue, dropdownList, headerList);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.CanadianLegalLandRange, "Range", selectedValue, dropdownList, headerList);
         }
         /// <summary>
         /// Townships 1 to 127 are split over six tabs. The first holds 19 items and the last holds
@@ -557,7 +556,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             string selectedValue = MainControlService.CurrentStatus.CanadianLegalLandDescription.Township.ToName();
 
-            ShowSelectionTabDialog(E_SelectionTabDialogType.CLLD_Township, "Township", selectedValue, dropdownList, headerList);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.CanadianLegalLandTownship, "Township", selectedValue, dropdownList, headerList);
         }
         /// <summary>
         /// Sections 1 to 36 are split over four tabs. The headers and tab contents must stay in
@@ -617,7 +616,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             string selectedValue = MainControlService.CurrentStatus.CanadianLegalLandDescription.Section.ToName();
 
-            ShowSelectionTabDialog(E_SelectionTabDialogType.CLLD_Section, "Section", selectedValue, dropdownList, headerList);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.CanadianLegalLandSection, "Section", selectedValue, dropdownList, headerList);
         }
         /// <summary>
         /// The quarter choices are listed in a 3 by 3 compass layout, NW N NE / W C E / SW S SE.
@@ -639,7 +638,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             // The title names quarters, halves and centre because the list mixes all three kinds
             // of area.
-            ShowSelectionDialog(E_SelectionDialogType.CLLD_Quarter, "Quarter, Half, Center", selectedValue, quarterDropdownList);
+            ShowSelectionDialog(E_SelectionDialogType.CanadianLegalLandQuarter, "Quarter, Half, Center", selectedValue, quarterDropdownList);
         }
         /// <summary>
         /// Shows a tabbed pick list. itemList[i] holds the items shown under headerList[i], so both
@@ -664,7 +663,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 // On cancel the description is left unchanged and the display is not refreshed.
                 if (!instance.Cancel)
                 {
-                    if (dialogType == E_SelectionTabDialogType.CLLD_Section)
+                    if (dialogType == E_SelectionTabDialogType.CanadianLegalLandSection)
                     {
                         // The chosen text is turned back into an enum by name matching. Each
                         // change is followed by a refresh, which runs the coordinate lookup again
@@ -673,13 +672,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
                         UpdateDisplay();
                     }
-                    else if (dialogType == E_SelectionTabDialogType.CLLD_Township)
+                    else if (dialogType == E_SelectionTabDialogType.CanadianLegalLandTownship)
                     {
                         MainControlService.CurrentStatus.CanadianLegalLandDescription.Township = GetTownshipEnum(instance.SelectedData);
 
                         UpdateDisplay();
                     }
-                    else if (dialogType == E_SelectionTabDialogType.CLLD_Range)
+                    else if (dialogType == E_SelectionTabDialogType.CanadianLegalLandRange)
                     {
                         MainControlService.CurrentStatus.CanadianLegalLandDescription.Range = GetRangeEnum(instance.SelectedData);
 
@@ -723,13 +722,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 }
                 if (!instance.Cancel)
                 {
-                    if (inputType == E_SelectionDialogType.CLLD_Quarter)
+                    if (inputType == E_SelectionDialogType.CanadianLegalLandQuarter)
                     {
                         MainControlService.CurrentStatus.CanadianLegalLandDescription.Quarter = GetQuarterEnum(instance.SelectedData);
 
                         UpdateDisplay();
                     }
-                    else if (inputType == E_SelectionDialogType.CLLD_Meridian)
+                    else if (inputType == E_SelectionDialogType.CanadianLegalLandMeridian)
                     {
                         MainControlService.CurrentStatus.CanadianLegalLandDescription.Meridian = GetMeridianEnum(instance.SelectedData);
 
@@ -1615,7 +1614,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_CLLD_Meridian.O;
+                return E_CLLD_Meridian.E2;
             }
         }
         /// <summary>
@@ -1749,7 +1748,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 // The flight mode switch is requested with the push pin ferrying type, and push
                 // pins are flagged for reload so the destination is picked up.
-                MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.PushPin));
+                MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToPin));
                 MainControlService.ReloadPushPinsRequired = true;
 
                 bool found = false;
@@ -1780,7 +1779,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel);
                 }
             }
-            else if (MainControlService.CurrentStatus.NewWaypointState != E_NewWaypointState.CanadaLLD)
+            else if (MainControlService.CurrentStatus.NewWaypointState != E_NewWaypointState.CanadianEntry)
             {
                 // The name list is taken before any pin is added. The clash checks therefore
                 // compare only against pins that existed when OK was pressed, not against the pin

@@ -148,7 +148,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_BackgroundMap.GoogleMap;
+                return E_BackgroundMap.GoogleStandard;
             }
         }
 
@@ -201,17 +201,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         static E_ScreenDisplayMode GetDisplayModeEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_ScreenDisplayMode.NightMode.ToName()))
+            if (instance.SelectedData.Equals(E_ScreenDisplayMode.Dark.ToName()))
             {
-                return E_ScreenDisplayMode.NightMode;
+                return E_ScreenDisplayMode.Dark;
             }
-            else if (instance.SelectedData.Equals(E_ScreenDisplayMode.AutomaticMode.ToName()))
+            else if (instance.SelectedData.Equals(E_ScreenDisplayMode.Auto.ToName()))
             {
-                return E_ScreenDisplayMode.AutomaticMode;
+                return E_ScreenDisplayMode.Auto;
             }
             else
             {
-                return E_ScreenDisplayMode.DayMode;
+                return E_ScreenDisplayMode.Normal;
             }
            
         }
@@ -282,13 +282,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         static E_AutoDispersalFlowingRelayOutputCircuitSetting GetAutoDispersalCircuitSetting(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_AutoDispersalFlowingRelayOutputCircuitSetting.Normally_Closed.ToName()))
+            if (instance.SelectedData.Equals(E_AutoDispersalFlowingRelayOutputCircuitSetting.OpenRelayCircuitToFlow.ToName()))
             {
-                return E_AutoDispersalFlowingRelayOutputCircuitSetting.Normally_Closed;
+                return E_AutoDispersalFlowingRelayOutputCircuitSetting.OpenRelayCircuitToFlow;
             }
             else
             {
-                return E_AutoDispersalFlowingRelayOutputCircuitSetting.Normally_Open;
+                return E_AutoDispersalFlowingRelayOutputCircuitSetting.CloseRelayCircuitToFlow;
             }
             
         }
@@ -318,13 +318,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         static E_BoomValveCutsOff GetBoomControlCutOffDirectionEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_BoomValveCutsOff.CounterClockwise.ToName()))
+            if (instance.SelectedData.Equals(E_BoomValveCutsOff.Leftward.ToName()))
             {
-                return E_BoomValveCutsOff.CounterClockwise;
+                return E_BoomValveCutsOff.Leftward;
             }
             else
             {
-                return E_BoomValveCutsOff.Clockwise;
+                return E_BoomValveCutsOff.Rightward;
             }
             
         }
@@ -336,15 +336,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         int GetBoomValveCount(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_BoomValveCount.OneValve.ToName()))
+            if (instance.SelectedData.Equals(E_BoomValveCount.Valves_1.ToName()))
             {
                 return 1;
             }
-            else if (instance.SelectedData.Equals(E_BoomValveCount.TwoValves.ToName()))
+            else if (instance.SelectedData.Equals(E_BoomValveCount.Valves_2.ToName()))
             {
                 return 2;
             }
-            else if (instance.SelectedData.Equals(E_BoomValveCount.ThreeValves.ToName()))
+            else if (instance.SelectedData.Equals(E_BoomValveCount.Valves_3.ToName()))
             {
                 return 3;
             }
@@ -453,11 +453,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         static E_UnitSystem GetDisplayUnitsLiquidRateEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.LiquidRate, E_UnitSystem.Metric)))
+            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.LiquidApplicationRate, E_UnitSystem.Metric)))
             {
                 return E_UnitSystem.Metric;
             }
-            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.LiquidRate, E_UnitSystem.UKImperial)))
+            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.LiquidApplicationRate, E_UnitSystem.UKImperial)))
             {
                 return E_UnitSystem.UKImperial;
             }
@@ -470,7 +470,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         static E_UnitSystem GetDisplayUnitsLengthEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.Length, E_UnitSystem.Metric)))
+            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.LengthLong, E_UnitSystem.Metric)))
             {
                 return E_UnitSystem.Metric;
             }
@@ -502,7 +502,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         static E_UnitSystem GetDisplayUnitsDryDensityEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.SolidDensity, E_UnitSystem.Metric)))
+            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.DryDensity, E_UnitSystem.Metric)))
             {
                 return E_UnitSystem.Metric;
             }
@@ -515,7 +515,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         static E_UnitSystem GetDisplayUnitsDryRateEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.SolidRate, E_UnitSystem.Metric)))
+            if (instance.SelectedData.Equals(DisplayUnitSystemModel.GetDisplayUnitSystemDescription(E_ValueUnitTypes.DryApplicationRate, E_UnitSystem.Metric)))
             {
                 return E_UnitSystem.Metric;
             }

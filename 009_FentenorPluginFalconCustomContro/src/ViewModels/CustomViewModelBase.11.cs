@@ -102,7 +102,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_FlowType.ADM;
             }
-            return E_FlowType.NONE;
+            return E_FlowType.None;
         }
 
 
@@ -132,7 +132,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_FlowMode.FC_FIRE;
             }
-            return E_FlowMode.FC_NONE;
+            return E_FlowMode.None;
         }
 
         /// <summary>
@@ -173,31 +173,31 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_SerialBaudRates GetSerialBaudRates(string instance)
         {
-            if (instance.Equals((E_SerialBaudRates.B115200).ToName()))
+            if (instance.Equals((E_SerialBaudRates.BR115200).ToName()))
             {
-                return E_SerialBaudRates.B115200;
+                return E_SerialBaudRates.BR115200;
             }
             if (instance.Equals((E_SerialBaudRates.B28800).ToName()))
             {
                 return E_SerialBaudRates.B28800;
             }
-            if (instance.Equals((E_SerialBaudRates.B38400).ToName()))
+            if (instance.Equals((E_SerialBaudRates.BR38400).ToName()))
             {
-                return E_SerialBaudRates.B38400;
+                return E_SerialBaudRates.BR38400;
             }
-            if (instance.Equals((E_SerialBaudRates.B57600).ToName()))
+            if (instance.Equals((E_SerialBaudRates.BR57600).ToName()))
             {
-                return E_SerialBaudRates.B57600;
+                return E_SerialBaudRates.BR57600;
             }
             if (instance.Equals((E_SerialBaudRates.B14400).ToName()))
             {
                 return E_SerialBaudRates.B14400;
             }
-            if (instance.Equals((E_SerialBaudRates.B9600).ToName()))
+            if (instance.Equals((E_SerialBaudRates.BR9600).ToName()))
             {
-                return E_SerialBaudRates.B9600;
+                return E_SerialBaudRates.BR9600;
             }
-            return E_SerialBaudRates.B19200;
+            return E_SerialBaudRates.BR19200;
         }
 
         /// <summary>
@@ -238,11 +238,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_AntennaOrientation GetAntennaOrientationEnum(string instance)
         {
-            if (instance.Equals((E_AntennaOrientation.FORE_AFT).ToName()))
+            if (instance.Equals((E_AntennaOrientation.ForeAft).ToName()))
             {
-                return E_AntennaOrientation.FORE_AFT;
+                return E_AntennaOrientation.ForeAft;
             }
-            return E_AntennaOrientation.STARBOARD_PORT;
+            return E_AntennaOrientation.Lateral;
         }
 
         /// <summary>
@@ -255,11 +255,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ADPOrientation.HORIZONTAL;
             }
-            if (instance.Equals((E_ADPOrientation.VERTICAL).ToName()))
+            if (instance.Equals((E_ADPOrientation.Vertical).ToName()))
             {
-                return E_ADPOrientation.VERTICAL;
+                return E_ADPOrientation.Vertical;
             }
-            return E_ADPOrientation.UNKNOWN;
+            return E_ADPOrientation.None;
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_SBASSystem.WAAS;
             }
-            return E_SBASSystem.NONE;
+            return E_SBASSystem.Unknown;
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_Constellation GetGPSUpdateConstellationEnum(string instance)
         {
-            if (instance.Equals((E_Constellation.Gal).ToName()))
+            if (instance.Equals((E_Constellation.Galileo).ToName()))
             {
-                return E_Constellation.Gal;
+                return E_Constellation.Galileo;
             }
             if (instance.Equals((E_Constellation.GLONASS).ToName()))
             {

@@ -317,29 +317,29 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoTopDisplay.TEMPERATURE;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.HUMIDITY.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.AIMMSRelativeHumidity.ToName()))
             {
-                return E_ScreenInfoTopDisplay.HUMIDITY;
+                return E_ScreenInfoTopDisplay.AIMMSRelativeHumidity;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.ALTITUDE.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.GPSMSLAltitude.ToName()))
             {
-                return E_ScreenInfoTopDisplay.ALTITUDE;
+                return E_ScreenInfoTopDisplay.GPSMSLAltitude;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.HEIGHTABOVEGROUND.ToName()))
             {
                 return E_ScreenInfoTopDisplay.HEIGHTABOVEGROUND;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.HEADING.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.GPSHeading.ToName()))
             {
-                return E_ScreenInfoTopDisplay.HEADING;
+                return E_ScreenInfoTopDisplay.GPSHeading;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.CROSSTRACKERROR.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.CrossTrack.ToName()))
             {
-                return E_ScreenInfoTopDisplay.CROSSTRACKERROR;
+                return E_ScreenInfoTopDisplay.CrossTrack;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.SWATHNUMBER.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.SwathNumberAbsolute.ToName()))
             {
-                return E_ScreenInfoTopDisplay.SWATHNUMBER;
+                return E_ScreenInfoTopDisplay.SwathNumberAbsolute;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.DISTANCETONEXTSWATH.ToName()))
             {
@@ -349,9 +349,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoTopDisplay.DISTANCETOBOUNDARY;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.BOOMPRESSURE.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.LiquidPressurePrimaryBoom.ToName()))
             {
-                return E_ScreenInfoTopDisplay.BOOMPRESSURE;
+                return E_ScreenInfoTopDisplay.LiquidPressurePrimaryBoom;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.TANKLEVEL.ToName()))
             {
@@ -393,9 +393,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoTopDisplay.DISTANCEFLOWN;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.SWATHWIDTH.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.SwathWidth.ToName()))
             {
-                return E_ScreenInfoTopDisplay.SWATHWIDTH;
+                return E_ScreenInfoTopDisplay.SwathWidth;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.SWATHSCOMPLETED.ToName()))
             {
@@ -409,9 +409,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoTopDisplay.PATTERNTYPE;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.JOBNAME.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.CurrentJob.ToName()))
             {
-                return E_ScreenInfoTopDisplay.JOBNAME;
+                return E_ScreenInfoTopDisplay.CurrentJob;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.FIELDNAME.ToName()))
             {
@@ -433,9 +433,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoTopDisplay.RATEDEVIATION;
             }
-            if (selectedText.Equals(E_ScreenInfoTopDisplay.SATELLITECOUNT.ToName()))
+            if (selectedText.Equals(E_ScreenInfoTopDisplay.GPSSatelliteCount.ToName()))
             {
-                return E_ScreenInfoTopDisplay.SATELLITECOUNT;
+                return E_ScreenInfoTopDisplay.GPSSatelliteCount;
             }
             if (selectedText.Equals(E_ScreenInfoTopDisplay.DIFFERENTIALAGE.ToName()))
             {
@@ -445,7 +445,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             // Any text not matched above, including an empty string or a label whose stripped part
             // is misspelled, gives NONE rather than an error. Callers therefore cannot tell an
             // unknown label from a deliberate "none" choice.
-            return E_ScreenInfoTopDisplay.NONE;
+            return E_ScreenInfoTopDisplay.None;
             #endregion
         }
     }

@@ -9,7 +9,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
     /// Base view model for the custom controls. It holds the mapping from an information-panel
     /// label back to its E_ScreenInfoLeftButtons value.
     /// </summary>
-    public class CustomViewModelBase : ViewModelBase
+    public partial class CustomViewModelBase : ViewModelBase
     {
         /// <summary>
         /// Turns a panel label into its panel type. The label is parameter.ToString(), with any "
@@ -62,9 +62,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_COMPASS;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.NONE.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.None.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.NONE;
+                return E_ScreenInfoLeftButtons.None;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_ALTITUDE.ToName(false, true)))
             {
@@ -158,13 +158,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_CHEM_2;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_CROSSTRACKERROR.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.CrossTrack.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_CROSSTRACKERROR;
+                return E_ScreenInfoLeftButtons.CrossTrack;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_FLOW_RATE.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.FlowRateLiquid.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_FLOW_RATE;
+                return E_ScreenInfoLeftButtons.FlowRateLiquid;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_INCLINE.ToName(false, true)))
             {
@@ -202,21 +202,21 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_FUEL;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_GPS_STATUS.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.GPSStatus.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_GPS_STATUS;
+                return E_ScreenInfoLeftButtons.GPSStatus;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_GROUND_SPEED.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.GPSGroundSpeed.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_GROUND_SPEED;
+                return E_ScreenInfoLeftButtons.GPSGroundSpeed;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_HDOP.ToName(false, true)))
             {
                 return E_ScreenInfoLeftButtons.SCR_HDOP;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_HOPPER.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.HopperBtn.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_HOPPER;
+                return E_ScreenInfoLeftButtons.HopperBtn;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_HOPPER_RATE.ToName(false, true)))
             {
@@ -230,9 +230,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_INFO_ALT2;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_LOG.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.CurrentLog.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_LOG;
+                return E_ScreenInfoLeftButtons.CurrentLog;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_OPEN_TIME.ToName(false, true)))
             {
@@ -338,9 +338,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_ELAPSED_TIME;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_HEADING.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.GPSHeading.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_HEADING;
+                return E_ScreenInfoLeftButtons.GPSHeading;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_PDOP_SETTINGS.ToName(false, true)))
             {
@@ -366,9 +366,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_SPREADER_WIDTH;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_ALTITUDE_MSL.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.GPSMSLAltitude.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_ALTITUDE_MSL;
+                return E_ScreenInfoLeftButtons.GPSMSLAltitude;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_DISPERSION_MATERIAL.ToName(false, true)))
             {
@@ -454,13 +454,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_WIND_DIRECTION;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_HUMIDITY.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.AIMMSRelativeHumidity.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_HUMIDITY;
+                return E_ScreenInfoLeftButtons.AIMMSRelativeHumidity;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_AIR_TEMPERATURE.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.AIMMSOutsideAirTemperature.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_AIR_TEMPERATURE;
+                return E_ScreenInfoLeftButtons.AIMMSOutsideAirTemperature;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_TANK_LEVEL.ToName(false, true)))
             {
@@ -478,17 +478,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_ScreenInfoLeftButtons.SCR_PRESSURE_2;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_SWATH_NUMBER.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.SwathNumberAbsolute.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_SWATH_NUMBER;
+                return E_ScreenInfoLeftButtons.SwathNumberAbsolute;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_SWATH_WIDTH.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.SwathWidthBtn.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_SWATH_WIDTH;
+                return E_ScreenInfoLeftButtons.SwathWidthBtn;
             }
-            else if (param.Equals(E_ScreenInfoLeftButtons.SCR_SATELLITES.ToName(false, true)))
+            else if (param.Equals(E_ScreenInfoLeftButtons.GPSSatelliteCount.ToName(false, true)))
             {
-                return E_ScreenInfoLeftButtons.SCR_SATELLITES;
+                return E_ScreenInfoLeftButtons.GPSSatelliteCount;
             }
             else if (param.Equals(E_ScreenInfoLeftButtons.SCR_SIGNAL_QUALITY.ToName(false, true)))
             {

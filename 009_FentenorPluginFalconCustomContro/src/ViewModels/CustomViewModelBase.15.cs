@@ -2,8 +2,7 @@ using System;
 using Fentenor.Plugin.Infrastructure.Base;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure;
-using Fentenor.Resources;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Fentenor.Enums;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
@@ -12,7 +11,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
     /// Base view-model for the custom controls. It holds the reverse lookups from shown names to
     /// enum codes, which rely on ToName giving a distinct text for each code.
     /// </summary>
-    public class CustomViewModelBase : ViewModelBase
+    public partial class CustomViewModelBase : ViewModelBase
     {
 		/// <summary>
 		/// Turns the shown name of a point obstacle back into its E_PointObstacleType code by
@@ -220,17 +219,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 			{
 				return E_PointObstacleType.LandingField;
 			}
-			else if (parameter.ToString().Equals(E_PointObstacleType.PowerStation.ToName()))
+			else if (parameter.ToString().Equals(E_PointObstacleType.PowerPlant.ToName()))
 			{
-				return E_PointObstacleType.PowerStation;
+				return E_PointObstacleType.PowerPlant;
 			}
-			else if (parameter.ToString().Equals(E_PointObstacleType.Wire.ToName()))
+			else if (parameter.ToString().Equals(E_PointObstacleType.Catenary.ToName()))
 			{
-				return E_PointObstacleType.Wire;
+				return E_PointObstacleType.Catenary;
 			}
 			// Unknown is the result for any text that matches none of the names above, including
 			// an empty string.
-			return E_PointObstacleType.Unknown;
+			return E_PointObstacleType.None;
 		}
 
 		/// <summary>

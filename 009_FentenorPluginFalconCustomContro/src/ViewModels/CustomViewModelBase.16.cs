@@ -3,11 +3,7 @@ using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure.Base;
-using Fentenor.Resources.Languages;
 using Fentenor.Plugin.Falcon.CustomControls.Properties;
-using Fentenor.Plugin.Styling.AgPalette;
-using WindowsInput;
-using WindowsInput.Native;
 using System;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
@@ -66,7 +62,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             // NONE doubles as the "not found" result, so a caller cannot tell an unknown name
             // apart from an explicit NONE.
-            return E_EncoderEvent.NONE;
+            return E_EncoderEvent.None;
         }
 
         /// <summary>
@@ -516,6 +512,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             return E_Hotkeys.NONE;
         }
         
+        // DropdownSelectionTabsDialogShow belongs to another program: _falcon, SavedParameters, the
+        // themes and these DropdownSelectionTabsDialog members exist nowhere, so it is left out of the
+        // build (see README). The three Get…Enum mappers above are built.
+#if false
         /// <summary>
         /// This method is async void because it is fired from the UI and nothing awaits it. An
         /// exception thrown inside the callback is not returned to the caller.
@@ -730,6 +730,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 }
             };
         }
+#endif
         #endregion
     }
 }

@@ -2,15 +2,12 @@ using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Regions;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
-using Fentenor.Plugin.Infrastructure.Headless;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using System;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Plugin.Infrastructure.EventArg;
-using Fentenor.Plugin.Falcon.CustomControls.DAL;
 using System.Windows;
 using Fentenor.Plugin.Infrastructure.Base;
 using System.Windows.Media;
@@ -18,7 +15,6 @@ using System.Windows.Controls;
 using Brushes = System.Windows.Media.Brushes;
 using Color = System.Windows.Media.Color;
 using Object = System.Object;
-using Fentenor.Plugin.Falcon.CustomControls.ViewModels.PageViewModels;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 {
@@ -52,27 +48,27 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 // lack the new choice.
                 switch (dialogType)
                 {
-                    case E_SelectionTabDialogType.LeftScreenDisplaying:
+                    case E_SelectionTabDialogType.DisplayLeft:
                         // An index outside LeftDisplayButtonList throws here, after the dialog has
                         // already been hidden.
                         MainControlService.DisplayDisplaysModel.ActiveDisplay().LeftDisplayButtonList[number] = GetLeftScreenDisplayEnum(instance.SelectedData);
                         MainControlService.DisplayScreenDisplaysChange(MainControlService.DisplayDisplaysModel, true);
                         break;
-                    case E_SelectionTabDialogType.TopScreenDisplay:
+                    case E_SelectionTabDialogType.DisplayTop:
                         MainControlService.DisplayDisplaysModel.ActiveDisplay().TopDisplayList[number] = GetTopScreenDisplayEnum(instance.SelectedData);
                         MainControlService.DisplayScreenDisplaysChange(MainControlService.DisplayDisplaysModel, true);
                         break;
-                    case E_SelectionTabDialogType.HotKeyDisplay:
+                    case E_SelectionTabDialogType.HotKeySelection:
                         // The change applies only to the active page of the active paged set.
                         // Other pages keep their hot keys.
                         MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().ActiveHotKeyPage().HotKeys[number] = GetHotKeyEnum(instance.SelectedData);
                         MainControlService.DisplayHotKeysChange(MainControlService.DisplayHotKeysModel, true);
                         break;
-                    case E_SelectionTabDialogType.Lightbar:
+                    case E_SelectionTabDialogType.LightbarMatrixSelection:
                         MainControlService.LightbarDisplaysModel.ActiveDisplay().TextDisplayList[number] = GetLightbarMatrixDisplayEnum(instance.SelectedData);
                         MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel, true);
                         break;
-                    case E_SelectionTabDialogType.LightbarAB:
+                    case E_SelectionTabDialogType.LightbarAlternateMatrixSelection:
                         MainControlService.LightbarDisplaysModel.ActiveDisplay().AlternateTextForABList[number] = GetLightbarMatrixDisplayEnum(instance.SelectedData);
                         // The alternate text list may not keep SelectedFKeyText, so that choice is
                         // replaced by FKey8Text before saving.
@@ -84,7 +80,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         break;
                     // For a device input, the selected event is stored along with two actions, one
                     // for button down and one for button up.
-                    case E_SelectionTabDialogType.Device_Input:
+                    case E_SelectionTabDialogType.MomentaryInputSelection:
                         {
                             // Both actions start as None, so an event value with no case below
                             // leaves the button with no actions.
@@ -303,14 +299,14 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().COMIO1InputUp = incrementDirectionValue;
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().COMIO1InputDown = incrementDirectionText;
                                     break;
-                                case E_MomentaryInputButton.COMIO2Input:
+                                case E_MomentaryInputButton.COMInput1:
                                     // COMIO2Input is stored in the COMInput1 properties, not in
                                     // properties with a COMIO2 name.
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().COMInput1ButtonEvent = incButtonOutputSelection;
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().COMInput1Up = incrementDirectionValue;
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().COMInput1Down = incrementDirectionText;
                                     break;
-                                case E_MomentaryInputButton.FMInput:
+                                case E_MomentaryInputButton.FlowmeterInput:
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().FlowmeterButtonEvent = incButtonOutputSelection;
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().FlowmeterUp = incrementDirectionValue;
                                     MainControlService.DevicesInputModel.ActiveDevicesInput().FlowmeterDown = incrementDirectionText;

@@ -10,7 +10,6 @@ using Fentenor.Enums;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Languages;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
-using Fentenor.Plugin.Falcon.CustomControls.Dialogs;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
@@ -22,8 +21,9 @@ public partial class CustomViewModelBase : ViewModelBase
     /// optionalIndex carries an extra index some callers pass (encoder function, valve row, COM
     /// port). A cancelled answer changes state only for the job-load and new-waypoint dialogs.
     /// </summary>
-    public async void FinishSelectionData(SelectionDialogInputData instance)
+    public async void FinishSelectionData(DropdownSelectionDialogViewModel instance, DropdownSelectionDialog inputDialog, E_SelectionDialogType inputType, int optionalIndex)
     {
+      CustomViewModelBase mC = this;
       // The dialog is hidden before any handling, so a follow-up dialog opened below does not
       // stack on top of this one.
       if (inputDialog.IsVisible)
@@ -43,7 +43,7 @@ public partial class CustomViewModelBase : ViewModelBase
       {
         switch (inputType)
         {
-          case E_SelectionDialogType.OuterKnobControl:
+          case E_SelectionDialogType.DevicesEncoderFunction:
             {
               // The selected text is turned into an encoder event once. optionalIndex is then read
               // as an E_EncoderFunction to choose which knob or button gets it.
@@ -54,13 +54,13 @@ public partial class CustomViewModelBase : ViewModelBase
                 case E_EncoderFunction.OuterKnob:
                   mC.MainControlService.DevicesInputModel.ActiveDevicesInput().OuterKnob = oe;
                   break;
-                case E_EncoderFunction.OuterButtonPress:
+                case E_EncoderFunction.ButtonOuter:
                   mC.MainControlService.DevicesInputModel.ActiveDevicesInput().ButtonOuterKnob = oe;
                   break;
                 case E_EncoderFunction.InnerKnob:
                   mC.MainControlService.DevicesInputModel.ActiveDevicesInput().InnerKnob = oe;
                   break;
-                case E_EncoderFunction.InnerButtonPress:
+                case E_EncoderFunction.ButtonInner:
                   mC.MainControlService.DevicesInputModel.ActiveDevicesInput().ButtonInnerKnob = oe;
                   break;
                 case E_EncoderFunction.Button:
@@ -73,12 +73,12 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesInputChange(mC.MainControlService.DevicesInputModel, true);
               break;
             }
-          case E_SelectionDialogType.JobUsageTypeControl:
+          case E_SelectionDialogType.MainLoopJobStatusSelection:
             {
               mC.MainControlService.CurrentStatus.MainJobStatus = GetMainJobStatus(instance);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorPlane:
+          case E_SelectionDialogType.DisplayMyPlaneColor:
             {
               mC.MainControlService.DisplayControlModel.MyPlane = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               // The map paint flag is raised before the save, so the new colour is drawn without
@@ -87,90 +87,90 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorColor:
+          case E_SelectionDialogType.DisplayPaintColor:
             {
               mC.MainControlService.DisplayControlModel.PaintColor = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorPartner:
+          case E_SelectionDialogType.DisplayPartnerPlaneColor:
             {
               mC.MainControlService.DisplayControlModel.PartnerPlanes = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorGuidanceLines:
+          case E_SelectionDialogType.DisplayGuidanceLineColor:
             {
               mC.MainControlService.DisplayControlModel.GuidanceLine = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorADSB:
+          case E_SelectionDialogType.DisplayADSBPlaneColor:
             {
               mC.MainControlService.DisplayControlModel.ADSBPlanes = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorABLine:
+          case E_SelectionDialogType.DisplayABLineColor:
             {
               mC.MainControlService.DisplayControlModel.ABLine = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorCurrentSwath:
+          case E_SelectionDialogType.DisplayCurrentSwathLineColor:
             {
               mC.MainControlService.DisplayControlModel.CurrentSwathLine = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorPlannedLine:
+          case E_SelectionDialogType.DisplaySwathLinesColor:
             {
               mC.MainControlService.DisplayControlModel.SwathLines = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapColorObstacleLines:
+          case E_SelectionDialogType.DisplayObstacleLinesColor:
             {
               mC.MainControlService.DisplayControlModel.ObstacleLines = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapTextADSB:
+          case E_SelectionDialogType.DisplayADSBPlaneTextColor:
             {
               mC.MainControlService.DisplayControlModel.ADSBPlanesText = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapBoundaryInclude:
+          case E_SelectionDialogType.DisplayInclusionPolysColor:
             {
               mC.MainControlService.DisplayControlModel.InclusionPolys = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapBoundaryExclude:
+          case E_SelectionDialogType.DisplayExclusionPolysColor:
             {
               mC.MainControlService.DisplayControlModel.ExclusionPolys = GlobalBrushes.GetColorFromSelectionString(instance.SelectedData);
               mC.MainControlService.CurrentStatus.MovingMapPaintNeedsUpdate = true;
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapBackgroundMap:
+          case E_SelectionDialogType.BackgroundMap:
             {
               mC.MainControlService.DisplayControlModel.BackgroundMap = GetBackgroundMapEnum(instance);
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapAutoZoomOutMin:
+          case E_SelectionDialogType.AutoZoomMin:
             {
               // 18 is passed as the fallback zoom level for this call, and 12 for the zoom-in
               // limit below.
@@ -186,7 +186,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapAutoZoomInMax:
+          case E_SelectionDialogType.AutoZoomMax:
             {
               mC.MainControlService.DisplayControlModel.AutoZoomMax = GetZoomLevelEnumValue(instance.SelectedData, 12);
 
@@ -200,7 +200,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapDisplayAsDefaultFor:
+          case E_SelectionDialogType.DisplayDefaultFor:
             {
               var flightMode = GetMappingFlightModeEnum(instance);
 
@@ -223,25 +223,25 @@ public partial class CustomViewModelBase : ViewModelBase
               }
               break;
             }
-          case E_SelectionDialogType.MovingMapLanguage:
+          case E_SelectionDialogType.DisplayLanguage:
             {
               mC.MainControlService.DisplayLanguageModel.DisplayedLanguage = GetLanguageEnum(instance);
               mC.MainControlService.DisplayLanguageChange(mC.MainControlService.DisplayLanguageModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapDisplayMode:
+          case E_SelectionDialogType.DisplayMode:
             {
               mC.MainControlService.DisplayControlModel.DisplayMode = GetDisplayModeEnum(instance);
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapOrientation:
+          case E_SelectionDialogType.DisplayMotion:
             {
               mC.MainControlService.DisplayControlModel.ScreenMotion = GetDisplayMotionEnum(instance);
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
               break;
             }
-          case E_SelectionDialogType.MovingMapScreenOrientation:
+          case E_SelectionDialogType.DisplayOrientation:
             {
               mC.MainControlService.DisplayControlModel.ScreenOrientation = GetDisplayOrientationEnum(instance);
               mC.MainControlService.DisplayControlChange(mC.MainControlService.DisplayControlModel, true);
@@ -260,7 +260,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.EventAggregator.GetEvent<PromptForSoftwareRollToEvent>().Publish();
               break;
             }
-          case E_SelectionDialogType.MainFlowControlMode:
+          case E_SelectionDialogType.FlowControlMode:
             {
               var newMode = GetFlowControlModeEnum(instance);
 
@@ -270,7 +270,7 @@ public partial class CustomViewModelBase : ViewModelBase
               {
                 mC.MainControlService.CurrentStatus.MainJobStatus = E_MainJobStatus.JobStatus_Off;
 
-                if (newMode == E_FlowMode.FMDryGate)
+                if (newMode == E_FlowMode.DryGate)
                 {
                   // Entering dry gate mode clears every gate arm, cleanout and trigger flag, and
                   // resets the change comparers of the related inputs. This way a stale edge from
@@ -293,7 +293,7 @@ public partial class CustomViewModelBase : ViewModelBase
                 else
                 {
                   // Any other mode restarts the electric gate state machine at its initial delay.
-                  mC.MainControlService.CurrentStatus.TLElectricGateStatus.NonDryTLEGState = E_NonDryTLEGState.TLEGInitialDelay;
+                  mC.MainControlService.CurrentStatus.TLElectricGateStatus.NonDryTLEGState = E_NonDryTLEGState.Connecting;
                 }
               }
 
@@ -312,7 +312,7 @@ public partial class CustomViewModelBase : ViewModelBase
 
               break;
             }
-          case E_SelectionDialogType.MainFlowTypeLiquid:
+          case E_SelectionDialogType.FlowControlTypeLiquid:
             {
               mC.MainControlService.ApplicationFlowControlLiquidModel.FlowTypeLiquid = GetFlowTypeEnum(instance);
 
@@ -327,7 +327,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.ApplicationFlowControlLiquidChange(mC.MainControlService.ApplicationFlowControlLiquidModel, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowTypeDryGate:
+          case E_SelectionDialogType.FlowControlTypeDryGate:
             {
               mC.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate = GetFlowTypeEnum(instance);
 
@@ -341,7 +341,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.ApplicationFlowControlDryGateChange(mC.MainControlService.ApplicationFlowControlDryGateModel, false, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowTypeDryMetered:
+          case E_SelectionDialogType.FlowControlTypeDryMetered:
             {
               mC.MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered = GetFlowTypeEnum(instance);
 
@@ -353,37 +353,37 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.ApplicationFlowControlDryMeteredChange(mC.MainControlService.ApplicationFlowControlDryMeteredModel, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowControllerLiquid:
+          case E_SelectionDialogType.FlowControllerLiquid:
             {
               mC.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid = GetFlowControllerEnum(instance);
               mC.MainControlService.ApplicationFlowControlLiquidChange(mC.MainControlService.ApplicationFlowControlLiquidModel, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowControllerFire:
+          case E_SelectionDialogType.FlowControllerFire:
             {
               mC.MainControlService.ApplicationFlowControlFireModel.FlowControllerFire = GetFlowControllerEnum(instance);
               mC.MainControlService.ApplicationFlowControlFireChange(mC.MainControlService.ApplicationFlowControlFireModel, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowControllerDryGate:
+          case E_SelectionDialogType.FlowControllerDryGate:
             {
               mC.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate = GetFlowControllerEnum(instance);
               mC.MainControlService.ApplicationFlowControlDryGateChange(mC.MainControlService.ApplicationFlowControlDryGateModel, true, true);
               break;
             }
-          case E_SelectionDialogType.VRModeDryGate:
+          case E_SelectionDialogType.VRMode:
             {
               mC.MainControlService.ApplicationFlowControlDryGateModel.VRMode = GetVRModeEnum(instance);
               mC.MainControlService.ApplicationFlowControlDryGateChange(mC.MainControlService.ApplicationFlowControlDryGateModel, false, true);
               break;
             }
-          case E_SelectionDialogType.MainFlowControllerDryMetered:
+          case E_SelectionDialogType.FlowControllerDryMetered:
             {
               mC.MainControlService.ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered = GetFlowControllerEnum(instance);
               mC.MainControlService.ApplicationFlowControlDryMeteredChange(mC.MainControlService.ApplicationFlowControlDryMeteredModel, true);
               break;
             }
-          case E_SelectionDialogType.MainDryGateControl:
+          case E_SelectionDialogType.FlowControlDryGateControlMode:
             {
               mC.MainControlService.ApplicationFlowControlDryGateModel.DryGateControl = GetDryGateControlMode(instance);
               // Changing gate control mode clears the single-profile level-changed flag.
@@ -391,13 +391,13 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.ApplicationFlowControlDryGateChange(mC.MainControlService.ApplicationFlowControlDryGateModel, false, true);
               break;
             }
-          case E_SelectionDialogType.LiquidFilterTolerance:
+          case E_SelectionDialogType.LiquidAdvanceFilterTolerance:
             {
               mC.MainControlService.DevicesLiquidAdvancedModel.FilterTolerance = GetIFLiquidFilterToleranceEnum(instance);
               mC.MainControlService.DevicesLiquidAdvancedChange(mC.MainControlService.DevicesLiquidAdvancedModel, true);
               break;
             }
-          case E_SelectionDialogType.LiquidTrim:
+          case E_SelectionDialogType.LiquidAdvancedTrimSelection:
             {
               // A trim reset is needed only if the trim type really changes and a cumulative
               // target trim is in effect (non-zero).
@@ -420,7 +420,7 @@ public partial class CustomViewModelBase : ViewModelBase
 
                   // The last-sent model is marked as trim off, so the next comparison sees a
                   // change and sends it again.
-                  mC.MainControlService.LastDevicesLiquidAdvancedModel.TrimUpDownType = E_TrimUpDownType.TrimUpDownOff;
+                  mC.MainControlService.LastDevicesLiquidAdvancedModel.TrimUpDownType = E_TrimUpDownType.NotSet;
                 }
               }
 
@@ -428,7 +428,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesLiquidAdvancedChange(mC.MainControlService.DevicesLiquidAdvancedModel, true);
               break;
             }
-          case E_SelectionDialogType.DisplayHotKeysDefaultSetFor:
+          case E_SelectionDialogType.HotKeysDefaultFor:
             {
               var flightMode = GetMappingFlightModeEnum(instance);
 
@@ -447,17 +447,17 @@ public partial class CustomViewModelBase : ViewModelBase
               }
               break;
             }
-          case E_SelectionDialogType.DataExportMessageFormat:
+          case E_SelectionDialogType.ExportDataSelection:
             {
               mC.MainControlService.ExportDataChange(mC.FalconDataService.LoadDataForExportByName(instance.SelectedData));
               break;
             }
-          case E_SelectionDialogType.DataExportMessageLogName:
+          case E_SelectionDialogType.ExportLogDataSelection:
             {
               mC.MainControlService.ExportLogDataNameChange(instance.SelectedData);
               break;
             }
-          case E_SelectionDialogType.DataLoadJob:
+          case E_SelectionDialogType.JobLogSelection:
             {
               // A ferry to the end of the last swath is requested unless that ferry mode is
               // already active, so loading a job does not restart it.
@@ -471,19 +471,19 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.OfferToClearTrim = true;
               break;
             }
-          case E_SelectionDialogType.LightbarMainTextDataType:
+          case E_SelectionDialogType.LightbarSideDisplay:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().SideDisplayType = GetLightbarSideDisplayTypeEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainCenterTriggerEdge:
+          case E_SelectionDialogType.LightbarEdgeTriggerType:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().EdgeTrigger = GetLightbarEdgeTriggerEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainDisplayAsDefaultFor:
+          case E_SelectionDialogType.LightbarDefaultFor:
             {
               var flightMode = GetMappingFlightModeEnum(instance);
 
@@ -501,38 +501,38 @@ public partial class CustomViewModelBase : ViewModelBase
               }
               break;
             }
-          case E_SelectionDialogType.LightbarMainCenterXTrackBarType:
+          case E_SelectionDialogType.LightbarLEDBarStyleXTrack:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().XTrackBarStyle = GetLightbarLEDBarStyleEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainCenterAOIBarType:
+          case E_SelectionDialogType.LightbarLEDBarStyleAOI:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().AOIBarStyle = GetLightbarLEDBarStyleEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainCenterHeadingBarType:
+          case E_SelectionDialogType.LightbarLEDBarStyleBearing:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().HeadingBarStyle = GetLightbarLEDBarStyleEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainLeftRgt24HourType:
+          case E_SelectionDialogType.LightbarTimeFormat:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().TimeFormat = GetLightbarTimeFormatEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarMainLeftRgtFractionStyle:
+          case E_SelectionDialogType.LightbarFractionFormat:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().FractionFormat = GetLightbarFractionFormatEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
 
-          case E_SelectionDialogType.LightbarSetupSmileColorProfileType:
+          case E_SelectionDialogType.LightbarSmileColorProfile:
             {
               mC.MainControlService.LightbarSetupModel.SmileColorProfile = GetLightbarSmileColorProfileEnum(instance);
               // The smile colour profile lives on the setup model, but the displays model is the
@@ -540,37 +540,37 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.LightbarSetupADSBWarningColor:
+          case E_SelectionDialogType.LightbarWarningColor:
             {
               mC.MainControlService.LightbarSetupModel.ADSBWarningColor = GetLightbarColorEnum(instance);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, true, true);
               break;
             }
-          case E_SelectionDialogType.LightbarADSBZoopType:
+          case E_SelectionDialogType.LightbarADSBZoopPattern:
             {
               mC.MainControlService.MappingADSBControlModel.ZoopPattern = GetLightbarZoopADSBPattern(instance);
               mC.MainControlService.MappingADSBControlChange(mC.MainControlService.MappingADSBControlModel, true);
               break;
             }
-          case E_SelectionDialogType.DataExportLogFileNameFromat:
+          case E_SelectionDialogType.LogExportNameFormat:
             {
               mC.MainControlService.DataSetupModel.LogExportNameFormat = instance.SelectedData;
               mC.MainControlService.DataSetupModelChange(mC.MainControlService.DataSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsOverrideSetting:
+          case E_SelectionDialogType.DisplayUnitsOverridingSetting:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemOverridingSetting = GetDisplayUnitsOverridingSettingEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsArea:
+          case E_SelectionDialogType.DisplayUnitsArea:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemArea = GetDisplayUnitsAreaEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsDry:
+          case E_SelectionDialogType.DisplayUnitsDryRate:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemDryApplicationRate = GetDisplayUnitsDryRateEnum(instance);
               // One dry rate choice sets both application rate and flow rate units.
@@ -578,19 +578,19 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsWeight:
+          case E_SelectionDialogType.DisplayUnitsDryWeight:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemDryWeight = GetDisplayUnitsDryWeightEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsDensity:
+          case E_SelectionDialogType.DisplayUnitsDryDensity:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemDryDensity = GetDisplayUnitsDryDensityEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsDistance:
+          case E_SelectionDialogType.DisplayUnitsLength:
             {
               // One distance choice sets the long, medium and short length units together.
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemLengthLong = GetDisplayUnitsLengthEnum(instance);
@@ -599,7 +599,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsLiquid:
+          case E_SelectionDialogType.DisplayUnitsLiquidRate:
             {
               // One liquid rate choice sets both application rate and flow rate units.
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemLiquidApplicationRate = GetDisplayUnitsLiquidRateEnum(instance);
@@ -607,42 +607,42 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsVolume:
+          case E_SelectionDialogType.DisplayUnitsLiquidVolume:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemLiquidVolume = GetDisplayUnitsLiquidVolumeEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsSpeed:
+          case E_SelectionDialogType.DisplayUnitsSpeed:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemSpeed = GetDisplayUnitsSpeedEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsTemperature:
+          case E_SelectionDialogType.DisplayUnitsTemperature:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemTemperature = GetDisplayUnitsTemperatureEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.UnitsTorque:
+          case E_SelectionDialogType.DisplayUnitsTorque:
             {
               mC.MainControlService.DisplayUnitSystemModel.UnitSystemTorque = GetDisplayUnitsTorqueEnum(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.BoomControlType:
+          case E_SelectionDialogType.BoomControl:
             {
               mC.MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl = GetBoomControlEnum(instance);
               mC.MainControlService.DevicesBoomChange(mC.MainControlService.DevicesBoomsModel, true, false);
               break;
             }
-          case E_SelectionDialogType.ValvesPerBoomControlCount:
+          case E_SelectionDialogType.BoomValveCount:
             {
               mC.MainControlService.DevicesBoomUpdateCountAndChange(mC.MainControlService.DevicesBoomsModel, mC.GetBoomValveCount(instance), true);
               break;
             }
-          case E_SelectionDialogType.DevicesBoomValveDirection:
+          case E_SelectionDialogType.BoomValveMountingLocation:
             {
               // optionalIndex must be a valid row of the active boom's valve list, or indexing
               // throws.
@@ -650,25 +650,25 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesBoomChange(mC.MainControlService.DevicesBoomsModel, true, false);
               break;
             }
-          case E_SelectionDialogType.LiquidFlowControlHopperType:
+          case E_SelectionDialogType.DevicesLiquidAccessoriesHopperMeterType:
             {
               mC.MainControlService.DevicesLiquidAccessoriesModel.HopperType = GetHopperTypeEnum(instance);
               mC.MainControlService.DevicesLiquidAccessoriesChange(mC.MainControlService.DevicesLiquidAccessoriesModel, true);
               break;
             }
-          case E_SelectionDialogType.LiquidAccessoryBoomRelayOutput:
+          case E_SelectionDialogType.DevicesLiquidAccessoriesPrimaryBoomRelayNormalPosition:
             {
               mC.MainControlService.DevicesLiquidAccessoriesModel.PrimaryBoomRelayOutputCircuitSetting = GetAutoDispersalCircuitSetting(instance);
               mC.MainControlService.DevicesLiquidAccessoriesChange(mC.MainControlService.DevicesLiquidAccessoriesModel, true);
               break;
             }
-          case E_SelectionDialogType.LiquidAccessoryBergFlow:
+          case E_SelectionDialogType.DevicesLiquidAccessoriesFlowSwitchRequirements:
             {
               mC.MainControlService.DevicesLiquidAccessoriesModel.FlowSwitchInput = GetFlowSwitchInputEnum(instance);
               mC.MainControlService.DevicesLiquidAccessoriesChange(mC.MainControlService.DevicesLiquidAccessoriesModel, true);
               break;
             }
-          case E_SelectionDialogType.DeviceCOMPortUsage:
+          case E_SelectionDialogType.DevicesCOMPortSelection:
             {
               // optionalIndex is the COM port number here, for both port-usage dialogs.
               mC.MainControlService.SelectCOMPortForDevice(optionalIndex, GetCOMConsumerEnum(instance));
@@ -679,13 +679,13 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.SelectCOMPortForDevice(optionalIndex, GetCOMConsumerEnum(instance));
               break;
             }
-          case E_SelectionDialogType.FlyingPatternType:
+          case E_SelectionDialogType.PatternType:
             {
               mC.MainControlService.PatternSwathPatternModel.PatternType = GetPatternTypeEnum(instance);
               mC.MainControlService.PatternSwathPatternChange(mC.MainControlService.PatternSwathPatternModel, true);
               break;
             }
-          case E_SelectionDialogType.SwathingFlyingNextPattern:
+          case E_SelectionDialogType.PatternTypeWithFlex:
             {
               mC.MainControlService.PatternSwathPatternModel.PatternType = GetPatternTypeEnum(instance);
               mC.MainControlService.PatternSwathPatternChange(mC.MainControlService.PatternSwathPatternModel, true);
@@ -698,17 +698,17 @@ public partial class CustomViewModelBase : ViewModelBase
 
                 var itemSelection = mC.MainControlService.PatternSwathPatternModel.FlexSubPatternType.ToName(false, true);
 
-                mC.ShowSelectionDialog(E_SelectionDialogType.FlexSubPatternWaypoint, "Flex Sub-Pattern", itemSelection, subPatternItems, -1, 3, true, false);
+                mC.ShowSelectionDialog(E_SelectionDialogType.PatternTypeFlexSubPatternFromMovingMap, "Flex Sub-Pattern", itemSelection, subPatternItems, -1, 3, true, false);
               }
 
               break;
             }
-          case E_SelectionDialogType.SwathingFlyingNextPatternSelection:
+          case E_SelectionDialogType.PatternTypeReuseSwathing:
             {
               mC.MainControlService.ReuseSwathingAddPatternToJob(GetPatternTypeEnum(instance));
               break;
             }
-          case E_SelectionDialogType.ASPolyPatternType:
+          case E_SelectionDialogType.JobsPolyPatternType:
             {
               mC.MainControlService.JobsSetupModel.PolyPatternType = GetPatternTypeEnum(instance);
               mC.MainControlService.JobsSetupChange(mC.MainControlService.JobsSetupModel, true);
@@ -717,31 +717,31 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.polyPatternAnalysisResults.Reset();
               break;
             }
-          case E_SelectionDialogType.SwathingDirection:
+          case E_SelectionDialogType.PatternDirection:
             {
               mC.MainControlService.PatternSwathPatternModel.PatternDirection = GetPatternDirectionEnum(instance);
               mC.MainControlService.PatternSwathPatternChange(mC.MainControlService.PatternSwathPatternModel, true);
               break;
             }
-          case E_SelectionDialogType.SwathingBackToBackMulti:
+          case E_SelectionDialogType.PatternB2BRotation:
             {
               mC.MainControlService.PatternSwathPatternModel.BackToBackMultiRotation = GetPatternB2BRotationEnum(instance);
               mC.MainControlService.PatternSwathPatternChange(mC.MainControlService.PatternSwathPatternModel, true);
               break;
             }
-          case E_SelectionDialogType.AdvancedSettingsLogIntervalNotSpraying:
+          case E_SelectionDialogType.MappingLoggingIntervalNoSpray:
             {
               mC.MainControlService.MappingSetupModel.LoggingIntervalNoSpray.UserValue = Convert.ToDouble(instance.SelectedData);
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.AdvancedSettingsLogIntervalSpraying:
+          case E_SelectionDialogType.MappingLoggingIntervalSpray:
             {
               mC.MainControlService.MappingSetupModel.LoggingIntervalSpray.UserValue = Convert.ToDouble(instance.SelectedData);
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.AdvancedSettingsLogIntervalNotSprayingSelection:
+          case E_SelectionDialogType.MappingLoggingRateNoSpray:
             {
               var loggingRate = GetLoggingRatesEnum(instance.SelectedData);
               // The enum's underlying value holds hundredths. For example, an underlying value of
@@ -750,14 +750,14 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.AdvancedSettingsLogIntervalSprayingSelection:
+          case E_SelectionDialogType.MappingLoggingRateSpray:
             {
               var loggingRate = GetLoggingRatesEnum(instance.SelectedData);
               mC.MainControlService.MappingSetupModel.LoggingIntervalSpray.UserValue = (int) loggingRate / 100.0;
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.MainTrackingInputSource:
+          case E_SelectionDialogType.MappingTrackingSource:
             {
               mC.ConfigManagerService.TrackingInput = GetMappingTrackingSourceEnum(instance);
 
@@ -779,7 +779,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, false);
               break;
             }
-          case E_SelectionDialogType.MainMappingSetupFlightMode:
+          case E_SelectionDialogType.MappingFlightMode:
             {
               // Only a flight mode switch is requested; nothing is saved here. A mode not listed,
               // such as FMNone, does nothing.
@@ -815,7 +815,7 @@ public partial class CustomViewModelBase : ViewModelBase
                     mC.MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FlightMode.FMDemo));
                     break;
                   }
-                case E_FlightMode.FMFerrying:
+                case E_FlightMode.Ferrying:
                   {
                     // Ferrying keeps the ferry type already in effect instead of naming a mode.
                     mC.MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(mC.MainControlService.CurrentStatus.CurrentFerryingType));
@@ -825,13 +825,13 @@ public partial class CustomViewModelBase : ViewModelBase
 
               break;
             }
-          case E_SelectionDialogType.MainGuidanceSummarySelection:
+          case E_SelectionDialogType.MappingGuidanceFlightModeSummary:
             {
               mC.MainControlService.CurrentStatus.MappingGuidanceSummarySelection = GetMappingFlightModeEnum(instance);
               mC.MainControlService.MappingSetupChange(mC.MainControlService.MappingSetupModel, false);
               break;
             }
-          case E_SelectionDialogType.GeneralPinsPinType:
+          case E_SelectionDialogType.MappingPinType:
             {
               mC.MainControlService.MappingGeneralPinsModel.ActivePin().PinType = GetPinTypeEnum(instance);
               mC.MainControlService.MappingGeneralPinsChange(mC.MainControlService.MappingGeneralPinsModel, true);
@@ -845,10 +845,10 @@ public partial class CustomViewModelBase : ViewModelBase
               {
                 switch (mC.MainControlService.CurrentStatus.NewWaypointState)
                 {
-                  case E_NewWaypointState.State3SelectType:
+                  case E_NewWaypointState.Type:
                     {
                       mC.MainControlService.CurrentStatus.NewWaypointType = GetPinTypeEnum(instance);
-                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.State4EnterName;
+                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.Name;
                       // Existing pin names go to the name dialog, likely so it can check for
                       // repeats.
                       var itemList = new List<string>();
@@ -862,10 +862,10 @@ public partial class CustomViewModelBase : ViewModelBase
                       mC.ShowStringInputDialog(E_StringDialogType.WaypointNew, false, waypointName, -1);
                       break;
                     }
-                  case E_NewWaypointState.State6CanadianSelectType:
+                  case E_NewWaypointState.CanadianType:
                     {
                       mC.MainControlService.CurrentStatus.NewWaypointType = GetPinTypeEnum(instance);
-                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.State7CanadianEnterName;
+                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianName;
                       var itemList = new List<string>();
 
                       foreach (var pin in mC.MainControlService.MappingGeneralPinsModel.GeneralPinList)
@@ -892,18 +892,18 @@ public partial class CustomViewModelBase : ViewModelBase
                 // land entry. Any other state ends the wizard.
                 switch (mC.MainControlService.CurrentStatus.NewWaypointState)
                 {
-                  case E_NewWaypointState.State3SelectType:
+                  case E_NewWaypointState.Type:
                     {
-                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.State2EnterLongitude;
+                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.Longitude;
                       // The last flag tells the coordinate dialog whether the stored longitude is
                       // positive.
                       var currentInputData = new CoordinateDialogInputData(mC.MainControlService.CurrentStatus.NewWaypointLongitude, mC.MainControlService.DisplayUnitSystemModel.LatLonFormat, false, mC.MainControlService.CurrentStatus.NewWaypointLongitude.UserValue > 0, true);
                       mC.ShowCoordinateInputDialog(E_CoordinateDialogType.GeneralEditLonElseLat, currentInputData, -1);
                       break;
                     }
-                  case E_NewWaypointState.State6CanadianSelectType:
+                  case E_NewWaypointState.CanadianType:
                     {
-                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.State5EnterCanadianLegalInformation;
+                      mC.MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianEntry;
                       mC.ShowCanadianLegalLand(false, false);
                       break;
                     }
@@ -947,13 +947,13 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.SelectDeviceForCOMPort(E_PortUsers.Magnetometer, mC.GetPortEnum(instance));
               break;
             }
-          case E_SelectionDialogType.DrySystemInitialGateMode:
+          case E_SelectionDialogType.FlowControlUncontrolledGateType:
             {
               mC.MainControlService.DevicesInitialGateSetupModel.UnControlledGateType = mC.GetGateTypeEnum(instance);
               mC.MainControlService.DevicesInitialGateSetupChange(mC.MainControlService.DevicesInitialGateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DrySystemInitialTrueGateMode:
+          case E_SelectionDialogType.FlowControlGateType:
             {
               // The gate setting is sent as five bytes in this fixed order: encoder type, closed
               // position, reverse encoder, dry gate devices, gate type. Only the gate type byte
@@ -1005,7 +1005,7 @@ public partial class CustomViewModelBase : ViewModelBase
               }
               break;
             }
-          case E_SelectionDialogType.DrySystemInitialTrueGateClosedPosition:
+          case E_SelectionDialogType.FlowControlGateClosedPosition:
             {
               List<byte> bytes = new List<byte>();
               bytes.Add((byte) mC.MainControlService.CurrentStatus.IntelliFlowStatus.GateSettings.EncoderType);
@@ -1016,7 +1016,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateSetting.SetActionNeeded(bytes);
               break;
             }
-          case E_SelectionDialogType.DrySystemInitialTrueGateEncoderInversion:
+          case E_SelectionDialogType.FlowControlGateReverseEncoder:
             {
               List<byte> bytes = new List<byte>();
               bytes.Add((byte) mC.MainControlService.CurrentStatus.IntelliFlowStatus.GateSettings.EncoderType);
@@ -1027,7 +1027,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateSetting.SetActionNeeded(bytes);
               break;
             }
-          case E_SelectionDialogType.DrySystemGateMaxLevel:
+          case E_SelectionDialogType.FlowControlGateToAMaxThirtySecond:
             {
               // values is never filled or read in this case.
               List<uint> values = new List<uint>();
@@ -1040,74 +1040,74 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.ApplicationFlowControlDryGateChange(mC.MainControlService.ApplicationFlowControlDryGateModel, false, true);
               break;
             }
-          case E_SelectionDialogType.DrySystemGateAutoDispersalControl:
+          case E_SelectionDialogType.DevicesOutputAutoDispersalOutput:
             {
               mC.MainControlService.DevicesOutputModel.AutoDispersalFlowingCondition = mC.GetCircuitStateEnum(instance);
               mC.MainControlService.DevicesOutputChange(mC.MainControlService.DevicesOutputModel, true);
               break;
             }
-          case E_SelectionDialogType.DrySystemGateLockoffRelay:
+          case E_SelectionDialogType.DevicesOutputSmallRelayOutput:
             {
               mC.MainControlService.DevicesOutputModel.SmallRelayActuationCondition = mC.GetCircuitStateEnum(instance);
               mC.MainControlService.DevicesOutputChange(mC.MainControlService.DevicesOutputModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesOutputIOOut1Type:
+          case E_SelectionDialogType.DevicesOutputIOOutput1:
             {
               mC.MainControlService.DevicesOutputModel.IOOutput1ActuationCondition = mC.GetOutputLevelStateEnum(instance);
               mC.MainControlService.DevicesOutputChange(mC.MainControlService.DevicesOutputModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesOutputCOMOut1Type:
+          case E_SelectionDialogType.DevicesOutputCOMOutput1:
             {
               mC.MainControlService.DevicesOutputModel.COMOutput1ActuationCondition = mC.GetOutputLevelStateEnum(instance);
               mC.MainControlService.DevicesOutputChange(mC.MainControlService.DevicesOutputModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesOutputCOMIO1Type:
+          case E_SelectionDialogType.DevicesOutputCOMIO1Out:
             {
               mC.MainControlService.DevicesOutputModel.COMIO1OutActuationCondition = mC.GetOutputLevelStateEnum(instance);
               mC.MainControlService.DevicesOutputChange(mC.MainControlService.DevicesOutputModel, true);
               break;
             }
-          case E_SelectionDialogType.RGBCenterCenterStyle:
+          case E_SelectionDialogType.LightbarRGBCenterCenterStyle:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().RGBCenterCenterStyle = mC.GetCenterCenterStyleEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.RGBCenterDoubleSprayPattern:
+          case E_SelectionDialogType.LightbarDoubleSprayBlinkPattern:
             {
               mC.MainControlService.LightbarSetupModel.DoubleSprayPattern = mC.GetCenterDoubleSprayPatternEnum(instance);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, true, true);
               break;
             }
-          case E_SelectionDialogType.RGBLeftTopMode:
+          case E_SelectionDialogType.LightbarTopRGBMode:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().TopRGBMode = mC.GetRGBModeEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.RGBLeftBottomMode:
+          case E_SelectionDialogType.LightbarBottomRGBMode:
             {
               mC.MainControlService.LightbarDisplaysModel.ActiveDisplay().BottomRGBMode = mC.GetRGBModeEnum(instance);
               mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
               break;
             }
-          case E_SelectionDialogType.DryGateSingleProfileGateType:
+          case E_SelectionDialogType.GateSingleGateType:
             {
               mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateType = mC.GetGateTypeEnum(instance);
               // Any manual edit marks the product as user-set and stamps the profile's edit date,
               // so it is no longer seen as coming from its source.
-              mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.SourceUserSettings;
+              mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.Aircraft;
               mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
               mC.MainControlService.ApplicationDryGateSingleProfilesChange(mC.MainControlService.ApplicationDryGateSingleProfileModel, true);
               break;
             }
-          case E_SelectionDialogType.DryGateSingleProfileSpreader:
+          case E_SelectionDialogType.GateSingleSpreaderType:
             {
               mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Spreader = mC.GetSpreaderTypeEnum(instance);
-              mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.SourceUserSettings;
+              mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.Aircraft;
               mC.MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
               mC.MainControlService.ApplicationDryGateSingleProfilesChange(mC.MainControlService.ApplicationDryGateSingleProfileModel, true);
               break;
@@ -1119,42 +1119,42 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesSpreaderChange(mC.MainControlService.DevicesSpreaderModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMeterateSetupSize:
+          case E_SelectionDialogType.MeterateSize:
             {
               mC.MainControlService.DevicesMeterateSetupModel.MeterateSize = mC.GetMeterateSizeEnum(instance);
               mC.MainControlService.DevicesMeterateSetupChange(mC.MainControlService.DevicesMeterateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMeterateSetupArmatureRatio:
+          case E_SelectionDialogType.MeterateRatioSelection:
             {
               mC.MainControlService.DevicesMeterateSetupModel.MeterateRatioSelection = mC.GetMeterateRatioEnum(instance);
               mC.MainControlService.DevicesMeterateSetupChange(mC.MainControlService.DevicesMeterateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMeterateSetupArmatureRotorRPM:
+          case E_SelectionDialogType.MeterateChangeArmatureOrRotorRPM:
             {
               mC.MainControlService.DevicesMeterateSetupModel.MeterateChangeArmatureOrRotorRPM = mC.GetMeterateChangeArmatureOrRotorRPM(instance);
               mC.MainControlService.DevicesMeterateSetupChange(mC.MainControlService.DevicesMeterateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMeterateTank:
+          case E_SelectionDialogType.MeterateActiveState:
             {
               mC.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState = mC.GetMeterateActiveState(instance);
               mC.MainControlService.ApplicationFlowControlDryMeteredChange(mC.MainControlService.ApplicationFlowControlDryMeteredModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMeterateControl:
+          case E_SelectionDialogType.MeterateControl:
             {
               mC.MainControlService.ApplicationFlowControlDryMeteredModel.MeterateControl = mC.GetMeterateControl(instance);
               mC.MainControlService.ApplicationFlowControlDryMeteredChange(mC.MainControlService.ApplicationFlowControlDryMeteredModel, true);
               break;
             }
-          case E_SelectionDialogType.GenericWizardTypeSelection:
+          case E_SelectionDialogType.Wizard:
             {
               mC.MainControlService.WizardSelectionResponse(instance);
               break;
             }
-          case E_SelectionDialogType.PolygonPatternSelection:
+          case E_SelectionDialogType.PolygonPatternAnalysisPolySelection:
             {
               // Update current polygon
               var selectedPolygonIndex = 0;
@@ -1178,18 +1178,18 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.polyPatternAnalysisResults.Reset();
               break;
             }
-          case E_SelectionDialogType.PolySelectionUpdateCurrentPoly:
+          case E_SelectionDialogType.GoToPolyPolySelection:
             {
               mC.EventAggregator.GetEvent<PolySelectionSelectPolyEvent>().Publish(instance.SelectedData);
               break;
             }
-          case E_SelectionDialogType.ASSortBy:
+          case E_SelectionDialogType.JobsPolyPatternSortBy:
             {
               mC.MainControlService.JobsSetupModel.SortPolyPattern = mC.GetSortBy(instance);
               mC.MainControlService.JobsSetupChange(mC.MainControlService.JobsSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesInputFlightModes:
+          case E_SelectionDialogType.DevicesInputDefaultFor:
             {
               var flightMode = GetMappingFlightModeEnum(instance);
 
@@ -1209,25 +1209,25 @@ public partial class CustomViewModelBase : ViewModelBase
 
               break;
             }
-          case E_SelectionDialogType.DisplayUnitSystemLatLonFormat:
+          case E_SelectionDialogType.DisplayUnitsLatLonFormat:
             {
               mC.MainControlService.DisplayUnitSystemModel.LatLonFormat = mC.GetLatLonFormat(instance);
               mC.MainControlService.DisplayUnitSystemChange(mC.MainControlService.DisplayUnitSystemModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesFalconAdvancedCom3Jumper:
+          case E_SelectionDialogType.DevicesCOM3Type:
             {
               mC.MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper = mC.GetCOM3Type(instance);
               mC.MainControlService.DevicesFalconAdvancedChange(mC.MainControlService.DevicesFalconAdvancedModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesElectricGateSecuritySwitch:
+          case E_SelectionDialogType.DevicesElectricGateSecurity:
             {
               mC.MainControlService.DevicesElectricGateSetupModel.RequireSecuritySwitch = mC.GetSecuritySwitch(instance);
               mC.MainControlService.DevicesElectricGateSetupChange(mC.MainControlService.DevicesElectricGateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesElectricGateGateType:
+          case E_SelectionDialogType.DevicesElectricGateType:
             {
               mC.MainControlService.DevicesElectricGateSetupModel.GateType = mC.GetGateTypeEnum(instance);
               // Gate type and gear ratio both clear the resolution/size/max-levels/trim
@@ -1236,14 +1236,14 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesElectricGateSetupChange(mC.MainControlService.DevicesElectricGateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesElectricGateGateGearRatio:
+          case E_SelectionDialogType.DevicesElectricGate7_5GearRatio:
             {
               mC.MainControlService.DevicesElectricGateSetupModel.GateGearRatio_7_5 = mC.GetGateGearRatioEnum(instance);
               mC.MainControlService.CurrentStatus.TLElectricGateStatus.SetGateResSizeMaxLevelsTrimAckd = false;
               mC.MainControlService.DevicesElectricGateSetupChange(mC.MainControlService.DevicesElectricGateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesElectricGateGateLatchedPosition:
+          case E_SelectionDialogType.DevicesElectricGateGateClosedPosition:
             {
               mC.MainControlService.DevicesElectricGateSetupModel.GateClosedPosition = mC.GetGateClosedPositionEnum(instance);
               // A new closed position starts the soft latched positions profile.
@@ -1251,7 +1251,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesElectricGateSetupChange(mC.MainControlService.DevicesElectricGateSetupModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesElectricGateCleanoutTorqueLevel:
+          case E_SelectionDialogType.DevicesElectricGateGateDryCleanoutLevel:
             {
               mC.MainControlService.DevicesElectricGateSetupModel.DryCleanoutLevel_thirtysecond = (uint) FractionalConversionClass.ThirtySecondStringToValue(instance.SelectedData);
               mC.MainControlService.DevicesElectricGateSetupChange(mC.MainControlService.DevicesElectricGateSetupModel, true);
@@ -1279,31 +1279,31 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.Calculator.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.CalculatorConvertUnits:
+          case E_SelectionDialogType.CalculatorUnitConversionType:
             {
               mC.MainControlService.CurrentStatus.CalculatorUnitConversionType = mC.GetCalculatorConversionTypeEnum(instance);
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.Calculator.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.ApplicationSetupOffsetType:
+          case E_SelectionDialogType.ApplicationOffsetType:
             {
               mC.MainControlService.ApplicationOffsetModel.OffsetType = mC.GetApplicationOffsetType(instance);
               mC.MainControlService.ApplicationOffsetChange(mC.MainControlService.ApplicationOffsetModel, true);
               break;
             }
-          case E_SelectionDialogType.ApplicationSetupWindInputType:
+          case E_SelectionDialogType.WindInputSource:
             {
               mC.MainControlService.ApplicationOffsetModel.WindInputSource = mC.GetWindInputType(instance);
               mC.MainControlService.ApplicationOffsetChange(mC.MainControlService.ApplicationOffsetModel, true);
               break;
             }
-          case E_SelectionDialogType.MainDevicesAIMMSType:
+          case E_SelectionDialogType.AIMMSType:
             {
               mC.MainControlService.DevicesAIMMSModel.AIMMSType = mC.GetAIMMSType(instance);
               mC.MainControlService.DevicesAIMMSChange(mC.MainControlService.DevicesAIMMSModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesMicronairBaudRate:
+          case E_SelectionDialogType.MicronairBaudRate:
             {
               mC.MainControlService.DevicesMicronairModel.BaudRate = mC.GetSerialBaudRates(instance.SelectedData);
               mC.MainControlService.DevicesMicronairChange(mC.MainControlService.DevicesMicronairModel, true);
@@ -1312,26 +1312,26 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.DevicesCOMPortChange(mC.MainControlService.DevicesCOMPortModel, false, false);
               break;
             }
-          case E_SelectionDialogType.DevicesAIMMSBaudRate:
+          case E_SelectionDialogType.AIMMS2030BaudRate:
             {
               mC.MainControlService.DevicesAIMMSModel.BaudRate = mC.GetSerialBaudRates(instance.SelectedData);
               mC.MainControlService.DevicesAIMMSChange(mC.MainControlService.DevicesAIMMSModel, true);
               mC.MainControlService.DevicesCOMPortChange(mC.MainControlService.DevicesCOMPortModel, false, false);
               break;
             }
-          case E_SelectionDialogType.DevicesMicronairUpdateRate:
+          case E_SelectionDialogType.MicronairUpdateRate:
             {
               mC.MainControlService.DevicesMicronairModel.UpdateRate = mC.GetMicronairUpdateRate(instance.SelectedData);
               mC.MainControlService.DevicesMicronairChange(mC.MainControlService.DevicesMicronairModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesBoomsValveType:
+          case E_SelectionDialogType.MicronairAtomizerType:
             {
               mC.MainControlService.DevicesBoomsModel.ActiveBoom().MicronairAtomizerType = mC.GetMicronairAtomizerTypeEnum(instance.SelectedData);
               mC.MainControlService.DevicesBoomChange(mC.MainControlService.DevicesBoomsModel, true, false);
               break;
             }
-          case E_SelectionDialogType.MainDevicesAIMMSAntType:
+          case E_SelectionDialogType.CPSAnt_Orient:
             {
               // Antenna and probe orientation are stored only on the status being edited and the
               // view is refreshed. Nothing is saved here.
@@ -1339,77 +1339,77 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.MainDevicesAIMMSProbeType:
+          case E_SelectionDialogType.CPSProbe_Orient:
             {
               mC.MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Probe_Orient = mC.GetProbeOrientationEnum(instance.SelectedData);
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.MainDevicesIMUSectionType:
+          case E_SelectionDialogType.IMUEditSection:
             {
               mC.MainControlService.CurrentStatus.CurrentIMUEditView = mC.GetIMUSectionEnum(instance.SelectedData);
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.SetupSettingsAdvancedBrightnessMode:
+          case E_SelectionDialogType.SystemBrightnessMode:
             {
               mC.MainControlService.AdvancedSettingsModel.BrightnessMode = mC.GetBrightnessEnum(instance.SelectedData);
               mC.MainControlService.AdvancedSettingsChange(mC.MainControlService.AdvancedSettingsModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesLightbarDayColorScheme:
+          case E_SelectionDialogType.LightbarDayColorScheme:
             {
               mC.MainControlService.LightbarSetupModel.DayColorScheme = mC.GetLightbarColorSchemeEnum(instance.SelectedData);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, true, true);
               break;
             }
-          case E_SelectionDialogType.DevicesLightbarNightColorScheme:
+          case E_SelectionDialogType.LightbarNightColorScheme:
             {
               mC.MainControlService.LightbarSetupModel.NightColorScheme = mC.GetLightbarColorSchemeEnum(instance.SelectedData);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, true, true);
               break;
             }
-          case E_SelectionDialogType.MainAdvancedUbloxMoreComponents:
+          case E_SelectionDialogType.uPToProgram:
             {
               mC.MainControlService.CurrentStatus.SRecLoading.uPToProgram = mC.GetuPToProgramEnum(instance.SelectedData);
               mC.MainControlService.CurrentStatus.ViewsNeedsUpdate.AdvancedSettings.SetViewNeedsUpdate();
               break;
             }
-          case E_SelectionDialogType.UnitsVirtualLightbar:
+          case E_SelectionDialogType.LightbarVirtualMode:
             {
               mC.MainControlService.LightbarSetupModel.VirtualLightbar = mC.GetLightbarVirtualEnum(instance.SelectedData);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, false, true);
               break;
             }
-          case E_SelectionDialogType.UnitsVirtualLightbarText:
+          case E_SelectionDialogType.LightbarVirtualTextMode:
             {
               mC.MainControlService.LightbarSetupModel.VirtualLightbarText = mC.GetLightbarVirtualTextEnum(instance.SelectedData);
               mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, false, true);
               break;
             }
-          case E_SelectionDialogType.DevicesLiquidFalconFlowTurnMode:
+          case E_SelectionDialogType.FalconFlowTurnMode:
             {
               mC.MainControlService.DevicesLiquidControllerModel.FalconFlowTurnMode = mC.GetFalconFlowTurnModeEnum(instance.SelectedData);
               // The general config is marked as not yet sent so the turn mode goes to the
               // controller.
-              mC.MainControlService.CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.NotSameSent;
+              mC.MainControlService.CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.NotSent;
               mC.MainControlService.DevicesLiquidControllerChange(mC.MainControlService.DevicesLiquidControllerModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesLiquidFalconFlowDegrees:
+          case E_SelectionDialogType.FalconFlowDegrees:
             {
               // Stored as a bool: true only for the 90 degree valve.
-              mC.MainControlService.DevicesLiquidControllerModel.FalconFlowDegrees = mC.GetFalconFlowDegreesEnum(instance.SelectedData) == E_FalconFlowValveDegrees.Valve90_Degree;
+              mC.MainControlService.DevicesLiquidControllerModel.FalconFlowDegrees = mC.GetFalconFlowDegreesEnum(instance.SelectedData) == E_FalconFlowValveDegrees.FULL_DEGREES;
               mC.MainControlService.DevicesLiquidControllerChange(mC.MainControlService.DevicesLiquidControllerModel, true);
               break;
             }
-          case E_SelectionDialogType.DevicesLiquidFalconFlowUpDownTrim:
+          case E_SelectionDialogType.FalconFlowTrimSelection:
             {
               mC.MainControlService.DevicesLiquidControllerModel.FalconFlowTrimUpDownType = GetIFLiquidTrimFromEnum(instance);
               mC.MainControlService.DevicesLiquidControllerChange(mC.MainControlService.DevicesLiquidControllerModel, true);
               break;
             }
-          case E_SelectionDialogType.MainYSndTypeSelection:
+          case E_SelectionDialogType.GPSUpdateCommand:
             {
               mC.MainControlService.CurrentStatus.GIUStatus.UpdatingCommandType = mC.GetGPSUpdateCommandEnum(instance.SelectedData);
 
@@ -1417,23 +1417,22 @@ public partial class CustomViewModelBase : ViewModelBase
               // nothing.
               switch (mC.MainControlService.CurrentStatus.GIUStatus.UpdatingCommandType)
               {
-                case E_NovatelGeneralCommand.SBASCONTROL:
+                case E_NovatelGeneralCommand.SBASControl:
                   {
                     var itemSelection = new List<string>();
-                    itemSelection.Add(E_SBASSystem.AUTO.ToName(false, true));
+                    itemSelection.Add(E_SBASSystem.Auto.ToName(false, true));
                     itemSelection.Add(E_SBASSystem.WAAS.ToName(false, true));
                     itemSelection.Add(E_SBASSystem.EGNOS.ToName(false, true));
                     itemSelection.Add(E_SBASSystem.MSAS.ToName(false, true));
                     itemSelection.Add(E_SBASSystem.GAGAN.ToName(false, true));
                     itemSelection.Add(E_SBASSystem.QZSS.ToName(false, true));
 
-                    // This assigns the item list held by the class, not a local.
-                    itemList = ConvertToObservableCollection(itemSelection, true);
+                    var itemList = ConvertToObservableCollection(itemSelection, true);
 
-                    mC.ShowSelectionDialog(E_SelectionDialogType.MainYSndSBASTypeSelection, "SBAS System", "", itemList, -1, 3, true, false);
+                    mC.ShowSelectionDialog(E_SelectionDialogType.GPSUpdateSBASSystem, "SBAS System", "", itemList, -1, 3, true, false);
                     break;
                   }
-                case E_NovatelGeneralCommand.SATELEVMASK:
+                case E_NovatelGeneralCommand.Elevation:
                   {
                     var itemSelection = new List<string>();
                     itemSelection.Add(E_Constellation.GPS.ToName(false, true));
@@ -1445,12 +1444,12 @@ public partial class CustomViewModelBase : ViewModelBase
                     itemSelection.Add(E_Constellation.NAVIC.ToName(false, true));
                     itemSelection.Add(E_Constellation.All.ToName(false, true));
 
-                    itemList = ConvertToObservableCollection(itemSelection, true);
+                    var itemList = ConvertToObservableCollection(itemSelection, true);
 
-                    mC.ShowSelectionDialog(E_SelectionDialogType.MainYSndElevConstellationSelection, "Constellation to Set Elevation", "", itemList, -1, 3, true, false);
+                    mC.ShowSelectionDialog(E_SelectionDialogType.GPSUpdateElevationConstellation, "Constellation to Set Elevation", "", itemList, -1, 3, true, false);
                     break;
                   }
-                case E_NovatelGeneralCommand.TRACKSV:
+                case E_NovatelGeneralCommand.TrackSV:
                   {
                     var itemSelection = new List<string>();
                     itemSelection.Add(E_Constellation.GPS.ToName(false, true));
@@ -1461,21 +1460,21 @@ public partial class CustomViewModelBase : ViewModelBase
                     itemSelection.Add(E_Constellation.QZSS.ToName(false, true));
                     itemSelection.Add(E_Constellation.NAVIC.ToName(false, true));
 
-                    itemList = ConvertToObservableCollection(itemSelection, true);
+                    var itemList = ConvertToObservableCollection(itemSelection, true);
 
-                    mC.ShowSelectionDialog(E_SelectionDialogType.MainYSndTrackSVConstellationSelection, "Constellation to Set TrackSV", "", itemList, -1, 3, true, false);
+                    mC.ShowSelectionDialog(E_SelectionDialogType.GPSUpdateTrackSVConstellation, "Constellation to Set TrackSV", "", itemList, -1, 3, true, false);
                     break;
                   }
               }
               break;
             }
-          case E_SelectionDialogType.MainYSndSBASTypeSelection:
+          case E_SelectionDialogType.GPSUpdateSBASSystem:
             {
               mC.MainControlService.CurrentStatus.GIUStatus.UpdatingSBASSystemType = mC.GetGPSUpdateSBASSystemEnum(instance.SelectedData);
 
               // AUTO needs no PRN, so the full command is sent now. Other systems go on to a PRN
               // picker.
-              if (mC.MainControlService.CurrentStatus.GIUStatus.UpdatingSBASSystemType == E_SBASSystem.AUTO)
+              if (mC.MainControlService.CurrentStatus.GIUStatus.UpdatingSBASSystemType == E_SBASSystem.Auto)
               {
                 var autoCommand = "SBASCONTROL ENABLE AUTO";
                 // The command buffer is cleared and refilled one character at a time. Then the
@@ -1566,12 +1565,12 @@ public partial class CustomViewModelBase : ViewModelBase
 
                 itemList[2] = ConvertToObservableCollection(itemReturnList, true);
 
-                mC.ShowSelectionTabDialog(E_SelectionTabDialogType.GPSYSndSBASPRN, "SBAS PRN Selection", "", itemList, itemSelection);
+                mC.ShowSelectionTabDialog(E_SelectionTabDialogType.SBASPRNSelection, "SBAS PRN Selection", "", itemList, itemSelection);
               }
 
               break;
             }
-          case E_SelectionDialogType.MainYSndElevConstellationSelection:
+          case E_SelectionDialogType.GPSUpdateElevationConstellation:
             {
               mC.MainControlService.CurrentStatus.GIUStatus.UpdatingElevationConstellation = mC.GetGPSUpdateConstellationEnum(instance.SelectedData);
 
@@ -1640,11 +1639,11 @@ public partial class CustomViewModelBase : ViewModelBase
 
               // The entered angle comes back through the numeric dialog handler for
               // MainYSndElevationAngle.
-              mC.ShowNumericInputDialog(E_NumericDialogType.MainYSndElevationAngle, currentInputData, 0);
+              mC.ShowNumericInputDialog(E_NumericDialogType.GPSUpdateElevationAngle, currentInputData, 0);
 
               break;
             }
-          case E_SelectionDialogType.MainYSndTrackSVConstellationSelection:
+          case E_SelectionDialogType.GPSUpdateTrackSVConstellation:
             {
               mC.MainControlService.CurrentStatus.GIUStatus.UpdatingTrackSVConstellation = mC.GetGPSUpdateConstellationEnum(instance.SelectedData);
 
@@ -2045,7 +2044,7 @@ public partial class CustomViewModelBase : ViewModelBase
 
               break;
             }
-          case E_SelectionDialogType.MainYSndTrackSVMaskSelection:
+          case E_SelectionDialogType.GPSUpdateTrackSVCondition:
             {
               mC.MainControlService.CurrentStatus.GIUStatus.UpdatingTrackSVCondition = mC.GetGPSUpdateTrackSVConditionEnum(instance.SelectedData);
 
@@ -2060,12 +2059,12 @@ public partial class CustomViewModelBase : ViewModelBase
                     trackSVSetting = "NEVER";
                     break;
                   }
-                case E_TrackSVCondition.GOODHEALTH:
+                case E_TrackSVCondition.GoodHealth:
                   {
                     trackSVSetting = "GOODHEALTH";
                     break;
                   }
-                case E_TrackSVCondition.ANYHEALTH:
+                case E_TrackSVCondition.AnyHealth:
                   {
                     trackSVSetting = "ANYHEALTH";
                     break;
@@ -2088,7 +2087,7 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.CurrentStatus.DoActions.GIU_NovatelAction.SetActionNeeded();
               break;
             }
-          case E_SelectionDialogType.FlexSubPattern:
+          case E_SelectionDialogType.PatternTypeFlexSubPattern:
             {
               mC.MainControlService.CurrentStatus.Swathing.NextFlexPattern = GetPatternTypeEnum(instance);
 
@@ -2102,7 +2101,7 @@ public partial class CustomViewModelBase : ViewModelBase
                     var directionItems = ConvertToObservableCollection(new List<string>() { E_PatternDirection.Up.ToName(false, true), E_PatternDirection.Down.ToName(false, true) }, false);
                     // The direction picker starts at the field's current direction.
                     var itemSelection = mC.MainControlService.CurrentStatus.Swathing.FieldCurrentPatternDirection[0].ToName(false, true);
-                    mC.ShowSelectionDialog(E_SelectionDialogType.FlexSubPatternDirectionWaypoint, "New Flex Sub-Pattern Direction", itemSelection, directionItems, -1, 3, true, false);
+                    mC.ShowSelectionDialog(E_SelectionDialogType.FlexPatternDirection, "New Flex Sub-Pattern Direction", itemSelection, directionItems, -1, 3, true, false);
                     break;
                   }
                     
@@ -2117,20 +2116,20 @@ public partial class CustomViewModelBase : ViewModelBase
                     currentInputData.MinValue = mC.MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MinValue;
                     currentInputData.MaxValue = mC.MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue;
 
-                    mC.ShowNumericInputDialog(E_NumericDialogType.FlexQTXSubPatternNumberOfSwathsWaypoint, currentInputData, -1);
+                    mC.ShowNumericInputDialog(E_NumericDialogType.FlexPatternQuickTrackXTotalSwaths, currentInputData, -1);
                     break;
                   }
               }
 
               break;
             }
-          case E_SelectionDialogType.FlexSubPatternWaypoint:
+          case E_SelectionDialogType.PatternTypeFlexSubPatternFromMovingMap:
             {
               mC.MainControlService.PatternSwathPatternModel.FlexSubPatternType = GetPatternTypeEnum(instance);
               mC.MainControlService.PatternSwathPatternChange(mC.MainControlService.PatternSwathPatternModel, true);
               break;
             }
-          case E_SelectionDialogType.FlexSubPatternDirectionWaypoint:
+          case E_SelectionDialogType.FlexPatternDirection:
             {
               mC.MainControlService.CurrentStatus.Swathing.NextFlexPatternDirection = GetPatternDirectionEnum(instance);
 
@@ -2382,22 +2381,22 @@ public partial class CustomViewModelBase : ViewModelBase
                     {
                       if ((mC.MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] % 2) == 1)
                       {
-                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Odd;
+                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Odds;
                       }
                       else
                       {
-                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Even;
+                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Evens;
                       }
                     }
                     else
                     {
                       if ((mC.MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] % 2) == 0)
                       {
-                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Even;
+                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Evens;
                       }
                       else
                       {
-                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Odd;
+                        mC.MainControlService.CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Odds;
                       }
                     }
 
@@ -2563,7 +2562,7 @@ public partial class CustomViewModelBase : ViewModelBase
       {
         switch (inputType)
         {
-          case E_SelectionDialogType.DataLoadJob:
+          case E_SelectionDialogType.JobLogSelection:
             {
               // Cancelling a job load turns a paused job off, so it is not left paused with no job
               // chosen.

@@ -194,7 +194,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         // The name dialog only completes a waypoint after coordinates have been
                         // entered in either the standard or the statute flow; in any other state
                         // it just resets the wizard to Idle.
-                        if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.InputComplete || MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.StatuteComplete)
+                        if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.Name || MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.StatuteComplete)
                         {
                             if (!instance.Cancel)
                             {
@@ -224,9 +224,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                     // reached this point: standard input goes to TypeSelection,
                                     // statute to MetricTypeSelection, so the wizard resumes in the
                                     // same units.
-                                    if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.InputComplete)
+                                    if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.Name)
                                     {
-                                        MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.TypeSelection;
+                                        MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.Type;
                                     }
                                     else
                                     {
@@ -373,7 +373,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     case E_StringDialogType.NewJobKeepGrownAreaReUseRatesNewSwathingName:
                         if (!instance.Cancel)
                         {
-                            CreateReUseSwathingNewJob(instance.InputData);
+                            CreateReUseSwathingNewJob(instance.InputData, true);
                         }
                         break;
                     case E_StringDialogType.PostAction:
@@ -479,7 +479,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     default:
                         break;
                 }
-                }, E_FlightMode.Disabled);
+                });
 
             inputDialog.DataContext = viewModel;
             try 

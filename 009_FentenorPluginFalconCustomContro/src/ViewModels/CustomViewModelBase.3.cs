@@ -46,12 +46,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// Marking the source as the app profile and stamping the edit date
 								// happen before the change is pushed, so the saved profile carries
 								// both.
-								MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.AppProfile;
+								MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.Aircraft;
 								MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 								MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel, true);
 								break;
 
-							case E_SelectionTabDialogType.WaypointsSelect:
+							case E_SelectionTabDialogType.GotoWaypoint:
 								// The default waypoint entry is matched against the translated
 								// text, so it follows the current language. The Canadian legal
 								// land entries below are compared with fixed English text.
@@ -72,7 +72,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								}
 								else if (string.Compare("New Canadian Legal Land WP", instance.SelectedData) == 0)
 								{
-									MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianLegalLandMetric;
+									MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianEntry;
 									// The state is set before the dialog opens, because
 									// ShowCanadianLegalLand only goes on to the point type
 									// selection when the state is still CanadianLegalLandMetric.
@@ -103,7 +103,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 											// The loop does not stop at the first match. If the
 											// list holds duplicates, every match repeats this work
 											// and the last one stays current.
-											MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.CANLandDescription));
+											MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToLatLon));
 
 											MainControlService.ReloadPushPinsRequired = true;
 										}
@@ -141,7 +141,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								}
 								break;
 
-							case E_SelectionTabDialogType.IntelliFlowObstacle:
+							case E_SelectionTabDialogType.FalconPointObstacleType:
 								// The index of the selected obstacle comes from status and is not
 								// checked against the list size here.
 								MainControlService.MappingObstaclesModel.FalconObstacleList[MainControlService.CurrentStatus.SelectedFalconPointObstacle].PointObstacleType = GetPointObstacleType(instance.SelectedData);
@@ -184,7 +184,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
 								string titleStr = "";
 
-								if (MainControlService.CurrentStatus.GIUStatus.UpdatingTrackSVPRN == E_NovatelPRN.AllPRN)
+								if (MainControlService.CurrentStatus.GIUStatus.UpdatingTrackSVPRN == E_NovatelPRN.Any)
                                 {
 									// All
 									titleStr = string.Format("All PRN for {0} Set Condition", MainControlService.CurrentStatus.GIUStatus.UpdatingTrackSVConstellation.ToName());
@@ -295,11 +295,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 					catch { }
                     
 
-					if (!instance.Cancel && MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.CanadianLegalLandMetric)
+					if (!instance.Cancel && MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.CanadianEntry)
                     {
 						// The state moves on a step, so that closing this dialog again cannot
 						// reopen the point type selection.
-						MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianLegalLandMetricType;
+						MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.CanadianType;
 
 						var itemList = ConvertToObservableCollection(new List<string>()
 						{
@@ -411,18 +411,14 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// This overload only shows the dialog. It applies nothing when the dialog closes and does
-        /// not use dialogType or number.
+        /// This overload hands the closed dialog to HandleDialogSubmission, which hides it and
+        /// applies the choice to the slot number of the setting named by dialogType.
         /// </summary>
         protected void ShowSelectionTabDialog(E_SelectionTabDialogType dialogType, int number, string Title, string selectedValue, ObservableCollection<ObservableCollection<string>> itemList, ObservableCollection<string> headerList)
         {
             var inputDialog = new DropdownSelectionTabsDialog();
             var viewModel = new DropdownSelectionTabsDialogViewModel(Title, selectedValue, itemList, headerList,
-                async (instance) =>
-                {
-                    try { await DialogCoordinator.HideMetroDialogAsync(this, inputDialog); }
-                    catch { }
-                });
+                (instance) => HandleDialogSubmission(instance, inputDialog, dialogType, number));
 
             inputDialog.DataContext = viewModel;
 

@@ -11,9 +11,7 @@ using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure.Base;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.EventsArgs;
 using Environment = System.Environment;
-using Fentenor.Plugin.Infrastructure.Services.JSON_Manipulation;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 {
@@ -416,7 +414,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 // below.
                                 var updatedMessage = new MessageDialogInputData
                                     (TranslationSource.Instance["Dialog_Message_SoftwareUpdated"],
-                                        E_MessageDialogButtons.OKOnly, "",
+                                        E_MessageDialogButtons.Ok, "",
                                         false, false, E_MessageDialogType.ConfirmCloseFalconPilot) { MessageDialogType = E_MessageDialogType.ConfirmCloseFalconPilot };
                                 EventAggregator.GetEvent<ShowDialog>().Publish(updatedMessage);
                             }
@@ -428,7 +426,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     // "UnlockType: " followed by the name. A change to that text format stops the
                     // PIN check from running.
                     case E_MessageDialogType.ConfirmCloseFalconPilot:
-                        if (messageDialogInputData.MessageBoxText.Contains("UnlockType: " + E_UnlockType.SLFalconPro.ToName()))
+                        if (messageDialogInputData.MessageBoxText.Contains("UnlockType: " + E_UnlockType.FalconPro.ToName()))
                         {
                             MainControlService.PINVerifyRequired = FalconDataService.FentenorCloudPINVerificationRequired();
                             if (MainControlService.PINVerifyRequired)
@@ -613,7 +611,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     case E_MessageDialogType.ConfirmElectricGateReset:
                         if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
-                            MainControlService.CurrentStatus.TLElectricGateStatus.LatchAndReset = E_TLElectricGateLatchAndResetState.Latching;
+                            MainControlService.CurrentStatus.TLElectricGateStatus.LatchAndReset = E_TLElectricGateLatchAndResetState.AttemptingLatch;
                             MainControlService.CurrentStatus.TLElectricGateStatus.LatchAndResetTime = DateTime.UtcNow + CurrentStatus.UTCOffset;
                         }
                         else if (instance.MessageDialogResult == E_MessageDialogResult.No)
@@ -631,11 +629,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             if (MainControlService.AdvancedVisibilityModel.ControlModeDryGate)
                                 applicationModes.Add(E_FlowMode.Dry_Gate.ToName());
                             if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.AdvancedVisibilityModel.ControlModeDryMetered)
-                                applicationModes.Add(E_FlowMode.Dry_Metered.ToName());
+                                applicationModes.Add(E_FlowMode.DryMetered.ToName());
                             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
                                 applicationModes.Add(E_FlowMode.Liquid.ToName());
                             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquidDual)
-                                applicationModes.Add(E_FlowMode.Dual_Liquid.ToName());
+                                applicationModes.Add(E_FlowMode.LiquidDual.ToName());
                             
                             // The selection dialog opens with Dry_Gate preselected, whether or not
                             // that mode was added to the list.
@@ -673,13 +671,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         switch (instance.MessageDialogResult)
                         {
                             case E_MessageDialogResult.ReplaceDuplicate:
-                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.DuplicateReplace);
+                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.UserSaysReplace);
                                 break;
                             case E_MessageDialogResult.ImportUnique:
-                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.DuplicateImportUnique);
+                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.UserSaysSkipAll);
                                 break;
                             case E_MessageDialogResult.ImportAll:
-                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.DuplicateImportAll);
+                                MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.UserSaysReplaceAll);
                                 break;
                             case E_MessageDialogResult.CancelImport:
                                 MainControlService.ImportDuplicateOffsetTableResponse(E_ApplicationOffsetImportState.DuplicateCancelImport);
@@ -779,7 +777,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     case E_MessageDialogType.ConfirmChangeToDryApplicationMode:
                         if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
-                            MainControlService.CurrentStatus.TLElectricGateStatus.NonDryTLEGState = E_NonDryTLEGState.Idle;
+                            MainControlService.CurrentStatus.TLElectricGateStatus.NonDryTLEGState = E_NonDryTLEGState.Disabled;
                             MainControlService.CurrentStatus.CANDataSource = E_FalconuPExtCANDataSourceForSetup.BothBuses;
                             MainControlService.CurrentStatus.ModelChanges.DevicesCOMPort.SetModelChanged();
                             MainControlService.CurrentStatus.TLEGInNonDryMode = false;

@@ -1,13 +1,9 @@
 using MahApps.Metro.Controls.Dialogs;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.LoggingServices;
 using Fentenor.Model;
-using Fentenor.Module.Core.Services;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure.Base;
-using Fentenor.Plugin.Infrastructure.Services.CANBusSplit;
-using Fentenor.Plugin.Infrastructure.Services.FalconData;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -40,7 +36,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 {
                     switch (inputType)
                     {
-                        case E_FractionalDialogType.OpenLevelsThirtySeconds:
+                        case E_FractionalDialogType.DryGateOpeningLevels:
                             MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds = instance.InputData;
                             // The boolean flags passed to ApplicationFlowControlDryGateChange
                             // differ between the two cases. Keep them paired with their case when
@@ -48,7 +44,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel, false, true);
                             break;
 
-                        case E_FractionalDialogType.ProfileGateLevelThirtySeconds:
+                        case E_FractionalDialogType.DryGateOpeningSingleProfile:
                             MainControlService.CurrentStatus.SingleProfileChangedGateLevel = instance.InputData;
                             // The changed level is stored before the flag is raised, so whatever
                             // reacts to the flag sees the new level.
@@ -98,14 +94,14 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 {
                     switch (inputType)
                     {
-                        case E_CoordinateDialogType.MappingPinLatitude:
+                        case E_CoordinateDialogType.WaypointLat:
                             // ActivePin() must return a pin here, since its result is dereferenced
                             // directly.
                             MainControlService.MappingGeneralPinsModel.ActivePin().Latitude.UserValue = instance.InputData;
                             MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingPinLongitude:
+                        case E_CoordinateDialogType.WaypointLon:
                             MainControlService.MappingGeneralPinsModel.ActivePin().Longitude.UserValue = instance.InputData;
                             MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel, true);
                             break;
@@ -115,7 +111,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             // LatitudeSet, then LongitudeSet, then a type choice. An entry that
                             // arrives in any other state drops the flow back to Normal instead of
                             // saving.
-                            if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.StartNewWaypoint)
+                            if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.Latitude)
                             {
                                 MainControlService.CurrentStatus.NewWaypointLatitude.UserValue = instance.InputData;
                                 MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.NewWaypointLatitudeSet;
@@ -141,12 +137,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.NewWaypointLatitudeSet)
                                 {
                                     MainControlService.CurrentStatus.NewWaypointLongitude.UserValue = instance.InputData;
-                                    MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.NewWaypointLongitudeSet;
+                                    MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.Type;
                                     // The order of this list is fixed, and the handler of
                                     // MappingNewWaypointType may map the selection back by
                                     // position. Reordering it can change which pin type is stored.
                                     ObservableCollection<string> selectionList = ConvertToObservableCollection(new List<string>() { E_PinType.Headland.ToName(), E_PinType.Structure.ToName(), E_PinType.Obstacle.ToName() });
-                                    ShowSelectionDialog(E_SelectionDialogType.MappingNewWaypointType, TranslationSource.Instance["Mapping_Text_WaypointType"], "", selectionList, -1, 3, true, true);
+                                    ShowSelectionDialog(E_SelectionDialogType.NewWaypointPinType, TranslationSource.Instance["Mapping_Text_WaypointType"], "", selectionList, -1, 3, true, true);
                                 }
                                 else
                                 {
@@ -157,7 +153,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             {
                                 if (MainControlService.CurrentStatus.NewWaypointState == E_NewWaypointState.NewWaypointLatitudeSet)
                                 {
-                                    MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.StartNewWaypoint;
+                                    MainControlService.CurrentStatus.NewWaypointState = E_NewWaypointState.Latitude;
                                     CoordinateDialogInputData coordInputData = new CoordinateDialogInputData(MainControlService.CurrentStatus.NewWaypointLatitude, MainControlService.DisplayUnitSystemModel.LatLonFormat, true, (MainControlService.CurrentStatus.NewWaypointLatitude.UserValue > 0), false);
                                     ShowCoordinateInputDialog(E_CoordinateDialogType.MappingNewWaypointLatitude, coordInputData);
                                 }
@@ -168,7 +164,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             }
                             break;
 
-                        case E_CoordinateDialogType.MappingObstacleLatitude:
+                        case E_CoordinateDialogType.PointObstacleLat:
                             // The selected obstacle index is used without a bounds check. It must
                             // point into the list, or the indexer throws inside the async
                             // callback.
@@ -176,29 +172,29 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingObstacleLongitude:
+                        case E_CoordinateDialogType.PointObstacleLon:
                             MainControlService.MappingObstaclesModel.FalconObstacleList[MainControlService.CurrentStatus.SelectedFalconPointObstacle].Longitude.UserValue = instance.InputData;
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingLineObstacleLatitudeStart:
+                        case E_CoordinateDialogType.LineObstacleLat1:
                             // Start and end points of a line obstacle are kept in
                             // Latitude/Longitude and Latitude2/Longitude2 of the same entry.
                             MainControlService.MappingObstaclesModel.FalconLineObstacleList[MainControlService.CurrentStatus.SelectedFalconLineObstacle].Latitude.UserValue = instance.InputData;
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingLineObstacleLongitudeStart:
+                        case E_CoordinateDialogType.LineObstacleLon1:
                             MainControlService.MappingObstaclesModel.FalconLineObstacleList[MainControlService.CurrentStatus.SelectedFalconLineObstacle].Longitude.UserValue = instance.InputData;
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingLineObstacleLatitudeEnd:
+                        case E_CoordinateDialogType.LineObstacleLat2:
                             MainControlService.MappingObstaclesModel.FalconLineObstacleList[MainControlService.CurrentStatus.SelectedFalconLineObstacle].Latitude2.UserValue = instance.InputData;
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;
 
-                        case E_CoordinateDialogType.MappingLineObstacleLongitudeEnd:
+                        case E_CoordinateDialogType.LineObstacleLon2:
                             MainControlService.MappingObstaclesModel.FalconLineObstacleList[MainControlService.CurrentStatus.SelectedFalconLineObstacle].Longitude2.UserValue = instance.InputData;
                             MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel, true);
                             break;

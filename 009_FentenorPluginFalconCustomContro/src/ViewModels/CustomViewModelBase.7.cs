@@ -53,19 +53,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.DevicesAgLaserModel.AgLaserOffset.UserValue = instance.InputData;
 							MainControlService.DevicesAgLaserChange(MainControlService.DevicesAgLaserModel);
 							break;
-						case E_NumericDialogType.MotorArmatureToShaftGearRatio:
+						case E_NumericDialogType.DevicesMotorArmatureToShaftGearRatio:
 							MainControlService.DevicesMeterateSetupModel.MotorArmatureToShaftGearRatio.UserValue = instance.InputData;
 							MainControlService.DevicesMeterateSetupChange(MainControlService.DevicesMeterateSetupModel);
 							break;
-						case E_NumericDialogType.ChainMotorToRotorSprocketRatio:
+						case E_NumericDialogType.DevicesChainMotorToRotorSprocketRatio:
 							MainControlService.DevicesMeterateSetupModel.ChainMotorToRotorSprocketRatio.UserValue = instance.InputData;
 							MainControlService.DevicesMeterateSetupChange(MainControlService.DevicesMeterateSetupModel);
 							break;
-						case E_NumericDialogType.ArmatureToRotorRatio:
+						case E_NumericDialogType.DevicesArmatureToRotorRatio:
 							MainControlService.DevicesMeterateSetupModel.ArmatureToRotorRatio.UserValue = instance.InputData;
 							MainControlService.DevicesMeterateSetupChange(MainControlService.DevicesMeterateSetupModel);
 							break;
-						case E_NumericDialogType.MotorCalRPM1RotorRPM:
+						case E_NumericDialogType.MeteredRPMArray:
 							// optionalIndex picks the calibration slot here. The caller must pass
 							// a valid index into MotorCalRPMArray, because the default of -1 would
 							// throw.
@@ -80,19 +80,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.ApplicationBoomDispersalModel.BoomEdgeOffLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationBoomDispersalChange(MainControlService.ApplicationBoomDispersalModel);
 							break;
-						case E_NumericDialogType.BoomSwathWidthDeviationTolerance:
+						case E_NumericDialogType.SwathDeviationToleranceLiquid:
 							MainControlService.ApplicationBoomDispersalModel.SwathDeviationTolerance.UserValue = instance.InputData;
 							MainControlService.ApplicationBoomDispersalChange(MainControlService.ApplicationBoomDispersalModel);
 							break;
-						case E_NumericDialogType.BoomAOIDeviationTolerance:
+						case E_NumericDialogType.AOIDeviationToleranceLiquid:
 							MainControlService.ApplicationBoomDispersalModel.AOIDeviationTolerance.UserValue = instance.InputData;
 							MainControlService.ApplicationBoomDispersalChange(MainControlService.ApplicationBoomDispersalModel);
 							break;
-						case E_NumericDialogType.GateSwathWidthDeviationTolerance:
+						case E_NumericDialogType.SwathDeviationToleranceDryGate:
 							MainControlService.ApplicationGateDispersalModel.SwathDeviationTolerance.UserValue = instance.InputData;
 							MainControlService.ApplicationGateDispersalChange(MainControlService.ApplicationGateDispersalModel);
 							break;
-						case E_NumericDialogType.GateAOIDeviationTolerance:
+						case E_NumericDialogType.AOIDeviationToleranceDryGate:
 							MainControlService.ApplicationGateDispersalModel.AOIDeviationTolerance.UserValue = instance.InputData;
 							MainControlService.ApplicationGateDispersalChange(MainControlService.ApplicationGateDispersalModel);
 							break;
@@ -102,131 +102,131 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							// dialog type and optionalIndex so it can tell the ports apart.
 							MainControlService.UserValueParameterChangeUpdateAndCorrection(MainControlService.DevicesBoomsModel, inputType, instance.InputData, optionalIndex);
 							break;
-						case E_NumericDialogType.SpeedThreshold:
+						case E_NumericDialogType.FlightSpeedThreshold:
 							MainControlService.AdvancedSettingsModel.FlyingSpeedThreshold.UserValue = instance.InputData;
 							MainControlService.AdvancedSettingsChange(MainControlService.AdvancedSettingsModel);
 							break;
-						case E_NumericDialogType.IntelliFlow_Monitor_ValveOpenCloseTime:
+						case E_NumericDialogType.FlowLiquidMoveOnTurnPercent:
 							MainControlService.DevicesLiquidAdvancedModel.MoveIntelliFlowValveOnTurnsPercent.Value = instance.InputData;
 							MainControlService.DevicesLiquidAdvancedChange(MainControlService.DevicesLiquidAdvancedModel);
 							break;
-						case E_NumericDialogType.IntelliFlow_FilterTolPulseHoldoff:
+						case E_NumericDialogType.FilterToleranceHoldoff:
 							MainControlService.DevicesLiquidAdvancedModel.FilterToleranceHoldoff.Value = instance.InputData;
 							MainControlService.DevicesLiquidAdvancedChange(MainControlService.DevicesLiquidAdvancedModel);
 							break;
-						case E_NumericDialogType.Applications_Boom_BoomFlowSwath:
+						case E_NumericDialogType.FlowLiquidSwathWidth:
 							MainControlService.PatternSwathSwathModel.LiquidSwathWidth.UserValue = instance.InputData;
 							MainControlService.PatternSwathSwathChange(MainControlService.PatternSwathSwathModel);
 							break;
-						case E_NumericDialogType.Applications_Boom_GateFlowSwath:
+						case E_NumericDialogType.FlowDryGateSwathWidth:
 							MainControlService.PatternSwathSwathModel.DryGateSwathWidth.UserValue = instance.InputData;
 							MainControlService.PatternSwathSwathChange(MainControlService.PatternSwathSwathModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_Swath:
+						case E_NumericDialogType.FlowDryMeteredSwathWidth:
 							MainControlService.PatternSwathSwathModel.DryMeteredSwathWidth.UserValue = instance.InputData;
 							MainControlService.PatternSwathSwathChange(MainControlService.PatternSwathSwathModel);
 							break;
-						case E_NumericDialogType.Applications_Fire_Swath:
+						case E_NumericDialogType.FlowFireSwathWidth:
 							MainControlService.PatternSwathSwathModel.FireSwathWidth.UserValue = instance.InputData;
 							MainControlService.PatternSwathSwathChange(MainControlService.PatternSwathSwathModel);
 							break;
-						case E_NumericDialogType.Applications_Boom_BoomTarget:
+						case E_NumericDialogType.FlowLiquidTargetApplicationRate:
 							MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlLiquidChange(MainControlService.ApplicationFlowControlLiquidModel);
 							break;
-						case E_NumericDialogType.Applications_Boom_BoomFlowMeterFlow:
+						case E_NumericDialogType.FlowLiquidEstimatedFlowRate:
 							MainControlService.ApplicationFlowControlLiquidModel.EstimatedFlowRateLiquid.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlLiquidChange(MainControlService.ApplicationFlowControlLiquidModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_GateTarget:
+						case E_NumericDialogType.FlowDryGateTargetApplicationRate:
 							MainControlService.ApplicationFlowControlDryGateModel.TargetApplicationRateDryGate.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_InitialSwitch:
+						case E_NumericDialogType.FlowDryMeteredUserBaseTachRPM:
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseTachRPM.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_InitialSwitchInDriveRPM:
+						case E_NumericDialogType.FlowDryMeteredUserBaseRotorRPM:
 							// The entry is in drive RPM and is stored as tach RPM by multiplying
 							// by the current armature-to-rotor ratio. For example, 100 with a
 							// ratio of 3 is stored as 300.
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseTachRPM.UserValue = instance.InputData * MainControlService.DevicesMeterateSetupModel.CurrentArmatureToRotorRatio();
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_BaseSpeed:
+						case E_NumericDialogType.FlowDryMeteredUserBaseSpeed:
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_EverySpeed:
+						case E_NumericDialogType.FlowDryMeteredUserEverySpeed:
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserEverySpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_TRPMperESpeed:
+						case E_NumericDialogType.FlowDryMeteredUserTachRPMperESpeed:
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserTachRPMperESpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_RRPMperESpeed:
+						case E_NumericDialogType.FlowDryMeteredUserRotorRPMPerESpeed:
 							// This is the same conversion as for the initial switch: rotor RPM per
 							// speed times the current armature-to-rotor ratio gives the stored
 							// tach value.
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserTachRPMperESpeed.UserValue = instance.InputData * MainControlService.DevicesMeterateSetupModel.CurrentArmatureToRotorRatio();
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_EstimatedApplicationRate:
+						case E_NumericDialogType.FlowDryMeteredEstimatedApplicationRate:
 							MainControlService.ApplicationFlowControlDryMeteredModel.EstimatedApplicationRateMetered.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_EstimatedBaseSpeed:
+						case E_NumericDialogType.FlowDryMeteredEstimatedBaseSpeed:
 							MainControlService.ApplicationFlowControlDryMeteredModel.EstimatedBaseSpeedMetered.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_CalculatedApplicationRate:
+						case E_NumericDialogType.FlowDryMeteredCalculatedApplicationRate:
 							MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedApplicationRateDryMetered.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_CalculatedProductDensity:
+						case E_NumericDialogType.FlowDryMeteredCalculatedProductDensity:
 							MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedProductDensity.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_CalculatedBaseSpeed:
+						case E_NumericDialogType.FlowDryMeteredCalculatedBaseSpeed:
 							MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedBaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_CalculatedBaseFactor:
+						case E_NumericDialogType.FlowDryMeteredCalculatedCorrectionFactor:
 							MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedCorrectionFactor.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryMetered_RateTarget:
+						case E_NumericDialogType.FlowDryMeteredUserApplicationRate:
 							MainControlService.ApplicationFlowControlDryMeteredModel.UserApplicationRateDryMetered.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryMeteredChange(MainControlService.ApplicationFlowControlDryMeteredModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_GateRate:
+						case E_NumericDialogType.FlowDryGateEstimatedApplicationRate:
 							MainControlService.ApplicationFlowControlDryGateModel.EstimatedApplicationRateDry.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_LogEveryGateRate:
+						case E_NumericDialogType.FlowDryGateEstimatedBaseSpeed:
 							MainControlService.ApplicationFlowControlDryGateModel.EstimatedBaseSpeedDry.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.IntelliFlow_Advanced_TestValveOpenCloseTime:
+						case E_NumericDialogType.FlowLiquidValveMoveTime:
 							MainControlService.DevicesLiquidAdvancedModel.TestValveOpenCloseTime.Value = instance.InputData;
 							MainControlService.DevicesLiquidAdvancedChange(MainControlService.DevicesLiquidAdvancedModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_EstimatedApplicationRate:
+						case E_NumericDialogType.FlowDryGateLevelsBaseSpeed:
 							MainControlService.ApplicationFlowControlDryGateModel.BaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_TLEGBaseSpeed:
+						case E_NumericDialogType.FlowDryGateLevelsTLEGBaseSpeed:
 							MainControlService.ApplicationFlowControlDryGateModel.TLEGBaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyEncoder:
+						case E_NumericDialogType.GateEncoderInEdit:
 							// Flags the calibration line that is currently in edit, then queues
 							// the new value as an integer for the flow controller.
 							MainControlService.CurrentStatus.DryGateCalibrationEditedLine[MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CalibrationEncoderInEdit] = true;
 							MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewCalibrationValue.SetActionNeeded(instance.IntOutputData);
 							break;
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenCoilResistance:
+						case E_NumericDialogType.GateOpenResistance:
 							{
 								// Each gate calibration message carries two values. val1 is scaled
 								// by 10000 and val2 by 100, and adding 0.5 before the int cast
@@ -235,161 +235,161 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// from the last status reported by the flow controller.
 								GateCalibrationUpdateInfo gateCalUpdateInfo2 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenCoilResistAndInductance,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilIR,
 									val1 = (int)(instance.InputData * 10000.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilResistance.Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo2);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenCoilInductance:
+						case E_NumericDialogType.GateOpenInductance:
 							{
 								// Uses the same message index and scaling as the open coil
 								// resistance case. Here the entered number goes in val2, scaled by
 								// 100.
 								GateCalibrationUpdateInfo gateCalUpdateInfo3 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenCoilResistAndInductance,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilIR,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilInductance.Value * 10000.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo3);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseCoilResistance:
+						case E_NumericDialogType.GateCloseResistance:
 							{
 								// This is the close coil counterpart of the open coil resistance
 								// message, using a different message index and the same scaling.
 								GateCalibrationUpdateInfo gateCalUpdateInfo6 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseCoilResistAndInductance,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilIR,
 									val1 = (int)(instance.InputData * 10000.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilResistance.Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo6);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseCoilInductance:
+						case E_NumericDialogType.GateCloseInductance:
 							{
 								// This is the close coil counterpart of the open coil inductance
 								// message. The entered number goes in val2, scaled by 100.
 								GateCalibrationUpdateInfo gateCalUpdateInfo10 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseCoilResistAndInductance,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilIR,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilInductance.Value * 10000.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo10);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenFaultCurrent:
+						case E_NumericDialogType.GateOpenMinCurrent:
 							{
 								// Current values are sent in tenths, rounded half up. For example,
 								// 1.26 becomes 13. The entry goes in val1 and the second slot
 								// comes from status.
 								GateCalibrationUpdateInfo gateCalUpdateInfo5 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenMinAndMaxCurrentAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilCurrent,
 									val1 = (int)(instance.InputData * 10.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilMinimumCurrent.Value * 10.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo5);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenMaxCurrent:
+						case E_NumericDialogType.GateOpenMaxCurrent:
 							{
 								// Uses the same message as the open fault current case, with the
 								// entry in val2. The order of the slots decides which field the
 								// flow controller updates.
 								GateCalibrationUpdateInfo gateCalUpdateInfo8 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenMinAndMaxCurrentAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilCurrent,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilMaximumCurrent.Value * 10.0 + 0.5),
 									val2 = (int)(instance.InputData * 10.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo8);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseFaultCurrent:
+						case E_NumericDialogType.GateCloseMinCurrent:
 							{
 								// This is the close coil counterpart of the open current limits,
 								// sent in tenths.
 								GateCalibrationUpdateInfo gateCalUpdateInfo9 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseMinAndMaxCurrentAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilCurrent,
 									val1 = (int)(instance.InputData * 10.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilMinimumCurrent.Value * 10.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo9);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseMaxCurrent:
+						case E_NumericDialogType.GateCloseMaxCurrent:
 							{
 								// The close max current entry goes in val2, and val1 is refilled
 								// from status.
 								GateCalibrationUpdateInfo gateCalUpdateInfo7 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseMinAndMaxCurrentAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilCurrent,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilMaximumCurrent.Value * 10.0 + 0.5),
 									val2 = (int)(instance.InputData * 10.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo7);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenRateLimits:
+						case E_NumericDialogType.GateOpenRateLimit:
 							{
 								// Rate limits and delay counters are sent as raw integers with no
 								// scaling. Each pair shares one message, so the value that is not
 								// edited is resent from status.
 								GateCalibrationUpdateInfo gateCalUpdateInfo12 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenDelayCountersAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilDelayLimit,
 									val1 = instance.IntOutputData,
 									val2 = MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateLimit.Value
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo12);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenDelayCounters:
+						case E_NumericDialogType.GateOpenDelayCounter:
 							{
 								// The entry goes in val2, and val1 is refilled from the last
 								// reported delay counter.
 								GateCalibrationUpdateInfo gateCalUpdateInfo14 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModOpenDelayCountersAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenCoilDelayLimit,
 									val1 = MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilDelayCounter.Value,
 									val2 = instance.IntOutputData
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo14);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseRateLimits:
+						case E_NumericDialogType.GateCloseRateLimit:
 							{
 								// This is the close coil counterpart of the open rate limit
 								// message.
 								GateCalibrationUpdateInfo gateCalUpdateInfo13 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseDelayCountersAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit,
 									val1 = instance.IntOutputData,
 									val2 = MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateLimit.Value
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo13);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseDelayCounters:
+						case E_NumericDialogType.GateCloseDelayCounter:
 							{
 								// This is the close coil counterpart of the open delay counter
 								// message.
 								GateCalibrationUpdateInfo gateCalUpdateInfo11 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModCloseDelayCountersAndRateLimits,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit,
 									val1 = MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilDelayCounter.Value,
 									val2 = instance.IntOutputData
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo11);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth0:
+						case E_NumericDialogType.GateOpenBandwidth0:
 							{
 								// Each bandwidth and rate gain pair has its own message. Open coil
 								// entries 0 to 5 use Array1 to Array6, and close coil entries 0 to
@@ -397,271 +397,271 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// rounded half up.
 								GateCalibrationUpdateInfo gateCalUpdateInfo19 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray1,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain0,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[0].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo19);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain0:
+						case E_NumericDialogType.GateOpenRateGain0:
 							{
 								// The entry goes in val1 and the stored rate gain [0] is resent as
 								// val2.
 								GateCalibrationUpdateInfo gateCalUpdateInfo18 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray1,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain0,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[0].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo18);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth1:
+						case E_NumericDialogType.GateOpenBandwidth1:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo16 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray2,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain1,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[1].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo16);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain1:
+						case E_NumericDialogType.GateOpenRateGain1:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo15 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray2,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain1,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[1].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo15);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth2:
+						case E_NumericDialogType.GateOpenBandwidth2:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo25 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray3,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain2,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[2].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo25);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain2:
+						case E_NumericDialogType.GateOpenRateGain2:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo24 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray3,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain2,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[2].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo24);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth3:
+						case E_NumericDialogType.GateOpenBandwidth3:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo22 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray4,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain3,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[3].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo22);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain3:
+						case E_NumericDialogType.GateOpenRateGain3:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo21 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray4,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain3,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[3].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo21);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth4:
+						case E_NumericDialogType.GateOpenBandwidth4:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo31 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray5,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain4,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[4].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo31);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain4:
+						case E_NumericDialogType.GateOpenRateGain4:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo30 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray5,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain4,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[4].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo30);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidth5:
+						case E_NumericDialogType.GateOpenBandwidth5:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo28 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray6,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain5,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilBandwidth[5].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo28);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyOpenBandwidthGain5:
+						case E_NumericDialogType.GateOpenRateGain5:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo27 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray6,
+									Index = E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain5,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateGain[5].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo27);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth0:
+						case E_NumericDialogType.GateCloseBandwidth0:
 							{
 								// The close coil pairs start at Array7, so close index n uses
 								// Array(n+7).
 								GateCalibrationUpdateInfo gateCalUpdateInfo34 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray7,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain0,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[0].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo34);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain0:
+						case E_NumericDialogType.GateCloseRateGain0:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo33 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray7,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain0,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[0].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo33);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth1:
+						case E_NumericDialogType.GateCloseBandwidth1:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo37 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray8,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain1,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[1].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo37);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain1:
+						case E_NumericDialogType.GateCloseRateGain1:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo36 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray8,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain1,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[1].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo36);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth2:
+						case E_NumericDialogType.GateCloseBandwidth2:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo40 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray9,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain2,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[2].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo40);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain2:
+						case E_NumericDialogType.GateCloseRateGain2:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo39 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray9,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain2,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[2].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo39);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth3:
+						case E_NumericDialogType.GateCloseBandwidth3:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo43 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray10,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain3,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[3].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo43);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain3:
+						case E_NumericDialogType.GateCloseRateGain3:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo42 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray10,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain3,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[3].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo42);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth4:
+						case E_NumericDialogType.GateCloseBandwidth4:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo46 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray11,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain4,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[4].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo46);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain4:
+						case E_NumericDialogType.GateCloseRateGain4:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo45 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray11,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain4,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[4].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo45);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidth5:
+						case E_NumericDialogType.GateCloseBandwidth5:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo49 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray12,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain5,
 									val1 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[5].Value * 100.0 + 0.5),
 									val2 = (int)(instance.InputData * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo49);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyCloseBandwidthGain5:
+						case E_NumericDialogType.GateCloseRateGain5:
 							{
 								GateCalibrationUpdateInfo gateCalUpdateInfo48 = new GateCalibrationUpdateInfo
 								{
-									Index = E_CANDryCalibrationInfoFromFlowController.GateProfileModBandwidthAndRateGainArray12,
+									Index = E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain5,
 									val1 = (int)(instance.InputData * 100.0 + 0.5),
 									val2 = (int)(MainControlService.CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateGain[5].Value * 100.0 + 0.5)
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateCalCoefficient.SetActionNeeded(gateCalUpdateInfo48);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEverySoftLatched:
+						case E_NumericDialogType.GateSoftClosed:
 							{
 								// The flow controller reads this list by position, not by the case
 								// name. The slot that is not entered is refilled from the last
@@ -674,7 +674,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateSoftLatched.SetActionNeeded(intLatchedEncoders);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEveryHardLatched:
+						case E_NumericDialogType.GateLatchedClosed:
 							{
 								// Same two-slot layout as the soft latched case, with the entry
 								// placed first.
@@ -686,7 +686,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateSoftLatched.SetActionNeeded(intLatchedEncoders2);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEveryGateTimeoutOpen:
+						case E_NumericDialogType.GateOpenTimeout:
 							{
 								// The timeout message always has five slots in the order open,
 								// close, over-close, a fixed 0.0, and open duration. Only the
@@ -702,7 +702,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateTimeouts.SetActionNeeded(dblGateTimeouts11);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEveryGateTimeoutClose:
+						case E_NumericDialogType.GateCloseTimeout:
 							{
 								List<double> dblGateTimeouts8 = new List<double>
 								{
@@ -715,7 +715,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateTimeouts.SetActionNeeded(dblGateTimeouts8);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEveryGateTimeoutOverClose:
+						case E_NumericDialogType.GateOverCloseTimeout:
 							{
 								List<double> dblGateTimeouts7 = new List<double>
 								{
@@ -728,7 +728,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateTimeouts.SetActionNeeded(dblGateTimeouts7);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_LogEveryOpenDuration:
+						case E_NumericDialogType.GateOpenTimeDuration:
 							{
 								List<double> dblGateTimeouts = new List<double>
 								{
@@ -741,17 +741,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewGateTimeouts.SetActionNeeded(dblGateTimeouts);
 								break;
 							}
-						case E_NumericDialogType.Applications_DryGate_CalibrationDataModifyGatePulseWidth:
+						case E_NumericDialogType.GateActuationTime:
 							MainControlService.DevicesInitialGateSetupModel.GateActuatePulseTime.UserValue = instance.InputData;
 							MainControlService.DevicesInitialGateSetupChange(MainControlService.DevicesInitialGateSetupModel);
 							break;
-						case E_NumericDialogType.Applications_Hopper_LoadLiquid:
+						case E_NumericDialogType.HopperLoadLiquid:
 							MainControlService.CurrentStatus.StatusChanges.ResetLoadLiquidArea.SetStatusChange();
 							MainControlService.ApplicationHopperModel.CurrentHopperLoadLiquid.UserValue = instance.InputData;
 							MainControlService.ApplicationHopperModel.LastHopperLoadLiquid.UserValue = instance.InputData;
 							MainControlService.ApplicationHopperChange(MainControlService.ApplicationHopperModel);
 							break;
-						case E_NumericDialogType.Applications_Hopper_LoadGateDry:
+						case E_NumericDialogType.HopperCustomLoadDry:
 							{
 								double dblValue8 = instance.InputData;
 								// The load is capped at the dry hopper capacity. There is no lower
@@ -774,7 +774,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								}
 								break;
 							}
-						case E_NumericDialogType.Applications_Hopper_LoadMetered:
+						case E_NumericDialogType.HopperCustomLoadMetered:
 							{
 								// Metered loads are also capped by the dry weight capacity,
 								// because no separate metered capacity is used.
@@ -793,7 +793,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								}
 								break;
 							}
-						case E_NumericDialogType.Applications_Hopper_LoadVolume:
+						case E_NumericDialogType.HopperCustomLoadLiquid:
 							{
 								// Volume loads are capped by the liquid tank volume and reset the
 								// liquid area, just like a typed liquid load.
@@ -812,7 +812,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								}
 								break;
 							}
-						case E_NumericDialogType.Applications_Hopper_LoadDefaultWeightDry:
+						case E_NumericDialogType.HopperDefaultLoadDry:
 							{
 								// The default load is capped like a current load. It replaces both
 								// the current and the default value, but leaves the last load
@@ -828,7 +828,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.ApplicationHopperChange(MainControlService.ApplicationHopperModel);
 								break;
 							}
-						case E_NumericDialogType.Applications_Hopper_LoadDefaultWeightMetered:
+						case E_NumericDialogType.HopperDefaultLoadMetered:
 							{
 								double dblValue3 = instance.InputData;
 								if (dblValue3 > MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.UserValue)
@@ -841,7 +841,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.ApplicationHopperChange(MainControlService.ApplicationHopperModel);
 								break;
 							}
-						case E_NumericDialogType.Applications_Hopper_LoadDefaultVolume:
+						case E_NumericDialogType.HopperDefaultLoadLiquid:
 							{
 								double dblValue2 = instance.InputData;
 								if (dblValue2 > MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.UserValue)
@@ -854,7 +854,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.ApplicationHopperChange(MainControlService.ApplicationHopperModel);
 								break;
 							}
-						case E_NumericDialogType.Lightbars_WaitC_DotLEDs:
+						case E_NumericDialogType.LightbarWaitCXtrackAngle:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().WaitC_AngleErrorLimitForXtrackLEDS.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
@@ -912,54 +912,54 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 									break;
 							}
 							break;
-						case E_NumericDialogType.Lightbars_DisplayConfig_EdgeTriggerStartDistance:
+						case E_NumericDialogType.LightbarEdgeStartDistance:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().EdgeTriggerStartDistance.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.Lightbars_DisplayConfig_EdgeTriggerStopDistance:
+						case E_NumericDialogType.LightbarEdgeStopDistance:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().EdgeTriggerStopDistance.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.Lightbars_DisplayConfig_EdgeTriggerStartTime:
+						case E_NumericDialogType.LightbarEdgeStartTime:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().EdgeTriggerStartTime.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.Lightbars_DisplayConfig_EdgeTriggerStopTime:
+						case E_NumericDialogType.LightbarEdgeStopTime:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().EdgeTriggerStopTime.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.Lightbars_DisplayConfig_ReactionOffsetTime:
+						case E_NumericDialogType.LightbarReactionOffsetTime:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().ReactionOffsetTime.UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_RGBBrightness:
+						case E_NumericDialogType.LightbarGuidanceBrightness:
 							MainControlService.LightbarSetupModel.LightbarRGBBrightnessPercent.UserValue = instance.InputData;
 							// The brightness cases pass false to LightbarSetupChange, unlike the
 							// other lightbar setup cases.
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel, false);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_MatrixBrightness:
+						case E_NumericDialogType.LightbarMatrixBrightness:
 							MainControlService.LightbarSetupModel.LightbarMatrixBrightnessPercent.UserValue = instance.InputData;
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel, false);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_SmileHoldtime:
+						case E_NumericDialogType.LightbarSmileHoldTime:
 							MainControlService.LightbarSetupModel.SmileHoldtime.UserValue = instance.InputData;
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_ZoopTime:
+						case E_NumericDialogType.LightbarWarningZoopTime:
 							MainControlService.LightbarSetupModel.ZoopTime.UserValue = instance.InputData;
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_ZoopDots:
+						case E_NumericDialogType.LightbarWarningZoopWidth:
 							// Zoop dots is an integer setting, so it takes IntOutputData.
 							MainControlService.LightbarSetupModel.ZoopWidth.Value = instance.IntOutputData;
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel);
 							break;
-						case E_NumericDialogType.Lightbars_SetupBlock_BlinkTime:
+						case E_NumericDialogType.LightbarWarningBlinkTicks:
 							MainControlService.LightbarSetupModel.BlinkTicks.UserValue = instance.InputData;
 							MainControlService.LightbarSetupChange(MainControlService.LightbarSetupModel);
 							break;
-						case E_NumericDialogType.DisplayConfigure_AOIDotRate:
+						case E_NumericDialogType.LightbarAOIAll:
 							{
 								// Fills all 18 AOI thresholds with multiples of the entered step.
 								// For example, 0.5 gives 0.5, 1.0, and so on up to 9.0. The list
@@ -971,7 +971,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;
 							}
-						case E_NumericDialogType.DisplayConfigure_XTrkDotRate:
+						case E_NumericDialogType.LightbarXTrackAll:
 							{
 								// Cross-track uses 22 entries. For example, a step of 0.3 gives
 								// 0.3 up to 6.6.
@@ -982,7 +982,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;
 							}
-						case E_NumericDialogType.DisplayConfigure_HdngDotRate:
+						case E_NumericDialogType.LightbarHeadingAll:
 							{
 								// The heading list uses 18 entries, filled the same way.
 								for (int indx10 = 0; indx10 < 18; indx10++)
@@ -992,17 +992,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;
 							}
-						case E_NumericDialogType.DisplayConfigure_AOIDotRateSingle:
+						case E_NumericDialogType.LightbarAOISingle:
 							// The single-dot variants write only the entry at optionalIndex. The
 							// caller must supply a valid index.
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().AOIList[optionalIndex].UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.DisplayConfigure_XTrkDotRateSingle:
+						case E_NumericDialogType.LightbarXTrackSingle:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().XTrackList[optionalIndex].UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
-						case E_NumericDialogType.DisplayConfigure_HdngDotRateSingle:
+						case E_NumericDialogType.LightbarHeadingSingle:
 							MainControlService.LightbarDisplaysModel.ActiveDisplay().HeadingList[optionalIndex].UserValue = instance.InputData;
 							MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 							break;
@@ -1102,15 +1102,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData6);
 								break;
 							}
-						case E_NumericDialogType.Advanced_Flow_Primary_ZCalcFactorAndTAD_Pulses_Legacy:
+						case E_NumericDialogType.DevicesLiquidControllerLegacyFlowmeterKFactor:
 							MainControlService.DevicesLiquidControllerModel.LegacyIF_FlowmeterZFactor.Value = instance.InputData;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Primary_ZCalcFactorAndTAD_TAD_Legacy:
+						case E_NumericDialogType.DevicesLiquidControllerLegacyTAD:
 							MainControlService.DevicesLiquidControllerModel.LegacyIF_TAD.Value = instance.IntOutputData;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Primary_ZCalcFactorAndTAD_TAD:
+						case E_NumericDialogType.DevicesLiquidControllerTAD:
 							{
 								List<int> primaryPGData5 = new List<int>
 								{
@@ -1120,7 +1120,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData5);
 								break;
 							}
-						case E_NumericDialogType.Advanced_Flow_Primary_ZCalcFactorAndTAD_Pulses:
+						case E_NumericDialogType.DevicesLiquidControllerPrimaryFlowmeterKFactor:
 							{
 								List<int> primaryPGData4 = new List<int>
 								{
@@ -1130,15 +1130,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData4);
 								break;
 							}
-						case E_NumericDialogType.Setting_Tanks_TotalVolume:
+						case E_NumericDialogType.DevicesAircraftSetupTotalHopperVolume:
 							MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.UserValue = instance.InputData;
 							MainControlService.DevicesAircraftSetupChange(MainControlService.DevicesAircraftSetupModel);
 							break;
-						case E_NumericDialogType.Setting_Tanks_TotalWeight:
+						case E_NumericDialogType.DevicesAircraftSetupTotalHopperWeight:
 							MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.UserValue = instance.InputData;
 							MainControlService.DevicesAircraftSetupChange(MainControlService.DevicesAircraftSetupModel);
 							break;
-						case E_NumericDialogType.Application_FlexSelect:
+						case E_NumericDialogType.PatternQuickTrackXTotalSwaths:
 							MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.Value = instance.IntOutputData;
 							MainControlService.PatternSwathPatternChange(MainControlService.PatternSwathPatternModel);
 							break;
@@ -1171,15 +1171,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.PatternSwathPatternChange(MainControlService.PatternSwathPatternModel);
 								break;
 							}
-						case E_NumericDialogType.Advanced_Flow_TrimUpDnPercent:
+						case E_NumericDialogType.DevicesLiquidAdvancedTrimChangePercent:
 							MainControlService.DevicesLiquidAdvancedModel.TrimUpDnPercent.Value = instance.InputData;
 							MainControlService.DevicesLiquidAdvancedChange(MainControlService.DevicesLiquidAdvancedModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_TrimUpDnValue:
+						case E_NumericDialogType.DevicesLiquidAdvancedTrimChangeValue:
 							MainControlService.DevicesLiquidAdvancedModel.TrimUpDnValue.UserValue = instance.InputData;
 							MainControlService.DevicesLiquidAdvancedChange(MainControlService.DevicesLiquidAdvancedModel);
 							break;
-						case E_NumericDialogType.Mapping_ADSB_ADSBAltitude:
+						case E_NumericDialogType.MappingADSBAltitude:
 							MainControlService.MappingADSBControlModel.ADSBAltitude.UserValue = instance.InputData;
 							// Display altitude is kept at or above the ADS-B altitude. The
 							// comparison reads Value after UserValue has been set.
@@ -1189,11 +1189,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							}
 							MainControlService.MappingADSBControlChange(MainControlService.MappingADSBControlModel);
 							break;
-						case E_NumericDialogType.Mapping_ADSB_ADSBRadius:
+						case E_NumericDialogType.MappingADSBRadius:
 							MainControlService.MappingADSBControlModel.ADSBRadius.UserValue = instance.InputData;
 							MainControlService.MappingADSBControlChange(MainControlService.MappingADSBControlModel);
 							break;
-						case E_NumericDialogType.Mapping_ADSB_FTDIFilterXY:
+						case E_NumericDialogType.MappingFTDIFilterXY:
 							MainControlService.MappingADSBControlModel.FTDIFilterXY.UserValue = instance.InputData;
 							// The ADS-B radius is kept at or below the FTDI filter value, so
 							// lowering the filter also pulls the radius down.
@@ -1203,7 +1203,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							}
 							MainControlService.MappingADSBControlChange(MainControlService.MappingADSBControlModel);
 							break;
-						case E_NumericDialogType.Mapping_ADSB_DisplayAlt:
+						case E_NumericDialogType.MappingDisplayAltitude:
 							MainControlService.MappingADSBControlModel.DisplayAltitude.UserValue = instance.InputData;
 							// The same altitude floor applies when display altitude itself is
 							// edited. A lower entry is raised back to the ADS-B altitude.
@@ -1213,46 +1213,46 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							}
 							MainControlService.MappingADSBControlChange(MainControlService.MappingADSBControlModel);
 							break;
-						case E_NumericDialogType.Mapping_Global_SwathLineExtension:
+						case E_NumericDialogType.MappingSwathExtension:
 							MainControlService.MappingSetupModel.SwathLineExtension.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Log_VisualOverlap:
+						case E_NumericDialogType.MappingVisualOverlap:
 							MainControlService.MappingSetupModel.VisualOverlap.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Log_ForwardPrediction:
+						case E_NumericDialogType.MappingForwardPrediction:
 							MainControlService.MappingSetupModel.ForwardPrediction.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Log_SmoothingFactor:
+						case E_NumericDialogType.MappingSmoothingFactor:
 							MainControlService.MappingSetupModel.SmoothingFactor.Value = instance.IntOutputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Log_LoggingSpeed:
+						case E_NumericDialogType.MappingLoggingSpeed:
 							MainControlService.MappingSetupModel.LoggingSpeed.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Pins_ToPolySw:
+						case E_NumericDialogType.MappingToPolySwitchDistance:
 							MainControlService.MappingSetupModel.ToPolySwitchDistance.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Pins_Home:
+						case E_NumericDialogType.MappingHomeSwitchDistance:
 							MainControlService.MappingSetupModel.HomeSwitchDistance.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Pins_ProxEnter:
+						case E_NumericDialogType.MappingPinEnterDistance:
 							MainControlService.MappingSetupModel.PinEnterDistance.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_Pins_ProxExit:
+						case E_NumericDialogType.MappingPinExitDistance:
 							MainControlService.MappingSetupModel.PinExitDistance.UserValue = instance.InputData;
 							MainControlService.MappingSetupChange(MainControlService.MappingSetupModel);
 							break;
-						case E_NumericDialogType.TracksOffsets_QuickFlagsTrackOffsetValue:
+						case E_NumericDialogType.GoToSwath:
 							MainControlService.CurrentStatus.StatusChanges.GoToSwathNumber.SetStatusChange(instance.IntOutputData);
 							break;
-						case E_NumericDialogType.Service_DisplayDimming:
+						case E_NumericDialogType.DisplayLCDBrightness:
 							// The current dimming and a start time are saved before the new level
 							// is applied, so the display can revert to the saved level.
 							MainControlService.CurrentStatus.ReversionDisplayDimmming = MainControlService.CurrentStatus.DisplayDimming.Value;
@@ -1261,53 +1261,53 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.CurrentStatus.DisplayDimming.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.StatusChanges.SetDisplayDimming.SetStatusChange();
 							break;
-						case E_NumericDialogType.SystemConfigure_AutoClearTrackTime:
+						case E_NumericDialogType.DisplayPlaneTrackTime:
 							MainControlService.DisplayControlModel.ClearTracksTime.UserValue = instance.InputData;
 							MainControlService.DisplayControlChange(MainControlService.DisplayControlModel);
 							// A changed track clear time applies only from the next log, so the
 							// operator is told so.
 							ShowMessageDialog(E_MessageDialogType.TrackTimeChangedNextLogWarning, new MessageDialogInputData(TranslationSource.Instance["Dialog_Message_TrackTimeChangesNextLog"], E_MessageDialogButtons.OK), E_FlightMode.Undefined);
 							break;
-						case E_NumericDialogType.Testing_OrificeTest_MTR:
+						case E_NumericDialogType.GoToEncoderLiquidValue:
 							MainControlService.CurrentStatus.DoActions.CAN_IntelliFlowGotoValveEncoder.SetActionNeeded(instance.IntOutputData);
 							break;
-						case E_NumericDialogType.Testing_ValveOpenCloseTime:
+						case E_NumericDialogType.GoToEncoderFalconLiquidValuePercent:
 							MainControlService.CurrentStatus.DoActions.CAN_FalconLiquidValveTestStartSet.SetActionNeeded(instance.InputData);
 							break;
-						case E_NumericDialogType.Testing_GateFlapTimeMoveSeconds:
+						case E_NumericDialogType.GoToEncoderFalconLiquidValueDegrees:
 							// The seconds entry is converted from a 0–90 range to a percent. For
 							// example, 45 becomes 50.
 							MainControlService.CurrentStatus.DoActions.CAN_FalconLiquidValveTestStartSet.SetActionNeeded(instance.InputData / 90.0 * 100.0);
 							break;
-						case E_NumericDialogType.Testing_LegacyAD_MotorSetPoint:
+						case E_NumericDialogType.LegacyGoToEncoderLiquidValue:
 							// This command takes the set point as text.
 							MainControlService.CurrentStatus.DoActions.CAN_LegacySendGotoAD.SetActionNeeded(instance.IntOutputData.ToString());
 							break;
-						case E_NumericDialogType.Mapping_NavPins_Latitude:
+						case E_NumericDialogType.MappingPinLatitude:
 							MainControlService.MappingGeneralPinsModel.ActivePin().Latitude.UserValue = instance.InputData;
 							MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel);
 							break;
-						case E_NumericDialogType.Mapping_NavPins_Longitude:
+						case E_NumericDialogType.MappingPinLongitude:
 							MainControlService.MappingGeneralPinsModel.ActivePin().Longitude.UserValue = instance.InputData;
 							MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel);
 							break;
-						case E_NumericDialogType.MapDlg_Sim_Lat:
+						case E_NumericDialogType.MappingGotoSimLatitude:
 							MainControlService.InternalSimGotoLat(instance.InputData);
 							break;
-						case E_NumericDialogType.MapDlg_Sim_Lon:
+						case E_NumericDialogType.MappingGotoSimLongitude:
 							MainControlService.InternalSimGotoLon(instance.InputData);
 							break;
-						case E_NumericDialogType.MapDlg_MapOpacity:
+						case E_NumericDialogType.MapOpacity:
 							// The entry is a percent and is stored as a fraction. For example, 75
 							// becomes 0.75.
 							MainControlService.DisplayControlModel.MapOpacity = instance.InputData / 100.0;
 							MainControlService.DisplayControlChange(MainControlService.DisplayControlModel);
 							break;
-						case E_NumericDialogType.MapDlg_ButtonOpacity:
+						case E_NumericDialogType.ButtonOpacity:
 							MainControlService.DisplayControlModel.ButtonOpacity = instance.InputData / 100.0;
 							MainControlService.DisplayControlChange(MainControlService.DisplayControlModel);
 							break;
-						case E_NumericDialogType.Applications_Profiles_DryGate_Rate:
+						case E_NumericDialogType.GateSingleApplicationRate:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().ApplicationRate.UserValue = instance.InputData;
 							// Any edit marks the product as locally modified and stamps the
 							// profile's last edited date before it is saved.
@@ -1315,324 +1315,324 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
 							break;
-						case E_NumericDialogType.Applications_Profiles_DryGate_SwathWidth:
+						case E_NumericDialogType.GateSingleSwathWidth:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().SwathWidth.UserValue = instance.InputData;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
 							break;
-						case E_NumericDialogType.Applications_Profiles_DryGate_EstBaseSpeed:
+						case E_NumericDialogType.GateSingleBaseSpeed:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().BaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
 							break;
-						case E_NumericDialogType.Applications_Profiles_DryGate_EdgeOnDispersal:
+						case E_NumericDialogType.GateSingleGateOnTime:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateEdgeOnLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
 							break;
-						case E_NumericDialogType.Applications_Profiles_DryGate_EdgeOffDispersal:
+						case E_NumericDialogType.GateSingleGateOffTime:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateEdgeOffLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
 							break;
-						case E_NumericDialogType.Applications_Shutoffs_DryGate_EdgeOnDispersal:
+						case E_NumericDialogType.GateEdgeOnLeadTime:
 							MainControlService.ApplicationGateDispersalModel.GateEdgeOnLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationGateDispersalChange(MainControlService.ApplicationGateDispersalModel);
 							break;
-						case E_NumericDialogType.Applications_Shutoffs_DryGate_EdgeOffDispersal:
+						case E_NumericDialogType.GateEdgeOffLeadTime:
 							MainControlService.ApplicationGateDispersalModel.GateEdgeOffLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationGateDispersalChange(MainControlService.ApplicationGateDispersalModel);
 							break;
-						case E_NumericDialogType.Applications_Shutoffs_DryMetered_EdgeOnDispersal:
+						case E_NumericDialogType.MeteredEdgeOnLeadTime:
 							MainControlService.ApplicationMeteredDispersalModel.MeteredEdgeOnLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationMeteredDispersalChange(MainControlService.ApplicationMeteredDispersalModel);
 							break;
-						case E_NumericDialogType.Applications_Shutoffs_DryMetered_EdgeOffDispersal:
+						case E_NumericDialogType.MeteredEdgeOffLeadTime:
 							MainControlService.ApplicationMeteredDispersalModel.MeteredEdgeOffLeadTime.UserValue = instance.InputData;
 							MainControlService.ApplicationMeteredDispersalChange(MainControlService.ApplicationMeteredDispersalModel);
 							break;
-						case E_NumericDialogType.Setting_GPSIMU_X_GPS1_Antenna_Relative_to_CPU:
+						case E_NumericDialogType.GPS1_X_Offset:
 							MainControlService.GPSIMUSetupModel.X_GPS1_Antenna_Relative_to_CPU.UserValue = instance.InputData;
 							MainControlService.GPSIMUSetupChange(MainControlService.GPSIMUSetupModel);
 							break;
-						case E_NumericDialogType.Setting_GPSIMU_Y_GPS1_Antenna_Relative_to_CPU:
+						case E_NumericDialogType.GPS1_Y_Offset:
 							MainControlService.GPSIMUSetupModel.Y_GPS1_Antenna_Relative_to_CPU.UserValue = instance.InputData;
 							MainControlService.GPSIMUSetupChange(MainControlService.GPSIMUSetupModel);
 							break;
-						case E_NumericDialogType.Setting_GPSIMU_Z_GPS1_Antenna_Relative_to_CPU:
+						case E_NumericDialogType.GPS1_Z_Offset:
 							MainControlService.GPSIMUSetupModel.Z_GPS1_Antenna_Relative_to_CPU.UserValue = instance.InputData;
 							MainControlService.GPSIMUSetupChange(MainControlService.GPSIMUSetupModel);
 							break;
-						case E_NumericDialogType.Mapping_CustomPattern_Spacing:
+						case E_NumericDialogType.JobsPolygonPatternCustomSwathWidth:
 							MainControlService.CurrentStatus.PolygonPatternSwathWidth.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.JobsPolygonPattern.SetViewNeedsUpdate();
 							// Changing spacing invalidates the earlier pattern analysis, so the
 							// view is refreshed and the results are reset.
 							MainControlService.CurrentStatus.polyPatternAnalysisResults.Reset();
 							break;
-						case E_NumericDialogType.Mapping_CustomPattern_QuickTrack:
+						case E_NumericDialogType.JobsPolygonPatternQuickTrackXPasses:
 							MainControlService.CurrentStatus.PolygonPatternQuickTrackXSwaths = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.JobsPolygonPattern.SetViewNeedsUpdate();
 							MainControlService.CurrentStatus.polyPatternAnalysisResults.Reset();
 							break;
-						case E_NumericDialogType.Dry_Gate_Cal:
+						case E_NumericDialogType.DevicesElectricGateGateEncoderInEdit:
 							// Writes the calibration position currently in edit and flags that
 							// line as edited.
 							MainControlService.CurrentStatus.TLElectricGateStatus.CalibrationEncoderAtPosition[MainControlService.CurrentStatus.TLElectricGateStatus.CalibrationEncoderInEdit].UserValue = instance.InputData;
 							MainControlService.CurrentStatus.DryGateCalibrationEditedLine[MainControlService.CurrentStatus.TLElectricGateStatus.CalibrationEncoderInEdit] = true;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.DevicesElectricGateSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Dry_Gate_SoftEncoder:
+						case E_NumericDialogType.DevicesElectricGateGateSoftClosed:
 							MainControlService.DevicesElectricGateSetupModel.SoftEncoder.UserValue = instance.InputData;
 							// Changing a latched position restarts the soft and latched positions
 							// profile.
 							MainControlService.CurrentStatus.TLElectricGateStatus.StartSoftLatchedPositionsProfile = true;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_LatchedEncoder:
+						case E_NumericDialogType.DevicesElectricGateGateLatchedClosed:
 							MainControlService.DevicesElectricGateSetupModel.LatchedEncoder.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.StartSoftLatchedPositionsProfile = true;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_ManualDumpHoldoff:
+						case E_NumericDialogType.DevicesElectricGateManualOverrideHoldoffTime:
 							MainControlService.DevicesElectricGateSetupModel.ManualOverrideHoldoffTime.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_CleanoutHoldoff:
+						case E_NumericDialogType.DevicesElectricGateCleanoutHoldoffTime:
 							MainControlService.DevicesElectricGateSetupModel.CleanoutHoldoffTime.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_TorqueManual:
+						case E_NumericDialogType.DevicesElectricGateManualDumpTorque:
 							MainControlService.DevicesElectricGateSetupModel.ManualDumpTorque.UserValue = instance.InputData;
 							// Clearing the acknowledgement flag marks the torque and speed
 							// settings for sending again.
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_Torque:
+						case E_NumericDialogType.DevicesElectricGateJammedGateTorque:
 							MainControlService.DevicesElectricGateSetupModel.JammedGateTorque.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_Speed:
+						case E_NumericDialogType.DevicesElectricGateGateSpeed:
 							// The cast to uint turns a negative entry into a large unsigned value.
 							MainControlService.DevicesElectricGateSetupModel.GateSpeed.Value = (uint)instance.IntOutputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_GateOpen_Time:
+						case E_NumericDialogType.DevicesElectricGateGateOpenTimeout:
 							MainControlService.DevicesElectricGateSetupModel.GateTimeoutOpen.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_GateClose_Time:
+						case E_NumericDialogType.DevicesElectricGateGateCloseTimeout:
 							MainControlService.DevicesElectricGateSetupModel.GateTimeoutClose.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_JamOpenTime:
+						case E_NumericDialogType.DevicesElectricGateJamOpenTime:
 							MainControlService.DevicesElectricGateSetupModel.JamOpenTime.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.TLElectricGateStatus.SetUnJamGateSettingsAckd = false;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MinCal_5Inch:
+						case E_NumericDialogType.DevicesElectricGateGateMin_Cal_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.Min_Cal_5Inch.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MaxCal_5Inch:
+						case E_NumericDialogType.DevicesElectricGateGateMax_Cal_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.Max_Cal_5Inch.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MinCal_7Point5_Inch:
+						case E_NumericDialogType.DevicesElectricGateGateMin_Cal_7_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.Min_Cal_7_5Inch.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MaxCal_7Point5_Inch:
+						case E_NumericDialogType.DevicesElectricGateGateMax_Cal_7_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.Max_Cal_7_5Inch.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MaxLatchVariance_5Inch:
+						case E_NumericDialogType.DevicesElectricGateGateMaxLatchVariance_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.MaxLatchVariance_5Inch.UserValue = instance.InputData;
 							// A change in latch variance requires the calibration table to be
 							// rebuilt.
 							MainControlService.CurrentStatus.DoActions.TLElectricGateCalRenewTable.SetActionNeeded();
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MaxLatchVariance_7Point5Inch_2To1gearing:
+						case E_NumericDialogType.DevicesElectricGateGateMaxLatchVariance_7_5Inch_2_to_1_Ratio:
 							MainControlService.DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.DoActions.TLElectricGateCalRenewTable.SetActionNeeded();
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Dry_Gate_MaxLatchVariance_7Point5Inch_1Point5To1Gearing:
+						case E_NumericDialogType.DevicesElectricGateGateMaxLatchVariance_7_5Inch_1_5_to_1_Ratio:
 							MainControlService.DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_1_5_to_1_Gearing.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.DoActions.TLElectricGateCalRenewTable.SetActionNeeded();
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Electric_Gate_LatchDeadband_5Inch:
+						case E_NumericDialogType.DevicesElectricGateGateLatchDeadband_5Inch:
 							MainControlService.DevicesElectricGateSetupModel.LatchDeadband_5Inch.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Electric_Gate_LatchDeadband_7Point5Inch_2To1gearing:
+						case E_NumericDialogType.DevicesElectricGateGateLatchDeadband_7_5Inch_2_to_1_Ratio:
 							MainControlService.DevicesElectricGateSetupModel.LatchDeadband_7_5Inch_2_to_1_Gearing.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Electric_Gate_LatchDeadband_7Point5Inch_1Point5To1gearing:
+						case E_NumericDialogType.DevicesElectricGateGateLatchDeadband_7_5Inch_1_5_to_1_Ratio:
 							MainControlService.DevicesElectricGateSetupModel.LatchDeadband_7_5Inch_1_5_to_1_Gearing.UserValue = instance.InputData;
 							MainControlService.DevicesElectricGateSetupChange(MainControlService.DevicesElectricGateSetupModel);
 							break;
-						case E_NumericDialogType.Setting_Power_12VOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor12V_OverVoltage:
 							MainControlService.DevicesFalconAdvancedModel._12VOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_12VUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor12V_UnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel._12VUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_12VCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor12V_OverCurrent:
 							MainControlService.DevicesFalconAdvancedModel._12VOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_5VOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor5V_OverVoltage:
 							MainControlService.DevicesFalconAdvancedModel._5VOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_5VUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor5V_UnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel._5VUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_5VCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor5V_OverCurrent:
 							MainControlService.DevicesFalconAdvancedModel._5VOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_3_3VOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor3_3V_OverVoltage:
 							MainControlService.DevicesFalconAdvancedModel._3_3VOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_3_3VUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor3_3V_UnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel._3_3VUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_3_3VCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitor3_3V_OverCurrent:
 							MainControlService.DevicesFalconAdvancedModel._3_3VOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_GPSOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorGPSOverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.GPSOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_GPSUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorGPSUnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.GPSUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_GPSCurrent:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorGPSOverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.GPSOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_SBCOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorSBCOverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.SBCOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_SBCUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorSBCUnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.SBCUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_SBCCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorSBCOverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.SBCOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_DisplayOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorDisplayOverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.DisplayOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_DisplayUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorDisplayUnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.DisplayUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_DisplayCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorDisplayOverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.DisplayOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth1Over:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt1OverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.Ext1OverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth1Under:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt1UnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.Ext1UnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth1Curr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt1OverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.Ext1OverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth2Over:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt2OverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.Ext2OverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth2Under:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt2UnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.Ext2UnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_Eth2Curr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorExt2OverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.Ext2OverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_CommsOver:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorCOMMOverVoltage:
 							MainControlService.DevicesFalconAdvancedModel.COMMOverVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_CommsUnder:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorCOMMUnderVoltage:
 							MainControlService.DevicesFalconAdvancedModel.COMMUnderVoltage.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Setting_Power_CommsCurr:
+						case E_NumericDialogType.DevicesFalconAdvancedHealthMonitorCOMMOverCurrent:
 							MainControlService.DevicesFalconAdvancedModel.COMMOverCurrent.UserValue = instance.InputData;
 							MainControlService.DevicesFalconAdvancedChange(MainControlService.DevicesFalconAdvancedModel);
 							break;
-						case E_NumericDialogType.Offset_Wind_TestWindSpeed:
+						case E_NumericDialogType.ApplicationOffsetWindSpeedSimInput:
 							MainControlService.CurrentStatus.ApplicationOffsetTestWind.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.ApplicationOffset.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Offset_Wind_TestWindHeight:
+						case E_NumericDialogType.ApplicationOffsetHeightSimInput:
 							MainControlService.CurrentStatus.ApplicationOffsetTestHeight.UserValue = instance.InputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.ApplicationOffset.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Offsets_Wind_ManualWindSpeed:
+						case E_NumericDialogType.WindSpeedManual:
 							MainControlService.ApplicationOffsetModel.ManualWindSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationOffsetChange(MainControlService.ApplicationOffsetModel);
 							break;
-						case E_NumericDialogType.Offsets_Wind_ManualWindDirection:
+						case E_NumericDialogType.WindDirectionManual:
 							MainControlService.ApplicationOffsetModel.ManualWindDirection.UserValue = instance.InputData;
 							MainControlService.ApplicationOffsetChange(MainControlService.ApplicationOffsetModel);
 							break;
-						case E_NumericDialogType.Setting_AIMMS_LegDuration:
+						case E_NumericDialogType.AIMMSLegDuration:
 							MainControlService.DevicesAIMMSModel.LegDuration.UserValue = instance.InputData;
 							MainControlService.DevicesAIMMSChange(MainControlService.DevicesAIMMSModel);
 							break;
-						case E_NumericDialogType.Setting_AIMMS_MaxHeadingVariance:
+						case E_NumericDialogType.AIMMSHeadingMaxVariance:
 							MainControlService.DevicesAIMMSModel.MaxHeadingVariance.UserValue = instance.InputData;
 							MainControlService.DevicesAIMMSChange(MainControlService.DevicesAIMMSModel);
 							break;
-						case E_NumericDialogType.Setting_AIMMS_MaxAltitudeVariance:
+						case E_NumericDialogType.AIMMSAltitudeMaxVariance:
 							MainControlService.DevicesAIMMSModel.MaxAltitudeVariance.UserValue = instance.InputData;
 							MainControlService.DevicesAIMMSChange(MainControlService.DevicesAIMMSModel);
 							break;
-						case E_NumericDialogType.Setting_AIMMS_MaxAOADeviation:
+						case E_NumericDialogType.AIMMSMaxAOAPressureDifferential:
 							MainControlService.DevicesAIMMSModel.MaxAOAPressureDifferential.Value = instance.InputData;
 							MainControlService.DevicesAIMMSChange(MainControlService.DevicesAIMMSModel);
 							break;
-						case E_NumericDialogType.Setting_AIMMS_MaxSlipDeviation:
+						case E_NumericDialogType.AIMMSMaxSideSlipDifferential:
 							MainControlService.DevicesAIMMSModel.MaxSideSlipDifferential.Value = instance.InputData;
 							MainControlService.DevicesAIMMSChange(MainControlService.DevicesAIMMSModel);
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSSerialNumber1:
+						case E_NumericDialogType.EditCPSSN:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.SN = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSSerialNumber2:
+						case E_NumericDialogType.EditCPSSN2:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Serial_2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
@@ -1640,39 +1640,39 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.HW_Ver1 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSHardwareVer2:
+						case E_NumericDialogType.EditCPSHwVer2:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.HW_Ver2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSManufactureMonth:
+						case E_NumericDialogType.EditCPSMfgMonth:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Mfg_Date_Month = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSManufactureDay:
+						case E_NumericDialogType.EditCPSMfgDay:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Mfg_Date_Day = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSManufactureYear:
+						case E_NumericDialogType.EditCPSMfgYear:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Mfg_Date_Year = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSMountedMonth:
+						case E_NumericDialogType.EditCPSCalMonth:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Cal_Date_Month = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSMountedDay:
+						case E_NumericDialogType.EditCPSCalDay:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Cal_Date_Day = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPSMountedYear:
+						case E_NumericDialogType.EditCPSCalYear:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Cal_Date_Year = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_IRSSerialNumber1:
+						case E_NumericDialogType.EditIRSSN:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.SN = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_IRSSerialNumber2:
+						case E_NumericDialogType.EditIRSSN2:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Serial_2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
@@ -1680,109 +1680,109 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.HW_Ver1 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSHardwareVer2:
+						case E_NumericDialogType.EditIRSHwVer2:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.HW_Ver2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSManufactureMonth:
+						case E_NumericDialogType.EditIRSMfgMonth:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Mfg_Date_Month = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSManufactureDay:
+						case E_NumericDialogType.EditIRSMfgDay:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Mfg_Date_Day = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSManufactureYear:
+						case E_NumericDialogType.EditIRSMfgYear:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Mfg_Date_Year = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSMountedMonth:
+						case E_NumericDialogType.EditIRSCalMonth:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Cal_Date_Month = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSMountedDay:
+						case E_NumericDialogType.EditIRSCalDay:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Cal_Date_Day = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSMountedYear:
+						case E_NumericDialogType.EditIRSCalYear:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.Cal_Date_Year = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.AIMMS_IRSFilterFrequency:
+						case E_NumericDialogType.EditIRSLowpassFilterFreq:
 							MainControlService.CurrentStatus.UpdatingAIMMSIRSStatus.FILTER_FREQ = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_X_GPS1:
+						case E_NumericDialogType.CPSAntCoordGPS1X:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.X_GPS1 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Y_GPS1:
+						case E_NumericDialogType.CPSAntCoordGPS1Y:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Y_GPS1 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Z_GPS1:
+						case E_NumericDialogType.CPSAntCoordGPS1Z:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Z_GPS1 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_X_GPS2:
+						case E_NumericDialogType.CPSAntCoordGPS2X:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.X_GPS2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Y_GPS2:
+						case E_NumericDialogType.CPSAntCoordGPS2Y:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Y_GPS2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Z_GPS2:
+						case E_NumericDialogType.CPSAntCoordGPS2Z:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Z_GPS2 = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Roll:
+						case E_NumericDialogType.CPSIMUOrientationRoll:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Encl_Roll = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Pitch:
+						case E_NumericDialogType.CPSIMUOrientationPitch:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Encl_Pitch = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Service_AIMMS_CPS_Yaw:
+						case E_NumericDialogType.CPSIMUOrientationYaw:
 							MainControlService.CurrentStatus.UpdatingAIMMSCPSStatus.Encl_Yaw = instance.IntOutputData;
 							MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingGPSSetup.SetViewNeedsUpdate();
 							break;
-						case E_NumericDialogType.Applications_DryGate_EverySpeedLevel:
+						case E_NumericDialogType.MinEverySpeed:
 							MainControlService.ApplicationFlowControlDryGateModel.MinEverySpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
-						case E_NumericDialogType.Mapping_Obstacles_MinHeightAGL:
+						case E_NumericDialogType.MappingObstacleMinHeightAGL:
 							MainControlService.MappingObstaclesModel.MinHeightAGL.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Mapping_Obstacles_AltitudeBufferAMSL:
+						case E_NumericDialogType.MappingObstacleAltitudeBufferAMSL:
 							MainControlService.MappingObstaclesModel.AltitudeBufferAMSL.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Obstacles_UpdatePointObstacleAMSL:
+						case E_NumericDialogType.PointObstacleAMSLHeight:
 							// Edits the obstacle at the selected index, which must point into
 							// FalconObstacleList.
 							MainControlService.MappingObstaclesModel.FalconObstacleList[MainControlService.CurrentStatus.SelectedFalconPointObstacle].AMSLHeight.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Obstacles_UpdatePointObstacleAGL:
+						case E_NumericDialogType.PointObstacleAGLHeight:
 							MainControlService.MappingObstaclesModel.FalconObstacleList[MainControlService.CurrentStatus.SelectedFalconPointObstacle].AGLHeight.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Mapping_Obstacles_WarningRadius:
+						case E_NumericDialogType.ObstacleWarningRadius:
 							MainControlService.MappingObstaclesModel.WarningRadius.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Mapping_Obstacles_DisplayRadius:
+						case E_NumericDialogType.ObstacleDisplayRadius:
 							MainControlService.MappingObstaclesModel.DisplayRadius.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Mapping_Obstacles_WarningTime:
+						case E_NumericDialogType.ObstacleWarningTime:
 							MainControlService.MappingObstaclesModel.WarningTime.UserValue = instance.InputData;
 							MainControlService.MappingObstaclesChange(MainControlService.MappingObstaclesModel);
 							break;
-						case E_NumericDialogType.Setting_Advanced_FieldStartupHoldoffLiquid:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowInitialValvePercent:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowInitialValve.Value = instance.InputData;
 							// Setting the matching config flag to NotSent marks that block for
 							// resending. General settings, tolerance and each PID term have
@@ -1790,55 +1790,55 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.SettingConfigure_FieldStartupHoldoffGate:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowInitialValveDegrees:
 							// The gate holdoff is entered on a 0–90 range and stored as a percent
 							// of the same field used by the liquid case.
 							MainControlService.DevicesLiquidControllerModel.FalconFlowInitialValve.Value = instance.InputData / 90.0 * 100.0;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.SettingConfigure_IntelliFlowOpenCloseTimeLimit:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowStartupHoldoff:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowStartupHoldoff.Value = instance.InputData;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.SettingConfigure_IntelliFlowTolerance:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowTolerance:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowTolerance.Value = instance.InputData;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigTolerance = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_P:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowP:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowP.Value = instance.InputData;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigPIDkp = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_I:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowI:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowI.Value = instance.InputData;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigPIDki = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_D:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowD:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowD.Value = instance.InputData;
 							MainControlService.CurrentStatus.FalconLiquidStatus.ConfigPIDkd = E_ConfigSentStatus.NotSent;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_FlowKFactor:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowFlowmeterKFactor:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowFlowmeterKFactor.Value = instance.InputData;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_TrimUpDnPercent:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowTrimChangePercent:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowTrimUpDnPercent.Value = instance.InputData;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Advanced_Flow_Config_TrimUpDnValue:
+						case E_NumericDialogType.DevicesLiquidControllerFalconFlowTrimChangeValue:
 							MainControlService.DevicesLiquidControllerModel.FalconFlowTrimUpDnValue.Value = instance.InputData;
 							MainControlService.DevicesLiquidControllerChange(MainControlService.DevicesLiquidControllerModel);
 							break;
-						case E_NumericDialogType.Tracks_AutoDelete:
+						case E_NumericDialogType.MaxSwathCount:
 							MainControlService.AdvancedSettingsModel.MaxSwathCount.Value = instance.IntOutputData;
 							MainControlService.AdvancedSettingsChange(MainControlService.AdvancedSettingsModel);
 							break;
-						case E_NumericDialogType.GIU_SetSVsAtElevation:
+						case E_NumericDialogType.GPSUpdateElevationAngle:
 							{
 								// Builds the receiver command text from the constellation being
 								// edited and the entered elevation.
@@ -1858,7 +1858,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.CurrentStatus.DoActions.GIU_NovatelAction.SetActionNeeded();
 								break;
 							}
-						case E_NumericDialogType.VBSetup_SwathsPerPassFlow:
+						case E_NumericDialogType.FlexPatternQuickTrackXTotalSwaths:
 							{
 								MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.Value = instance.IntOutputData;
 								MainControlService.PatternSwathPatternChange(MainControlService.PatternSwathPatternModel);
@@ -1882,10 +1882,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 			// Latitude and longitude entries use the custom keypad instead of the standard one.
 			switch (inputType)
 			{
-				case E_NumericDialogType.Mapping_NavPins_Latitude:
-				case E_NumericDialogType.Mapping_NavPins_Longitude:
-				case E_NumericDialogType.MapDlg_Sim_Lat:
-				case E_NumericDialogType.MapDlg_Sim_Lon:
+				case E_NumericDialogType.MappingPinLatitude:
+				case E_NumericDialogType.MappingPinLongitude:
+				case E_NumericDialogType.MappingGotoSimLatitude:
+				case E_NumericDialogType.MappingGotoSimLongitude:
 					dataContext.UseCustomNumericKeyboard();
 					break;
 			}

@@ -110,7 +110,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     {
                         switch (inputType)
                         {
-                            case E_SelectionListDialogType.BOOM:
+                            case E_SelectionListDialogType.Boom:
                                 found = false;
                                 for (int a = 0; a < MainControlService.DevicesBoomsModel.BoomDeviceList.Count; a++)
                                 {
@@ -127,7 +127,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.DevicesBoomChange(MainControlService.DevicesBoomsModel, true, false);
                                 break;
-                            case E_SelectionListDialogType.HOTKEY:
+                            case E_SelectionListDialogType.HotKeys:
                                 found = false;
                                 for (int a = 0; a < MainControlService.DisplayHotKeysModel.HotKeyPagedSetList.Count; a++)
                                 {
@@ -148,7 +148,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.DisplayHotKeysChange(MainControlService.DisplayHotKeysModel, true);
                                 break;
-                            case E_SelectionListDialogType.LIGHT:
+                            case E_SelectionListDialogType.Lightbar:
                                 found = false;
                                 for (int a = 0; a < MainControlService.LightbarDisplaysModel.LightbarDisplayList.Count; a++)
                                 {
@@ -166,7 +166,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel, true);
                                 break;
-                            case E_SelectionListDialogType.SCREEN:
+                            case E_SelectionListDialogType.ScreenDisplay:
                                 found = false;
                                 for (int a = 0; a < MainControlService.DisplayDisplaysModel.ScreenDisplayList.Count; a++)
                                 {
@@ -184,7 +184,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.DisplayScreenDisplaysChange(MainControlService.DisplayDisplaysModel, true);
                                 break;
-                            case E_SelectionListDialogType.MAPPING_LOCATES:
+                            case E_SelectionListDialogType.GeneralPins:
                                 found = false;
                                 for (int a = 0; a < MainControlService.MappingGeneralPinsModel.GeneralPinList.Count; a++)
                                 {
@@ -205,7 +205,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.MappingGeneralPinsChange(MainControlService.MappingGeneralPinsModel, true);
                                 break;
-                            case E_SelectionListDialogType.MAPPING_SIM:
+                            case E_SelectionListDialogType.SimStartPin:
                                 found = false;
                                 for (int a = 0; a < MainControlService.MappingGeneralPinsModel.GeneralPinList.Count; a++)
                                 {
@@ -247,7 +247,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel, true);
                                 break;
-                            case E_SelectionListDialogType.DRY_VARIABLE_RATE_PROFILE:
+                            case E_SelectionListDialogType.VariableRateProfileSelection:
                                 found = false;
                                 // This acts on the active profile's variable rate list.
                                 // ActiveProfile() is called again on every access.
@@ -296,7 +296,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                     ShowStringInputDialog(E_StringDialogType.DRYPRODUCT_SELECT, true, SDID, -1, null);
                                 }
                                 break;
-                            case E_SelectionListDialogType.DRYPRODUCT:
+                            case E_SelectionListDialogType.DryProduct:
                                 found = false;
                                 MainControlService.CurrentStatus.SingleProfileGateLevelChanged = false;
                                 for (int a = 0; a < MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().DryProductList.Count; a++)
@@ -321,13 +321,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 // Pattern selection is published as an event and not handled here.
                                 EventAggregator.GetEvent<PolySelectionSelectPattEvent>().Publish(instance.SelectedData);
                                 break;
-                            case E_SelectionListDialogType.GOTO_POLY:
+                            case E_SelectionListDialogType.GotoSinglePolygonSelection:
                                 // The translated center of all polygons entry flies to the center
                                 // of all polygons. Otherwise the first polygon whose name matches
                                 // is flown to, and with no match nothing is changed.
                                 if (string.Compare(TranslationSource.Instance["Global_Text_CenterOfAllPolys"], instance.SelectedData) == 0)
                                 {
-                                    MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.GOTO_CENTEROINTPOLYS));
+                                    MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToAllPoly));
                                 }
                                 else
                                 {
@@ -336,13 +336,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                         if (string.Compare(MainControlService.CurrentStatus.Polygons.CurrentPolygons[a].Name, instance.SelectedData) == 0)
                                         {
                                             MainControlService.CurrentStatus.GotoSinglePolyIndex = a;
-                                            MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.GOTO_SINGLEPOLY));
+                                            MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToSinglePoly));
                                             break;
                                         }
                                     }
                                 }
                                 break;
-                            case E_SelectionListDialogType.DEVICES_INPUT_SELECTED:
+                            case E_SelectionListDialogType.DevicesInput:
                                 found = false;
                                 for (int a = 0; a < MainControlService.DevicesInputModel.DevicesInputList.Count; a++)
                                 {
@@ -360,7 +360,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.DevicesInputChange(MainControlService.DevicesInputModel, true);
                                 break;
-                            case E_SelectionListDialogType.OFFSET_SELECTED:
+                            case E_SelectionListDialogType.ApplicationOffsetLookupTable:
                                 found = false;
                                 for (int a = 0; a < MainControlService.ApplicationOffsetModel.OffetLookupTableList.Count; a++)
                                 {
@@ -381,7 +381,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 break;
                             // The selected obstacle index lives in current status, not in the
                             // obstacles model, so only the view refresh is requested.
-                            case E_SelectionListDialogType.NFZ_POINT_SELECT:
+                            case E_SelectionListDialogType.FalconPointObstacle:
                                 found = false;
                                 for (int a = 0; a < MainControlService.MappingObstaclesModel.FalconObstacleList.Count; a++)
                                 {
@@ -398,7 +398,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 }
                                 MainControlService.CurrentStatus.ViewsNeedsUpdate.MappingObstacles.SetViewNeedsUpdate();
                                 break;
-                            case E_SelectionListDialogType.NFZ_LINE_SELECT:
+                            case E_SelectionListDialogType.FalconLineObstacle:
                                 found = false;
                                 for (int a = 0; a < MainControlService.MappingObstaclesModel.FalconLineObstacleList.Count; a++)
                                 {
@@ -422,8 +422,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 });
 
             // Only the pin list and the polygon list get a search box.
-            if (inputType == E_SelectionListDialogType.MAPPING_LOCATES
-                || inputType == E_SelectionListDialogType.GOTO_POLY)
+            if (inputType == E_SelectionListDialogType.GeneralPins
+                || inputType == E_SelectionListDialogType.GotoSinglePolygonSelection)
             {
                 context.SearchVisibility = System.Windows.Visibility.Visible;
             }
@@ -440,8 +440,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Shows a grid selection dialog. Only the reuse swathing types act on the choice, and
-        /// REUSE_FERRY_SELECTION only gets a search box here.
+        /// Shows a grid selection dialog. The reuse swathing types act on the choice here, every
+        /// other type in FinishSelectionData; REUSE_FERRY_SELECTION only gets a search box here.
         /// </summary>
         protected void ShowSelectionDialog(E_SelectionDialogType inputType, string Title, string selectedValue, System.Collections.ObjectModel.ObservableCollection<string> itemList, int optionalIndex = -1, int optionalColumnDisplayCount = 3, bool CancelVisible = true, bool BackVisible = false)
         {
@@ -469,6 +469,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 break;
                         }
                     }
+                    FinishSelectionData(instance, inputDialog, inputType, optionalIndex);
                 }, optionalColumnDisplayCount);
 
             switch (inputType)

@@ -88,9 +88,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_CalculatorType.ADDITIVE;
             }
-            else if (instance.SelectedData.Equals(E_CalculatorType.CONVERSIONS.ToName()))
+            else if (instance.SelectedData.Equals(E_CalculatorType.UnitConversion.ToName()))
             {
-                return E_CalculatorType.CONVERSIONS;
+                return E_CalculatorType.UnitConversion;
             }
             else if (instance.SelectedData.Equals(E_CalculatorType.RATETANK.ToName()))
             {
@@ -182,13 +182,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_SecuritySwitchUsage GetSecuritySwitch(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_SecuritySwitchUsage.CC_SWITCH_1_ENABLED.ToName()))
+            if (instance.SelectedData.Equals(E_SecuritySwitchUsage.Required.ToName()))
             {
-                return E_SecuritySwitchUsage.CC_SWITCH_1_ENABLED;
+                return E_SecuritySwitchUsage.Required;
             }
             else
             {
-                return E_SecuritySwitchUsage.CC_SWITCH_NOT_USED;
+                return E_SecuritySwitchUsage.NotUsed;
             }
         }
 
@@ -197,17 +197,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_COM3_HopperMeter_Jumper GetCOM3Type(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_COM3_HopperMeter_Jumper.JUMPER_PINS_3_PIN_4_CLOSED.ToName()))
+            if (instance.SelectedData.Equals(E_COM3_HopperMeter_Jumper.COM3.ToName()))
             {
-                return E_COM3_HopperMeter_Jumper.JUMPER_PINS_3_PIN_4_CLOSED;
+                return E_COM3_HopperMeter_Jumper.COM3;
             }
-            else if (instance.SelectedData.Equals(E_COM3_HopperMeter_Jumper.JUMPER_PINS_4_PIN_5_CLOSED.ToName()))
+            else if (instance.SelectedData.Equals(E_COM3_HopperMeter_Jumper.FlowMeter.ToName()))
             {
-                return E_COM3_HopperMeter_Jumper.JUMPER_PINS_4_PIN_5_CLOSED;
+                return E_COM3_HopperMeter_Jumper.FlowMeter;
             }
             else
             {
-                return E_COM3_HopperMeter_Jumper.NEITHER_PINS_CLOSED;
+                return E_COM3_HopperMeter_Jumper.Input;
             }
         }
 
@@ -435,7 +435,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_BlinkPattern.DOUBLE_BLINK;
             }
-            return E_BlinkPattern.OFF;
+            return E_BlinkPattern.None;
         }
 
         /// <summary>
@@ -508,11 +508,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private E_GateReverseEncoder GetGateReverseEncoderEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_GateReverseEncoder.STD.ToName()))
+            if (instance.SelectedData.Equals(E_GateReverseEncoder.Normal.ToName()))
             {
-                return E_GateReverseEncoder.STD;
+                return E_GateReverseEncoder.Normal;
             }
-            return E_GateReverseEncoder.REV;
+            return E_GateReverseEncoder.Reversed;
         }
 
         /// <summary>
@@ -601,19 +601,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             // taken as COM_1 even if more digits follow it.
             if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "1")))
             {
-                return E_COMPorts.COM_1;
+                return E_COMPorts.COM1;
             }
             else if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "2")))
             {
-                return E_COMPorts.COM_2;
+                return E_COMPorts.COM2;
             }
             else if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "3")))
             {
-                return E_COMPorts.COM_3;
+                return E_COMPorts.COM3;
             }
             else
             {
-                return E_COMPorts.COM_4_USB;
+                return E_COMPorts.COM4;
             }
         }
 
@@ -683,7 +683,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_FlightMode.FLIGHT_MODE_NONE;
+                return E_FlightMode.None;
             }
         }
 
@@ -732,13 +732,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private static E_PatternDirection GetPatternDirectionEnum(DropdownSelectionDialogViewModel instance)
         {
-            if (instance.SelectedData.Equals(E_PatternDirection.LEFT.ToName()))
+            if (instance.SelectedData.Equals(E_PatternDirection.Left.ToName()))
             {
-                return E_PatternDirection.LEFT;
+                return E_PatternDirection.Left;
             }
             else
             {
-                return E_PatternDirection.RIGHT;
+                return E_PatternDirection.Right;
             }
         }
 
@@ -748,17 +748,17 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// </summary>
         private static E_LoggingRates GetLoggingRatesEnum(string instance)
         {
-            if (instance.Equals(E_LoggingRates.ONE_HZ.ToName()))
+            if (instance.Equals(E_LoggingRates.Hz1.ToName()))
             {
-                return E_LoggingRates.ONE_HZ;
+                return E_LoggingRates.Hz1;
             }
-            else if (instance.Equals(E_LoggingRates.FIVE_HZ.ToName()))
+            else if (instance.Equals(E_LoggingRates.Hz5.ToName()))
             {
-                return E_LoggingRates.FIVE_HZ;
+                return E_LoggingRates.Hz5;
             }
-            else if (instance.Equals(E_LoggingRates.TEN_HZ.ToName()))
+            else if (instance.Equals(E_LoggingRates.Hz10.ToName()))
             {
-                return E_LoggingRates.TEN_HZ;
+                return E_LoggingRates.Hz10;
             }
             else if (instance.Equals(E_LoggingRates.TWELVE_HZ.ToName()))
             {
@@ -768,9 +768,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_LoggingRates.FIFTEEN_HZ;
             }
-            else if (instance.Equals(E_LoggingRates.TWENTY_HZ.ToName()))
+            else if (instance.Equals(E_LoggingRates.Hz20.ToName()))
             {
-                return E_LoggingRates.TWENTY_HZ;
+                return E_LoggingRates.Hz20;
             }
             else if (instance.Equals(E_LoggingRates.TWENTY_FOUR_HZ.ToName()))
             {
@@ -806,21 +806,21 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_PatternType.POLY_TURN;
             }
-            else if (instance.SelectedData.Equals(E_PatternType.BACK_TO_BACK.ToName()))
+            else if (instance.SelectedData.Equals(E_PatternType.BackToBack.ToName()))
             {
-                return E_PatternType.BACK_TO_BACK;
+                return E_PatternType.BackToBack;
             }
             else if (instance.SelectedData.Equals(E_PatternType.PARALLEL.ToName()))
             {
                 return E_PatternType.PARALLEL;
             }
-            else if (instance.SelectedData.Equals(E_PatternType.B2B_MULTI.ToName()))
+            else if (instance.SelectedData.Equals(E_PatternType.BackToBackMulti.ToName()))
             {
-                return E_PatternType.B2B_MULTI;
+                return E_PatternType.BackToBackMulti;
             }
-            else if (instance.SelectedData.Equals(E_PatternType.RACETRACK.ToName()))
+            else if (instance.SelectedData.Equals(E_PatternType.Racetrack.ToName()))
             {
-                return E_PatternType.RACETRACK;
+                return E_PatternType.Racetrack;
             }
             else if (instance.SelectedData.Equals(E_PatternType.SPRING_LOADED_POINT_TO_POINT.ToName()))
             {

@@ -5,8 +5,6 @@ using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure.Base;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Messages;
-using Fentenor.Plugin.Infrastructure.Messages.NotifyTypes;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -156,7 +154,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
           case E_SearchDialogType.POLYGONSRESTORE:
             this.EventAggregator.GetEvent<SearchResultRestoreUpdateEvent>().Publish(selectedData);
             break;
-          case E_SearchDialogType.POLYGONSELECT:
+          case E_SearchDialogType.PolygonSelection:
             this.EventAggregator.GetEvent<SearchResultPolygonUpdateEvent>().Publish(selectedData);
             break;
         }

@@ -7,7 +7,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 {
@@ -1937,20 +1937,20 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         {
             switch (_minFraction)
             {
-                case E_FractionalControlMinFraction.E_1_32:
+                case E_FractionalControlMinFraction._32nds:
                     // One button per 32nd, so the index is the offset within the inch. Button 31
                     // on tab 0 gives 31, which is 31/32".
                     SelectedData = (_selectedTab * 32) + button;
                     break;
-                case E_FractionalControlMinFraction.E_1_16:
+                case E_FractionalControlMinFraction._16ths:
                     // Each button is 2/32. Button 7 on tab 1 gives 32 + 14 = 46, which is 1 7/16".
                     SelectedData = (_selectedTab * 32) + (button * 2);
                     break;
-                case E_FractionalControlMinFraction.E_1_8:
+                case E_FractionalControlMinFraction._8ths:
                     // Each button is 4/32. Button 3 on tab 0 gives 12, which is 3/8".
                     SelectedData = (_selectedTab * 32) + (button * 4);
                     break;
-                case E_FractionalControlMinFraction.E_1_4:
+                case E_FractionalControlMinFraction._4ths:
                     // Each button is 8/32. Button 3 on tab 4 gives 128 + 24 = 152, which is 4
                     // 3/4".
                     SelectedData = (_selectedTab * 32) + (button * 8);
@@ -1979,7 +1979,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             ButtonRowHeight = 50;
             switch (_minFraction)
             {
-                case E_FractionalControlMinFraction.E_1_32:
+                case E_FractionalControlMinFraction._32nds:
                     // Tab 0 drops the leading "0 " so labels read "1/16\"" rather than "0 1/16\"".
                     // Other tabs prefix the whole inches.
                     if (_selectedTab > 0)
@@ -2241,7 +2241,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     ButtonWidth_28 = _32ndLevel3;
                     ButtonWidth_30 = _32ndLevel4;
                     break;
-                case E_FractionalControlMinFraction.E_1_16:
+                case E_FractionalControlMinFraction._16ths:
                     if (_selectedTab > 0)
                     {
                         Text_0 = _selectedTab.ToString() + "\"";
@@ -2440,7 +2440,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     ButtonWidth_12 = _16thLevel2;
                     ButtonWidth_14 = _16thLevel3;
                     break;
-                case E_FractionalControlMinFraction.E_1_8:
+                case E_FractionalControlMinFraction._8ths:
                     if (_selectedTab > 0)
                     {
                         Text_0 = _selectedTab.ToString() + "\"";
@@ -2608,7 +2608,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     ButtonWidth_4 = _8thLevel1;
                     ButtonWidth_6 = _8thLevel2;
                     break;
-                case E_FractionalControlMinFraction.E_1_4:
+                case E_FractionalControlMinFraction._4ths:
                     if (_selectedTab > 0)
                     {
                         Text_0 = _selectedTab.ToString() + "\"";

@@ -8,7 +8,7 @@ using Fentenor.Plugin.Infrastructure.Base;
 using Fentenor.Plugin.Infrastructure.Services;
 using System;
 using System.Windows.Input;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Windows;
 
 namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels

@@ -51,6 +51,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             ShowBack = pShowBack;
         }
 
+        /// <summary>
+        /// The form the setup screens use: the reserved name comes fifth and the name is not
+        /// checked against all jobs.
+        /// </summary>
+        public StringDialogInputData(string pInputData, string pTextLabel, bool pAllowBlank, List<string> pCannotEqualStrings, string pCannotEqualDefault = "")
+            : this(pInputData, pTextLabel, pAllowBlank, pCannotEqualStrings, false, pCannotEqualDefault)
+        {
+        }
+
         public StringDialogInputData(string pInputData, string pTextLabel, bool pAllowBlank, List<string> pCannotEqualStrings, bool pCheckAgainstAllJobs, List<string> pCannotEqualDefaultList, bool pIsPassword = false, bool pShowBack = false)
         {
             InputData = pInputData;

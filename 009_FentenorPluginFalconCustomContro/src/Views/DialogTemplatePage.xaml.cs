@@ -1,13 +1,7 @@
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
-using WindowsInput;
-using WindowsInput.Native;
 using Prism.Commands;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Model.Classes;
-using Fentenor.Model.Events;
-using Fentenor.Plugin.Infrastructure.Translations;
-using Fentenor.Plugin.Infrastructure.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 using MahApps.Metro.Controls;

@@ -1,10 +1,8 @@
 using Prism.Events;
-using Prism.Services.Dialogs;
 using System;
 using System.Windows.Controls;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using System.Windows.Threading;
-using Fentenor.Plugin.Styling.Model.CustomMessageBox;
 using System.Windows;
 using System.Windows.Input;
 

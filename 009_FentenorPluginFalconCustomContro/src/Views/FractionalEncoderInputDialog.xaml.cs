@@ -43,7 +43,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     // The main encoder ring passes "10" to the up and down commands; any other
                     // ring passes an empty string.
-                    if (_configManagerService.ActiveEncoderRing == E_DashEncoderKnob.MainEncoder)
+                    if (_configManagerService.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
                         command = "10";
 
                     // Value 0 steps up and 1 steps down; any other value does nothing.

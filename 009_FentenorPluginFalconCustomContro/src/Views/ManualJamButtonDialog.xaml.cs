@@ -1,5 +1,4 @@
 using Prism.Events;
-using Prism.Services.Dialogs;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using MahApps.Metro.Controls;
 using Prism.Events;
 using Fentenor.Plugin.Falcon.Main.ViewModels;
-using Fentenor.Plugin.Infrastructure.Attachment;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Windows.Media.Animation;

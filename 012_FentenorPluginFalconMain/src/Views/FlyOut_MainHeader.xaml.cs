@@ -1,6 +1,5 @@
 using MahApps.Metro.Controls;
 using Fentenor.Plugin.Infrastructure.Constants;
-using Fentenor.Plugin.Infrastructure.Control.Manual;
 using Fentenor.Plugin.Infrastructure.Events;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
@@ -24,7 +23,7 @@ namespace Fentenor.Plugin.Falcon.Main.Views
         /// This name identifies the flyout through IFlyoutView and need not match the file name;
         /// lookups rely on this exact string.
         /// </summary>
-        public string FlyoutName => "MainHeaderFlyout";
+        public string FlyoutName => "QuickSettings";
 
     }
 }

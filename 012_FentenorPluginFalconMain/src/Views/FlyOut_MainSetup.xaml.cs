@@ -1,7 +1,6 @@
 using MahApps.Metro.Controls;
 using Prism.Events;
 using Fentenor.Plugin.Falcon.Main.ViewModels;
-using Fentenor.Plugin.Infrastructure.Control.Manual;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Windows.Media.Animation;
@@ -23,6 +22,6 @@ namespace Fentenor.Plugin.Falcon.Main.Views
         /// This name identifies the flyout through IFlyoutView; any code that opens this panel by
         /// name must use the same string.
         /// </summary>
-        public string FlyoutName => "MainSetupFlyout";
+        public string FlyoutName => "MainSetup";
     }
 }

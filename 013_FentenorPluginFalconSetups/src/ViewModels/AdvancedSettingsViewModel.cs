@@ -69,7 +69,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // The dialog opens seeded with the current threshold from the shared model.
             NumericDialogInputData numericData = new NumericDialogInputData(MainControlService.AdvancedSettingsModel.FlyingSpeedThreshold);
-            ShowNumericInputDialog(E_NumericDialogType.AdvancedSetting_FlightSpeed, numericData, -1);
+            ShowNumericInputDialog(E_NumericDialogType.FlightSpeedThreshold, numericData, -1);
         }
 
         /// <summary>

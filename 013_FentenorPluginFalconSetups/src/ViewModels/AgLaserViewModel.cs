@@ -84,7 +84,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // COM3 is offered only when the COM3 jumper is set to Meter_RPM. Otherwise only COM1,
             // COM2 and None are listed.
-            if (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.Meter_RPM)
+            if (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.COM3)
             {
                 stringListForUserCOMs.Add(string.Format(TranslationSource.Instance["Global_Text_COM"], "3") + ": " + MainControlService.DevicesCOMPortModel.COMPortDeviceArray[2].PortUser.ToName(false));
             }
@@ -102,7 +102,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // lines up with whichever port the AgLaser currently holds.
             string selectedText = portInUse != 0 ? string.Format(TranslationSource.Instance["Global_Text_COM"], portInUse.ToString()) + ": " + E_PortUsers.AgLaser.ToName(false) : E_COMPorts.None.ToName(false);
 
-            ShowSelectionDialog(E_SelectionDialogType.SetToPort, TranslationSource.Instance["Dialog_Title_AgLaserCOM"], selectedText, COMPortsInUse, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.AgLaserCOMPortSelection, TranslationSource.Instance["Dialog_Title_AgLaserCOM"], selectedText, COMPortsInUse, -1, 3, true);
         }
 
         private void ShowAgLaserOffsetInput()

@@ -47,14 +47,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The dialog opens with the current liquid volume. Its type,
             // AircraftSetupHopperVolume, marks which value is being edited.
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid);
-            ShowNumericInputDialog(E_NumericDialogType.AircraftSetupHopperVolume, inputData, -1);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesAircraftSetupTotalHopperVolume, inputData, -1);
         }
 
         private void TotalHopperWeightMethod()
         {
             // Same pattern for the dry weight, using the AircraftSetupHopperWeight dialog type.
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry);
-            ShowNumericInputDialog(E_NumericDialogType.AircraftSetupHopperWeight, inputData, -1);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesAircraftSetupTotalHopperWeight, inputData, -1);
         }
 
         private void UpdateDisplay()

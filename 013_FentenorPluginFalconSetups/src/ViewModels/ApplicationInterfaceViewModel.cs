@@ -421,7 +421,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             MeteredDispersalBtnVisibility = MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered ? Visibility.Visible : Visibility.Collapsed;
             // The single profile button needs both conditions: a dry gate flow mode, and no dry
             // gate control selected.
-            SingleProfileSettingsBtnVisibility = MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && MainControlService.ApplicationFlowControlDryGateModel.DryGateControl == E_DryGateControl.None ? Visibility.Visible : Visibility.Collapsed;
+            SingleProfileSettingsBtnVisibility = MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && MainControlService.ApplicationFlowControlDryGateModel.DryGateControl == E_DryGateControl.NotSet ? Visibility.Visible : Visibility.Collapsed;
         }
 
         #endregion Private Methods

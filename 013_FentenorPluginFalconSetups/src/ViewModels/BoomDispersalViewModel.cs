@@ -306,17 +306,17 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels {
 
         private void ShowSwathWidthInput() {
             var data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.LiquidSwathWidth);
-            ShowNumericInputDialog(E_NumericDialogType.BoomDispersalSwathWidth, data, -1);
+            ShowNumericInputDialog(E_NumericDialogType.FlowLiquidSwathWidth, data, -1);
         }
 
         private void ShowEdgeOnLeadTimeInput() {
             var data = new NumericDialogInputData(MainControlService.ApplicationBoomDispersalModel.BoomEdgeOnLeadTime);
-            ShowNumericInputDialog(E_NumericDialogType.BoomDispersalEdgeOnLeadTime, data, -1);
+            ShowNumericInputDialog(E_NumericDialogType.BoomEdgeOnLeadTime, data, -1);
         }
 
         private void ShowEdgeOffLeadTimeInput () {
             var data = new NumericDialogInputData(MainControlService.ApplicationBoomDispersalModel.BoomEdgeOffLeadTime);
-            ShowNumericInputDialog(E_NumericDialogType.BoomDispersalEdgeOffLeadTime, data, -1);
+            ShowNumericInputDialog(E_NumericDialogType.BoomEdgeOffLeadTime, data, -1);
         }
 
         /// <summary>

@@ -217,8 +217,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // The && conditions bind before ?:, so the button shows only when the internet and the
             // cloud are both disconnected and the cloud unlock is set.
-            this.XDataButtonVisibility = MainControlService.CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.Disconnected &&
-                                         MainControlService.CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.Disconnected &&
+            this.XDataButtonVisibility = MainControlService.CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.NotActive &&
+                                         MainControlService.CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.NotActive &&
                                          MainControlService.AdvancedUnlocksModel.FentenorCloud ? Visibility.Visible : Visibility.Collapsed;
 
             this.CloudButtonVisibility = Visibility.Visible;

@@ -136,8 +136,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			MainControlService.CurrentStatus.FTDIStatus.LastResetCommand = DateTime.Now;
 			MainControlService.CurrentStatus.FTDIStatus.ADSBMessageTypeFilteringAckd = false;
 			// SentReset is set only when the processor reports a version older than the
-			// FTDIFiltering entry in the version data.
-			if (MainControlService.CurrentStatus.FTDIStatus.VersionInfo.Compare(MainControlService.VersionData.FTDIFirmware.VersionInfoList[(Int32)VI_Data.E_ConnectedEquipment.FTDIFiltering]) < 0)
+			// ADSBFilter entry in the version data.
+			if (MainControlService.CurrentStatus.FTDIStatus.VersionInfo.Compare(MainControlService.VersionData.FTDIFirmware.VersionInfoList[(Int32)FTDIFirmware.VersionID.ADSBFilter]) < 0)
 			{
 				MainControlService.CurrentStatus.FTDIStatus.SentReset = true;
 			}
@@ -153,7 +153,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			// When the processor is not initialized, only the header is replaced. DiagnosticText
 			// and the CAN button keep their previous values, and SetUIControlsVisibility collapses
 			// the data area.
-			if (MainControlService.CurrentStatus.FTDIStatus.Status != Enums.E_FTDIStatus.FTDINotInitialized)
+			if (MainControlService.CurrentStatus.FTDIStatus.Status != Enums.E_FTDIStatus.FT_INITIAL_VALUE)
 			{
 				CANStartStopText = (MainControlService.CurrentStatus.CAN_Enabled) ? "CAN Enabled" : "CAN Disabled";
 				CANStartStopBackground = (MainControlService.CurrentStatus.CAN_Enabled) ? GlobalBrushes.Green : GlobalBrushes.Red;
@@ -177,7 +177,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 						{
 							text += String.Format(TranslationSource.Instance["DiagComm_Text_ProcessorAliveTime"] + " = {0} " + TranslationSource.Instance["Global_Unit_sec"] + "\r\n",
 								MainControlService.CurrentStatus.FTDIStatus.AliveSec);
-							if (MainControlService.CurrentStatus.FTDIStatus.ResetState != Enums.E_FTDIPowerResetState.PoweredUp)
+							if (MainControlService.CurrentStatus.FTDIStatus.ResetState != Enums.E_FTDIPowerResetState.PowerResetStartup)
 							{
 								text += String.Format(TranslationSource.Instance["Diag_Text_NonStandardReset"] + ": {0}\r\n", MainControlService.CurrentStatus.FTDIStatus.ResetState.ToName());
 							}
@@ -298,7 +298,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 		}
 		private void SetUIControlsVisibility()
 		{
-			FTDIDataVisibility = (MainControlService.CurrentStatus.FTDIStatus.Status == Enums.E_FTDIStatus.FTDINotInitialized) ? Visibility.Collapsed : Visibility.Visible;
+			FTDIDataVisibility = (MainControlService.CurrentStatus.FTDIStatus.Status == Enums.E_FTDIStatus.FT_INITIAL_VALUE) ? Visibility.Collapsed : Visibility.Visible;
 			// The CAN enable button is visible only in test mode.
 			CANStartStopVisibility = (MainControlService.CurrentStatus.TemporaryFentenorTestMode) ? Visibility.Visible : Visibility.Collapsed;
 		}

@@ -224,7 +224,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     case E_CurrentDisplay.Status:
                         // A simulated tracking source has no receiver status, so the whole GIU and
                         // IMU report is replaced by a single line.
-                        if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.Simulated)
+                        if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.InternalSimulator)
                         {
                             diagnosticText = TranslationSource.Instance["DiagGPS_Label_SimNoGPSStatus"] + ".";
                         }
@@ -724,11 +724,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
                         // A simulated or NoData source replaces the whole navigation page with one
                         // line.
-                        if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.Simulated)
+                        if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.InternalSimulator)
                         {
                             diagnosticText = TranslationSource.Instance["DiagGPS_Label_SimNoGPSNav"] + ".";
                         }
-                        else if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.NoData)
+                        else if (MainControlService.CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.Unknown)
                         {
                             diagnosticText = TranslationSource.Instance["DiagGPS_Label_NoNavData"];
                         }
@@ -773,7 +773,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                 diagnosticText += string.Format(TranslationSource.Instance["DiagGPS_Text_UTCTime"] + ": {0:D2}:{1:D2}:{2:D2}.{3:D3}\r\n", hours, minutes, seconds, milliseconds);
                                 switch (MainControlService.CurrentStatus.TrackingData.TrackingSource)
                                 {
-                                    case E_TrackingDataSource.GPSOnly:
+                                    case E_TrackingDataSource.GPS_Only:
                                         diagnosticText += string.Format(TranslationSource.Instance["DiagGPS_Text_NavSource"] + ": " + TranslationSource.Instance["DiagGPS_Text_GPSOnly"] + "\r\n");
                                         break;
                                     case E_TrackingDataSource.GPSIMU:

@@ -236,7 +236,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
       // The dialog is seeded from TestValveOpenCloseTime, the same setting the legacy open and
       // close actions send.
       NumericDialogInputData _numericInfo = new NumericDialogInputData(MainControlService.DevicesLiquidAdvancedModel.TestValveOpenCloseTime);
-      ShowNumericInputDialog(E_NumericDialogType.ValveAdjustTimePerButtonClick, _numericInfo);
+      ShowNumericInputDialog(E_NumericDialogType.FlowLiquidValveMoveTime, _numericInfo);
     }
 
     private void GotoEncoderMethod()
@@ -245,14 +245,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
       // readings as its limit values, in that order. All three are read once, when the dialog
       // opens.
       NumericDialogInputData _numericInfo = new NumericDialogInputData(new SLInt($"{string.Format(TranslationSource.Instance["DiagFlow_Label_EncoderValue"], MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionT.FormattedText(E_FormattedTextSeparators.Plain))}", MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.CurrentEncoder.Value, E_ValueLimitType.Min, E_ValueLimitType.Max, MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.OpenEncoder.Value, MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.ClosedEncoder.Value, 5));
-      ShowNumericInputDialog(E_NumericDialogType.IntelliFlowGotoEncoderValue, _numericInfo);
+      ShowNumericInputDialog(E_NumericDialogType.GoToEncoderLiquidValue, _numericInfo);
     }
 
     private void LegacyGotoEncoderMethod()
     {
       // Here the limits are the fixed values 0 and 5000, not readings from the controller.
       NumericDialogInputData _numericInfo = new NumericDialogInputData(new SLInt($"Encoder Value: ", MainControlService.CurrentStatus.LegacyIntelliFlowStatus.CurrentEncoder.Value, E_ValueLimitType.Min, E_ValueLimitType.Max, 0, 5000, 5));
-      ShowNumericInputDialog(E_NumericDialogType.LegacyIntelliFlowGotoEncoderValue, _numericInfo);
+      ShowNumericInputDialog(E_NumericDialogType.LegacyGoToEncoderLiquidValue, _numericInfo);
     }
     private void TestValveOpenMethod()
     {
@@ -476,7 +476,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 DiagnosticText = "";
               }
               break;
-            case E_FlowController.AirGateRepair:
+            case E_FlowController.ARGate:
 
               // The air repair gate shows only a header and the last heartbeat time, and its tab
               // buttons stay hidden.

@@ -123,13 +123,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 switch (MainControlService.CurrentStatus.LightbarStatus.ConnectedLightbar)
                 {
-                    case E_ConnectedLightbar.NoLightbar:
+                    case E_ConnectedLightbar.None:
                         ConnectedLightbarText = TranslationSource.Instance["DiagLight_Label_NoLightbar"];
                         break;
-                    case E_ConnectedLightbar.UnknownLightbar:
+                    case E_ConnectedLightbar.Unknown:
                         ConnectedLightbarText = TranslationSource.Instance["DiagLight_Label_UnknownLightbar"];
                         break;
-                    case E_ConnectedLightbar.Light8:                       
+                    case E_ConnectedLightbar.L8:                       
                         // This builds five CRLF-separated lines: lightbar type, hardware version,
                         // firmware version, whether decoding is acknowledged (taken from HasKey),
                         // and alive time in seconds.
@@ -160,7 +160,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     StartStopText = TranslationSource.Instance["DiagLight_Button_StopLightbarTest"];
                     PlayPauseText = TranslationSource.Instance["DiagLight_Button_PauseTest"];
                     break;
-                case E_LEDTestState.Paused:
+                case E_LEDTestState.Pause:
                     StartStopText = TranslationSource.Instance["DiagLight_Button_StopLightbarTest"];
                     PlayPauseText = TranslationSource.Instance["DiagLight_Button_PlayTest"];
                     break;
@@ -213,7 +213,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // Started becomes Paused, and any other state, Stopped included, becomes Started. The
             // new state is written before the change is signalled.
-            MainControlService.CurrentStatus.LightbarStatus.LEDTestState = MainControlService.CurrentStatus.LightbarStatus.LEDTestState == E_LEDTestState.Started ? E_LEDTestState.Paused : E_LEDTestState.Started;
+            MainControlService.CurrentStatus.LightbarStatus.LEDTestState = MainControlService.CurrentStatus.LightbarStatus.LEDTestState == E_LEDTestState.Started ? E_LEDTestState.Pause : E_LEDTestState.Started;
             MainControlService.CurrentStatus.StatusChanges.LightbarTest.SetStatusChange();
 
         }

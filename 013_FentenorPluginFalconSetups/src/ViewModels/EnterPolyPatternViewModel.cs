@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;
@@ -561,7 +561,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			dialogInput.MinValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MinValue;
 			dialogInput.MaxValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue;
 
-			ShowNumericInputDialog(E_NumericDialogType.PolyPatternQuickTrackXSwaths, dialogInput);
+			ShowNumericInputDialog(E_NumericDialogType.JobsPolygonPatternQuickTrackXPasses, dialogInput);
 		}
 		#endregion
 
@@ -584,7 +584,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 			string currentValue = MainControlService.JobsSetupModel.SortPolyPattern.ToName();
 
-			ShowSelectionDialog(E_SelectionDialogType.SortPolyPatternResults, TranslationSource.Instance["Dialog_Title_SortResultsBy"], currentValue, options);
+			ShowSelectionDialog(E_SelectionDialogType.JobsPolyPatternSortBy, TranslationSource.Instance["Dialog_Title_SortResultsBy"], currentValue, options);
 
 		}
 		#endregion
@@ -638,7 +638,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 								}
 							};
 							break;
-						case E_BackgroundMap.Aerial:
+						case E_BackgroundMap.Satellite:
 							// In Night mode the aerial choice switches to a dark base map and
 							// takes the configured opacity here. The opacity step at the end is
 							// skipped in Night mode.
@@ -681,7 +681,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 
 							break;
-						case E_BackgroundMap.Downloaded:
+						case E_BackgroundMap.DownloadData:
 							// Downloaded tiles are read from Files/GISDownload under the
 							// application path. The local template puts {x} before {y}, unlike the
 							// online templates.
@@ -703,7 +703,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				{
 					// Without a connection the downloaded tiles still work. Every other background
 					// choice falls back to an empty layer.
-					if (MainControlService.DisplayControlModel.BackgroundMap == E_BackgroundMap.Downloaded)
+					if (MainControlService.DisplayControlModel.BackgroundMap == E_BackgroundMap.DownloadData)
 					{
 						string FolderPath = "GISDownload";
 						BackgroundMapLayer = new MapControl.TileLayer
@@ -936,7 +936,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							string RateValue = "";
 							if (MainControlService.JobsAssignmentData.TaskList.First().ApplicationList.First().PMHData.PMapFlowMode == E_FlowMode.Speed)
 							{
-								RateValue = new SLDouble("tmp", pg.InPolyLiquidRateMetric, E_ValueUnitTypes.LiquidRate_GPA, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.F2).FormattedValueOnlyText();
+								RateValue = new SLDouble("tmp", pg.InPolyLiquidRateMetric, E_ValueUnitTypes.LiquidApplicationRate, E_ValueLimitType.NoLimit, E_ValueLimitType.NoLimit, double.MinValue, double.MaxValue, 1, E_FormatSpecifiers.F2).FormattedValueOnlyText();
 							}
 							else if (MainControlService.JobsAssignmentData.TaskList.First().ApplicationList.First().PMHData.PMapFlowMode == E_FlowMode.Mass)
 							{
@@ -1094,7 +1094,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					// The middle index comes from the QuickTrack pass count X. Odd X=5 gives
 					// (5+1)/2 = 3, and even X=6 gives 6/2 = 3. RepeatPatternOdd records which case
 					// applied.
-					case E_PatternType.QuickTrack:
+					case E_PatternType.QuickTrackX:
 						s.LastNegativePlanned = 0;
 						s.LastPositivePlanned = 0;
 						s.BeyondPositiveNumber = 0;
@@ -2032,7 +2032,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				{
 						E_PatternType.AB.ToName(),
 						E_PatternType.ABSingle.ToName(),
-						E_PatternType.QuickTrack.ToName(),
+						E_PatternType.QuickTrackX.ToName(),
 						E_PatternType.Fill.ToName(),
 						E_PatternType.StartInside.ToName(),
 						E_PatternType.CenterExpand.ToName()
@@ -2041,7 +2041,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 			string currentValue = MainControlService.JobsSetupModel.PolyPatternType.ToName();
 
-			ShowSelectionDialog(E_SelectionDialogType.EnterPolyPatternTypes, TranslationSource.Instance["Dialog_Title_Pattern"], currentValue, options);
+			ShowSelectionDialog(E_SelectionDialogType.JobsPolyPatternType, TranslationSource.Instance["Dialog_Title_Pattern"], currentValue, options);
 
 		}
 
@@ -2053,7 +2053,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			// Edits the pattern's own swath width, which is kept apart from the application width.
 			NumericDialogInputData dialogInput = new NumericDialogInputData(MainControlService.CurrentStatus.PolygonPatternSwathWidth);
 			
-			ShowNumericInputDialog(E_NumericDialogType.EnterPolyPatternSwathWidth, dialogInput);
+			ShowNumericInputDialog(E_NumericDialogType.JobsPolygonPatternCustomSwathWidth, dialogInput);
 		}
 
 		/// <summary>
@@ -2089,7 +2089,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			currentValue = MainControlService.CurrentStatus.Polygons.CurrentPolygons[MainControlService.CurrentStatus.PolygonPatternSelectedPolygon].Name;
 
 
-			ShowSelectionDialog(E_SelectionDialogType.polyPatternSinglePolyPolygonSelection, TranslationSource.Instance["Dialog_Title_AnalysisPolygonSelection"], currentValue, options);
+			ShowSelectionDialog(E_SelectionDialogType.PolygonPatternAnalysisPolySelection, TranslationSource.Instance["Dialog_Title_AnalysisPolygonSelection"], currentValue, options);
 
 		}
 		/// <summary>
@@ -2146,7 +2146,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				PatternDirectionText = TranslationSource.Instance["PolyPattern_Text_Direction"] + ": " + MainControlService.JobsSetupModel.PolyPatternDirection.ToName();
 				SortByText = TranslationSource.Instance["PolyPattern_Text_SortBy"] + ": " + MainControlService.JobsSetupModel.SortPolyPattern.ToName();
 
-				QuickTrackXVisibility = (MainControlService.JobsSetupModel.PolyPatternType == E_PatternType.QuickTrack) ? Visibility.Visible : Visibility.Collapsed;
+				QuickTrackXVisibility = (MainControlService.JobsSetupModel.PolyPatternType == E_PatternType.QuickTrackX) ? Visibility.Visible : Visibility.Collapsed;
 				QuickTrackXText = TranslationSource.Instance["PolyPattern_Text_QuickTrackXPasses"] + ": " + MainControlService.CurrentStatus.PolygonPatternQuickTrackXSwaths.ToString();
 
 				if (MainControlService.JobsSetupModel.AllPolysOneField == false && count > 1)

@@ -519,7 +519,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             MessageDialogInputData inputData = new MessageDialogInputData(TranslationSource.Instance["Dialog_Message_ExCANLoopTest"]);
             // Unlike the serial ports, the external CAN action is set with the None data source,
             // not a LoopTest user, and it uses the FalconCANExt dialog type.
-            MainControlService.CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(E_FalconuPExtCANDataSourceForSetup.None);
+            MainControlService.CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(E_FalconuPExtCANDataSourceForSetup.NotUsed);
             ShowMessageDialog(E_MessageDialogType.FalconCANExt, inputData);
         }
         #endregion External CAN

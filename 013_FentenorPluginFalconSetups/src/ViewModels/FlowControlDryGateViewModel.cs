@@ -353,7 +353,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void BaseSpeedMethod()
         {
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.BaseSpeed);
-            ShowNumericInputDialog(E_NumericDialogType.BaseSpeedDryGate, data, -1);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryGateLevelsBaseSpeed, data, -1);
         }
 
         private void EverySpeedMethod()
@@ -429,7 +429,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             ObservableCollection<string> ml = sl.ConvertToObservableCollection(true);
             string currentString = E_FlowMode.DryGate.ToName(false);
 
-            ShowSelectionDialog(E_SelectionDialogType.Fcfi_flowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], currentString, ml, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], currentString, ml, -1, 3, true);
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string currentString = MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate.ToName(false);
 
-            ShowSelectionDialog(E_SelectionDialogType.DryGate_flowType, TranslationSource.Instance["Dialog_Title_ApplicationType"], currentString, ml, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlTypeDryGate, TranslationSource.Instance["Dialog_Title_ApplicationType"], currentString, ml, -1, 3, true);
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string currentString = MainControlService.ApplicationFlowControlDryGateModel.DryGateControl.ToName(false);
 
-            ShowSelectionDialog(E_SelectionDialogType.FcfiDrGate_ControlMethod, TranslationSource.Instance["Dialog_Title_DryGateMode"], currentString, ml, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlDryGateControlMode, TranslationSource.Instance["Dialog_Title_DryGateMode"], currentString, ml, -1, 3, true);
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // level that is odd or is 160 or more has no matching entry in any tab.
             string currentString = FractionalConversionClass.ThirtySecondValueToString(MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds);
 
-            ShowSelectionTabDialog(E_SelectionTabDialogType.GateOpenLevels, TranslationSource.Instance["Dialog_Title_GateLevel"], currentString, combos, headings);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.GateSingleOpen, TranslationSource.Instance["Dialog_Title_GateLevel"], currentString, combos, headings);
 
         }
 
@@ -565,7 +565,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             ml.Add(E_FlowController.None.ToName(false));
             string currentString = MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate.ToName(false);
 
-            ShowSelectionDialog(E_SelectionDialogType.DryGateController, TranslationSource.Instance["Dialog_Title_DryGateController"], currentString, ml, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControllerDryGate, TranslationSource.Instance["Dialog_Title_DryGateController"], currentString, ml, -1, 3, true);
         }
         #endregion
 
@@ -736,7 +736,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3DryCon"];
                         ControllerInfoText = TranslationSource.Instance["FlowControl_Text_ControllerState"] + ": " + MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName(false);
                     }
-                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3_CAN)
+                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3DryCon"];
                         ControllerInfoText = TranslationSource.Instance["FlowControl_Text_ControllerState"] + ": " + MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName(false);

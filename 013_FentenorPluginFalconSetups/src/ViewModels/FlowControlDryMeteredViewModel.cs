@@ -381,7 +381,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedApplicationRateDryMetered);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlCalculatedRate, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredCalculatedApplicationRate, inputData);
         }
 
         private void CalculatedProductDensityMethod()
@@ -390,7 +390,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedProductDensity);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlCalculatedDensity, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredCalculatedProductDensity, inputData);
         }
 
         private void CalculatedBaseSpeedMethod()
@@ -399,7 +399,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedBaseSpeed);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlCalculatedSpeed, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredCalculatedBaseSpeed, inputData);
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryMeteredSwathWidth);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlSwathWidth, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredSwathWidth, inputData);
         }
 
         private void CalculatedCorrectionFactorMethod()
@@ -420,7 +420,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.CalculatedCorrectionFactor);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlCalculatedCorrectionFactor, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredCalculatedCorrectionFactor, inputData);
         }
 
         private void FlowControlModeMethod()
@@ -441,7 +441,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string selectedValue = E_FlowMode.DryMetered.ToName(false);
 
             // Show dialog
-            ShowSelectionDialog(E_SelectionDialogType.ApplicationMode, title, selectedValue, tempOptions, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, title, selectedValue, tempOptions, -1, 3);
         }
 
         private void MeterateControlMethod()
@@ -449,7 +449,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             List<string> options = new List<string>()
             {
                 E_MeterateControl.User.ToName(false),
-                E_MeterateControl.Calculated.ToName(false)
+                E_MeterateControl.CalculatedRPM.ToName(false)
             };
 
             ObservableCollection<string> tempOptions = SetupsGlobalMethods.ConvertToObservableCollection(options, true);
@@ -481,7 +481,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string selectedValue = MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered.ToName(false);
 
             // Show dialog
-            ShowSelectionDialog(E_SelectionDialogType.FlowType, title, selectedValue, tempOptions, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlTypeDryMetered, title, selectedValue, tempOptions, -1, 3);
         }
 
         private void FlowControllerMethod()
@@ -503,7 +503,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string selectedValue = MainControlService.ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered.ToName(false);
 
             // Show dialog
-            ShowSelectionDialog(E_SelectionDialogType.DryMeteredController, title, selectedValue, tempOptions, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControllerDryMetered, title, selectedValue, tempOptions, -1, 3);
         }
 
         private void UserApplicationRateMethod()
@@ -512,7 +512,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserApplicationRateDryMetered);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryApplicationRate, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserApplicationRate, inputData);
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseTachRPM);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryTachRPM, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserBaseTachRPM, inputData);
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseRotorRPM);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryRotorRPM, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserBaseRotorRPM, inputData);
         }
 
         private void UserBaseSpeedMethod()
@@ -546,7 +546,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserBaseSpeed);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryBaseSpeed, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserBaseSpeed, inputData);
         }
 
         private void UserEverySpeedMethod()
@@ -555,7 +555,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserEverySpeed);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryEverySpeed, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserEverySpeed, inputData);
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserTachRPMperESpeed);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryTachRPMPerESpeed, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserTachRPMperESpeed, inputData);
         }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryMeteredModel.UserRotorRPMPerESpeed);
 
             // Show Dialog
-            ShowNumericInputDialog(E_NumericDialogType.ApplicationFlowControlDryRotorRPMPerESpeed, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredUserRotorRPMPerESpeed, inputData);
         }
 
         private void MeterateAutoModeMethod()
@@ -588,7 +588,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             List<string> options = new List<string>()
             {
                 E_MeterateActiveState.Automatic.ToName(false),
-                E_MeterateActiveState.Manual.ToName(false)
+                E_MeterateActiveState.ManualMode.ToName(false)
             };
 
             // Unlike the other selection lists, this one is converted with false.
@@ -597,7 +597,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string selectedValue = MainControlService.ApplicationFlowControlDryMeteredModel.MeterateActiveState.ToName(false);
 
             // Show dialog
-            ShowSelectionDialog(E_SelectionDialogType.MeterateState, title, selectedValue, tempOptions, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.MeterateActiveState, title, selectedValue, tempOptions, -1, 3);
         }
         #endregion
 
@@ -689,11 +689,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             FlowControllerVisibility = (MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered == E_FlowType.Off) ? Visibility.Collapsed : Visibility.Visible;
             // Tach and rotor edit rows are mutually exclusive and follow the device setup choice.
             // If that setting holds neither value, both rows are hidden.
-            TachEditVisibility = (MainControlService.DevicesMeterateSetupModel.MeterateChangeArmatureOrRotorRPM == E_MeterateChangeArmatureOrRotorRPM.ChangeArmatureRPM) ? Visibility.Visible : Visibility.Collapsed;
-            RotorEditVisibility = (MainControlService.DevicesMeterateSetupModel.MeterateChangeArmatureOrRotorRPM == E_MeterateChangeArmatureOrRotorRPM.ChangeRotorRPM) ? Visibility.Visible : Visibility.Collapsed;
+            TachEditVisibility = (MainControlService.DevicesMeterateSetupModel.MeterateChangeArmatureOrRotorRPM == E_MeterateChangeArmatureOrRotorRPM.SetArmatureRPM) ? Visibility.Visible : Visibility.Collapsed;
+            RotorEditVisibility = (MainControlService.DevicesMeterateSetupModel.MeterateChangeArmatureOrRotorRPM == E_MeterateChangeArmatureOrRotorRPM.SetRotorRPM) ? Visibility.Visible : Visibility.Collapsed;
 
             // Check for Meterate active dry port
-            int comPort1 = MainControlService.DevicesCOMPortModel.FindCOMPortFromUser(E_PortUsers.ActiveDryPort);
+            int comPort1 = MainControlService.DevicesCOMPortModel.FindCOMPortFromUser(E_PortUsers.Meterate);
 
             // Connection visibility depends only on the controller, not on the port. With
             // MeteratePro selected but no usable port, the row is still visible and shows the "no
@@ -714,7 +714,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     // In Automatic, the User control setting shows the user panel and the
                     // Calculated setting shows the calculated panel.
                     MeterateUserValuesVisibility = (MainControlService.ApplicationFlowControlDryMeteredModel.MeterateControl == E_MeterateControl.User) ? Visibility.Visible : Visibility.Collapsed;
-                    MeterateCalculatedVisibility = (MainControlService.ApplicationFlowControlDryMeteredModel.MeterateControl == E_MeterateControl.Calculated) ? Visibility.Visible : Visibility.Collapsed;
+                    MeterateCalculatedVisibility = (MainControlService.ApplicationFlowControlDryMeteredModel.MeterateControl == E_MeterateControl.CalculatedRPM) ? Visibility.Visible : Visibility.Collapsed;
                 }
                 else
                 {

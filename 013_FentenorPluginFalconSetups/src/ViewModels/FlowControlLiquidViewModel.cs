@@ -379,7 +379,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             var defaultRateModeSelection = E_FlowMode.Liquid.ToName();
 
             // Selection window
-            ShowSelectionDialog(E_SelectionDialogType.FlowControlApplicationModeLiquid,
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode,
                 TranslationSource.Instance["Dialog_Title_ApplicationMode"],
                 defaultRateModeSelection, rateSourceLists);
         }
@@ -410,7 +410,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             var defaultRateModeSelection = MainControlService.ApplicationFlowControlLiquidModel.FlowTypeLiquid.ToName();
 
             // Selection window
-            ShowSelectionDialog(E_SelectionDialogType.FlowControlApplicationTypeLiquid,
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlTypeLiquid,
                 TranslationSource.Instance["Dialog_Title_ApplicationType"],
                 defaultRateModeSelection, rateSourceLists);
         }
@@ -446,7 +446,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // Selection window
 
-            ShowSelectionDialog(E_SelectionDialogType.FlowControlApplicationControllerLiquid,
+            ShowSelectionDialog(E_SelectionDialogType.FlowControllerLiquid,
                     TranslationSource.Instance["Dialog_Title_LiquidController"],
                     defaultRateModeSelection, rateSourceLists);
         }
@@ -458,7 +458,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData rateData = new NumericDialogInputData
                 (MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid);
 
-            ShowNumericInputDialog(E_NumericDialogType.FlowControlTargetRateLiquid, rateData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowLiquidTargetApplicationRate, rateData);
         }
 
         void EstimatedFlowRateMethod()
@@ -468,7 +468,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData rateData = new NumericDialogInputData
                 (MainControlService.ApplicationFlowControlLiquidModel.EstimatedFlowRateLiquid);
 
-            ShowNumericInputDialog(E_NumericDialogType.FlowControlEstimatedFlowRateLiquid, rateData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowLiquidEstimatedFlowRate, rateData);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.AdvancedVisibilityModel.ControlModeDryMetered)
             {
-                openList.Add(E_FlowMode.Dry_Metered.ToName());
+                openList.Add(E_FlowMode.DryMetered.ToName());
             }
 
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
@@ -75,7 +75,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // even when no other mode is unlocked or visible.
             setList.Add(E_FlowMode.None.ToName());
             string info = E_FlowMode.None.ToName();
-            ShowSelectionDialog(E_SelectionDialogType.Flow_None_FlowMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], info, setList, -1, IsSubValueReturned: true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], info, setList, -1, IsSubValueReturned: true);
         }
 
         private void UpdateDisplay()

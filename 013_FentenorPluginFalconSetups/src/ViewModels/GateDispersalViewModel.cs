@@ -128,16 +128,16 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // Offers only these ten values, in this order (One to Eight, then Twelve and Sixteen),
             // not every member of the enum.
-            var list = SetupsGlobalMethods.ConvertToObservableCollection(new List<string> { E_FractionalsThirtySeconds.One.ToName(),
-                                                           E_FractionalsThirtySeconds.Two.ToName(),
-                                                           E_FractionalsThirtySeconds.Three.ToName(),
-                                                           E_FractionalsThirtySeconds.Four.ToName(),
-                                                           E_FractionalsThirtySeconds.Five.ToName(),
-                                                           E_FractionalsThirtySeconds.Six.ToName(),
-                                                           E_FractionalsThirtySeconds.Seven.ToName(),
-                                                           E_FractionalsThirtySeconds.Eight.ToName(),
-                                                           E_FractionalsThirtySeconds.Twelve.ToName(),
-                                                           E_FractionalsThirtySeconds.Sixteen.ToName()
+            var list = SetupsGlobalMethods.ConvertToObservableCollection(new List<string> { E_FractionalsThirtySeconds.Fraction_1_32.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_1_16.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_3_32.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_1_8.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_5_32.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_3_16.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_7_32.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_1_4.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_3_8.ToName(),
+                                                           E_FractionalsThirtySeconds.Fraction_1_2.ToName()
                                                          }, false);
             var dialogType = E_SelectionDialogType.GateAdjustsWithSpeedToAMax;
             // The caption is the currently stored MaxLevel, so the dialog opens showing the
@@ -179,7 +179,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // UpdateDisplay reads the same field.
             var inputData = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryGateSwathWidth);
 
-            ShowNumericInputDialog(E_NumericDialogType.GateSweathWidth, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryGateSwathWidth, inputData);
         }
 
         void UpdateDisplay()

@@ -301,7 +301,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The dialog gets the live dry load object, so it opens on the current dry load in its
             // own units and format.
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationHopperModel.CurrentHopperLoadDry);
-            ShowNumericInputDialog(E_NumericDialogType.FillHopperDry, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.HopperCustomLoadDry, inputData);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The dialog gets the live liquid load object, so it opens on the current load in its
             // own units and format.
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.ApplicationHopperModel.CurrentHopperLoadLiquid);
-            ShowNumericInputDialog(E_NumericDialogType.FillHopperLiquid, inputData);
+            ShowNumericInputDialog(E_NumericDialogType.HopperLoadLiquid, inputData);
         }
         /// <summary>
         /// Sends command to tell us to empty the liquid load from the hopper
@@ -510,11 +510,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         switch (MainControlService.DevicesLiquidAccessoriesModel.HopperType)
                         {
                             case E_HopperType.FalconHopperFlowmeter:
-                                IncomingHopperStateDisplay = string.Format(TranslationSource.Instance["Hopper_Label_FlowmeterPulses"], MainControlService.CurrentStatus.FalconHopperPulseCount.ToString(E_FormatSpecifiers.N0.ToName(false)),
+                                IncomingHopperStateDisplay = string.Format(TranslationSource.Instance["Hopper_Label_FlowmeterPulses"], MainControlService.CurrentStatus.FalconHopperPulseCount.ToString(E_FormatSpecifiers.Decimal_0.ToName(false)),
                                     MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor.Value.ToString(MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor.FormatSpecifierUser.ToName(false)));
                                 break;
                             case E_HopperType.FentenorIF2Injection:
-                                IncomingHopperStateDisplay = string.Format(TranslationSource.Instance["Hopper_Label_FlowmeterPulses"], MainControlService.CurrentStatus.IF2HopperPulseCount.ToString(E_FormatSpecifiers.N0.ToName(false)),
+                                IncomingHopperStateDisplay = string.Format(TranslationSource.Instance["Hopper_Label_FlowmeterPulses"], MainControlService.CurrentStatus.IF2HopperPulseCount.ToString(E_FormatSpecifiers.Decimal_0.ToName(false)),
                                     MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value.ToString(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.FormatSpecifierUser.ToName(false)));
                                 break;
                         }

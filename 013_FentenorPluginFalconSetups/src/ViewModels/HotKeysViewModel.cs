@@ -436,7 +436,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The current action is passed as its display name, and the button index goes to the
             // dialog with it, so the choice is tied to this slot.
             string currentSelection = MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().ActiveHotKeyPage().HotKeys[hotkey].ToName();
-            ShowSelectionTabDialog(E_SelectionTabDialogType.Action, hotkey, TranslationSource.Instance["Dialog_Title_HotKey"], currentSelection, tabItemCollection, headerCollection);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.HotKeySelection, hotkey, TranslationSource.Instance["Dialog_Title_HotKey"], currentSelection, tabItemCollection, headerCollection);
         }
 
         private void IsDefaultForListMethod()
@@ -457,7 +457,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquidDual)
             {
-                powerMode.Add(E_FlightMode.DualLiquid.ToName());
+                powerMode.Add(E_FlightMode.LiquidDual.ToName());
             }
 
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
@@ -473,7 +473,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string currentChoice = MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().IsDefaultFor.ToName();
             // The current choice is passed as its display name, so it must match one of the
             // strings in currentListChoices.
-            ShowSelectionDialog(E_SelectionDialogType.HotKeySetDefaultFor, TranslationSource.Instance["Dialog_Title_HotKeyDefaultFor"], currentChoice, currentListChoices, maxWidthIndex: 3);
+            ShowSelectionDialog(E_SelectionDialogType.HotKeysDefaultFor, TranslationSource.Instance["Dialog_Title_HotKeyDefaultFor"], currentChoice, currentListChoices, maxWidthIndex: 3);
         }
 
         private void HotKeySetNameMethod()
@@ -585,7 +585,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // The current choice is passed as display text, so it must match one entry in
             // hotKeySetNamesList.
-            ShowSelectionListDialog(E_SelectionListDialogType.HotKeySet, TranslationSource.Instance["Dialog_Title_HotKeySet"], hotKeySetName, hotKeySetNamesList);
+            ShowSelectionListDialog(E_SelectionListDialogType.HotKeys, TranslationSource.Instance["Dialog_Title_HotKeySet"], hotKeySetName, hotKeySetNamesList);
         }
 
         private void UpdateDisplay()

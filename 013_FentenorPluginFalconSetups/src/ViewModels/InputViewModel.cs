@@ -241,22 +241,22 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.AdvancedVisibilityModel.ControlModeDryGate)
             {
-                assignableFlightModes.Add(E_FlightMode.DryGateControl.ToName());
+                assignableFlightModes.Add(E_FlightMode.DryGate.ToName());
             }
 
             if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.AdvancedVisibilityModel.ControlModeDryMetered)
             {
-                assignableFlightModes.Add(E_FlightMode.DryMeteredControl.ToName());
+                assignableFlightModes.Add(E_FlightMode.DryMetered.ToName());
             }
 
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquidDual)
             {
-                assignableFlightModes.Add(E_FlightMode.LiquidDualControl.ToName());
+                assignableFlightModes.Add(E_FlightMode.LiquidDual.ToName());
             }
 
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
             {
-                assignableFlightModes.Add(E_FlightMode.LiquidControl.ToName());
+                assignableFlightModes.Add(E_FlightMode.Liquid.ToName());
             }
 
             assignableFlightModes.Add(E_FlightMode.Manual.ToName());
@@ -271,7 +271,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // opens on the existing choice.
             string selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().IsDefaultFor.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.InputDefaultFor, TranslationSource.Instance["Dialog_Title_InputDefaultFor"], selectedItem, source, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesInputDefaultFor, TranslationSource.Instance["Dialog_Title_InputDefaultFor"], selectedItem, source, -1, 3, true);
         }
 
         private void InputNameMethod()
@@ -401,7 +401,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 }
             }
 
-            ShowSelectionListDialog(E_SelectionListDialogType.InputDeviceSetupList, TranslationSource.Instance["Dialog_Title_InputSetup"], selectedItem, messageItems);
+            ShowSelectionListDialog(E_SelectionListDialogType.DevicesInput, TranslationSource.Instance["Dialog_Title_InputSetup"], selectedItem, messageItems);
         }
 
         private void OuterKnobMethod()
@@ -411,7 +411,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
         private void ButtonOuterKnobMethod()
         {
-            EncoderFunction(E_EncoderFunction.ButtonOuterKnob);
+            EncoderFunction(E_EncoderFunction.ButtonOuter);
         }
 
         private void InnerKnobMethod()
@@ -421,7 +421,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
         private void ButtonInnerKnobMethod()
         {
-            EncoderFunction(E_EncoderFunction.ButtonInnerKnob);
+            EncoderFunction(E_EncoderFunction.ButtonInner);
         }
 
         private void ButtonMethod()
@@ -500,7 +500,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             ObservableCollection<string> source = assignableActions.ConvertToObservableCollection<string>(true);
             // NoAction is added after the conversion, so it is always last.
-            source.Add(E_EncoderEvent.NoAction.ToName());
+            source.Add(E_EncoderEvent.None.ToName());
 
             string selectedItem = "";
             string title = "";
@@ -513,7 +513,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().OuterKnob.ToName();
                     title = TranslationSource.Instance["Input_Text_EncoderOuterAction"];
                     break;
-                case E_EncoderFunction.ButtonOuterKnob:
+                case E_EncoderFunction.ButtonOuter:
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().ButtonOuterKnob.ToName();
                     title = TranslationSource.Instance["Input_Text_EncoderOuterActionPress"];
                     break;
@@ -521,7 +521,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().InnerKnob.ToName();
                     title = TranslationSource.Instance["Input_Text_EncoderInnerAction"];
                     break;
-                case E_EncoderFunction.ButtonInnerKnob:
+                case E_EncoderFunction.ButtonInner:
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().ButtonInnerKnob.ToName();
                     title = TranslationSource.Instance["Input_Text_EncoderInnerActionPress"];
                     break;
@@ -532,12 +532,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             }
 
             // The encoder input is passed as its enum value cast to int.
-            ShowSelectionDialog(E_SelectionDialogType.EncoderAction, title, selectedItem, source, (int)function, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesEncoderFunction, title, selectedItem, source, (int)function, 3, true);
         }
 
         private void TopHatUpMethod()
         {
-            MomentaryAllButton(E_MomentaryInputButton.TopHatUP);
+            MomentaryAllButton(E_MomentaryInputButton.TopHatUp);
         }
 
         private void TopHatRightMethod()
@@ -667,12 +667,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             if (MainControlService.CurrentStatus.TemporaryFentenorTestMode)
             {
-                actionsTab.Add(E_MomentaryEvent.Sim_Left.ToName());
+                actionsTab.Add(E_MomentaryEvent.SimLeft.ToName());
             }
 
             if (MainControlService.CurrentStatus.TemporaryFentenorTestMode)
             {
-                actionsTab.Add(E_MomentaryEvent.Sim_Right.ToName());
+                actionsTab.Add(E_MomentaryEvent.SimRight.ToName());
             }
 
             if (MainControlService.CurrentStatus.TemporaryFentenorTestMode)
@@ -697,7 +697,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().DecButtonEvent.ToName();
                     title = TranslationSource.Instance["Dialog_Title_DecrementButtonAction"];
                     break;
-                case E_MomentaryInputButton.TopHatUP:
+                case E_MomentaryInputButton.TopHatUp:
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().TH_UpButtonEvent.ToName();
                     title = TranslationSource.Instance["Dialog_Title_TopHatUpAction"];
                     break;
@@ -717,13 +717,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().TH_CenterButtonEvent.ToName();
                     title = TranslationSource.Instance["Dialog_Title_TopHatCenterAction"];
                     break;
-                case E_MomentaryInputButton.ButtonClicky:
+                case E_MomentaryInputButton.EncoderCenter:
                     selectedItem = MainControlService.DevicesInputModel.ActiveDevicesInput().EncoderCenterButtonEvent.ToName();
                     title = TranslationSource.Instance["Dialog_Title_EncoderCenterAction"];
                     break;
             }            
             
-            ShowSelectionTabDialog(E_SelectionTabDialogType.MomentaryButtons, (int)momentarybutton, title, selectedItem, messageItemsTabs, tabItemNames);
+            ShowSelectionTabDialog(E_SelectionTabDialogType.MomentaryInputSelection, (int)momentarybutton, title, selectedItem, messageItemsTabs, tabItemNames);
         }
         #endregion "Momentary Buttons"
       

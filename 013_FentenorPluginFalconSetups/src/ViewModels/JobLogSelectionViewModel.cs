@@ -232,7 +232,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             var jobName = MainControlService.JobsAssignmentData == null || string.IsNullOrEmpty(MainControlService.JobsAssignmentData.Name) ? string.Empty : MainControlService.JobsAssignmentData.Name;
             var title = string.Format(TranslationSource.Instance["Dialog_Title_LoadJob"], jobName);
             ShowSelectionDialog(
-                E_SelectionDialogType.Job,
+                E_SelectionDialogType.JobLogSelection,
                 title,
                 jobName,
                 MainControlService.JobList,

@@ -57,7 +57,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The current language uses the same ToName form as the offered entries.
             var distance = MainControlService.DisplayLanguageModel.DisplayedLanguage.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.DisplayedLanguage,
+            ShowSelectionDialog(E_SelectionDialogType.DisplayLanguage,
                 TranslationSource.Instance["Dialog_Title_DisplayedLanguage"],
                 distance,
                 distancesList,

@@ -127,7 +127,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
       enumValues.Add(E_BlinkPattern.WhooHaa.ToName());
       ObservableCollection<string> selectionList = SetupsGlobalMethods.ConvertToObservableCollection(enumValues, true);
       string CurrentSelection = MainControlService.LightbarSetupModel.DoubleSprayPattern.ToName();
-      ShowSelectionDialog(E_SelectionDialogType.LightbarDoubleSpray, TranslationSource.Instance["Dialog_Title_DoubleSprayBlink"], CurrentSelection, selectionList);
+      ShowSelectionDialog(E_SelectionDialogType.LightbarDoubleSprayBlinkPattern, TranslationSource.Instance["Dialog_Title_DoubleSprayBlink"], CurrentSelection, selectionList);
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
       enumValues.Add(E_LightbarL8RGBColor.White.ToName());
       ObservableCollection<string> selectionList = SetupsGlobalMethods.ConvertToObservableCollection(enumValues, true);
       string CurrentSelection = MainControlService.LightbarSetupModel.ADSBWarningColor.ToName();
-      ShowSelectionDialog(E_SelectionDialogType.CircleWarningColor, TranslationSource.Instance["Dialog_Title_CircleWarningColor"], CurrentSelection, selectionList);
+      ShowSelectionDialog(E_SelectionDialogType.LightbarWarningColor, TranslationSource.Instance["Dialog_Title_CircleWarningColor"], CurrentSelection, selectionList);
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
     private void WarningZoopWidthMethod()
     {
       NumericDialogInputData myInput = new NumericDialogInputData(MainControlService.LightbarSetupModel.ZoopWidth, "");
-      ShowNumericInputDialog(E_NumericDialogType.LightbarZoopWidth, myInput);
+      ShowNumericInputDialog(E_NumericDialogType.LightbarWarningZoopWidth, myInput);
     }
     private void SmileHoldTimeMethod()
     {
@@ -175,12 +175,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
     private void WarningZoopTimeMethod()
     {
       NumericDialogInputData myInput = new NumericDialogInputData(MainControlService.LightbarSetupModel.ZoopTime);
-      ShowNumericInputDialog(E_NumericDialogType.LightbarZoopTime, myInput);
+      ShowNumericInputDialog(E_NumericDialogType.LightbarWarningZoopTime, myInput);
     }
     private void WarningBlinkTicksMethod()
     {
       NumericDialogInputData myInput = new NumericDialogInputData(MainControlService.LightbarSetupModel.BlinkTicks);
-      ShowNumericInputDialog(E_NumericDialogType.LightbarBlinkTicks, myInput);
+      ShowNumericInputDialog(E_NumericDialogType.LightbarWarningBlinkTicks, myInput);
     }
     private void ShowMatrixBrightnessInput()
     {

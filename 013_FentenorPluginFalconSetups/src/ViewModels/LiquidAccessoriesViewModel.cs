@@ -146,14 +146,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             ObservableCollection<string> selections = new ObservableCollection<string>();
 
-            selections.Add(Extensions.ToName(E_AutoDispersalFlowingRelayOutputCircuitSetting.Circuit_Open_When_Boom_Dispersal, false));
-            selections.Add(Extensions.ToName(E_AutoDispersalFlowingRelayOutputCircuitSetting.Circuit_Closed_When_Boom_Dispersal, false));
+            selections.Add(Extensions.ToName(E_AutoDispersalFlowingRelayOutputCircuitSetting.OpenRelayCircuitToFlow, false));
+            selections.Add(Extensions.ToName(E_AutoDispersalFlowingRelayOutputCircuitSetting.CloseRelayCircuitToFlow, false));
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.PrimaryBoomRelayOutputCircuitSetting, false);
 
             // The dialog task is discarded, so this method returns without waiting for the
             // selection.
-            _ = ShowSelectionDialog(E_SelectionDialogType.Autodispersal_Flowing_Relay_Output_Circuit_Setting, TranslationSource.Instance["Dialog_Title_FlowInput"], current, selections, -1, 3, true);
+            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesPrimaryBoomRelayNormalPosition, TranslationSource.Instance["Dialog_Title_FlowInput"], current, selections, -1, 3, true);
         }
 
         private void FlowInputMethod()
@@ -165,7 +165,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.FlowSwitchInput, false);
 
-            _ = ShowSelectionDialog(E_SelectionDialogType.Flowswitch_Mode, TranslationSource.Instance["Dialog_Title_FlowSwitch"], current, selections, -1, 3, true);
+            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesFlowSwitchRequirements, TranslationSource.Instance["Dialog_Title_FlowSwitch"], current, selections, -1, 3, true);
         }
 
         private void UsePressureTransducerMethod()
@@ -191,7 +191,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             List<string> hopperSelections = new List<string>();
             // Falcon_Pro_IF1_IF2 is offered only when the Falcon Pro unlock is present and the
             // COM3 hopper meter jumper is fitted.
-            if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.Jumpered)
+            if (MainControlService.AdvancedUnlocksModel.FalconPro && MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.FlowMeter)
             {
                 hopperSelections.Add(Extensions.ToName(E_HopperType.Falcon_Pro_IF1_IF2, false));
             }
@@ -209,7 +209,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.HopperType, false);
 
-            _ = ShowSelectionDialog(E_SelectionDialogType.Hopper_Meter, TranslationSource.Instance["Dialog_Title_HopperMeter"], current, selections, -1, 3, true);
+            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesHopperMeterType, TranslationSource.Instance["Dialog_Title_HopperMeter"], current, selections, -1, 3, true);
         }
 
 		private void KFactorMethod()
@@ -220,7 +220,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			{
 				case E_HopperType.Falcon_Pro_IF1_IF2:
 					data = new NumericDialogInputData(MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor);
-					_ = ShowNumericInputDialog(E_NumericDialogType.K_Factor_Hopper_Meter, data, -1);
+					_ = ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidAccessoriesFalconHopperMeterKFactor, data, -1);
 					break;
 
 				case E_HopperType.IntelliFlow3_IF2_IF3:
@@ -270,11 +270,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             //Primary Boom Relay...
             switch (MainControlService.DevicesLiquidAccessoriesModel.PrimaryBoomRelayOutputCircuitSetting)
             {
-                case E_AutoDispersalFlowingRelayOutputCircuitSetting.Circuit_Open_When_Boom_Dispersal:
+                case E_AutoDispersalFlowingRelayOutputCircuitSetting.OpenRelayCircuitToFlow:
                     PrimaryBoomRelayNormalPositionText = TranslationSource.Instance["LiquidAcc_Button_BoomRelayOpen"];
                     break;
 
-                case E_AutoDispersalFlowingRelayOutputCircuitSetting.Circuit_Closed_When_Boom_Dispersal:
+                case E_AutoDispersalFlowingRelayOutputCircuitSetting.CloseRelayCircuitToFlow:
                 // Any value other than Circuit_Open_When_Boom_Dispersal is shown as the closed
                 // position.
                 default:
@@ -287,7 +287,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             if (MainControlService.DevicesLiquidAccessoriesModel.HopperType == E_HopperType.Falcon_Pro_IF1_IF2)
             {
-                if (!MainControlService.AdvancedUnlocksModel.FalconPro || (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.Not_Jumpered))
+                if (!MainControlService.AdvancedUnlocksModel.FalconPro || (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.COM3))
                 {
                     // This uses the same conditions that offer Falcon_Pro_IF1_IF2 in
                     // HopperMeterTypeMethod, so a stored Falcon Pro hopper without the unlock or

@@ -72,7 +72,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 case E_TrimUpDownType.Percent:
                     var np = new NumericDialogInputData(MainControlService.DevicesLiquidAdvancedModel.TrimUpDnPercent);
-                    this.ShowNumericInputDialog(E_NumericDialogType.TrimPercent, np);
+                    this.ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidAdvancedTrimChangePercent, np);
                     break;
 
                 case E_TrimUpDownType.PrimaryRate:
@@ -84,10 +84,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                                      MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.Value * MainControlService.DevicesLiquidAdvancedModel.TrimUpDnPercent.Value / 100,
                                                      MainControlService.ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.Unittype,
                                                      E_ValueLimitType.Constant, E_ValueLimitType.Constant,
-                                                     0.01, 1.5, 0.01, E_FormatSpecifiers.liquidRate,                             /* Medium IF Factory Data */
-                                                     0.001, 0.15, 0.001, E_FormatSpecifiers.liquidRateSmall,                     /* Tiny IF Factory Data */
-                                                     double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.intelliFlowLiquid); /* Large IF Factory Data */
-                    this.ShowNumericInputDialog(E_NumericDialogType.TrimPrimaryRate, new NumericDialogInputData(setValue));
+                                                     0.01, 1.5, 0.01, E_FormatSpecifiers.Decimal_2,                             /* Medium IF Factory Data */
+                                                     0.001, 0.15, 0.001, E_FormatSpecifiers.Decimal_3,                     /* Tiny IF Factory Data */
+                                                     double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.Decimal_0); /* Large IF Factory Data */
+                    this.ShowNumericInputDialog(E_NumericDialogType.FlowLiquidTargetApplicationRate, new NumericDialogInputData(setValue));
                     break;
             }
         }
@@ -114,14 +114,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             };
 
             string selection = MainControlService.DevicesLiquidAdvancedModel.FilterTolerance.ToName();
-            this.ShowSelectionDialog(E_SelectionDialogType.FilterTolerance, TranslationSource.Instance["Dialog_Title_FilterTolerance"], selection, coll, -1, 3);
+            this.ShowSelectionDialog(E_SelectionDialogType.LiquidAdvanceFilterTolerance, TranslationSource.Instance["Dialog_Title_FilterTolerance"], selection, coll, -1, 3);
         }
 
         private void TrimUpDownTypeMethod()
         {
             ObservableCollection<string> coll = SetupsGlobalMethods.ConvertToObservableCollection(new List<string> { E_TrimUpDownType.Percent.ToName(), E_TrimUpDownType.PrimaryRate.ToName() }, true);
             string selection = MainControlService.DevicesLiquidAdvancedModel.TrimUpDownType.ToName();
-            this.ShowSelectionDialog(E_SelectionDialogType.TrimUpDownDisplayType, TranslationSource.Instance["Dialog_Title_TrimUpDown"], selection, coll, -1, 3);
+            this.ShowSelectionDialog(E_SelectionDialogType.LiquidAdvancedTrimSelection, TranslationSource.Instance["Dialog_Title_TrimUpDown"], selection, coll, -1, 3);
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void MoveIntelliFlowValveOnTurnsValueMethod()
         {
             var np = new NumericDialogInputData(MainControlService.DevicesLiquidAdvancedModel.MoveIntelliFlowValveOnTurnsPercent);
-            this.ShowNumericInputDialog(E_NumericDialogType.MoveIntelliFlowValveOnTurns, np);
+            this.ShowNumericInputDialog(E_NumericDialogType.FlowLiquidMoveOnTurnPercent, np);
         }
         #endregion
 

@@ -229,7 +229,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             comPortList.Add(string.Format(TranslationSource.Instance["Global_Text_COM"], "1") + ": " + MainControlService.DevicesCOMPortModel.COMPortDeviceArray[0].PortUser.ToName());
             comPortList.Add(string.Format(TranslationSource.Instance["Global_Text_COM"], "2") + ": " + MainControlService.DevicesCOMPortModel.COMPortDeviceArray[1].PortUser.ToName());
             // COM 3 is offered only with the jumper installed, so the list has 3 or 4 entries.
-            if (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.Jumper_Installed)
+            if (MainControlService.DevicesFalconAdvancedModel.COM3_HopperMeter_Jumper == E_COM3_HopperMeter_Jumper.COM3)
             {
                 comPortList.Add(string.Format(TranslationSource.Instance["Global_Text_COM"], "3") + ": " + MainControlService.DevicesCOMPortModel.COMPortDeviceArray[2].PortUser.ToName());
             }
@@ -248,7 +248,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string currentCOMPortNumberString = (comPortNumber == 0 ? E_COMPorts.None.ToName() : string.Format(TranslationSource.Instance["Global_Text_COM"], comPortNumber.ToString()) + ": " + E_PortUsers.IntelliFlow_2platform.ToName());
 
             // Create and show the calling dialog
-            ShowSelectionDialog(E_SelectionDialogType.SelectCOMPort, "Legacy IntelliFlow COM Port Selection", currentCOMPortNumberString, comPortCollection, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.LegacyIFCOMPortSelection, "Legacy IntelliFlow COM Port Selection", currentCOMPortNumberString, comPortCollection, -1, 3);
 
         }
 
@@ -257,37 +257,37 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The legacy dialogs edit values on DevicesLiquidControllerModel. The primary ones
             // edit the live controller settings under CurrentStatus.
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.DevicesLiquidControllerModel.LegacyIF_FlowmeterZFactor);
-            ShowNumericInputDialog(E_NumericDialogType.LegacyIFKFactorInput, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerLegacyFlowmeterKFactor, numericInputData);
         }
 
         private void LegacyTADMethod()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.DevicesLiquidControllerModel.LegacyIF_TAD);
-            ShowNumericInputDialog(E_NumericDialogType.LegacyIFTADInput, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerLegacyTAD, numericInputData);
         }
 
         private void TADMethod()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.TAD);
-            ShowNumericInputDialog(E_NumericDialogType.TADInput, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerTAD, numericInputData);
         }
 
         private void PrimaryKFactorMethod()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor);
-            ShowNumericInputDialog(E_NumericDialogType.EditKFactor, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPrimaryFlowmeterKFactor, numericInputData);
         }
 
         private void FlowPInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowP);
-            ShowNumericInputDialog(E_NumericDialogType.EditFlowP, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowP, numericInputData);
         }
 
         private void FlowGInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowG);
-            ShowNumericInputDialog(E_NumericDialogType.EditFlowG, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowG, numericInputData);
         }
 
         private void FlowTInput()
@@ -301,25 +301,25 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             else
                 numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowT);
 
-            ShowNumericInputDialog(E_NumericDialogType.EditFlowT, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowT, numericInputData);
         }
 
         private void PositionPInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionP);
-            ShowNumericInputDialog(E_NumericDialogType.EditPositionP, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionP, numericInputData);
         }
 
         private void PositionGInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionG);
-            ShowNumericInputDialog(E_NumericDialogType.EditPositionG, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionG, numericInputData);
         }
 
         private void PositionTInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionT);
-            ShowNumericInputDialog(E_NumericDialogType.EditPositiontT, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionT, numericInputData);
         }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 {
                     // Only the two listed CAN types count as connected. Any other
                     // ConnectedCANIFType shows the not-connected panel.
-                    IF2PlusConnected = MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.FentenorFlowController2 || MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.LegacyFentenorFlowController2 ? Visibility.Visible : Visibility.Collapsed;
+                    IF2PlusConnected = MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2 || MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.LegacyFentenorFlowController2 ? Visibility.Visible : Visibility.Collapsed;
                     // Always the opposite of IF2PlusConnected, so exactly one of the two panels is
                     // visible for a 2platform controller.
                     IF2PlusNOTConnected = IF2PlusConnected == Visibility.Collapsed ? Visibility.Visible : Visibility.Collapsed;

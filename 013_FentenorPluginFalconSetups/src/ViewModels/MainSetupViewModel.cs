@@ -343,7 +343,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // This method only asks for confirmation and performs no shutdown itself. The data
             // carries the Warning type, while the call passes ShutdownAircraft.
             MessageDialogInputData okData = new MessageDialogInputData(TranslationSource.Instance["MainSetup_Message_Shutdown"],
-                                 E_MessageDialogButtons.OKCancel, "", false, false, E_MessageDialogType.Warning);
+                                 E_MessageDialogButtons.OkCancel, "", false, false, E_MessageDialogType.Warning);
             ShowMessageDialog(E_MessageDialogType.ShutdownAircraft, okData, E_FlightMode.Background);
         }
 
@@ -352,7 +352,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // This method only asks for confirmation. The data carries the Warning type, while the
             // call passes ExitToWindows.
             MessageDialogInputData okData = new MessageDialogInputData(TranslationSource.Instance["MainSetup_Message_ExitToWindows"],
-                                 E_MessageDialogButtons.OKCancel, "", false, false, E_MessageDialogType.Warning);
+                                 E_MessageDialogButtons.OkCancel, "", false, false, E_MessageDialogType.Warning);
             ShowMessageDialog(E_MessageDialogType.ExitToWindows, okData, E_FlightMode.Background);
         }
 

@@ -200,26 +200,26 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 		/// </summary>
 		private void ResetOrientationMethod()
 		{
-			this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationValueInvalid;
+			this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.NotSet;
 			this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 		}
 
 		private void GPS1_X_Offset_Method()
 		{
 			var data = new NumericDialogInputData(this.MainControlService.GPSIMUSetupModel.X_GPS1_Antenna_Relative_to_CPU);
-			this.ShowNumericInputDialog(E_NumericDialogType.IMU_Antenna_X, data, -1);
+			this.ShowNumericInputDialog(E_NumericDialogType.GPS1_X_Offset, data, -1);
 		}
 
 		private void GPS1_Y_Offset_Method()
 		{
 			var data = new NumericDialogInputData(this.MainControlService.GPSIMUSetupModel.Y_GPS1_Antenna_Relative_to_CPU);
-			this.ShowNumericInputDialog(E_NumericDialogType.IMU_Antenna_Y, data, -1);
+			this.ShowNumericInputDialog(E_NumericDialogType.GPS1_Y_Offset, data, -1);
 		}
 
 		private void GPS1_Z_Offset_Method()
 		{
 			var data = new NumericDialogInputData(this.MainControlService.GPSIMUSetupModel.Z_GPS1_Antenna_Relative_to_CPU);
-			this.ShowNumericInputDialog(E_NumericDialogType.IMU_Antenna_Z, data, -1);
+			this.ShowNumericInputDialog(E_NumericDialogType.GPS1_Z_Offset, data, -1);
 		}
 
 		/// <summary>
@@ -287,9 +287,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					// Deg180 and Deg270 values. This picks the right option only when the stored
 					// orientation is already in this block. A value from a later block matches
 					// nothing and leaves select2 empty.
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0) select2 = E_OrientationDirections.East.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90) select2 = E_OrientationDirections.Down.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180) select2 = E_OrientationDirections.West.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainGroundGPSNose) select2 = E_OrientationDirections.East.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainGroundGPSStarboard) select2 = E_OrientationDirections.Down.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainGroundGPSTail) select2 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270) select2 = E_OrientationDirections.Up.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select2, optionsList2, -1);
 					break;
@@ -305,9 +305,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					// Example for this block: a stored OrientationDeg180_R fails == Deg0_R and <=
 					// Deg90_R, then matches <= Deg180_R, so Up is preselected. That is the same
 					// answer that writes OrientationDeg180_R below.
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0_R) select3 = E_OrientationDirections.North.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90_R) select3 = E_OrientationDirections.Down.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180_R) select3 = E_OrientationDirections.Up.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainNoseGPSSky) select3 = E_OrientationDirections.North.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainNoseGPSStarboard) select3 = E_OrientationDirections.Down.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainNoseGPSPort) select3 = E_OrientationDirections.Up.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_R) select3 = E_OrientationDirections.South.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select3, optionsList3, -1);
 					break;
@@ -320,9 +320,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					E_OrientationDirections.North.ToName(), 
 					E_OrientationDirections.South.ToName() });
 					string select4 = "";
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0_U) select4 = E_OrientationDirections.North.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90_U) select4 = E_OrientationDirections.East.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180_U) select4 = E_OrientationDirections.West.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainPortGPSSky) select4 = E_OrientationDirections.North.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainPortGPSNose) select4 = E_OrientationDirections.East.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainPortGPSTail) select4 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_U) select4 = E_OrientationDirections.South.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select4, optionsList4, -1);
 					break;
@@ -335,9 +335,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					E_OrientationDirections.Down.ToName(), 
 					E_OrientationDirections.Up.ToName() });
 					string select5 = "";
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0_B) select5 = E_OrientationDirections.East.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90_B) select5 = E_OrientationDirections.Down.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180_B) select5 = E_OrientationDirections.West.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainSkyGPSNose) select5 = E_OrientationDirections.East.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainSkyGPSStarboard) select5 = E_OrientationDirections.Down.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainSkyGPSTail) select5 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_B) select5 = E_OrientationDirections.Up.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select5, optionsList5, -1);
 					break;
@@ -350,9 +350,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					E_OrientationDirections.North.ToName(), 
 					E_OrientationDirections.South.ToName() });
 					string select6 = "";
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0_D) select6 = E_OrientationDirections.North.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90_D) select6 = E_OrientationDirections.East.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180_D) select6 = E_OrientationDirections.West.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainStarboardGPSSky) select6 = E_OrientationDirections.North.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainStarboardGPSNose) select6 = E_OrientationDirections.East.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainStarboardGPSTail) select6 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_D) select6 = E_OrientationDirections.South.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select6, optionsList6, -1);
 					break;
@@ -365,9 +365,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					E_OrientationDirections.South.ToName(), 
 					E_OrientationDirections.Up.ToName() });
 					string select7 = "";
-					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.OrientationDeg0_L) select7 = E_OrientationDirections.North.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg90_L) select7 = E_OrientationDirections.Down.ToName();
-					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg180_L) select7 = E_OrientationDirections.Up.ToName();
+					if (this.MainControlService.GPSIMUSetupModel.FalconOrientation == E_FalconOrientation.MainTailGPSSky) select7 = E_OrientationDirections.North.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainTailGPSStarboard) select7 = E_OrientationDirections.Down.ToName();
+					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainTailGPSPort) select7 = E_OrientationDirections.Up.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_L) select7 = E_OrientationDirections.South.ToName();
 					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select7, optionsList7, -1);
 					break;
@@ -435,19 +435,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result2.SelectedData.Equals(E_OrientationDirections.East.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainGroundGPSNose;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result2.SelectedData.Equals(E_OrientationDirections.Down.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainGroundGPSStarboard;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result2.SelectedData.Equals(E_OrientationDirections.West.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainGroundGPSTail;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result2.SelectedData.Equals(E_OrientationDirections.Up.ToName()))
@@ -468,19 +468,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result3.SelectedData.Equals(E_OrientationDirections.North.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0_R;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainNoseGPSSky;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result3.SelectedData.Equals(E_OrientationDirections.Down.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90_R;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainNoseGPSStarboard;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result3.SelectedData.Equals(E_OrientationDirections.Up.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180_R;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainNoseGPSPort;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result3.SelectedData.Equals(E_OrientationDirections.South.ToName()))
@@ -499,19 +499,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result4.SelectedData.Equals(E_OrientationDirections.North.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0_U;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainPortGPSSky;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result4.SelectedData.Equals(E_OrientationDirections.East.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90_U;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainPortGPSNose;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result4.SelectedData.Equals(E_OrientationDirections.West.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180_U;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainPortGPSTail;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result4.SelectedData.Equals(E_OrientationDirections.South.ToName()))
@@ -530,19 +530,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result5.SelectedData.Equals(E_OrientationDirections.East.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0_B;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainSkyGPSNose;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result5.SelectedData.Equals(E_OrientationDirections.Down.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90_B;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainSkyGPSStarboard;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result5.SelectedData.Equals(E_OrientationDirections.West.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180_B;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainSkyGPSTail;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result5.SelectedData.Equals(E_OrientationDirections.Up.ToName()))
@@ -561,19 +561,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result6.SelectedData.Equals(E_OrientationDirections.North.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0_D;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainStarboardGPSSky;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result6.SelectedData.Equals(E_OrientationDirections.East.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90_D;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainStarboardGPSNose;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result6.SelectedData.Equals(E_OrientationDirections.West.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180_D;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainStarboardGPSTail;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result6.SelectedData.Equals(E_OrientationDirections.South.ToName()))
@@ -592,19 +592,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					if (result7.SelectedData.Equals(E_OrientationDirections.North.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg0_L;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainTailGPSSky;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result7.SelectedData.Equals(E_OrientationDirections.Down.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg90_L;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainTailGPSStarboard;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result7.SelectedData.Equals(E_OrientationDirections.Up.ToName()))
 					{
 						this._wizardState = 0;
-						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.OrientationDeg180_L;
+						this.MainControlService.GPSIMUSetupModel.FalconOrientation = E_FalconOrientation.MainTailGPSPort;
 						this.MainControlService.GPSIMUSetupChange(this.MainControlService.GPSIMUSetupModel, true);
 					}
 					else if (result7.SelectedData.Equals(E_OrientationDirections.South.ToName()))
@@ -645,7 +645,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			this.IMUEnabledVisibility = (this.MainControlService.CurrentStatus.AIMMSCPSStatus.HeartHasBeat && this.MainControlService.CurrentStatus.AIMMSCPSStatus.FirmwareVersionInfo.Compare(MainControlService.VersionData.CPSFirmware.VersionInfoList[2]) >= 0 && this.MainControlService.CurrentStatus.AIMMSIRSStatus.FirmwareVersionInfo.Compare(MainControlService.VersionData.IRSFirmware.VersionInfoList[1]) >= 0) ? Visibility.Visible : Visibility.Collapsed;
 			
             // IMU Feedback
-			if (this.MainControlService.GPSIMUSetupModel.FalconOrientation != E_FalconOrientation.OrientationValueInvalid && this.MainControlService.CurrentStatus.AIMMSCPSStatus.FirmwareVersionInfo.Compare(MainControlService.VersionData.CPSFirmware.VersionInfoList[1]) >= 0)
+			if (this.MainControlService.GPSIMUSetupModel.FalconOrientation != E_FalconOrientation.NotSet && this.MainControlService.CurrentStatus.AIMMSCPSStatus.FirmwareVersionInfo.Compare(MainControlService.VersionData.CPSFirmware.VersionInfoList[1]) >= 0)
 			{
 				// Feedback is shown only for a valid orientation and CPS firmware at or above
 				// VersionInfoList[1]. Otherwise it collapses, and the old IMUFeedbackText stays in

@@ -156,7 +156,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquidDual)
                 tempList.Add(E_FlightMode.LiquidDual.ToName());
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
-                tempList.Add(E_FlightMode.LiquidSingle.ToName());
+                tempList.Add(E_FlightMode.Liquid.ToName());
             // Manual is always added last, so the list is never empty even when every other mode
             // is hidden. The dry modes need both the FalconPro unlock and their visibility flag.
             tempList.Add(E_FlightMode.Manual.ToName());
@@ -166,7 +166,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // builds the same list but preselects the summary selection from CurrentStatus
             // instead.
             var defaultChoice = MainControlService.MappingSetupModel.CurrentFlightMode.ToName();
-            ShowSelectionDialog(E_SelectionDialogType.MappingGuidanceMode, TranslationSource.Instance["Dialog_Title_GuidanceMode"], defaultChoice, choiceList, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.MappingFlightMode, TranslationSource.Instance["Dialog_Title_GuidanceMode"], defaultChoice, choiceList, -1, 3, true);
         }
         void GuidanceModeSummaryMethod()
         {
@@ -178,14 +178,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquidDual)
                 tempList.Add(E_FlightMode.LiquidDual.ToName());
             if (MainControlService.AdvancedVisibilityModel.ControlModeLiquid)
-                tempList.Add(E_FlightMode.LiquidSingle.ToName());
+                tempList.Add(E_FlightMode.Liquid.ToName());
             tempList.Add(E_FlightMode.Manual.ToName());
 
             var choiceList = Falcon.Setups.Classes.SetupsGlobalMethods.ConvertToObservableCollection(tempList, true);
             // This reads the summary selection, which only picks the mode whose defaults are
             // listed; it is not the active flight mode.
             var defaultChoice = MainControlService.CurrentStatus.MappingGuidanceSummarySelection.ToName();
-            ShowSelectionDialog(E_SelectionDialogType.MappingGuidanceModeSummary, TranslationSource.Instance["Dialog_Title_GuidanceModeSummary"], defaultChoice, choiceList, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.MappingGuidanceFlightModeSummary, TranslationSource.Instance["Dialog_Title_GuidanceModeSummary"], defaultChoice, choiceList, -1, 3, true);
         }
         void GuideToHomeDistanceMethod()
         {

@@ -192,7 +192,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string Value = MainControlService.MappingGeneralPinsModel.ActivePin().PinType.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.MappingPinTypeSelection, "Waypoint Type", Value, List);
+            ShowSelectionDialog(E_SelectionDialogType.MappingPinType, "Waypoint Type", Value, List);
         }
 
         private void SetHomeMethod()
@@ -230,14 +230,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // the label agree.
             CoordinateDialogInputData details = new CoordinateDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().Latitude, MainControlService.DisplayUnitSystemModel.LatLonFormat, isLatitute: true);
 
-            ShowCoordinateInputDialog(E_CoordinateDialogType.MappingPin_Latitude, details);
+            ShowCoordinateInputDialog(E_CoordinateDialogType.WaypointLat, details);
         }
 
         private void LongitudeMethod()
         {
             CoordinateDialogInputData details = new CoordinateDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().Longitude, MainControlService.DisplayUnitSystemModel.LatLonFormat, isLatitute: false);
 
-            ShowCoordinateInputDialog(E_CoordinateDialogType.MappingPin_Longitude, details);
+            ShowCoordinateInputDialog(E_CoordinateDialogType.WaypointLon, details);
         }
 
         private void NewPinsMethod()
@@ -341,7 +341,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 }
             }
 
-            ShowSelectionListDialog(E_SelectionListDialogType.MappingPinSelection, TranslationSource.Instance["Dialog_Title_Waypoint"], currentTitle, List);
+            ShowSelectionListDialog(E_SelectionListDialogType.GeneralPins, TranslationSource.Instance["Dialog_Title_Waypoint"], currentTitle, List);
         }
 
         //----------------------------------------------------------------

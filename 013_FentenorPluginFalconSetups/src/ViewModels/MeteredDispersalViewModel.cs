@@ -170,7 +170,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The swath width is read from the pattern swath model, not from the dispersal model
             // that holds the lead times.
             NumericDialogInputData inputData = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryMeteredSwathWidth);
-            ShowNumericInputDialog(E_NumericDialogType.MeteredSwathWidth, inputData, -1);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredSwathWidth, inputData, -1);
         }
 
         #endregion

@@ -829,7 +829,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			var observableCollection = SetupsGlobalMethods.ConvertToObservableCollection(stateList, true);
 
 			string selectedValue = MainControlService.DevicesOutputModel.AutoDispersalFlowingCondition.ToName();
-			ShowSelectionDialog(E_SelectionDialogType.AutoDispersalOutput, TranslationSource.Instance["Global_Text_AutoDispersal"] + ": " + TranslationSource.Instance["Output_Text_ToFlowSetRelay"], selectedValue, observableCollection);
+			ShowSelectionDialog(E_SelectionDialogType.DevicesOutputAutoDispersalOutput, TranslationSource.Instance["Global_Text_AutoDispersal"] + ": " + TranslationSource.Instance["Output_Text_ToFlowSetRelay"], selectedValue, observableCollection);
 		}
 
 		/// <summary>
@@ -879,7 +879,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			var observableCollection = SetupsGlobalMethods.ConvertToObservableCollection(stateList, true);
 
 			string selectedValue = MainControlService.DevicesOutputModel.SmallRelayActuationCondition.ToName();
-			ShowSelectionDialog(E_SelectionDialogType.SmallOutput, TranslationSource.Instance["Output_Text_SmallRelay"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetRelay"], selectedValue, observableCollection);
+			ShowSelectionDialog(E_SelectionDialogType.DevicesOutputSmallRelayOutput, TranslationSource.Instance["Output_Text_SmallRelay"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetRelay"], selectedValue, observableCollection);
 		}
 
 		/// <summary>
@@ -923,7 +923,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			var observableCollection = SetupsGlobalMethods.ConvertToObservableCollection(stateList, true);
 
 			string selectedValue = MainControlService.DevicesOutputModel.IOOutput1ActuationCondition.ToName();
-			ShowSelectionDialog(E_SelectionDialogType.IOOutput1, TranslationSource.Instance["Output_Text_IOOutput1"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
+			ShowSelectionDialog(E_SelectionDialogType.DevicesOutputIOOutput1, TranslationSource.Instance["Output_Text_IOOutput1"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
 		}
 
 		/// <summary>
@@ -967,7 +967,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			var observableCollection = SetupsGlobalMethods.ConvertToObservableCollection(stateList, true);
 
 			string selectedValue = MainControlService.DevicesOutputModel.COMOutput1ActuationCondition.ToName();
-			ShowSelectionDialog(E_SelectionDialogType.COMOutput1, TranslationSource.Instance["Output_Text_COMOutput1"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
+			ShowSelectionDialog(E_SelectionDialogType.DevicesOutputCOMOutput1, TranslationSource.Instance["Output_Text_COMOutput1"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
 		}
 
 		/// <summary>
@@ -1008,7 +1008,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			var observableCollection = SetupsGlobalMethods.ConvertToObservableCollection(stateList, true);
 
 			string selectedValue = MainControlService.DevicesOutputModel.COMIO1OutActuationCondition.ToName();
-			ShowSelectionDialog(E_SelectionDialogType.COMIO1Out, TranslationSource.Instance["Output_Text_COMIO1Out"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
+			ShowSelectionDialog(E_SelectionDialogType.DevicesOutputCOMIO1Out, TranslationSource.Instance["Output_Text_COMIO1Out"] + ": " + TranslationSource.Instance["Output_Text_ToActuateSetValue"], selectedValue, observableCollection);
 		}
 
 		/// <summary>

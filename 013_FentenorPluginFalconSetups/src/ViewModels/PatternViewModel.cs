@@ -214,7 +214,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selected = MainControlService.PatternSwathPatternModel.PatternType.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.Pattern, TranslationSource.Instance["Dialog_Title_Pattern"], selected, options);
+            ShowSelectionDialog(E_SelectionDialogType.PatternType, TranslationSource.Instance["Dialog_Title_Pattern"], selected, options);
         }
 
         private void PatternStartBackToBackMethod()
@@ -253,7 +253,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selected = MainControlService.PatternSwathPatternModel.BackToBackMultiRotation.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.BackToBackMulti, TranslationSource.Instance["Dialog_Title_B2BMultiRotation"], selected, options);
+            ShowSelectionDialog(E_SelectionDialogType.PatternB2BRotation, TranslationSource.Instance["Dialog_Title_B2BMultiRotation"], selected, options);
         }
 
         private void ShowBackToBackRotationFieldInput()
@@ -289,7 +289,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MaxValue = (double)MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
             };
 
-            ShowNumericInputDialog(E_NumericDialogType.QuickTrackXSwaths, dialogInputData);
+            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXTotalSwaths, dialogInputData);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 };
             }
 
-            ShowNumericInputDialog(E_NumericDialogType.DistanceABtoC, dialogInputData);
+            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXDistanceToC, dialogInputData);
         }
 
         private void UpdateDisplay()
@@ -378,7 +378,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private void SetUIControlsVisibility()
         {
-            BackToBackMultiVisibility = MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.BBMulti ? Visibility.Visible : Visibility.Collapsed;
+            BackToBackMultiVisibility = MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.BackToBackMulti ? Visibility.Visible : Visibility.Collapsed;
             QuickTrackXTotalSwathsVisibility = MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.QuickAB ? Visibility.Visible : Visibility.Collapsed;
 
             switch (MainControlService.PatternSwathPatternModel.PatternType)
@@ -390,7 +390,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     RepeatVisibility = Visibility.Collapsed;
                     PatternStartBackToBackVisibility = Visibility.Collapsed;
                     break;
-                case E_PatternType.BBMulti:
+                case E_PatternType.BackToBackMulti:
                     PatternDirectionVisibility = Visibility.Collapsed;
                     RepeatVisibility = Visibility.Collapsed;
                     PatternStartBackToBackVisibility = Visibility.Collapsed;

@@ -243,7 +243,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         // Enter into the ferry setup mode
                         MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.End_To_End));
                     }
-                    else if (MainControlService.CurrentStatus.CurrentFerryingType == E_FerryingType.GOTO_SinglePoly)
+                    else if (MainControlService.CurrentStatus.CurrentFerryingType == E_FerryingType.ToSinglePoly)
                     {
                         // GotoSinglePolyIndex indexes CurrentStatus.Polygons.CurrentPolygons, not
                         // the job polygon list above. An out-of-range index throws into the catch
@@ -252,7 +252,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         if (MainControlService.CurrentStatus.Polygons.CurrentPolygons[MainControlService.CurrentStatus.GotoSinglePolyIndex].Active == true)
                         {
                             // Enter into the ferry setup mode
-                            MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.GOTO_SinglePoly));
+                            MainControlService.CurrentStatus.StatusChanges.FlightModeSwitch.SetStatusChange(new FlightModeSwitchStatusChangeInfo(E_FerryingType.ToSinglePoly));
                         }
                         else
                         {

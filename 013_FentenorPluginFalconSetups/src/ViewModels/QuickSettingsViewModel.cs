@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Prism.Commands;
 using Prism.Events;
@@ -388,7 +388,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // match ToName of the options above.
             string optionSelected = ((MainControlService.ApplicationFlowControlModel.FlowMode)).ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.ApplicationMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], optionSelected, options, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], optionSelected, options, -1, 3, true);
         }
 
         private void ShowSwathWidthInput()
@@ -398,17 +398,17 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
             {
                 NumericDialogInputData data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.LiquidSwathWidth);
-                ShowNumericInputDialog(E_NumericDialogType.SwathWidthEntryLiquid, data);
+                ShowNumericInputDialog(E_NumericDialogType.FlowLiquidSwathWidth, data);
             }
             else if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
             {
                 NumericDialogInputData data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryGateSwathWidth);
-                ShowNumericInputDialog(E_NumericDialogType.SwathWidthEntryDryGate, data);
+                ShowNumericInputDialog(E_NumericDialogType.FlowDryGateSwathWidth, data);
             }
             else if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered)
             {
                 NumericDialogInputData data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryMeteredSwathWidth);
-                ShowNumericInputDialog(E_NumericDialogType.SwathWidthEntryDryMetered, data);
+                ShowNumericInputDialog(E_NumericDialogType.FlowDryMeteredSwathWidth, data);
             }
         }
 
@@ -432,7 +432,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // preselected entry.
             string optionSelected = ((MainControlService.PatternSwathPatternModel.PatternType)).ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.Pattern, TranslationSource.Instance["Dialog_Title_Pattern"], optionSelected, options, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.PatternType, TranslationSource.Instance["Dialog_Title_Pattern"], optionSelected, options, -1, 3, true);
         }
 
         private void PatternStartBackToBackMethod()
@@ -456,8 +456,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             ObservableCollection<string> options = new List<string>
                 {
-                    ((E_PatternDirection.Clockwise)).ToName(),
-                    ((E_PatternDirection.Counterclockwise)).ToName()
+                    ((E_PatternDirection.Left)).ToName(),
+                    ((E_PatternDirection.Right)).ToName()
                 }.ConvertToObservableCollection(true);
 
             string optionSelected = ((MainControlService.PatternSwathPatternModel.PatternDirection)).ToName();
@@ -475,7 +475,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string optionSelected = ((MainControlService.PatternSwathPatternModel.BackToBackMultiRotation)).ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.BackToBackMultiRotation, TranslationSource.Instance["Dialog_Title_B2BMultiRotation"], optionSelected, options, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.PatternB2BRotation, TranslationSource.Instance["Dialog_Title_B2BMultiRotation"], optionSelected, options, -1, 3, true);
         }
 
         private void ShowBackToBackRotationFieldInput()
@@ -493,7 +493,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MaxValue = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.MaxValue
             };
 
-            ShowNumericInputDialog(E_NumericDialogType.B2BMultiConsecutiveFieldCount, data);
+            ShowNumericInputDialog(E_NumericDialogType.BackToBackMulti, data);
         }
 
         private void ShowQuickTrackXTotalSwathsInput()
@@ -511,7 +511,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MaxValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
             };
 
-            ShowNumericInputDialog(E_NumericDialogType.QuickTrackXSwaths, data);
+            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXTotalSwaths, data);
         }
 
         private void ShowQuickTrackXDistanceToCInput()
@@ -550,7 +550,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     MaxValue = MainControlService.PatternSwathSwathModel.DryGateSwathWidth.MaxValueUser * MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
                 };
             }
-            ShowNumericInputDialog(E_NumericDialogType.QuickTrackXDistanceABtoC, data);
+            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXDistanceToC, data);
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             }
             // ResultData is cast only when the calculation reports Success. Any other status shows
             // the generic invalid-calculation note.
-            if (MainControlService.SwathBoomValveLengthErrorCalculationResult.Status == E_EngineResultStatus.Success)
+            if (MainControlService.SwathBoomValveLengthErrorCalculationResult.Status == E_EngineResultStatus.Valid)
             {
                 TestSwathToBoomValvesCalculationResult response = ((TestSwathToBoomValvesCalculationResult)MainControlService.SwathBoomValveLengthErrorCalculationResult.ResultData);
 
@@ -673,21 +673,21 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // unit is found on CAN.
             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
             {
-                case E_FlowController.FlowControlIFLiquid3:
+                case E_FlowController.IntelliFlowLiquid:
                     // For a configured liquid controller, the CAN type reported in
                     // IntelliFlowStatus selects the IF2, IF3 or IF3 dual text. Any other type
                     // counts as no controller found.
-                    if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2OnCANbus)
+                    if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF2LiqCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
                     }
-                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3OnCANbus)
+                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3LiqCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
                     }
-                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3DualOnCANbus)
+                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3Dual)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3DualLiqCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
@@ -698,7 +698,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         ControllerInfoText = "";
                     }
                     break;
-                case E_FlowController.FlowControlIFLegacy:
+                case E_FlowController.LegacyIntelliFlow:
                     // The legacy controller never shows a machine state. Connection is judged only
                     // by its heartbeat.
                     ControllerInfoText = "";
@@ -712,20 +712,20 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_NoLegacyIF"];
                     }
                     break;
-                case E_FlowController.FlowControlIFDry:
+                case E_FlowController.IntelliFlowDry:
                     // For a configured dry controller, the IF3 and IF3 dual CAN types both show
                     // the IF3 dry text.
-                    if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2OnCANbus)
+                    if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF2)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF2DryCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
                     }
-                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3OnCANbus)
+                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3DryCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
                     }
-                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3DualOnCANbus)
+                    else if (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.IF3Dual)
                     {
                         ConnectedDeviceText = TranslationSource.Instance["FlowControl_Note_IF3DryCon"];
                         ControllerInfoText = $"{TranslationSource.Instance["FlowControl_Text_ControllerState"]}: {MainControlService.CurrentStatus.IntelliFlowStatus.MachineState.ToName()}";
@@ -736,7 +736,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         ControllerInfoText = "";
                     }
                     break;
-                case E_FlowController.FlowControlARGate:
+                case E_FlowController.ARGate:
                     // The gate is judged connected only by its heartbeat and shows no machine
                     // state.
                     ControllerInfoText = "";
@@ -764,7 +764,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void SetUIControlsVisibility()
         {
             //1. Back to Back Multi
-            BackToBackMultiVisibility = (MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.QuickB2BMulti) ? Visibility.Visible : Visibility.Collapsed;
+            BackToBackMultiVisibility = (MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.BackToBackMulti) ? Visibility.Visible : Visibility.Collapsed;
 
             //2. Quick Track X
             QuickTrackXTotalSwathsVisibility = (MainControlService.PatternSwathPatternModel.PatternType == E_PatternType.QuickTrackX) ? Visibility.Visible : Visibility.Hidden;
@@ -784,7 +784,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     RepeatVisibility = Visibility.Collapsed;
                     PatternStartBackToBackVisibility = Visibility.Collapsed;
                     break;
-                case E_PatternType.QuickB2BMulti:
+                case E_PatternType.BackToBackMulti:
                     PatternDirectionVisibility = Visibility.Collapsed;
                     RepeatVisibility = Visibility.Collapsed;
                     PatternStartBackToBackVisibility = Visibility.Collapsed;

@@ -358,7 +358,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void ClearTrackTimeMethod()
         {
             var numericDialogInputData = new NumericDialogInputData(MainControlService.DisplayControlModel.ClearTracksTime);
-            ShowNumericInputDialog(E_NumericDialogType.ClearTrackTime, numericDialogInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DisplayPlaneTrackTime, numericDialogInputData);
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.MyPlane.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.MyPlaneColor,
+                E_SelectionDialogType.DisplayMyPlaneColor,
                 TranslationSource.Instance["Dialog_Title_PlaneColorMy"],
                 value,
                 lines);
@@ -411,7 +411,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.PaintColor.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.PaintColor,
+                E_SelectionDialogType.DisplayPaintColor,
                 TranslationSource.Instance["Dialog_Title_PaintColor"],
                 value,
                 lines);
@@ -425,7 +425,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.ADSBPlanes.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.ADSBPlaneColor,
+                E_SelectionDialogType.DisplayADSBPlaneColor,
                 TranslationSource.Instance["Dialog_Title_PlaneColorADSB"],
                 value,
                 lines);
@@ -439,7 +439,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.ADSBPlanesText.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.ADSBPlaneTextColor,
+                E_SelectionDialogType.DisplayADSBPlaneTextColor,
                 TranslationSource.Instance["Dialog_Title_ADSBInTextColor"],
                 value,
                 lines);
@@ -453,7 +453,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.GuidanceLine.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.GuidanceLineColor,
+                E_SelectionDialogType.DisplayGuidanceLineColor,
                 TranslationSource.Instance["Dialog_Title_GuidanceLineColor"],
                 value,
                 lines);
@@ -467,7 +467,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string value = MainControlService.DisplayControlModel.PartnerPlanes.ToName();
 
             ShowSelectionDialog(
-                E_SelectionDialogType.PartnerPlaneColor,
+                E_SelectionDialogType.DisplayPartnerPlaneColor,
                 TranslationSource.Instance["Dialog_Title_PlaneColorPartner"],
                 value,
                 lines);
@@ -543,7 +543,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void DisplayBrightnessMethod()
         {
             var numericDialogInputData = new NumericDialogInputData(MainControlService.CurrentStatus.DisplayDimming);            
-            ShowNumericInputDialog(E_NumericDialogType.DisplayBrightness, numericDialogInputData);
+            ShowNumericInputDialog(E_NumericDialogType.DisplayLCDBrightness, numericDialogInputData);
         }
 
         /// <summary>
@@ -555,7 +555,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             ObservableCollection<string> lines = SetupsGlobalMethods.ConvertToObservableCollection(new System.Collections.Generic.List<string>()
             {
-                E_ScreenDisplayMode.Day.ToName(),
+                E_ScreenDisplayMode.Normal.ToName(),
                 E_ScreenDisplayMode.Night.ToName()
             },
             true);
@@ -573,7 +573,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             ObservableCollection<string> lines = SetupsGlobalMethods.ConvertToObservableCollection(new System.Collections.Generic.List<string>()
             {
-                E_ScreenOrientation.North.ToName(),
+                E_ScreenOrientation.NorthUp.ToName(),
                 E_ScreenOrientation.NorthFacingFlying.ToName(),
                 E_ScreenOrientation.FlyingFacingNorth.ToName()
             },
@@ -613,9 +613,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             ObservableCollection<string> lines = SetupsGlobalMethods.ConvertToObservableCollection(new System.Collections.Generic.List<string>()
             {
                 E_BackgroundMap.None.ToName(),
-                E_BackgroundMap.OpenStreetMap.ToName(),
+                E_BackgroundMap.StreetMap.ToName(),
                 E_BackgroundMap.GoogleStandard.ToName(),
-                E_BackgroundMap.GoogleSatellite.ToName()
+                E_BackgroundMap.Satellite.ToName()
             },
             true);
 

@@ -211,7 +211,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 // The conditional operator binds loosest, so all three checks form the condition.
                 // Cloud controls are visible only when internet and cloud are both CONNECTED and
                 // the FentenorCloud unlock is set. Any other state collapses them.
-                this.CloudVisiblity = this.MainControlService.CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.CONNECTED && this.MainControlService.CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.CONNECTED
+                this.CloudVisiblity = this.MainControlService.CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.Active && this.MainControlService.CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.Active
                                     && this.MainControlService.AdvancedUnlocksModel.FentenorCloud ? Visibility.Visible : Visibility.Collapsed;
             }
             catch (Exception ex)

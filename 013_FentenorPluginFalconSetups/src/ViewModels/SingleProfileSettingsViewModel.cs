@@ -450,13 +450,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The dialog opens on the active product's current value. The dialog type tells the
             // result handler which field the value belongs to.
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().ApplicationRate );
-            ShowNumericInputDialog(E_NumericDialogType.AppRate, data);
+            ShowNumericInputDialog(E_NumericDialogType.GateSingleApplicationRate, data);
         }
 
         private void SwathWidthMethod()
         {
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().SwathWidth );
-            ShowNumericInputDialog(E_NumericDialogType.SwathWidth, data);
+            ShowNumericInputDialog(E_NumericDialogType.GateSingleSwathWidth, data);
         }
 
         private void BaseSpeedMethod()
@@ -464,7 +464,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().BaseSpeed );
             // Speed1 carries BaseSpeed, and EverySpeedMethod uses Speed2 for EverySpeed. Swapping
             // the types would write each result into the other field.
-            ShowNumericInputDialog(E_NumericDialogType.Speed1, data);
+            ShowNumericInputDialog(E_NumericDialogType.GateSingleBaseSpeed, data);
         }
 
 
@@ -480,13 +480,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateEdgeOnLeadTime );
             // TimeOn pairs with GateEdgeOnLeadTime, and TimeOff pairs with GateEdgeOffLeadTime
             // below.
-            ShowNumericInputDialog(E_NumericDialogType.TimeOn, data);
+            ShowNumericInputDialog(E_NumericDialogType.GateSingleGateOnTime, data);
         }
 
         private void GateOffTimeMethod()
         {
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateEdgeOffLeadTime );
-            ShowNumericInputDialog(E_NumericDialogType.TimeOff, data);
+            ShowNumericInputDialog(E_NumericDialogType.GateSingleGateOffTime, data);
         }
 
         private void DryProductProfileNameMethod()
@@ -573,7 +573,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // them by string.
             string selectedValue = MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateType.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.GateType, TranslationSource.Instance["Dialog_Title_DryGateType"], selectedValue, gateSizes);
+            ShowSelectionDialog(E_SelectionDialogType.GateSingleGateType, TranslationSource.Instance["Dialog_Title_DryGateType"], selectedValue, gateSizes);
         }
 
         private void SpreaderMethod()
@@ -590,7 +590,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // them by string.
             string selectedValue = MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Spreader.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.SpreaderType, TranslationSource.Instance["Dialog_Title_SpreaderType"], selectedValue, spreaders);
+            ShowSelectionDialog(E_SelectionDialogType.GateSingleSpreaderType, TranslationSource.Instance["Dialog_Title_SpreaderType"], selectedValue, spreaders);
         }
 
         private void GateOpenMethod()
@@ -664,7 +664,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // matches its entry by string. An odd GateLevel, or one of 160 or more, gives a string
             // that no entry carries.
             string selectedValue = FractionalConversionClass.ThirtySecondValueToString(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateLevel);
-            ShowSelectionTabDialog(E_SelectionTabDialogType.GateLevel, TranslationSource.Instance["Dialog_Title_GateLevel"],
+            ShowSelectionTabDialog(E_SelectionTabDialogType.GateSingleOpen, TranslationSource.Instance["Dialog_Title_GateLevel"],
                 selectedValue, primaryCollection, secondaryCollection);
         }
         #endregion Dry
@@ -724,7 +724,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     MainControlService.ApplicationDryGateSingleProfileModel.CurrentProductProfileIndex].ProfileName;
             }
 
-            ShowSelectionListDialog(E_SelectionListDialogType.DryProductProfileList, TranslationSource.Instance["Dialog_Title_DryProductProfile"], selectedName, names);
+            ShowSelectionListDialog(E_SelectionListDialogType.DryProductProfile, TranslationSource.Instance["Dialog_Title_DryProductProfile"], selectedName, names);
         }
 
         private void DryProductListMethod()
@@ -771,13 +771,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // Any other mode leaves every visibility unchanged.
             switch(MainControlService.ApplicationFlowControlDryGateModel.DryGateControl)
             {
-                case E_DryGateControl.Levels:
+                case E_DryGateControl.LevelsOnly:
                     LevelsDryVisibility = Visibility.Visible;                    
                     SingleDryProductProfileVisibility = Visibility.Collapsed;
 
                     BackupTimeoutVisibility = Visibility.Collapsed;
                     break;
-                case E_DryGateControl.Settings:
+                case E_DryGateControl.SingleProfile:
                     LevelsDryVisibility = Visibility.Collapsed;                                     
                     SingleDryProductProfileVisibility = Visibility.Visible;                    
                     
@@ -827,7 +827,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     }
                     break;
 
-                case E_DryGateControl.Timeout:
+                case E_DryGateControl.BackupTimeout:
                     LevelsDryVisibility = Visibility.Collapsed;
                     SingleDryProductProfileVisibility = Visibility.Collapsed;
                     

@@ -56,7 +56,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // Passed as the current choice, using the same ToName() form as the list entries.
             string displayChoice = MainControlService.DevicesSpreaderModel.SpreaderType.ToName();
-            ShowSelectionDialog(E_SelectionDialogType.Spreader, TranslationSource.Instance["Dialog_Title_SpreaderType"], displayChoice,
+            ShowSelectionDialog(E_SelectionDialogType.DevicesSpreaderType, TranslationSource.Instance["Dialog_Title_SpreaderType"], displayChoice,
                                 displayChoices, -1, 3, true);
         }
 

@@ -357,17 +357,17 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             var latlonFormatList = new ObservableCollection<string>();
 
-            latlonFormatList.Add(E_LatLonFormat.DDDDD.ToName());
+            latlonFormatList.Add(E_LatLonFormat.Degrees.ToName());
 
-            latlonFormatList.Add(E_LatLonFormat.DDMM.ToName());
+            latlonFormatList.Add(E_LatLonFormat.DegreesMinutes.ToName());
 
-            latlonFormatList.Add(E_LatLonFormat.DDMMSS.ToName());
+            latlonFormatList.Add(E_LatLonFormat.DegreesMinutesSeconds.ToName());
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.LatLonFormat.ToName();
 
             // This only opens the dialog and writes nothing to the model. The label changes only
             // when the update event is next published.
-            ShowSelectionDialog(E_SelectionDialogType.WaypointFormat, TranslationSource.Instance["Dialog_Title_WaypointFormat"], selectedItemDesc, latlonFormatList, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsLatLonFormat, TranslationSource.Instance["Dialog_Title_WaypointFormat"], selectedItemDesc, latlonFormatList, -1, 3);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemOverridingSetting.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.AllUnitType, TranslationSource.Instance["Dialog_Title_AllUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsOverridingSetting, TranslationSource.Instance["Dialog_Title_AllUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemArea.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.AreaUnitType, TranslationSource.Instance["Dialog_Title_AreaUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsArea, TranslationSource.Instance["Dialog_Title_AreaUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodDryRate()
@@ -422,7 +422,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemDryApplicationRate.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.AreaUnitType, TranslationSource.Instance["Dialog_Title_DryRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsArea, TranslationSource.Instance["Dialog_Title_DryRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodDryWeight()
@@ -437,7 +437,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemDryWeight.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.DryWeightUnitType, TranslationSource.Instance["Dialog_Title_DryWeightUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsDryWeight, TranslationSource.Instance["Dialog_Title_DryWeightUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodDryDensity()
@@ -452,7 +452,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemDryDensity.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.DryDensityUnitType, TranslationSource.Instance["Dialog_Title_DryDensityUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsDryDensity, TranslationSource.Instance["Dialog_Title_DryDensityUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodLength()
@@ -467,7 +467,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemLengthLong.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.LengthUnitType, TranslationSource.Instance["Dialog_Title_LengthUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsLength, TranslationSource.Instance["Dialog_Title_LengthUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodLiquidRate()
@@ -482,7 +482,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemLiquidApplicationRate.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.LiquidRateUnitType, TranslationSource.Instance["Dialog_Title_LiquidRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsLiquidRate, TranslationSource.Instance["Dialog_Title_LiquidRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodLiquidVolume()
@@ -497,7 +497,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemLiquidVolume.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.LiquidVolumeUnitType, TranslationSource.Instance["Dialog_Title_LiquidVolumeUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsLiquidVolume, TranslationSource.Instance["Dialog_Title_LiquidVolumeUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemSpeed.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.SpeedUnitType, TranslationSource.Instance["Dialog_Title_SpeedUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsSpeed, TranslationSource.Instance["Dialog_Title_SpeedUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodTemperature()
@@ -531,7 +531,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemTemperature.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.TemperatureUnitType, TranslationSource.Instance["Dialog_Title_TemperatureUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsTemperature, TranslationSource.Instance["Dialog_Title_TemperatureUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
         #endregion
 

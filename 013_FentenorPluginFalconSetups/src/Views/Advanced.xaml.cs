@@ -51,7 +51,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         /// </summary>
         public override void IterateTabIndexEvent(int value)
         {
-            if (this.ConfigManager.IsActivateMenuView("Advanced") && this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.Knob2)
+            if (this.ConfigManager.IsActivateMenuView("Advanced") && this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
             {
                 // Rebuilt on every turn so hidden buttons are skipped. If _buttonList is empty,
                 // the filtered list keeps its previous contents.
@@ -77,7 +77,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
 
         public override void ControlClickEvent(object value)
         {
-            if (this.ConfigManager.IsActivateMenuView("Advanced") && this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.Knob2)
+            if (this.ConfigManager.IsActivateMenuView("Advanced") && this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
                 this.FocusControlClicked();
         }
 

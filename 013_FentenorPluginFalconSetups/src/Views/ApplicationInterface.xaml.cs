@@ -37,7 +37,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
             // This menu answers to the application knob ring and IsActivateMenuView, not the
             // settings ring that the detail screens use.
             if (this.ConfigManager.IsActivateMenuView("Application Interface") &&
-                this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.eofs_DashEncoderKnob_AppKnobF)
+                this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
             {
                 if (this._buttonList.Count > 0)
                 {
@@ -64,7 +64,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         public override void ControlClickEvent(object value)
         {
             if (this.ConfigManager.IsActivateMenuView("Application Interface") &&
-                this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.eofs_DashEncoderKnob_AppKnobF)
+                this.ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
             {
                 this.FocusControlClicked();
             }

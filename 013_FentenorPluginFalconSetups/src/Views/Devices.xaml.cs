@@ -44,7 +44,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
     public override void IterateTabIndexEvent(int value)
     {
       // The menu answers the secondary ring, while the sub-pages answer the primary.
-      if (ConfigManager.IsActivateMenuView("Devices") && ConfigManager.ActiveEncoderRing == Enums.E_DashEncoderKnob.SECONDARY)
+      if (ConfigManager.IsActivateMenuView("Devices") && ConfigManager.ActiveEncoderRing == Enums.E_DashEncoderKnob.OuterRing)
       {
         if (_buttonList.Count > 0)
         {
@@ -71,7 +71,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
 
     public override void ControlClickEvent(object value)
     {
-      if (ConfigManager.IsActivateMenuView("Devices") && ConfigManager.ActiveEncoderRing == Enums.E_DashEncoderKnob.SECONDARY)
+      if (ConfigManager.IsActivateMenuView("Devices") && ConfigManager.ActiveEncoderRing == Enums.E_DashEncoderKnob.OuterRing)
       {
         FocusControlClicked();
       }

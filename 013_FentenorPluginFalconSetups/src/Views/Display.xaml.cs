@@ -52,7 +52,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         public override void IterateTabIndexEvent(int value)
         {
             if (ConfigManager.IsActivateMenuView("Display") == false ||
-                ConfigManager.ActiveEncoderRing != E_DashEncoderKnob.eDrdgConfiguration)
+                ConfigManager.ActiveEncoderRing != E_DashEncoderKnob.InnerRing)
                 return;
 
             // The filter is rerun on every turn so that buttons hidden since the last turn are
@@ -79,7 +79,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         public override void ControlClickEvent(object value)
         {
             if (ConfigManager.IsActivateMenuView("Display") == false ||
-                ConfigManager.ActiveEncoderRing != E_DashEncoderKnob.eDrdgConfiguration)
+                ConfigManager.ActiveEncoderRing != E_DashEncoderKnob.InnerRing)
                 return;
 
             // Presses whichever control the knob last focused.

@@ -36,7 +36,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
             // Several views share the knob events, so this view reacts only while its menu is
             // active and the right knob ring is selected.
             if (ConfigManager.IsActivateMenuView("Pattern Swath Setup") && 
-                ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.RightKnob)
+                ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
             {
                 if (_buttonList.Count > 0)
                 {
@@ -62,7 +62,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         public override void ControlClickEvent(object value)
         {
             if (ConfigManager.IsActivateMenuView("Pattern Swath Setup") &&
-                ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.RightKnob)
+                ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.OuterRing)
             {
                 FocusControlClicked();
             }

@@ -22,7 +22,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         {
             // This view is driven by the left knob, while PatternSwath uses the right one. Both
             // conditions must hold, or a knob turn meant for another view would move focus here.
-            if (ConfigManager.IsActivateView("Swath") && ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.LeftKnob)
+            if (ConfigManager.IsActivateView("Swath") && ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.InnerRing)
             {
                 UpdateIndexList();
                 if(_indexList.Count > 0)
@@ -47,7 +47,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
 
         public override void ControlClickEvent(object value)
         {
-            if (ConfigManager.IsActivateView("Swath") && ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.LeftKnob)
+            if (ConfigManager.IsActivateView("Swath") && ConfigManager.ActiveEncoderRing == E_DashEncoderKnob.InnerRing)
             {
                 FocusControlClicked();
             }

@@ -1,4 +1,3 @@
-using Fentenor.Plugin.Infrastructure.Services.Abstract;
 using Prism.Events;
 
 namespace Fentenor.Plugin.Infrastructure.Events

@@ -1,5 +1,5 @@
 using FTD2XX_NET;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Fentenor.Enums;
 using Fentenor.Model;
@@ -34,7 +34,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
         private uint _connectCount = 0;
 
         private E_FTDIStatus _ftStatus = E_FTDIStatus.NoStatus;
-        private E_FTDIPowerResetState _ftResetState = E_FTDIPowerResetState.NoData;
+        private E_FTDIPowerResetState _ftResetState = E_FTDIPowerResetState.None;
 
         /// <summary>
         /// Static, so every instance shares one handle object. Each constructor replaces it, and
@@ -431,7 +431,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
             {
                 logMessage = $"{DateTime.UtcNow + CurrentStatus.UTCOffset} : Failed  : SendData [{CODE_FILE}].";
                 _loggingService.SaveLogFile(logMessage, $"{logMessage} : Exception : {ex}.");
-                _ftStatus = E_FTDIStatus.IOError;
+                _ftStatus = E_FTDIStatus.FT_IO_ERROR;
             }
 
             return _ftStatus;
@@ -814,34 +814,34 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                 break;
 
-                                            case E_FTDIMessageType.CANPacket:
+                                            case E_FTDIMessageType.CANToWindows:
 
                                                 var canPacket = new CANDataPacket().FromFTDIPacket(dataPacket);
 
                                                 switch (canPacket.ModuleId)
                                                 {
-                                                    case E_CANModuleID.AIMMS_SurfaceChemicalDistributor:
+                                                    case E_CANModuleID.AIMMSIRS:
                                                         switch ((E_CANTypeAIMMSIRS)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeAIMMSIRS.FromAIMMS_CDS_Status:
+                                                            case E_CANTypeAIMMSIRS.Status:
                                                                 if (canPacket.PayloadSize != 4)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSStatusEvent>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeAIMMSIRS.FromAIMMS_CDS_ProgrammingPackets:
+                                                            case E_CANTypeAIMMSIRS.CommandResponse:
 
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeAIMMSIRSCommand)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_IsInContactStatus:
+                                                                    case E_CANTypeAIMMSIRSCommand.FirmwareVersionAck:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSFirmwareEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_ReadFlashBWord://ProgrammingPacket1:
+                                                                    case E_CANTypeAIMMSIRSCommand.ReadFlashBWords://ProgrammingPacket1:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSReadFlashBWordEvent>().Publish(canPacket.PayloadBytes);
@@ -851,7 +851,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSWriteFlashBWordEvent>().Publish();
                                                                         }
                                                                         break;
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_ProgramCompleteAck:
+                                                                    case E_CANTypeAIMMSIRSCommand.Program_Complete_Ack:
                                                                         if (canPacket.PayloadSize == 2)
                                                                         {
                                                                             if (canPacket.PayloadBytes[0] == 0x05 && canPacket.PayloadBytes[1] == 0x01)
@@ -876,15 +876,15 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
                                                                         break;
 
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_ReadFlashAWord:
+                                                                    case E_CANTypeAIMMSIRSCommand.ReadFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSReadFlashAWordEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_WriteFlashAWord:
+                                                                    case E_CANTypeAIMMSIRSCommand.WriteFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSWriteFlashAWordEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeAIMMSIRSCommand.FromAIMMS_CDS_ProgMode:
+                                                                    case E_CANTypeAIMMSIRSCommand.ProgramMemoryCommand:
                                                                         if (canPacket.PayloadSize < 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSIRSProgramMemoryEvent>().Publish(canPacket.PayloadBytes);
@@ -898,11 +898,11 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
 
                                                         break;
-                                                    case E_CANModuleID.AIMMS_CenterPivot:
+                                                    case E_CANModuleID.AIMMSCPS:
                                                         switch ((E_CANTypeAIMMSCPS)canPacket.MessageType)
                                                         {
                                                             #region Program-Stuff                                                            
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSGPSData:
+                                                            case E_CANTypeAIMMSCPS.NavData:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 // Called before byte 0 is read, so the part selector
@@ -977,19 +977,19 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
 
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSStatus:
+                                                            case E_CANTypeAIMMSCPS.Status:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSStatusEvent>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSAlive:
+                                                            case E_CANTypeAIMMSCPS.Alive:
                                                                 if (canPacket.PayloadSize != 0)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSAliveEvent>().Publish();
 
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSDecoderConfirmation:
+                                                            case E_CANTypeAIMMSCPS.KeyStatus:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 // When byte 1 is 1, byte 0 is published as the
@@ -1007,18 +1007,18 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                                 break;
 
-                                                            case E_CANTypeAIMMSCPS.FromAIMMS_ProgrammingPackets:
+                                                            case E_CANTypeAIMMSCPS.CommandResponse:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeAIMMSCPSCommand)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeAIMMSCPSCommand.IsInContactStatus:
+                                                                    case E_CANTypeAIMMSCPSCommand.FirmwareVersionAck:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSFirmwareEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashBWord://ProgrammingPacket1:
+                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashBWords://ProgrammingPacket1:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSReadFlashBWordEvent>().Publish(canPacket.PayloadBytes);
@@ -1028,7 +1028,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSWriteFlashBWordEvent>().Publish();
                                                                         }
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ProgramCompleteAck:
+                                                                    case E_CANTypeAIMMSCPSCommand.Program_Complete_Ack:
                                                                         if (canPacket.PayloadSize == 2)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSProgramCompleteAckEvent>().Publish();
@@ -1046,13 +1046,13 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
                                                                         break;
 
-                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashAWord:
+                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSReadFlashAWordEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.WriteFlashAWord:
+                                                                    case E_CANTypeAIMMSCPSCommand.WriteFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSWriteFlashAWordEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ProgMode:
+                                                                    case E_CANTypeAIMMSCPSCommand.ProgramMemoryCommand:
                                                                         if (canPacket.PayloadSize < 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSProgramMemoryEvent>().Publish(canPacket.PayloadBytes);
@@ -1062,17 +1062,17 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
                                                             #endregion
-                                                            case E_CANTypeAIMMSCPS.AIMMSInfo:
+                                                            case E_CANTypeAIMMSCPS.Info:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeAIMSCPSInfo)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeAIMSCPSInfo.AngleratePacket:
+                                                                    case E_CANTypeAIMSCPSInfo.AngularRate:
                                                                         if (canPacket.PayloadSize != 7)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSInfoAngularRateEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMSCPSInfo.AccelerationPacket:
+                                                                    case E_CANTypeAIMSCPSInfo.Acceleration:
                                                                         if (canPacket.PayloadSize != 7)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSInfoAccelerationEvent>().Publish(canPacket.PayloadBytes);
@@ -1090,11 +1090,11 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                         }
                                                         break;
-                                                    case E_CANModuleID.AIMMS_IRS1:
+                                                    case E_CANModuleID.ExternalCANGPSCPS:
                                                         switch ((E_CANTypeAIMMSCPS)canPacket.MessageType)
                                                         {
                                                             #region Program-Stuff
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSGPSData:
+                                                            case E_CANTypeAIMMSCPS.NavData:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 // Same five-part assembly into the same shared array
@@ -1157,19 +1157,19 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSStatus:
+                                                            case E_CANTypeAIMMSCPS.Status:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSStatusEvent>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSAlive:
+                                                            case E_CANTypeAIMMSCPS.Alive:
                                                                 if (canPacket.PayloadSize != 0)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSAliveEvent>().Publish();
 
                                                                 break;
-                                                            case E_CANTypeAIMMSCPS.FromAIMMSDecoderConfirmation:
+                                                            case E_CANTypeAIMMSCPS.KeyStatus:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 if (canPacket.PayloadBytes[1] == 1)//Ack, Confirmation
@@ -1183,18 +1183,18 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                                 break;
 
-                                                            case E_CANTypeAIMMSCPS.FromAIMMS_ProgrammingPackets:
+                                                            case E_CANTypeAIMMSCPS.CommandResponse:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeAIMMSCPSCommand)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeAIMMSCPSCommand.IsInContactStatus:
+                                                                    case E_CANTypeAIMMSCPSCommand.FirmwareVersionAck:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSFirmwareEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashBWord://ProgrammingPacket1:
+                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashBWords://ProgrammingPacket1:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSReadFlashBWordEvent>().Publish(canPacket.PayloadBytes);
@@ -1204,7 +1204,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSWriteFlashBWordEvent>().Publish();
                                                                         }
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ProgramCompleteAck:
+                                                                    case E_CANTypeAIMMSCPSCommand.Program_Complete_Ack:
                                                                         if (canPacket.PayloadSize == 2)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSProgramCompleteAckEvent>().Publish();
@@ -1222,13 +1222,13 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
                                                                         break;
 
-                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashAWord:
+                                                                    case E_CANTypeAIMMSCPSCommand.ReadFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSReadFlashAWordEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.WriteFlashAWord:
+                                                                    case E_CANTypeAIMMSCPSCommand.WriteFlashAInfo:
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSWriteFlashAWordEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMMSCPSCommand.ProgMode:
+                                                                    case E_CANTypeAIMMSCPSCommand.ProgramMemoryCommand:
                                                                         if (canPacket.PayloadSize < 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSProgramMemoryEvent>().Publish(canPacket.PayloadBytes);
@@ -1238,17 +1238,17 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
                                                             #endregion
-                                                            case E_CANTypeAIMMSCPS.AIMMSInfo:
+                                                            case E_CANTypeAIMMSCPS.Info:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeAIMSCPSInfo)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeAIMSCPSInfo.AngleratePacket:
+                                                                    case E_CANTypeAIMSCPSInfo.AngularRate:
                                                                         if (canPacket.PayloadSize != 7)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSInfoAngularRateEvent>().Publish(canPacket.PayloadBytes);
                                                                         break;
-                                                                    case E_CANTypeAIMSCPSInfo.AccelerationPacket:
+                                                                    case E_CANTypeAIMSCPSInfo.Acceleration:
                                                                         if (canPacket.PayloadSize != 7)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_AIMMSCPSInfoAccelerationEvent>().Publish(canPacket.PayloadBytes);
@@ -1267,11 +1267,11 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
                                                         break;
 
-                                                    case E_CANModuleID.GIU_Standard1:
+                                                    case E_CANModuleID.GPSInterfaceUnitGIU:
                                                         #region GIU Module ID
                                                         switch ((E_CANTypeGIU)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeGIU.GPSData:
+                                                            case E_CANTypeGIU.NavData:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -1335,17 +1335,17 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeGIU.GIUStatus:
+                                                            case E_CANTypeGIU.Status:
                                                                 if (canPacket.PayloadSize >= 3)
                                                                     _eventAggregator.GetEvent<CAN_Rx_GIUStatusEvent>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeGIU.GIUAlive:
+                                                            case E_CANTypeGIU.Alive:
                                                                 if (canPacket.PayloadSize != 0)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_GIUAliveEvent>().Publish();
                                                                 break;
-                                                            case E_CANTypeGIU.GIUDecoderConfirmation:
+                                                            case E_CANTypeGIU.KeyStatus:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 if (canPacket.PayloadBytes[1] == 1)//Ack, Confirmation
@@ -1357,7 +1357,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                     _eventAggregator.GetEvent<CAN_Rx_GIUAliveEvent>().Publish();
                                                                 }
                                                                 break;
-                                                            case E_CANTypeGIU.GIUDebugCharOutput:
+                                                            case E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu:
                                                                 var giuDebugChar = new byte[2];
                                                                 // The byte becomes the low half of a UTF-16 code
                                                                 // unit whose high half is 0. So 0x41 gives 'A', and
@@ -1368,24 +1368,24 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                                 break;
 
-                                                            case E_CANTypeGIU.GIUProgrammingPackets:
+                                                            case E_CANTypeGIU.Firmware:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeGIUCommand)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeGIUCommand.GIU_BIsInContactStatus:
+                                                                    case E_CANTypeGIUCommand.FirmwareVersionRequest:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_GIUFirmwareEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeGIUCommand.GIU_BProgMode:
+                                                                    case E_CANTypeGIUCommand.ProgramMemoryCommand:
                                                                         if (canPacket.PayloadSize < 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_GIUProgramMemoryEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeGIUCommand.GIUCommandAck:
+                                                                    case E_CANTypeGIUCommand.CommandAck:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             // A 3-byte ack publishes byte 1 only when byte 2 is
@@ -1408,11 +1408,11 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
                                                         break;
                                                     #region T-LUG 1
-                                                    case E_CANModuleID.GIU_TLug1:
+                                                    case E_CANModuleID.ExternalCANGPSGIU:
                                                         #region T-LUG 1 Module ID
                                                         switch ((E_CANTypeGIU)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeGIU.GPSData:
+                                                            case E_CANTypeGIU.NavData:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 // Same assembly as the branch above, but the payload
@@ -1474,17 +1474,17 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeGIU.GIUStatus:
+                                                            case E_CANTypeGIU.Status:
                                                                 if (canPacket.PayloadSize >= 3)
                                                                     _eventAggregator.GetEvent<CAN_Rx_GIUStatusEvent>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeGIU.GIUAlive:
+                                                            case E_CANTypeGIU.Alive:
                                                                 if (canPacket.PayloadSize != 0)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_GIUAliveEvent>().Publish();
                                                                 break;
-                                                            case E_CANTypeGIU.GIUDecoderConfirmation:
+                                                            case E_CANTypeGIU.KeyStatus:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 if (canPacket.PayloadBytes[1] == 1)//Ack, Confirmation
@@ -1496,7 +1496,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                     _eventAggregator.GetEvent<CAN_Rx_GIUAliveEvent>().Publish();
                                                                 }
                                                                 break;
-                                                            case E_CANTypeGIU.GIUDebugCharOutput:
+                                                            case E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu:
                                                                 var giuDebugChar = new byte[2];
                                                                 giuDebugChar[1] = 0x00;
                                                                 giuDebugChar[0] = canPacket.PayloadBytes[0];
@@ -1504,24 +1504,24 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                                 break;
 
-                                                            case E_CANTypeGIU.GIUProgrammingPackets:
+                                                            case E_CANTypeGIU.Firmware:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 switch ((E_CANTypeGIUCommand)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANTypeGIUCommand.GIU_BIsInContactStatus:
+                                                                    case E_CANTypeGIUCommand.FirmwareVersionRequest:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_GIUFirmwareEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeGIUCommand.GIU_BProgMode:
+                                                                    case E_CANTypeGIUCommand.ProgramMemoryCommand:
                                                                         if (canPacket.PayloadSize < 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_GIUProgramMemoryEvent>().Publish(canPacket.PayloadBytes);
 
                                                                         break;
-                                                                    case E_CANTypeGIUCommand.GIUCommandAck:
+                                                                    case E_CANTypeGIUCommand.CommandAck:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             if (canPacket.PayloadBytes[2] == 0)
@@ -1541,7 +1541,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
                                                         break;
                                                     #endregion
-                                                    case E_CANModuleID.Lightbar_1:
+                                                    case E_CANModuleID.GPS1PosVel:
                                                         switch (canPacket.MessageType)
                                                         {
                                                             case 0x01:
@@ -1636,15 +1636,15 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                     
 
                                                     #region Sniffer USB
-                                                    case E_CANModuleID.SnifferUSB:
+                                                    case E_CANModuleID.CANSniffer:
                                                         switch ((E_CANTypeSniffer)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeSniffer.From_USB_ISM:
+                                                            case E_CANTypeSniffer.USBStatus:
                                                                 if (canPacket.PayloadSize == 1)
                                                                     _eventAggregator.GetEvent<CAN_Rx_SnifferUSBStatus>().Publish(canPacket.PayloadBytes);
 
                                                                 break;
-                                                            case E_CANTypeSniffer.From_Sniffer_Error:
+                                                            case E_CANTypeSniffer.ErrorStatus:
                                                                 if (canPacket.PayloadSize == 2)
                                                                     _eventAggregator.GetEvent<CAN_Rx_SnifferErrorStatus>().Publish(canPacket.PayloadBytes);
 
@@ -1653,21 +1653,21 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         break;
                                                     #endregion
 
-                                                    case E_CANModuleID.FalconO2:
+                                                    case E_CANModuleID.FalconuP:
                                                         switch ((E_CANTypeFromFalconuP)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeFromFalconuP.FalconuPAlive:
+                                                            case E_CANTypeFromFalconuP.Alive:
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconuPAliveEvent>().Publish();
                                                                 break;
 
-                                                            case E_CANTypeFromFalconuP.FalconuPDecoderConfirmation:
+                                                            case E_CANTypeFromFalconuP.DecoderReceived:
                                                                 if (canPacket.PayloadSize == 0)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPDecoderConfirmationEvent>().Publish();
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFalconuP.FalconO2TimeFromDecoder:
+                                                            case E_CANTypeFromFalconuP.Heartbeat:
                                                                 // No length check here. With fewer than 4 bytes
                                                                 // ByteArrayToInt returns -1, and -1 / 1000 is 0 in
                                                                 // integer division, so 0 is published. Example: 00
@@ -1676,12 +1676,12 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconuPHeartbeatEvent>().Publish(seconds);
                                                                 break;
 
-                                                            case E_CANTypeFromFalconuP.FalconOInfo:
+                                                            case E_CANTypeFromFalconuP.uPInfo:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 switch ((E_CANInfoFromFalconuP)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANInfoFromFalconuP.FalconOHardwareRevision:
+                                                                    case E_CANInfoFromFalconuP.HardwareVersion:
                                                                         // A 5-byte payload gives two big-endian 16-bit
                                                                         // values and a 7-byte payload gives three; the
                                                                         // unused slots stay 0.
@@ -1710,7 +1710,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_FalconuPHardwareVersionEvent>().Publish(falconOHardwareVer);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFalconuP.FalconOFirmwareVersion:
+                                                                    case E_CANInfoFromFalconuP.FirmwareVersion:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             //Version,Rev,Beta
@@ -1738,7 +1738,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
                                                                         break;
 
-                                                                    case E_CANInfoFromFalconuP.FalconuPI2CStatus:
+                                                                    case E_CANInfoFromFalconuP.I2CStatus:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_FalconuPI2CStatusEvent>().Publish(canPacket.PayloadBytes);
@@ -1747,14 +1747,14 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFalconuP.FalconOStatus:
+                                                            case E_CANTypeFromFalconuP.Status:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 E_CANStatusFromFalconuP statusType = (E_CANStatusFromFalconuP)canPacket.PayloadBytes[0];
                                                                 switch (statusType)
                                                                 {
-                                                                    case E_CANStatusFromFalconuP.FalconuPSystemStatus:
+                                                                    case E_CANStatusFromFalconuP.Temperatures:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                             // Byte 1 picks the quantity. Bytes 2 to 5 hold one
@@ -1764,19 +1764,19 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             E_CANTypeFromFalconuPStatus systemStatusType = (E_CANTypeFromFalconuPStatus)canPacket.PayloadBytes[1];
                                                                             switch (systemStatusType)
                                                                             {
-                                                                                case E_CANTypeFromFalconuPStatus.DCDCTemp:
+                                                                                case E_CANTypeFromFalconuPStatus.TempDCDC:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPTemperatureDCDCEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.LEDTemp:
+                                                                                case E_CANTypeFromFalconuPStatus.TempLEDs:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPTemperatureLEDsEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.SerializerTemp:
+                                                                                case E_CANTypeFromFalconuPStatus.TempSerializer:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPTemperatureSerializerEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.GPSTemp:
+                                                                                case E_CANTypeFromFalconuPStatus.TempGPS:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPTemperatureGPSEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.HumTemp:
+                                                                                case E_CANTypeFromFalconuPStatus.TempHumidity:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPTemperatureHumidityEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
                                                                                 case E_CANTypeFromFalconuPStatus.Humidity:
@@ -1788,22 +1788,22 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                                 case E_CANTypeFromFalconuPStatus.GPSCurrent:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPGPSCurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.ExtPort1Voltage:
+                                                                                case E_CANTypeFromFalconuPStatus.Ext1Voltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPExt1VoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.ExtPort1Current:
+                                                                                case E_CANTypeFromFalconuPStatus.Ext1Current:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPExt1CurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.ExtPort2Voltage:
+                                                                                case E_CANTypeFromFalconuPStatus.Ext2Voltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPExt2VoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.ExtPort2Current:
+                                                                                case E_CANTypeFromFalconuPStatus.Ext2Current:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPExt2CurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.CommVoltage:
+                                                                                case E_CANTypeFromFalconuPStatus.COMMVoltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMMVoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.CommCurrent:
+                                                                                case E_CANTypeFromFalconuPStatus.COMMCurrent:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMMCurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
                                                                                 case E_CANTypeFromFalconuPStatus.SBCVoltage:
@@ -1818,22 +1818,22 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                                 case E_CANTypeFromFalconuPStatus.DisplayCurrent:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuPDisplayCurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power12V_Voltage:
+                                                                                case E_CANTypeFromFalconuPStatus._12V_Voltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP12V_VoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power12V_Current:
+                                                                                case E_CANTypeFromFalconuPStatus._12V_Current:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP12V_CurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power3_3V_Voltage:
+                                                                                case E_CANTypeFromFalconuPStatus._3_3_VVoltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP3_3V_VoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power3_3V_Current:
+                                                                                case E_CANTypeFromFalconuPStatus._3_3_VCurrent:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP3_3V_CurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power5V_Voltage:
+                                                                                case E_CANTypeFromFalconuPStatus._5V_Voltage:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP5V_VoltageEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
-                                                                                case E_CANTypeFromFalconuPStatus.Power5V_Current:
+                                                                                case E_CANTypeFromFalconuPStatus._5V_Current:
                                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconuP5V_CurrentEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 2));
                                                                                     break;
                                                                             }
@@ -1841,31 +1841,31 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconuP.FalconO2Context:
+                                                            case E_CANTypeFromFalconuP.UserInputButton:
                                                                 break;
-                                                            case E_CANTypeFromFalconuP.FalconuPEncoder:
+                                                            case E_CANTypeFromFalconuP.UserEncoderRotation:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 switch ((E_DashEncoderKnob)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_DashEncoderKnob.InnerKnob:
+                                                                    case E_DashEncoderKnob.InnerRing:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
                                                                         break;
-                                                                    case E_DashEncoderKnob.OuterKnob:
+                                                                    case E_DashEncoderKnob.OuterRing:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconuP.FalconuPExtCANData:
+                                                            case E_CANTypeFromFalconuP.ExtCANBusData:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 var extCANDataSource = (E_FalconuPExtCANDataSourceForSetup)canPacket.PayloadBytes[0];
-                                                                if (extCANDataSource == E_FalconuPExtCANDataSourceForSetup.AirRepair)
+                                                                if (extCANDataSource == E_FalconuPExtCANDataSourceForSetup.AirRepairGate)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_AirRepairHeartbeatEvent>().Publish();
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconuP.FalconuPSerialData:
+                                                            case E_CANTypeFromFalconuP.SerialBusData:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -1876,7 +1876,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPAgLaserEvent>().Publish(BitConverter.ToSingle(canPacket.PayloadBytes, 1));
                                                                         break;
-                                                                    case E_FalconuPSerialDataSource.LegacyIF:
+                                                                    case E_FalconuPSerialDataSource.LegacyIntelliFlow:
                                                                         if (canPacket.PayloadSize >= 3)
                                                                         {
                                                                             // Byte 1 is tested against ascending bounds, and the
@@ -2090,7 +2090,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_TranslandFireII_Event>().Publish(canPacket.PayloadBytes[1]);
                                                                         }
                                                                         break;
-                                                                    case E_FalconuPSerialDataSource.GPS:
+                                                                    case E_FalconuPSerialDataSource.NMEA:
                                                                         if (canPacket.PayloadSize != 8)
                                                                             break;
                                                                         // Serial GPS carries six data bytes per part,
@@ -2155,7 +2155,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconuP.FalconO2Configure:
+                                                            case E_CANTypeFromFalconuP.ButtonEvent:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 // Big-endian 16-bit button code, so 01 02 gives 258;
@@ -2163,77 +2163,77 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 var encoderValue = canPacket.PayloadBytes[0] * 256 + canPacket.PayloadBytes[1];
                                                                 switch ((E_ButtonEventType)encoderValue)
                                                                 {
-                                                                    case E_ButtonEventType.FalconRH_IncUP:
+                                                                    case E_ButtonEventType.Increment_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPIncrementButtonDown>().Publish();
 
                                                                         break;
-                                                                    case E_ButtonEventType.FalconRH_IncDown:
+                                                                    case E_ButtonEventType.Increment_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPIncrementButtonUp>().Publish();
 
                                                                         break;
-                                                                    case E_ButtonEventType.FalconRH_DecUP:
+                                                                    case E_ButtonEventType.Decrement_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPDecrementButtonDown>().Publish();
 
                                                                         break;
-                                                                    case E_ButtonEventType.FalconRH_DecDown:
+                                                                    case E_ButtonEventType.Decrement_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPDecrementButtonUp>().Publish();
 
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_UpDown:
+                                                                    case E_ButtonEventType.TopHat_Up_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_UpButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_UpUp:
+                                                                    case E_ButtonEventType.TopHat_Up_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_UpButtonUp>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_RightDown:
+                                                                    case E_ButtonEventType.TopHat_Right_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_RightButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_RightUp:
+                                                                    case E_ButtonEventType.TopHat_Right_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_RightButtonUp>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_DownDown:
+                                                                    case E_ButtonEventType.TopHat_Down_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_DownButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_DownUp:
+                                                                    case E_ButtonEventType.TopHat_Down_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_DownButtonUp>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_LeftDown:
+                                                                    case E_ButtonEventType.TopHat_Left_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_LeftButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_LeftUp:
+                                                                    case E_ButtonEventType.TopHat_Left_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_LeftButtonUp>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_CenterDown:
+                                                                    case E_ButtonEventType.TopHat_Center_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_CenterButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconTH_CenterUp:
+                                                                    case E_ButtonEventType.TopHat_Center_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconTH_CenterButtonUp>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_IO1_Input_IsREADY:
+                                                                    case E_ButtonEventType.COMIO1_Input_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMIO1InputDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_IO1_Input_IsRIP_NOW:
+                                                                    case E_ButtonEventType.COMIO1_Input_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMIO1InputUp>().Publish();
                                                                         break;
                                                                     case E_ButtonEventType.FalconO2_IO2_Input_IsTransmit:
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_Input1_IsReady:
+                                                                    case E_ButtonEventType.COMInput1_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMInput1Down>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_Input1_IsRipNow:
+                                                                    case E_ButtonEventType.COMInput1_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPCOMInput1Up>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_Input1_IsFlowmeter:
+                                                                    case E_ButtonEventType.Flowmeter_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPFlowmeterDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconO2_Input1_IsFlowmeter2:
+                                                                    case E_ButtonEventType.Flowmeter_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconuPFlowmeterUp>().Publish();
                                                                         break;
 
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFalconuP.FalconuPInputs:
+                                                            case E_CANTypeFromFalconuP.InputStateEvent:
                                                                 if (canPacket.PayloadSize < 2)
                                                                     break;
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconuPInputState>().Publish(canPacket.PayloadBytes);
@@ -2241,20 +2241,20 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         }
                                                         break;
                                                     //From IF3 -------------------------------------------------------------
-                                                    case E_CANModuleID.IF3:
+                                                    case E_CANModuleID.Lightbar:
                                                         switch ((E_CANTypeFromLightbar)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeFromLightbar.LightbarAlive:
+                                                            case E_CANTypeFromLightbar.Alive:
                                                                 _eventAggregator.GetEvent<CAN_Rx_LightbarAliveEvent>().Publish();
                                                                 break;
-                                                            case E_CANTypeFromLightbar.LightbarHeartbeat:
+                                                            case E_CANTypeFromLightbar.Heartbeat:
                                                                 // Same conversion as the decoder time above:
                                                                 // milliseconds, big-endian, whole seconds published,
                                                                 // and 0 when fewer than 4 bytes arrive.
                                                                 var seconds = ByteArrayToInt(canPacket.PayloadBytes, 0) / 1000;
                                                                 _eventAggregator.GetEvent<CAN_Rx_LightbarHeartbeatEvent>().Publish(seconds);
                                                                 break;
-                                                            case E_CANTypeFromLightbar.LightbarVersionInfo:
+                                                            case E_CANTypeFromLightbar.HardwareVersionInfo:
                                                                 // The length picks the format. 4 bytes give the
                                                                 // hardware version plus a 2-byte firmware on the old
                                                                 // event. 8 bytes give the hardware version plus
@@ -2293,7 +2293,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                     _eventAggregator.GetEvent<CAN_Rx_LightbarHardwareVersionEvent>().Publish(lightbarHardware);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromLightbar.LightbarCompleteFirmwareVersion:
+                                                            case E_CANTypeFromLightbar.FirmwareVersionInfo:
                                                                 if (canPacket.PayloadSize == 7)
                                                                 {
 
@@ -2306,7 +2306,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                     _eventAggregator.GetEvent<CAN_Rx_LightbarFirmwareVersionEvent>().Publish(lightbarFirmware);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromLightbar.LightbarDecoderConfirmation:
+                                                            case E_CANTypeFromLightbar.DecoderReceived:
                                                                 if (canPacket.PayloadSize == 0)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_LightbarDecoderConfirmationEvent>().Publish();
@@ -2314,70 +2314,70 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                         }
                                                         break;
-                                                    case E_CANModuleID.V3:
+                                                    case E_CANModuleID.FlowController:
                                                         switch ((E_CANTypeFromFlowController)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeFromFlowController.FlowControllerAlive:
+                                                            case E_CANTypeFromFlowController.Alive:
                                                                 CurrentStatus.PrimaryPulsesOkay = true;
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3AliveEvent>().Publish();
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerHeartbeat:
+                                                            case E_CANTypeFromFlowController.Heartbeat:
                                                                 if (canPacket.PayloadSize == 4)
                                                                 {
                                                                     var seconds = ByteArrayToInt(canPacket.PayloadBytes, 0) / 1000;
                                                                     _eventAggregator.GetEvent<CAN_Rx_IF3HeartbeatEvent>().Publish(seconds);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerDecoderConfirmation:
+                                                            case E_CANTypeFromFlowController.DecoderReceived:
                                                                 if (canPacket.PayloadSize == 0)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_IF3DecoderConfirmation>().Publish();
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerOpmode:
+                                                            case E_CANTypeFromFlowController.Acknowledge:
                                                                 if (canPacket.PayloadSize == 1)
                                                                 {
                                                                     switch ((E_CANFlowControlSetup)canPacket.PayloadBytes[0])
                                                                     {
-                                                                        case E_CANFlowControlSetup.Opmode:
+                                                                        case E_CANFlowControlSetup.SetOpModeDryCal:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3OpModeConfirmation>().Publish();
                                                                             break;
 
 
-                                                                        case E_CANFlowControlSetup.Channel_W:
+                                                                        case E_CANFlowControlSetup.SetSwath:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3SwathConfirmation>().Publish();
                                                                             break;
-                                                                        case E_CANFlowControlSetup.GPS_ROI:
+                                                                        case E_CANFlowControlSetup.SetUpDnStepsDry:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3GPSTrimConfirmation>().Publish();
 
                                                                             break;
-                                                                        case E_CANFlowControlSetup.DryTaskModes:
+                                                                        case E_CANFlowControlSetup.SetOperationalAndTaskModes:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryOpTaskModesConfirmation>().Publish();
 
                                                                             break;
-                                                                        case E_CANFlowControlSetup.DryGPSSpeedsConfig:
+                                                                        case E_CANFlowControlSetup.SetDryGPSSpeedsAndMaxGateLevels:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3GPSSpeedsAndMaxGateLevelsConfirmation>().Publish();
 
                                                                             break;
-                                                                        case E_CANFlowControlSetup.TrimToggle:
+                                                                        case E_CANFlowControlSetup.SetUpDnStepsPrimary:
                                                                             _eventAggregator.GetEvent<Events.CAN_Rx_IF3PrimaryTrimToggleConfirmation>().Publish();
 
                                                                             break;
-                                                                        case E_CANFlowControlSetup.LiquidSetup:
+                                                                        case E_CANFlowControlSetup.SetUpDnStepsDual:
                                                                             break;
-                                                                        case E_CANFlowControlSetup.DirectLiquidCommandsPrimary:
+                                                                        case E_CANFlowControlSetup.SetDirectLiquidCommandsPrimary:
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DirectLiquidCommandsPrimaryConfirmation>().Publish();
 
                                                                             break;
-                                                                        case E_CANFlowControlSetup.DirectLiquidCommandsDual:
+                                                                        case E_CANFlowControlSetup.SetDirectLiquidCommandsDual:
                                                                             break;
                                                                     }
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerInfo:
+                                                            case E_CANTypeFromFlowController.Info:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 switch ((E_CANInfoFromFlowController)canPacket.PayloadBytes[0])
@@ -2388,13 +2388,13 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3HardwareVersionEvent>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.HardwareDateofManufacture:
+                                                                    case E_CANInfoFromFlowController.HardwareDateOfMfg:
                                                                         if (canPacket.PayloadSize == 4)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3HardwareDateofMfgEvent>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.HardwareSerialNumber:
+                                                                    case E_CANInfoFromFlowController.HardwareSN:
                                                                         if (canPacket.PayloadSize == 7)
                                                                         {
                                                                             int v1 = 0;
@@ -2425,19 +2425,19 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3HardwareSNEvent>().Publish($"{v1}.{v2}.{v3}");
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.FirmwareRevisionOld:
+                                                                    case E_CANInfoFromFlowController.FirmwareVersion:
                                                                         if (canPacket.PayloadSize == 7)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3FirmwareVersionEventOld>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.FirmwareRevision:
+                                                                    case E_CANInfoFromFlowController.FirmwareVersionNew:
                                                                         if (canPacket.PayloadSize >= 7)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3FirmwareVersionEvent>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.UPTime:
+                                                                    case E_CANInfoFromFlowController.Uptime:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             int sec = 0;
@@ -2448,10 +2448,10 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3UpTimeEvent>().Publish(sec);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFlowController.Unlock_Unlocks_1:
-                                                                    case E_CANInfoFromFlowController.Unlock_Unlocks_2:
-                                                                    case E_CANInfoFromFlowController.Unlock_Unlocks_3:
-                                                                    case E_CANInfoFromFlowController.Unlock_Unlocks_4:
+                                                                    case E_CANInfoFromFlowController.Unlock0:
+                                                                    case E_CANInfoFromFlowController.Unlock1:
+                                                                    case E_CANInfoFromFlowController.Unlock2:
+                                                                    case E_CANInfoFromFlowController.Unlock3:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3UnlocksEvent>().Publish(canPacket.PayloadBytes);
@@ -2459,7 +2459,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerStatus:
+                                                            case E_CANTypeFromFlowController.Status:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -2479,20 +2479,20 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
 
                                                                         break;
-                                                                    case E_CANStatusFromFlowController.FlowControllerCANDiagnostics:
+                                                                    case E_CANStatusFromFlowController.CANStats:
                                                                         if (canPacket.PayloadSize == 7)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3CANStatsEvent>().Publish(canPacket.PayloadBytes);
                                                                         }
 
                                                                         break;
-                                                                    case E_CANStatusFromFlowController.SystemSetupWarnings:
+                                                                    case E_CANStatusFromFlowController.HardwareSystemWarnings:
                                                                         if (canPacket.PayloadSize == 7)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3WarningsEvent>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANStatusFromFlowController.PrimaryTrimUpdate:
+                                                                    case E_CANStatusFromFlowController.UpDnToggleSwitchStepsPrimary:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             // Bytes 1 and 2 form a big-endian 16-bit value in
@@ -2510,7 +2510,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
 
                                                                         break;
-                                                                    case E_CANStatusFromFlowController.DualTrimUpdate:
+                                                                    case E_CANStatusFromFlowController.UpDnToggleSwitchStepsDual:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
 
@@ -2520,7 +2520,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         }
 
                                                                         break;
-                                                                    case E_CANStatusFromFlowController.DryTrimUpdate:
+                                                                    case E_CANStatusFromFlowController.UpDnToggleSwitchAndGPSStepsDry:
                                                                         if (canPacket.PayloadSize == 2)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryTrimUpdateEvent>().Publish(canPacket.PayloadBytes[1]);
@@ -2532,7 +2532,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerPrimaryEncoder:
+                                                            case E_CANTypeFromFlowController.CurrentPrimaryEncoder:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -2540,25 +2540,25 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 // 01 00 gives 256.
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3PrimaryEncoderEvent>().Publish(canPacket.PayloadBytes[0] * 256u + canPacket.PayloadBytes[1]);
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerDualEncoder:
+                                                            case E_CANTypeFromFlowController.CurrentDualEncoder:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3DualEncoderEvent>().Publish(canPacket.PayloadBytes[0] * 256u + canPacket.PayloadBytes[1]);
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerPrimaryRates:
+                                                            case E_CANTypeFromFlowController.PrimaryAppliedRate:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3PrimaryRatesEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerDualRates:
+                                                            case E_CANTypeFromFlowController.DualAppliedRate:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3DualRatesEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerBoomState:
+                                                            case E_CANTypeFromFlowController.BoomState:
                                                                 if (canPacket.PayloadSize != 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -2571,7 +2571,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 var liquidStatusType = (E_CANLiquidStatusFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (liquidStatusType)
                                                                 {
-                                                                    case E_CANLiquidStatusFromFlowController.PrimaryTurbineCumulativeCount:
+                                                                    case E_CANLiquidStatusFromFlowController.PrimaryCumulativeTurbinePulses:
                                                                         if (canPacket.PayloadSize != 5)
                                                                             break;
                                                                         // Big-endian 32-bit count from the four payload
@@ -2585,7 +2585,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3PrimaryCumTurbinePulsesEvent>().Publish(useCount);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.DualTurbineCumulativeCount:
+                                                                    case E_CANLiquidStatusFromFlowController.DualCumulativeTurbinePulses:
                                                                         if (canPacket.PayloadSize != 5)
                                                                             break;
                                                                         UInt32 dualCount = ((UInt32)canPacket.PayloadBytes[(int)E_FlowControllerParams.DualTurbinePulsesTotal_1l1b] << 24 & 0xff000000) |
@@ -2594,7 +2594,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                                            ((UInt32)canPacket.PayloadBytes[(int)E_FlowControllerParams.DualTurbinePulsesTotal_1l4b] & 0x000000ff);
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3DualCumTurbinePulsesEvent>().Publish(dualCount);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.HopperTurbineCumulativeCount:
+                                                                    case E_CANLiquidStatusFromFlowController.HopperCumulativeTurbinePulses:
                                                                         if (canPacket.PayloadSize != 5)
                                                                             break;
                                                                         UInt32 hopperCount = ((UInt32)canPacket.PayloadBytes[(int)E_FlowControllerParams.HopperTurbinePulsesTotal_1l1b] << 24 & 0xff000000) |
@@ -2603,7 +2603,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                                              ((UInt32)canPacket.PayloadBytes[(int)E_FlowControllerParams.HopperTurbinePulsesTotal_1l4b] & 0x000000ff);
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3HopperCumTurbinePulsesEvent>().Publish(hopperCount);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.PrimaryLastPressureReading:
+                                                                    case E_CANLiquidStatusFromFlowController.PrimaryBoomPressure:
                                                                         if (canPacket.PayloadSize != 3)
                                                                             break;
                                                                         // Pressure in tenths: a big-endian 16-bit value
@@ -2611,18 +2611,18 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         var primaryLiquidPressure = (((canPacket.PayloadBytes[(int)E_FlowControllerParams.Primary_LIQUID_PRESSURE_1_COARSE_LBS] << 8) & 0xff00) | ((canPacket.PayloadBytes[(int)E_FlowControllerParams.Primary_LIQUID_PRESSURE_2_FINE_LBS]) & 0x00ff))/ 10.0;
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3PrimaryPressureEvent>().Publish(primaryLiquidPressure);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.DualLastPressureReading:
+                                                                    case E_CANLiquidStatusFromFlowController.DualBoomPressure:
                                                                         if (canPacket.PayloadSize != 3)
                                                                             break;
                                                                         var dualLiquidPressure = (((canPacket.PayloadBytes[ (int)E_FlowControllerParams.Dual_LIQUID_PRESSURE_1_COARSE_LBS] << 8) & 0xff00) | ((canPacket.PayloadBytes[ (int)E_FlowControllerParams.Dual_LIQUID_PRESSURE_2_FINE_LBS]) & 0x00ff)) / 10.0;
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3DualPressureEvent>().Publish(dualLiquidPressure);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.PrimaryLastMaxStandardDevReading:
+                                                                    case E_CANLiquidStatusFromFlowController.StandardDeviationPrimary:
                                                                         if (canPacket.PayloadSize != 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3PrimaryMaxStandardDeviationEvent>().Publish(canPacket.PayloadBytes[(int)E_FlowControllerParams.Primary_LIQUID_MAX_STD_DEV]);
                                                                         break;
-                                                                    case E_CANLiquidStatusFromFlowController.DualLastMaxStandardDevReading:
+                                                                    case E_CANLiquidStatusFromFlowController.StandardDeviationDual:
                                                                         if (canPacket.PayloadSize != 2)
                                                                             break;
                                                                         _eventAggregator.GetEvent<CAN_Rx_IF3DualMaxStandardDeviationEvent>().Publish(canPacket.PayloadBytes[(int)E_FlowControllerParams.Primary_LIQUID_MAX_STD_DEV]);
@@ -2630,14 +2630,14 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerDryEncoder:
+                                                            case E_CANTypeFromFlowController.GateEncoderPosition:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_IF3DryEncoderEvent>().Publish(canPacket.PayloadBytes[0] * 256u + canPacket.PayloadBytes[1]);
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerDryStatus:
+                                                            case E_CANTypeFromFlowController.DryStatus:
                                                                 if (canPacket.PayloadSize == 4)
                                                                 {
                                                                     CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -2645,7 +2645,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.Calibrations:
+                                                            case E_CANTypeFromFlowController.GateCalibrationStatus:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
 
@@ -2653,13 +2653,13 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 var dryCalibStatus = (E_CANDryCalibrationStatusFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (dryCalibStatus)
                                                                 {
-                                                                    case E_CANDryCalibrationStatusFromFlowController.AutoGateTuneComplete:
+                                                                    case E_CANDryCalibrationStatusFromFlowController.CalibrationComplete:
                                                                         if (canPacket.PayloadSize == 4)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateAutoTuneComplete>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANDryCalibrationStatusFromFlowController.AutoGateTuneStatus:
+                                                                    case E_CANDryCalibrationStatusFromFlowController.CalibrationProgress:
                                                                         if (canPacket.PayloadSize == 2)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateAutoTuneProgress>().Publish(canPacket.PayloadBytes);
@@ -2667,7 +2667,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerDryCalibrationStatus:
+                                                            case E_CANTypeFromFlowController.GateCalibrationInfo:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
 
@@ -2726,24 +2726,24 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
 
 
-                                                            case E_CANTypeFromFlowController.FlowControllerCalibrationHealth:
+                                                            case E_CANTypeFromFlowController.GateCalibrationHealth:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 var calHealthType = (E_CANCalibrationHealthFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (calHealthType)
                                                                 {
-                                                                    case E_CANCalibrationHealthFromFlowController.ActuatorReferenceGate:
-                                                                    case E_CANCalibrationHealthFromFlowController.AnnunciatorChangeSetting:
-                                                                    case E_CANCalibrationHealthFromFlowController.GateDoorClose:
-                                                                    case E_CANCalibrationHealthFromFlowController.InterlockCheck:
+                                                                    case E_CANCalibrationHealthFromFlowController.TimeToTargetMeanMedian:
+                                                                    case E_CANCalibrationHealthFromFlowController.TimeToTargetMinMax:
+                                                                    case E_CANCalibrationHealthFromFlowController.MaxOvershootMeanMedian:
+                                                                    case E_CANCalibrationHealthFromFlowController.MaxOvershootMinMax:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateCalibrationHealth>().Publish(canPacket.PayloadBytes);
                                                                         }
 
                                                                         break;
-                                                                    case E_CANCalibrationHealthFromFlowController.CalibrationHealthReport:
+                                                                    case E_CANCalibrationHealthFromFlowController.Overshoots:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateCalibrationHealth>().Publish(canPacket.PayloadBytes);
@@ -2751,30 +2751,30 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FlowControllerDryGateSettings:
+                                                            case E_CANTypeFromFlowController.GateSettings:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 var gateSetupType = (E_CANGateSettingsFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (gateSetupType)
                                                                 {
-                                                                    case E_CANGateSettingsFromFlowController.Override_LO:
-                                                                    case E_CANGateSettingsFromFlowController.Override_HI:
+                                                                    case E_CANGateSettingsFromFlowController.SoftAndLatched:
+                                                                    case E_CANGateSettingsFromFlowController.GateOperatingLimits:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateSettings>().Publish(canPacket.PayloadBytes);
                                                                         }
 
                                                                         break;
-                                                                    case E_CANGateSettingsFromFlowController.EXPECTED_INDEX:
+                                                                    case E_CANGateSettingsFromFlowController.GatePhysicalMax:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateSettings>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
 
-                                                                    case E_CANGateSettingsFromFlowController.TargetRate:
-                                                                    case E_CANGateSettingsFromFlowController.TargetRateUnknown:
+                                                                    case E_CANGateSettingsFromFlowController.EncoderAndDevices:
+                                                                    case E_CANGateSettingsFromFlowController.GateTimeouts:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3DryGateSettings>().Publish(canPacket.PayloadBytes);
@@ -2783,35 +2783,35 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerPrimarySetup:
+                                                            case E_CANTypeFromFlowController.PrimarySettings:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 var primarySetupType = (E_CANPrimarySettingsFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (primarySetupType)
                                                                 {
-                                                                    case E_CANPrimarySettingsFromFlowController.PRIMARY_SETTINGS:
+                                                                    case E_CANPrimarySettingsFromFlowController.ZCalAndTAD:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3LiquidPrimarySettings>().Publish(canPacket.PayloadBytes);
                                                                         }
 
                                                                         break;
-                                                                    case E_CANPrimarySettingsFromFlowController.PRIMARY_SETTINGS2:
-                                                                    case E_CANPrimarySettingsFromFlowController.PRIMARY_ACTUAL_RATE:
-                                                                    case E_CANPrimarySettingsFromFlowController.PRIMARY_ACTUAL_RATE_UNKNOWN:
+                                                                    case E_CANPrimarySettingsFromFlowController.FlowPG:
+                                                                    case E_CANPrimarySettingsFromFlowController.PositionPG:
+                                                                    case E_CANPrimarySettingsFromFlowController.CloseOpenEncoder:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3LiquidPrimarySettings>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANPrimarySettingsFromFlowController.PRIMARY_TRIM_DESIRED:
+                                                                    case E_CANPrimarySettingsFromFlowController.FlowTAndDevices:
                                                                         if (canPacket.PayloadSize == 4)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3LiquidPrimarySettings>().Publish(canPacket.PayloadBytes);
                                                                         }
                                                                         break;
-                                                                    case E_CANPrimarySettingsFromFlowController.RateScaler:
+                                                                    case E_CANPrimarySettingsFromFlowController.PositionT:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                             _eventAggregator.GetEvent<CAN_Rx_IF3LiquidPrimarySettings>().Publish(canPacket.PayloadBytes);
@@ -2820,46 +2820,46 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFlowController.FlowControllerDualSetup:
+                                                            case E_CANTypeFromFlowController.DualSettings:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 var DualSetupType = (E_CANDualSettingsFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (DualSetupType)
                                                                 {
-                                                                    case E_CANDualSettingsFromFlowController.DUAL_SETTINGS:
+                                                                    case E_CANDualSettingsFromFlowController.ZCalAndTAD:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
                                                                         }
                                                                         break;
-                                                                    case E_CANDualSettingsFromFlowController.DUAL_SETTINGS2:
+                                                                    case E_CANDualSettingsFromFlowController.FlowPG:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                         }
                                                                         break;
-                                                                    case E_CANDualSettingsFromFlowController.DUAL_RATE_SETTINGS:
+                                                                    case E_CANDualSettingsFromFlowController.FlowTAndDevices:
                                                                         if (canPacket.PayloadSize == 4)
                                                                         {
                                                                         }
                                                                         break;
-                                                                    case E_CANDualSettingsFromFlowController.DUAL_TRIM_SETTINGS:
+                                                                    case E_CANDualSettingsFromFlowController.PositionPG:
                                                                         if (canPacket.PayloadSize == 5)
                                                                         {
                                                                         }
                                                                         break;
-                                                                    case E_CANDualSettingsFromFlowController.DUAL_RATE_SCALER:
+                                                                    case E_CANDualSettingsFromFlowController.PositionT:
                                                                         if (canPacket.PayloadSize == 3)
                                                                         {
                                                                         }
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFlowController.FC3_hopper:
+                                                            case E_CANTypeFromFlowController.HopperSettings:
                                                                 if (canPacket.PayloadSize < 1)
                                                                     break;
                                                                 var FC3_hopperType = (E_CANHopperSettingsFromFlowController)canPacket.PayloadBytes[0];
                                                                 switch (FC3_hopperType)
                                                                 {
-                                                                    case E_CANHopperSettingsFromFlowController.Settings1:
+                                                                    case E_CANHopperSettingsFromFlowController.ZCalAndDevices:
                                                                         if (canPacket.PayloadSize == 6)
                                                                         {
 
@@ -2870,16 +2870,16 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                         }
                                                         break;
-                                                    case E_CANModuleID.TLElecGate_G4:
+                                                    case E_CANModuleID.TLElectricGate:
                                                         switch ((E_CANTypeFromTLElecGate)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeFromTLElecGate.Warnings:
+                                                            case E_CANTypeFromTLElecGate.StatusAndWarningsFromG4Version:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_TLElectGateG4VersionStatusAndWarningsEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromTLElecGate.Version:
+                                                            case E_CANTypeFromTLElecGate.Info:
                                                                 if (canPacket.PayloadSize <= 0)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -2887,59 +2887,59 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                         }
                                                         break;
-                                                    case E_CANModuleID.Falcon:
+                                                    case E_CANModuleID.FalconDisplay:
                                                         switch ((E_CANTypeFromFalconDisplay)canPacket.MessageType)
                                                         {
 
-                                                            case E_CANTypeFromFalconDisplay.FalconAlive:
+                                                            case E_CANTypeFromFalconDisplay.Alive:
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconDisplayAliveEvent>().Publish();
                                                                 break;
-                                                            case E_CANTypeFromFalconDisplay.FalconDecoderConfirmation:
+                                                            case E_CANTypeFromFalconDisplay.DecoderReceived:
                                                                 if (canPacket.PayloadSize == 0)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconDisplayDecoderConfirmationEvent>().Publish();
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconDisplay.FalconTimeFromDecoder:
+                                                            case E_CANTypeFromFalconDisplay.Heartbeat:
                                                                 int seconds = canPacket.PayloadBytes[0] * 256 + canPacket.PayloadBytes[1];
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconDisplayHeartbeatEvent>().Publish(new object[] { seconds, canPacket.PayloadBytes[2] });
                                                                 break;
-                                                            case E_CANTypeFromFalconDisplay.FalconEncoderProgramming:
+                                                            case E_CANTypeFromFalconDisplay.UserEncoderRotation:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 switch ((E_DashEncoderKnob)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_DashEncoderKnob.InnerKnob:
+                                                                    case E_DashEncoderKnob.InnerRing:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
 
                                                                         break;
-                                                                    case E_DashEncoderKnob.OuterKnob:
+                                                                    case E_DashEncoderKnob.OuterRing:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
 
                                                                         break;
                                                                 }
                                                                 break;
 
-                                                            case E_CANTypeFromFalconDisplay.FalconButtonProgramming:
+                                                            case E_CANTypeFromFalconDisplay.ButtonEvent:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 int buttonValue = canPacket.PayloadBytes[0] * 256 + canPacket.PayloadBytes[1];
                                                                 switch ((E_ButtonEventType)buttonValue)
                                                                 {
-                                                                    case E_ButtonEventType.FalconDisplay_EncodeButtonDown:
+                                                                    case E_ButtonEventType.Encoder_Button_Rise:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconDisplayEncoderButtonDown>().Publish();
                                                                         break;
-                                                                    case E_ButtonEventType.FalconDisplay_EncodeButtonUP:
+                                                                    case E_ButtonEventType.Encoder_Button_Fall:
                                                                         _eventAggregator.GetEvent<CAN_Rx_FalconDisplayEncoderButtonUp>().Publish();
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconDisplay.FalconDisplayStatus:
+                                                            case E_CANTypeFromFalconDisplay.Info:
                                                                 if (canPacket.PayloadSize == 0)
                                                                     break;
                                                                 switch ((E_CANInfoFromFalconDisplay)canPacket.PayloadBytes[0])
                                                                 {
-                                                                    case E_CANInfoFromFalconDisplay.DisplayHardwareRevision:
+                                                                    case E_CANInfoFromFalconDisplay.HardwareVersion:
                                                                         if (canPacket.PayloadSize == 8)
                                                                         {
 
@@ -2952,7 +2952,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                             _eventAggregator.GetEvent<CAN_Rx_FalconDisplayHardwareVersionEvent>().Publish(falconDisplayHardwareVer);
                                                                         }
                                                                         break;
-                                                                    case E_CANInfoFromFalconDisplay.DisplayFirmwareRevision:
+                                                                    case E_CANInfoFromFalconDisplay.FirmwareVersion:
                                                                         if (canPacket.PayloadSize == 8)
                                                                         {
                                                                             //Major, Minor, Build, Beta
@@ -2968,7 +2968,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                         break;
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconDisplay.FalconDisplayTemperature:
+                                                            case E_CANTypeFromFalconDisplay.TemperatureStatus:
                                                                 //Falcon Display Temperature
                                                                 if (canPacket.PayloadSize != 4)
                                                                     break;
@@ -2976,31 +2976,31 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                         }
                                                         break;
-                                                    case E_CANModuleID.FalconFlowController:
+                                                    case E_CANModuleID.FalconFlowControl:
                                                         switch ((E_CANTypeFromFalconFlow)canPacket.MessageType)
                                                         {
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Status_Command:
+                                                            case E_CANTypeFromFalconFlow.Status:
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 if (canPacket.PayloadSize == 3)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconFlowStatusEvent>().Publish(canPacket.PayloadBytes);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Valve_Status:
+                                                            case E_CANTypeFromFalconFlow.ValveStatus:
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 if (canPacket.PayloadSize == 2)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconFlowValveStatusEvent>().Publish(canPacket.PayloadBytes);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Programming_Resp:
+                                                            case E_CANTypeFromFalconFlow.Acks:
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 if (canPacket.PayloadSize == 5)
                                                                 {
                                                                     _eventAggregator.GetEvent<CAN_Rx_FalconFlowAckEvent>().Publish(canPacket.PayloadBytes);
                                                                 }
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Rate_Update:
+                                                            case E_CANTypeFromFalconFlow.ActualRates:
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 if (canPacket.PayloadSize == 8)
                                                                 {
@@ -3009,25 +3009,25 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 break;
                                                             case E_CANTypeFromFalconFlow.FFlow_Com_Reset:
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Bootloader_ECU_ProgInfo:
+                                                            case E_CANTypeFromFalconFlow.ECUHeaderInfo:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconFlowECUHeaderInfoEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Bootloader_ECU_ProgData:
+                                                            case E_CANTypeFromFalconFlow.ECUHeaderData:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconFlowECUHeaderDataEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Bootloader_SW_ProgInfo:
+                                                            case E_CANTypeFromFalconFlow.SWHeaderInfo:
                                                                 if (canPacket.PayloadSize != 2)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconFlowSWHeaderInfoEvent>().Publish(canPacket.PayloadBytes);
                                                                 break;
-                                                            case E_CANTypeFromFalconFlow.FFlow_Com_Bootloader_SW_ProgData:
+                                                            case E_CANTypeFromFalconFlow.SWHeaderData:
                                                                 if (canPacket.PayloadSize != 8)
                                                                     break;
                                                                 CANMessageService.InsituObfuscatePayload(canPacket.PayloadBytes);
@@ -3037,7 +3037,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                         break;
 
                                                     #region CAN Sim
-                                                    case E_CANModuleID.CANSimProgrammingID:
+                                                    case E_CANModuleID.FalconSoftware:
                                                         if ((E_CANTypeFromFalconSoftware)canPacket.MessageType == E_CANTypeFromFalconSoftware.InfoFromCANSim)
                                                         {
                                                             if (canPacket.PayloadSize != 0)

@@ -2,6 +2,7 @@ using Prism.Regions;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
+using InternetConnection = Fentenor.Plugin.Manager.InternetConnection;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.CloudAPIEngine.Services;
 using Fentenor.Model;
 using Fentenor.Enums;
 
@@ -32,7 +31,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // sequence, or the later words go out stale.
             switch ((E_IMU_CPS_DFLASH_SECT_B)pointer)
             {
-                case E_IMU_CPS_DFLASH_SECT_B.DFLASH_REF_B_0_CPS_CAN_POINTER:
+                case E_IMU_CPS_DFLASH_SECT_B.CAN_Broadcast_On:
                     // store shorts received
                     UpdatingData.FlashBIntArray[ 0] = 1;                                        // Sec_B_id initial value
                     UpdatingData.FlashBIntArray[ 1] = 50;                                       // perGPS initial value
@@ -129,7 +128,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     break;
             }
             // The length of 5 matches the highest payload index set below, which is 4.
-            var CANPkt = new CANDataPacket(E_CANModuleID.CANIMUCPS,
+            var CANPkt = new CANDataPacket(E_CANModuleID.AIMMSCPS,
                                            0,
                                            5);
             CANPkt.SetSubType((byte)E_CANCPSSubType.CANCPSSubTypeDFLASHWrite);
@@ -153,7 +152,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// </summary>
         public bool ElvonorEraseProgramCPSFlashMemory()
         {
-            var CANPkt = new CANDataPacket(E_CANModuleID.CANIMUCPS,
+            var CANPkt = new CANDataPacket(E_CANModuleID.AIMMSCPS,
                0,
                1);
             CANPkt.SetSubType((byte)E_CANCPSSubType.CANCPSSubTypeDFLASHErase);

@@ -1,19 +1,12 @@
 using Prism.Events;
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Plugin.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Service;
-using Fentenor.TaskResult;
 using System;
 using System.IO.Ports;
 using System.Net.Sockets;
 using Prism.Logging;
-using Fentenor.Model.Settings;
-using Fentenor.Plugin.Events.UpdateProcess;
 using System.Collections.Concurrent;
-using Fentenor.Plugin.Infrastructure.Helper;
-using Fentenor.FileService;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -27,12 +20,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             // Built only when the call lands on the sensor-check pointer; every other pointer
             // skips the switch and sends a word already left in FlashBIntArray.
-            CANDataPacket msg = null;
+            CANDataPacket msg = default(CANDataPacket);
 
             // Any sensor type other than IRS_SILICON_SENSING takes the MTi layout in the else
             // branch, so the two families lay out the block differently after the ten header
             // words.
-            if ( Type == E_IMUSensorType.IRS_SILICON_SENSING )
+            if ( Type == E_IMUSensorType.SiliconSensing )
             {
                 // The byte pointer is read as a section-B index of the silicon-sensing enum. It
                 // also indexes FlashBIntArray when the payload is built, so it must be a valid
@@ -949,7 +942,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // The message is built on every call, whether or not the block was rebuilt. Each call
             // therefore transfers exactly one word, and the caller steps the pointer to send the
             // whole block.
-            msg = new CANDataPacket( E_CANModuleID.HOSTPC, 0, 5 );
+            msg = new CANDataPacket( E_CANModuleID.FalconSoftware, 0, 5 );
             // The subtype selects the section-B write request. The payload bytes below keep the
             // positions listed in the comment that follows.
             msg.SetSubType( (int)E_CAN_ID.E_RQST_IRS_WRITE_FLASH_BLOCK_B);

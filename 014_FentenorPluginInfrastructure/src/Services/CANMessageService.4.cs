@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Fentenor.Enums;
-using Fentenor.Plugin.Infrastructure.Enums;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Model;
 using Prism.Events;
@@ -12,7 +11,6 @@ using System.Windows.Threading;
 using Fentenor.CloudAPIEngine;
 using Prism.Commands;
 using Fentenor.Repository;
-using Fentenor.Repository.Models;
 
 
 namespace Fentenor.Plugin.Infrastructure.Services
@@ -286,6 +284,24 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 p[index + i] = v[i];
             }
+        }
+
+        /// <summary>
+        /// Adds the weight that follows each flag when the flag is set (eight flag/weight pairs).
+        /// </summary>
+        private byte getBoolByte(bool b0, byte w0, bool b1, byte w1, bool b2, byte w2, bool b3, byte w3,
+                                 bool b4, byte w4, bool b5, byte w5, bool b6, byte w6, bool b7, byte w7)
+        {
+            int value = 0;
+            if (b0) value += w0;
+            if (b1) value += w1;
+            if (b2) value += w2;
+            if (b3) value += w3;
+            if (b4) value += w4;
+            if (b5) value += w5;
+            if (b6) value += w6;
+            if (b7) value += w7;
+            return (byte)value;
         }
         #region SETUP MESSAGES
 
@@ -711,7 +727,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             d.SetPayloadByte((byte)(Solid ? 1 : 0), 4);
             // When schemes are off, fixed colours are used instead: white on the left, dark on the
             // right, yellow in the centre.
-            d.SetPayloadByte((byte)(UseSchemes ? LeftSideColor : E_LightbarL8RGBColor.L8_WHITE), 5);
+            d.SetPayloadByte((byte)(UseSchemes ? LeftSideColor : E_LightbarL8RGBColor.White), 5);
 
             result = SendCANMessage(d, true);
 
@@ -735,7 +751,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
 
                 d.SetPayloadByte((byte)(Solid ? 1 : 0), 4);
-                d.SetPayloadByte((byte)(UseSchemes ? RightSideColor : E_LightbarL8RGBColor.L8_DARK), 5);
+                d.SetPayloadByte((byte)(UseSchemes ? RightSideColor : E_LightbarL8RGBColor.Off), 5);
 
                 result = SendCANMessage(d, true);
 
@@ -746,7 +762,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     d.SetPayloadByte(5, 2);
                     d.SetPayloadByte(8, 3);
                     d.SetPayloadByte((byte)CenterStyle, 4);
-                    d.SetPayloadByte((byte)(UseSchemes ? CenterColor : E_LightbarL8RGBColor.L8_YELLOW), 5);
+                    d.SetPayloadByte((byte)(UseSchemes ? CenterColor : E_LightbarL8RGBColor.Yellow), 5);
 
                     result = SendCANMessage(d, true);
                 }
@@ -786,7 +802,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             d.SetPayloadByte((byte)(Solid ? 1 : 0), 4);
             // Without schemes, the colours fall back to white on the left, dark on the right and
             // yellow in the centre.
-            d.SetPayloadByte((byte)(UseSchemes ? LeftSideColor : E_LightbarL8RGBColor.L8_WHITE), 5);
+            d.SetPayloadByte((byte)(UseSchemes ? LeftSideColor : E_LightbarL8RGBColor.White), 5);
 
             result = SendCANMessage(d, true);
 
@@ -810,7 +826,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
 
                 d.SetPayloadByte((byte)(Solid ? 1 : 0), 4);
-                d.SetPayloadByte((byte)(UseSchemes ? RightSideColor : E_LightbarL8RGBColor.L8_DARK), 5);
+                d.SetPayloadByte((byte)(UseSchemes ? RightSideColor : E_LightbarL8RGBColor.Off), 5);
 
                 result = SendCANMessage(d, true);
 
@@ -821,7 +837,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     d.SetPayloadByte(5, 2);
                     d.SetPayloadByte(8, 3);
                     d.SetPayloadByte((byte)CenterStyle, 4);
-                    d.SetPayloadByte((byte)(UseSchemes ? CenterColor : E_LightbarL8RGBColor.L8_YELLOW), 5);
+                    d.SetPayloadByte((byte)(UseSchemes ? CenterColor : E_LightbarL8RGBColor.Yellow), 5);
 
                     result = SendCANMessage(d, true);
                 }

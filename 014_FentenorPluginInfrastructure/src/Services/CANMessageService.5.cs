@@ -325,7 +325,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// </summary>
         public bool LogCANSniffer(bool Log)
         {
-            CANDataPacket opacket = new CANDataPacket(E_CANModuleID.CAN_Sniffer, 0, 3);
+            CANDataPacket opacket = new CANDataPacket(E_CANModuleID.CANSniffer, 0, 3);
             opacket.SetPayloadByte(3, 0);
             opacket.SetPayloadByte(1, 1);
             opacket.SetPayloadByte((byte)(Log ? 1 : 2), 2);
@@ -443,7 +443,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// nothing goes out but true is still returned, so true means "sent or deliberately
         /// skipped", not "delivered". Any exception is logged and turns into false.
         /// </summary>
-        public bool SendCANMessage(CANDataPacket data, bool Obfuscate, bool AlwaysSend = false)
+        public bool SendCANMessage(CANDataPacket data, bool Obfuscate = false, bool AlwaysSend = false)
         {
             try
             {
@@ -472,7 +472,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         return false;
                     }
                     var response = _ftdiFunctions.SendData(ftdibytes);
-                    if (response == E_FTDIStatus.Success)
+                    if (response == E_FTDIStatus.FT_OK)
                         return true;
 
                     return false;
@@ -552,7 +552,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // set type and characteristics
             FTDIDataPacket ftdi = new FTDIDataPacket()
             {
-                FTDI_MessageType = E_FTDIMessageType.CAN_DataPacket,
+                FTDI_MessageType = E_FTDIMessageType.CANFromWindows,
                 FTDI_TypeID = CDP.ID
             };
 
@@ -575,7 +575,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // set type and characteristics
             FTDIDataPacket ftdi = new FTDIDataPacket()
             {
-                FTDI_MessageType = E_FTDIMessageType.InfoDataPacket2,
+                FTDI_MessageType = E_FTDIMessageType.InfoFromWindows,
                 FTDI_TypeID = (UInt16)InfoType     // cast to be consistent with native format (no alignment issues)
             };
 

@@ -494,7 +494,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             // This packet goes to the GPS module, not the display, and has no subtype byte. The
             // speed float starts at index 0 and fills the whole length of 4.
-            CANDataPacket pack = new CANDataPacket(E_CANModuleID.eGPS, 2, 4);
+            CANDataPacket pack = new CANDataPacket(E_CANModuleID.GPSInterfaceUnitGIU, 2, 4);
             SetFloatInPayload(pack.PayloadBytes, 0, Speed);
             GPSSpeedProfile.SetNewData(pack, ForceSendNow);
         }

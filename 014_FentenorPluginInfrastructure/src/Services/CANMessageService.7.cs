@@ -3,24 +3,16 @@ using System.Linq;
 using System.Windows;
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Utilities;
-using Fentenor.Plugin.Infrastructure.Helpers;
-using Fentenor.Interfaces;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Classes;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Windows.Threading;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Claims;
-using Fentenor.Cloud.Common;
 using System.Collections.Concurrent;
-using static Fentenor.Utilities.GeoConversions;
-using static Fentenor.Model.FieldRecord;
 using Fentenor.Plugin.Infrastructure.FTDI;
 using Fentenor.Languages;
 using System.Xml.Serialization;
-using static Fentenor.Plugin.Infrastructure.Services.GnssEngineService;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {

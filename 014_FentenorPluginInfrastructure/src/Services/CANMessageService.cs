@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Fentenor.Enums;
 using Fentenor.Model;
@@ -127,11 +127,11 @@ namespace Fentenor.Plugin.Infrastructure.Services {
         /// The fourth argument differs per request, while the retry timing (50, 5) is the same
         /// across them.
         /// </summary>
-        public CANTransmissionWithAckProfile FlowControlRequestHardwareProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.Acknowledge, E_CANModuleID.FlowControl, 8, 50, 5, false);
-        public CANTransmissionWithAckProfile FlowControlRequestGateCalibrationHealthProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.GateCalibrationVoltages, E_CANModuleID.FlowControl, 4, 50, 5, false);
-        public CANTransmissionWithAckProfile FlowControlRequestGateCalibrationInfoProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.GateCalibrationInformation, E_CANModuleID.FlowControl, 38, 50, 5, false);
-        public CANTransmissionWithAckProfile FlowControlRequestGateSettingsProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.GateSettings, E_CANModuleID.FlowControl, 4, 50, 5, false);
-        public CANTransmissionWithAckProfile FlowControlRequestPrimaryLiquidSettingsProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.PrimaryLiquidSettings, E_CANModuleID.FlowControl, 5, 50, 5, false);
+        public CANTransmissionWithAckProfile FlowControlRequestHardwareProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.RequestHardwareData, E_CANModuleID.FlowControl, 8, 50, 5, false);
+        public CANTransmissionWithAckProfile FlowControlRequestGateCalibrationHealthProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.RequestGateCalHealthData, E_CANModuleID.FlowControl, 4, 50, 5, false);
+        public CANTransmissionWithAckProfile FlowControlRequestGateCalibrationInfoProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.RequestGateCalInfo, E_CANModuleID.FlowControl, 38, 50, 5, false);
+        public CANTransmissionWithAckProfile FlowControlRequestGateSettingsProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.RequestGateSettings, E_CANModuleID.FlowControl, 4, 50, 5, false);
+        public CANTransmissionWithAckProfile FlowControlRequestPrimaryLiquidSettingsProfile { get; } = new CANTransmissionWithAckProfile(E_IF3GlobalDoAction.RequestPrimarySettings, E_CANModuleID.FlowControl, 5, 50, 5, false);
         public CANUpdateWithAckProfile FlowUpdateCalibrationEncoderProfile { get; } = new CANUpdateWithAckProfile(50, 5, true);
         public CANUpdateWithAckProfile FlowUpdateCalCoefficientsProfile { get; } = new CANUpdateWithAckProfile(50, 5, true);
         public CANUpdateWithAckProfile FlowControlSetOpModeProfile { get; } = new CANUpdateWithAckProfile(55, 5, true);
@@ -236,7 +236,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
         }
 
         public bool SendData(E_DataFromFalcon type, double value) {
-            CANDataPacket pkt = new CANDataPacket(E_CANModuleID.DataFromFalcon, 0x04, 5);
+            CANDataPacket pkt = new CANDataPacket(E_CANModuleID.FalconSoftware, 0x04, 5);
             pkt.SetSubType((byte)type);
             // The float starts at payload byte 1 after the subtype, so it uses bytes 1-4 of the
             // 5-byte payload.
@@ -315,7 +315,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             // Subtype 255 appears to address every unit.
             pkt.SetSubType(255);
             pkt.PayloadBytes[1] = 0;
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
         }
 
@@ -380,14 +380,14 @@ namespace Fentenor.Plugin.Infrastructure.Services {
         public bool GPSInitialSetupCommand() {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.GPS, (ushort)E_GPS_Subtypes.RelayComport, 1);
             pkt.SetPayloadByte(0x01, 0);
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
         }
 
         public bool GPSSendCommand(byte AsciiChar) {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.GPS, (ushort)E_GPS_Subtypes.RelayLine, 1);
             pkt.SetPayloadByte(AsciiChar, 0);
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
         }
 
@@ -396,7 +396,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte(0x03, 0);           //novatel manual string For INIT
             pkt.SetPayloadByte(0x01, 1);           //data size
             pkt.SetPayloadByte(size, 2);           //string
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
         }
 
@@ -405,7 +405,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte(0x03, 0);           //novatel manual string For INIT
             pkt.SetPayloadByte(0x03, 1);           //data size
             pkt.SetPayloadByte(Write ? (byte)0x01 : (byte)0x00, 2);
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
         }
 
@@ -425,7 +425,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             if (payloadbytes >= 4) pkt.SetPayloadByte(d3, 5);           //string
             if (payloadbytes >= 5) pkt.SetPayloadByte(d4, 6);           //string
             if (payloadbytes == 6) pkt.SetPayloadByte(d5, 7);           //string
-            bool ret = SendCANMessage(pkt);
+            bool ret = SendCANMessage(pkt, true);
             return ret;
 
 

@@ -3,25 +3,17 @@ using System.Linq;
 using System.Windows;
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Utilities;
-using Fentenor.Plugin.Infrastructure.Helpers;
-using Fentenor.Interfaces;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Classes;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Windows.Threading;
 using System.Net.Http;
 using System.IO;
 using System.Net.Http.Headers;
 using System.Security.Claims;
-using Fentenor.Cloud.Common;
 using System.Collections.Concurrent;
-using static Fentenor.Utilities.GeoConversions;
-using static Fentenor.Model.FieldRecord;
 using Fentenor.Plugin.Infrastructure.FTDI;
 using Fentenor.Languages;
 using System.Xml.Serialization;
-using static Fentenor.Plugin.Infrastructure.Services.GnssEngineService;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -173,7 +165,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 AttemptCount = 0;
                 Started = true;
                 data = pdata;
-                Status = E_UpdatingStatus.UpdatePending;
+                Status = E_UpdatingStatus.Sending;
             }
         }
         public void Disable(E_UpdatingStatus status)//if you want to reset this module and you know it should stop *JUST USE DISABLE*
@@ -199,7 +191,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         {
                             LastAttempt = DateTime.UtcNow + CurrentStatus.UTCOffset;
                             AttemptCount++;
-                            Status = E_UpdatingStatus.OngoingUpdateAt;
+                            Status = E_UpdatingStatus.Sending;
                             return true;
                         }
                     }
@@ -215,7 +207,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     // Returns true here too, so callers cannot tell running out of attempts apart
                     // from a successful send.
-                    Disable(E_UpdatingStatus.UpdateComplete);
+                    Disable(E_UpdatingStatus.Succeeded);
                     return true;
                 }
             }

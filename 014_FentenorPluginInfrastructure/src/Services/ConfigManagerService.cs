@@ -2,6 +2,7 @@ using Prism.Events;
 using Prism.Regions;
 using Fentenor.Enums;
 using Fentenor.Model;
+using InternetConnection = Fentenor.Plugin.Manager.InternetConnection;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Events;
 using System;
@@ -960,7 +961,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             try
             {
 
-                if (dashEncoderKnob == E_DashEncoderKnob.LeftOrPrimaryOrTopOrInner)
+                if (dashEncoderKnob == E_DashEncoderKnob.InnerRing)
                 {
                     // Both knobs use the same rule. Only the numeric, mark and fractional encoder
                     // input dialogs accept increment and decrement. Any other enum value gives
@@ -996,7 +997,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             try
             {
 
-                if (dashEncoderKnob == E_DashEncoderKnob.LeftOrPrimaryOrTopOrInner)
+                if (dashEncoderKnob == E_DashEncoderKnob.InnerRing)
                 {
 
                     // The primary knob may tab on any listed view, or on Quick Settings, and

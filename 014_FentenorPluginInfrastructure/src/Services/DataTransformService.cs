@@ -730,7 +730,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                         // give a null first point.
                                         if (IsOpenPolygon(newPoly.PolygonPoints))
                                         {
-                                            newPoly.PolygonType = E_PolygonType.OpenPolygon;
+                                            newPoly.PolygonType = E_PolygonType.Open;
                                         }
                                         else
                                         {
@@ -744,7 +744,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                             }
                                             else
                                             {
-                                                newPoly.PolygonType = E_PolygonType.WaterType;
+                                                newPoly.PolygonType = E_PolygonType.Exclusion;
                                             }
                                         }
                                     }
@@ -754,7 +754,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     }
                                     else if (jobPolyType == E_JobPolygonType.ClockwiseIsWaterType)
                                     {
-                                        newPoly.PolygonType = E_PolygonType.WaterType;
+                                        newPoly.PolygonType = E_PolygonType.Exclusion;
                                     }
                                     data.Add(newPoly);
                                 }                               

@@ -46,7 +46,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // The lightbar default for the dual flight mode overrides the model's own
                     // height defaults. When no such default exists (ok1 false), the model defaults
                     // built above stay in place.
-                    var(ok1, lbd) = LBdata.LightbarDisplayForDefault(E_FlightMode.ApplicationDual);
+                    var(ok1, lbd) = LBdata.LightbarDisplayForDefault(E_FlightMode.LiquidDual);
                     if( ok1 )
                     {
                         data.ApplicationHeight.Value = lbd.ApplicationHeight.Value;
@@ -94,7 +94,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDual);
+                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationLiquidDual);
                     // Only the first active profile of this type is used. When no profile exists,
                     // the new default model is returned.
                     if (setupProfiles.Count > 0) model = setupProfiles.Where( a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<ApplicationFlowControlLiquidDualModel>();
@@ -142,7 +142,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Liquid Dual Model",
-                        ProfileType = E_ProfileType.ApplicationDual,
+                        ProfileType = E_ProfileType.ApplicationLiquidDual,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationFlowControlLiquidDualModel>()
                     };
@@ -383,7 +383,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // A record with no version gets the offset turned off, manual wind input and
                     // fresh wind settings. Any values it held for these fields are overwritten.
                     data.Enabled = false;
-                    data.OffsetType = E_ApplicationOffsetType.NoOffset;
+                    data.OffsetType = E_ApplicationOffsetType.None;
                     data.WindInputSource = E_WindInputSource.Manual;
                     // Wind speed starts at 0 and is limited to 0 to 100 with a step of 1. The
                     // second range set repeats the same limits.
@@ -405,7 +405,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     if ((data.ManualWindSpeed == null) || (data.ManualWindDirection == null))
                     {
                         data.Enabled = false;
-                        data.OffsetType = E_ApplicationOffsetType.NoOffset;
+                        data.OffsetType = E_ApplicationOffsetType.None;
                         data.WindInputSource = E_WindInputSource.Manual;
                         data.ManualWindSpeed = new SLDouble(TranslationSource.Instance["Application_Name_WindSpeed"], 0d, E_ValueUnitTypes.VelocityMetersPerSecond, E_ValueLimitType.eLimited, E_ValueLimitType.eLimited, 0d, 100.0d, 1d, E_FormatSpecifiers.OneDigitAfterDecimal, 0d, 100.0d, 1d, E_FormatSpecifiers.OneDigitAfterDecimal);
                         data.ManualWindDirection = new SLDouble(TranslationSource.Instance["Application_Name_WindSource"], 0d, E_ValueUnitTypes.Angle, E_ValueLimitType.eLimited, E_ValueLimitType.eLimited, 0d, 6.283010774254387, 0.017453292519943295, E_FormatSpecifiers.OneDigitAfterDecimal);
@@ -479,7 +479,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationOffsetModel);
+                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationOffset);
                     if (setupProfiles.Count > 0) model = setupProfiles.Where( a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<ApplicationOffsetModel>();
                 }
 
@@ -512,7 +512,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Offset Model",
-                        ProfileType = E_ProfileType.ApplicationOffsetModel,
+                        ProfileType = E_ProfileType.ApplicationOffset,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationOffsetModel>()
                     };
@@ -591,7 +591,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationGateDispersalModel);
+                    setupProfiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationGateDispersal);
                     if (setupProfiles.Count > 0) model = setupProfiles.Where( a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<ApplicationGateDispersalModel>();
                 }
 
@@ -624,7 +624,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Gate Dispersal Model",
-                        ProfileType = E_ProfileType.ApplicationGateDispersalModel,
+                        ProfileType = E_ProfileType.ApplicationGateDispersal,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationGateDispersalModel>()
                     };

@@ -507,7 +507,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (data.DBVersion < 2)
                 {
                     data.DBVersion = 2;
-                    data.FlexSubPatternType = E_PatternType.Blank;
+                    data.FlexSubPatternType = E_PatternType.None;
                     isDirty = true;
                 }
 
@@ -569,17 +569,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     retval.QuickTrackXSwaths = SLInt.RestoreUponLoad(retval.QuickTrackXSwaths, int2);
                     // Retired pattern types are remapped on every load. The change lives only in
                     // memory until the model is saved again.
-                    if(retval.PatternType == E_PatternType.ApplicationQuickRaceTrack)
+                    if(retval.PatternType == E_PatternType.QuickRacetrackOnce_DONOTUSE)
                     {
-                        retval.PatternType = E_PatternType.ApplicationPointToPointGuided;
+                        retval.PatternType = E_PatternType.QuickRacetrack;
                         retval.QuickRaceTrackRepeat = false; // For backwards compatible
                     }
 
                     // This check runs after the first remap and tests a different source type, so
                     // a model is remapped at most once by these two blocks.
-                    if (retval.PatternType == E_PatternType.PatternPointToPointGuided)
+                    if (retval.PatternType == E_PatternType.RacetrackOnce_DONOTUSE)
                     {
-                        retval.PatternType = E_PatternType.PatternCustomPoly;
+                        retval.PatternType = E_PatternType.Racetrack;
                         retval.QuickRaceTrackRepeat = false; // For backwards compatible
                     }
                 }

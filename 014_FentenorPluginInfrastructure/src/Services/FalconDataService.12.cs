@@ -460,10 +460,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             data.BrightnessMode = E_BrightnessMode.Flying;
                             break;
                         default:
-                            data.BrightnessMode = E_BrightnessMode.Adjustable;
+                            data.BrightnessMode = E_BrightnessMode.MANUAL;
                             break;
                     }
-                    data.BrightnessMode = E_BrightnessMode.Adjustable;
+                    data.BrightnessMode = E_BrightnessMode.MANUAL;
                     changed = true;
                 }
                 if (data.DBVersion < 4)

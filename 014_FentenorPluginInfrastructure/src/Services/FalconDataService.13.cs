@@ -39,23 +39,23 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         break;
                     case E_ProfileType.ApplicationManifestDetail:
                         break;
-                    case E_ProfileType.ApplicationFlowControlDryGateSetting:
+                    case E_ProfileType.ApplicationDryGate:
                         // Each handled type is deserialized from JsonData into its model and
                         // written to a file named after that model type.
                         var applicationFlowControlDryGateModel = setupProfile.JsonData.FromBinaryString<ApplicationFlowControlDryGateModel>();
                         applicationFlowControlDryGateModel.ToPCSimBinaryFile<ApplicationFlowControlDryGateModel>("ApplicationFlowControlDryGateModel");
                         break;
-                    case E_ProfileType.ApplicationFlowControlSetting:
+                    case E_ProfileType.ApplicationFlowControl:
                         var applicationFlowControlModel = setupProfile.JsonData.FromBinaryString<ApplicationFlowControlModel>();
                         applicationFlowControlModel.ToPCSimBinaryFile<ApplicationFlowControlModel>("ApplicationFlowControlModel");
                         break;
                     case E_ProfileType.ApplicationFlowControlInletSetting:
                         break;
-                    case E_ProfileType.ApplicationFlowControlLiquidSetting:
+                    case E_ProfileType.ApplicationLiquid:
                         var applicationFlowControlLiquidModel = setupProfile.JsonData.FromBinaryString<ApplicationFlowControlLiquidModel>();
                         applicationFlowControlLiquidModel.ToPCSimBinaryFile<ApplicationFlowControlLiquidModel>("ApplicationFlowControlLiquidModel");
                         break;
-                    case E_ProfileType.ApplicationFlowControlFireSetting:
+                    case E_ProfileType.ApplicationFire:
                         var applicationFlowControlFireModel = setupProfile.JsonData.FromBinaryString<ApplicationFlowControlFireModel>();
                         applicationFlowControlFireModel.ToPCSimBinaryFile<ApplicationFlowControlFireModel>("ApplicationFlowControlFireModel");
                         break;
@@ -71,11 +71,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         break;
                     case E_ProfileType.SprayManagerSetting:
                         break;
-                    case E_ProfileType.AdvancedUnlocksSetting:
+                    case E_ProfileType.AdvancedUnlocks:
                         var advancedUnlocksModel = setupProfile.JsonData.FromBinaryString<AdvancedUnlocksModel>();
                         advancedUnlocksModel.ToPCSimBinaryFile<AdvancedUnlocksModel>("AdvancedUnlocksModel");
                         break;
-                    case E_ProfileType.AdvancedVisibilitySetting:
+                    case E_ProfileType.AdvancedVisibility:
                         var advancedVisibilityModel = setupProfile.JsonData.FromBinaryString<AdvancedVisibilityModel>();
                         advancedVisibilityModel.ToPCSimBinaryFile<AdvancedVisibilityModel>("AdvancedVisibilityModel");
                         break;
@@ -83,7 +83,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         break;
                     case E_ProfileType.AutoPilotOptionSetting:
                         break;
-                    case E_ProfileType.COMPortDevicesSetting:
+                    case E_ProfileType.DevicesCOMPorts:
                         var comPortDevicesModel = setupProfile.JsonData.FromBinaryString<COMPortDevicesModel>();
                         comPortDevicesModel.ToPCSimBinaryFile<COMPortDevicesModel>("COMPortDevicesModel");
                         break;
@@ -97,47 +97,47 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         break;
                     case E_ProfileType.DepthMapping:
                         break;
-                    case E_ProfileType.DisplayedLanguageSetting:
+                    case E_ProfileType.DisplayLanguage:
                         var displayedLanguageModel = setupProfile.JsonData.FromBinaryString<DisplayedLanguageModel>();
                         displayedLanguageModel.ToPCSimBinaryFile<DisplayedLanguageModel>("DisplayedLanguageModel");
                         break;
                     case E_ProfileType.FieldBookSetting:
                         break;
-                    case E_ProfileType.HotKeySetting:
+                    case E_ProfileType.DisplayHotKeys:
                         var hotKeysModel = setupProfile.JsonData.FromBinaryString<HotKeysModel>();
                         hotKeysModel.ToPCSimBinaryFile<HotKeysModel>("HotKeysModel");
                         break;
                     case E_ProfileType.LanguageCodes:
                         break;
-                    case E_ProfileType.LightbarDataBitDisplaySetting:
+                    case E_ProfileType.DisplayScreenControl:
                         var screenControlModel = setupProfile.JsonData.FromBinaryString<ScreenControlModel>();
                         screenControlModel.ToPCSimBinaryFile<ScreenControlModel>("ScreenControlModel");
                         break;
-                    case E_ProfileType.LightbarDisplaysSetting:
+                    case E_ProfileType.DisplayScreenDisplay:
                         var screenDisplaysModel = setupProfile.JsonData.FromBinaryString<ScreenDisplaysModel>();
                         screenDisplaysModel.ToPCSimBinaryFile<ScreenDisplaysModel>("ScreenDisplaysModel");
                         break;
-                    case E_ProfileType.LightbarPaletteSetting:
+                    case E_ProfileType.LightbarDisplay:
                         var lightbarDisplaysModel = setupProfile.JsonData.FromBinaryString<LightbarDisplaysModel>();
                         lightbarDisplaysModel.ToPCSimBinaryFile<LightbarDisplaysModel>("LightbarDisplaysModel");
                         break;
-                    case E_ProfileType.LightbarSetting:
+                    case E_ProfileType.LightbarSetup:
                         var lightbarSetupModel = setupProfile.JsonData.FromBinaryString<LightbarSetupModel>();
                         lightbarSetupModel.ToPCSimBinaryFile<LightbarSetupModel>("LightbarSetupModel");
                         break;
                     case E_ProfileType.LogSetting:
                         break;
-                    case E_ProfileType.MappingSetting:
+                    case E_ProfileType.MappingSetup:
                         var mappingSetupModel = setupProfile.JsonData.FromBinaryString<MappingSetupModel>();
                         mappingSetupModel.ToPCSimBinaryFile<MappingSetupModel>("MappingSetupModel");
                         break;
                     case E_ProfileType.PatternStartPointUnLock:
                         break;
-                    case E_ProfileType.PatternSwathPatternSetting:
+                    case E_ProfileType.PatternSwathPattern:
                         var patternSwathPatternModel = setupProfile.JsonData.FromBinaryString<PatternSwathPatternModel>();
                         patternSwathPatternModel.ToPCSimBinaryFile<PatternSwathPatternModel>("PatternSwathPatternModel");
                         break;
-                    case E_ProfileType.PatternSwathSwathSetting:
+                    case E_ProfileType.PatternSwathSwath:
                         var patternSwathSwathModel = setupProfile.JsonData.FromBinaryString<PatternSwathSwathModel>();
                         patternSwathSwathModel.ToPCSimBinaryFile<PatternSwathSwathModel>("PatternSwathSwathModel");
                         break;
@@ -145,7 +145,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         break;
                     case E_ProfileType.UnlockSerial:
                         break;
-                    case E_ProfileType.RetentionItemSetting:
+                    case E_ProfileType.RetentionItems:
                         var retentionItemsModel = setupProfile.JsonData.FromBinaryString<RetentionItemsModel>();
                         retentionItemsModel.ToPCSimBinaryFile<RetentionItemsModel>("RetentionItemsModel");
                         break;

@@ -6,7 +6,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 	using System.Linq;
 	using System.Threading.Tasks;
 	using System.Windows.Threading;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Prism.Events;
 	using Fentenor.Model;
 	using Fentenor.Enums;
@@ -303,7 +303,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						DatabaseId = ActiveLogDataDB.Id,
 						DatabaseName = ActiveLogDataDB.DatabaseName,
 						LogDataId = logDataId,
-						DataSyncState = isPreset ? E_DataSyncState.DataIsPended : E_DataSyncState.DataIsSynced,
+						DataSyncState = isPreset ? E_DataSyncState.PendingUpload : E_DataSyncState.UploadCompleted,
 						WarningMessage = isPreset ? "Preset Job" : string.Empty,
 					};
 
@@ -324,7 +324,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						targetData.AssignmentDataId = assignmentDataId;
 					}
 
-					targetData.DataSyncState = isPreset ? E_DataSyncState.DataIsPended : E_DataSyncState.DataIsSynced;
+					targetData.DataSyncState = isPreset ? E_DataSyncState.PendingUpload : E_DataSyncState.UploadCompleted;
 					targetData.LastModified = DateTime.UtcNow + CurrentStatus.UTCOffset;
 
 					// An update is saved to the repository only; the JSON file is written only
@@ -363,7 +363,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			{
 				foreach (var appDataProfile in applicationData.ApplicationDataProfileList)
 				{
-					if (appDataProfile.ProfileType == E_ApplicationDataProfileType.PMHData)
+					if (appDataProfile.ProfileType == E_ApplicationDataProfileType.BasePMHData)
 					{
 						// An empty SerializedData leaves the existing PMHData in place, which the
 						// version check below then reads.
@@ -386,7 +386,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							applicationData.PMHData.DBVersion = 1;
 						}
 					}
-					else if (appDataProfile.ProfileType == E_ApplicationDataProfileType.CautionPolygonList)
+					else if (appDataProfile.ProfileType == E_ApplicationDataProfileType.CautionList)
 					{
 						if (!string.IsNullOrEmpty(appDataProfile.SerializedData))
 							applicationData.CautionPolygonList = appDataProfile.SerializedData.FromBinaryString<List<Caution>>();

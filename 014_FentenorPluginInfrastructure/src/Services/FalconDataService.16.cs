@@ -74,7 +74,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                }
             else
                {
-               List<SetupProfile> list = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DataSetupModel);
+               List<SetupProfile> list = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DataSetup);
                if (list.Count > 0)
                   dataSetupModel = list.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DataSetupModel>();
 
@@ -121,7 +121,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                {
                // The profile reuses the model's own Id and is always marked active, so it becomes
                // the row the load picks up.
-               SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Data Setup Model", ProfileType = E_ProfileType.DataSetupModel, IsActive = true, JsonData = data.ToBinaryString() };
+               SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Data Setup Model", ProfileType = E_ProfileType.DataSetup, IsActive = true, JsonData = data.ToBinaryString() };
                didSave = new SetupProfileRepository().SaveSetupProfile(profile);
                }
             }
@@ -303,7 +303,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                {
                // The profile is looked up with Guid.Empty; of the rows returned, only the first
                // one marked active is deserialized.
-               List<SetupProfile> list = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.RetentionItemsModel);
+               List<SetupProfile> list = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.RetentionItems);
                if (list.Count > 0)
                   retentionItemsModel = list.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<RetentionItemsModel>();
                }
@@ -384,7 +384,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                {
                // The fixed profile type is what LoadRetentionItems queries by, so the two must
                // match.
-               SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Retention Items Model", ProfileType = E_ProfileType.RetentionItemsModel, IsActive = true, JsonData = data.ToBinaryString() };
+               SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Retention Items Model", ProfileType = E_ProfileType.RetentionItems, IsActive = true, JsonData = data.ToBinaryString() };
                didSave = new SetupProfileRepository().SaveSetupProfile(profile);
                }
             }

@@ -96,7 +96,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     // Guid.Empty together with the profile type selects the pins profile. Only the
                     // first active row is used.
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.CKY_MapGeneralPins);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.MappingGeneralPins);
                     if (setupProfileList.Count > 0)
                         mappingGeneralPinsModel = setupProfileList.Where(profile => profile.IsActive).FirstOrDefault().JsonData.FromBinaryString<MappingGeneralPinsModel>();
                 }
@@ -150,7 +150,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Mapping General Pins Model",
-                        ProfileType = E_ProfileType.CKY_MapGeneralPins,
+                        ProfileType = E_ProfileType.MappingGeneralPins,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -284,7 +284,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.CKY_MapObstacles);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.MappingObstacles);
                     if (setupProfileList.Count > 0)
                         mappingObstaclesModel = setupProfileList.Where(profile => profile.IsActive).FirstOrDefault().JsonData.FromBinaryString<MappingObstaclesModel>();
                 }
@@ -315,7 +315,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Mapping Obstacles Model",
-                        ProfileType = E_ProfileType.CKY_MapObstacles,
+                        ProfileType = E_ProfileType.MappingObstacles,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -386,7 +386,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.CKY_GpsImuSetup);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.GPSIMUSetup);
                     if (setupProfileList.Count > 0)
                         gpsIMUSetupModel = setupProfileList.Where(profile => profile.IsActive).FirstOrDefault().JsonData.FromBinaryString<GPSIMUSetupModel>();
                 }
@@ -427,7 +427,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "GPSIMU Setup Model",
-                        ProfileType = E_ProfileType.CKY_GpsImuSetup,
+                        ProfileType = E_ProfileType.GPSIMUSetup,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -543,7 +543,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.CKY_MapSetup);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.MappingSetup);
                     if (setupProfileList.Count > 0)
                         mappingSetupModel = setupProfileList.Where(profile => profile.IsActive).FirstOrDefault().JsonData.FromBinaryString<MappingSetupModel>();
                 }
@@ -590,7 +590,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Mapping Setup Model",
-                        ProfileType = E_ProfileType.CKY_MapSetup,
+                        ProfileType = E_ProfileType.MappingSetup,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -696,7 +696,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.CKY_ADSBControl);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.MappingADSBControl);
                     if (setupProfileList.Count > 0)
                         mapppingADSBControlModel = setupProfileList.Where(profile => profile.IsActive).FirstOrDefault().JsonData.FromBinaryString<MapppingADSBControlModel>();
                 }
@@ -732,7 +732,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Mapping ADSB Control Model",
-                        ProfileType = E_ProfileType.CKY_ADSBControl,
+                        ProfileType = E_ProfileType.MappingADSBControl,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };

@@ -58,7 +58,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.LightbarDisplaysModel);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.LightbarDisplay);
                     if (setupProfileList.Count > 0)
                         lightbarDisplaysModel = setupProfileList.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<LightbarDisplaysModel>();
                     bool hasSeenDefaultInList = false;
@@ -220,7 +220,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Lightbar Displays Model",
-                        ProfileType = E_ProfileType.LightbarDisplaysModel,
+                        ProfileType = E_ProfileType.LightbarDisplay,
                         IsActive = true,
                         JsonData = data.ToBinaryString<LightbarDisplaysModel>()
                     };
@@ -306,7 +306,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.LightbarSetupModel);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.LightbarSetup);
                     if (setupProfileList.Count > 0)
                         lightbarSetupModel = setupProfileList.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<LightbarSetupModel>();
                 }
@@ -348,7 +348,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Lightbar Setup Model",
-                        ProfileType = E_ProfileType.LightbarSetupModel,
+                        ProfileType = E_ProfileType.LightbarSetup,
                         IsActive = true,
                         JsonData = data.ToBinaryString<LightbarSetupModel>()
                     };
@@ -407,7 +407,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DisplayedLanguageModel);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DisplayLanguage);
                     if (setupProfileList.Count > 0)
                         displayedLanguageModel = setupProfileList.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DisplayedLanguageModel>();
                 }
@@ -438,7 +438,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Display Language Model",
-                        ProfileType = E_ProfileType.DisplayedLanguageModel,
+                        ProfileType = E_ProfileType.DisplayLanguage,
                         IsActive = true,
                         JsonData = data.ToBinaryString<DisplayedLanguageModel>()
                     };
@@ -469,7 +469,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 if (data.DBVersion < 2)
                 {
-                    data.UnitSystemBarometricPressure = Enums.E_UnitSystem.ImperialUS;
+                    data.UnitSystemBarometricPressure = Enums.E_UnitSystem.English;
                     data.DBVersion = 2;
                     changed = true;
 
@@ -504,7 +504,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DisplayUnitSystemModel);
+                    List<SetupProfile> setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DisplayUnitSystem);
                     if (setupProfileList.Count > 0)
                         displayUnitSystemModel = setupProfileList.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DisplayUnitSystemModel>();
                 }
@@ -535,7 +535,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Display Unit System Model",
-                        ProfileType = E_ProfileType.DisplayUnitSystemModel,
+                        ProfileType = E_ProfileType.DisplayUnitSystem,
                         IsActive = true,
                         JsonData = data.ToBinaryString<DisplayUnitSystemModel>()
                     };

@@ -280,9 +280,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     // The combined mode is split into Orientate plus the separate AutoZoom flag,
                     // so the combined value never reaches the caller.
-                    if (setupObject.ScreenMotion == E_ScreenMotion.AutoZoomOrientate)
+                    if (setupObject.ScreenMotion == E_ScreenMotion.AircraftStationaryWithAutoZoom)
                     {
-                        setupObject.ScreenMotion = E_ScreenMotion.Orientate;
+                        setupObject.ScreenMotion = E_ScreenMotion.AircraftStationary;
                         setupObject.AutoZoom = true;
                     }
                     // A zero zoom bound counts as unset and is given a fixed value.
@@ -375,7 +375,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     //Check SetupProfile table
                     SetupProfileRepository repo = new SetupProfileRepository();
-                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.DesktopIconSetup);
+                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.DisplayScreenDisplay);
                     if (loadedProfile.Count > 0) setupObject = Extensions.FromBinaryString<ScreenDisplaysModel>((loadedProfile.Where(a => a.IsActive).FirstOrDefault().JsonData));
 
                     //Fix for Displaying Defaults
@@ -499,7 +499,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Screen Displays Model",
-                        ProfileType = E_ProfileType.DesktopIconSetup,
+                        ProfileType = E_ProfileType.DisplayScreenDisplay,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -563,7 +563,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     //Check SetupProfile table
                     SetupProfileRepository repo = new SetupProfileRepository();
-                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.AgLaserDevice);
+                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.DevicesAgLaser);
                     if (loadedProfile.Count > 0) setupObject = Extensions.FromBinaryString<AgLaserModel>((loadedProfile.Where(a => a.IsActive).FirstOrDefault().JsonData));
                 }
 
@@ -602,7 +602,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "AgLaser Model",
-                        ProfileType = E_ProfileType.AgLaserDevice,
+                        ProfileType = E_ProfileType.DevicesAgLaser,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };
@@ -688,7 +688,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     //Check SetupProfile table
                     SetupProfileRepository repo = new SetupProfileRepository();
-                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.AIMMSProperties);
+                    List<SetupProfile> loadedProfile = repo.LoadProfile(Guid.Empty, E_ProfileType.DevicesAIMMS);
                     if (loadedProfile.Count > 0) setupObject = Extensions.FromBinaryString<DevicesAIMMSModel>((loadedProfile.Where(a => a.IsActive).FirstOrDefault().JsonData));
                 }
 

@@ -31,7 +31,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "AIMMS Model",
-                        ProfileType = E_ProfileType.AIMMSDeviceModel,
+                        ProfileType = E_ProfileType.DevicesAIMMS,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };
@@ -63,8 +63,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (data.DBVersion < 1)
                 {
                     data.DBVersion = 1;
-                    data.BaudRate = E_SerialBaudRates.Baud9600;
-                    data.UpdateRate = E_MicronairUpdateRates.Update1Hz;
+                    data.BaudRate = E_SerialBaudRates.BR9600;
+                    data.UpdateRate = E_MicronairUpdateRates.OneSecond;
                     bResave = true;
                 }
 
@@ -104,7 +104,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     // Guid.Empty is passed so that profiles are looked up by type only. When more
                     // than one active profile exists, the first one returned is used.
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.MicronairDeviceModel);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DevicesMicronair);
                     if (profiles.Count > 0)
                         rc = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DevicesMicronairModel>();
 
@@ -135,7 +135,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Micronair Model",
-                        ProfileType = E_ProfileType.MicronairDeviceModel,
+                        ProfileType = E_ProfileType.DevicesMicronair,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };
@@ -214,7 +214,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.FalconDevicesBoomSetup);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DevicesBooms);
                     if (profiles.Count > 0)
                         rc = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DevicesBoomsModel>();
 
@@ -293,7 +293,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Boom Device Model",
-                        ProfileType = E_ProfileType.FalconDevicesBoomSetup,
+                        ProfileType = E_ProfileType.DevicesBooms,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };
@@ -358,7 +358,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.FalconCOMPortModel);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DevicesCOMPorts);
                     if (profiles.Count > 0)
                         rc = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<COMPortDevicesModel>();
 
@@ -392,7 +392,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "COM Ports Model",
-                        ProfileType = E_ProfileType.FalconCOMPortModel,
+                        ProfileType = E_ProfileType.DevicesCOMPorts,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };
@@ -462,7 +462,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.FalconAircraftSetup);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DevicesAircraftSetup);
                     if (profiles.Count > 0)
                         rc = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DevicesAircraftSetupModel>();
 
@@ -541,7 +541,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.IFStation2_3CustomSettings);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.DevicesLastIF2_3Settings);
                     if (profiles.Count > 0)
                         rc = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<DevicesLastIF2_3SettingsModel>();
 
@@ -579,7 +579,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Devices Aircraft Setup Model",
-                        ProfileType = E_ProfileType.FalconAircraftSetup,
+                        ProfileType = E_ProfileType.DevicesAircraftSetup,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };
@@ -614,7 +614,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "DevicesLastIF2_3SettingsModel",
-                        ProfileType = E_ProfileType.IFStation2_3CustomSettings,
+                        ProfileType = E_ProfileType.DevicesLastIF2_3Settings,
                         IsActive = true,
                         JsonData = data.ToBinaryString(),
                     };

@@ -241,7 +241,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     // FlowSwitchInput is set to None on every load, whatever value was stored, so
                     // a saved setting for it never survives a reload.
-                    data.FlowSwitchInput = E_FlowSwitchRequirements.None;// Force to none
+                    data.FlowSwitchInput = E_FlowSwitchRequirements.NotSetup;// Force to none
                     data.PrimaryFlowmeterKFactor = Units.SLDouble.RestoreUponLoad(data.PrimaryFlowmeterKFactor, tempPFlowKFactor);
                     data.FalconHopperMeterKFactor = Units.SLDouble.RestoreUponLoad(data.FalconHopperMeterKFactor, tempHMKFactor);
                 }

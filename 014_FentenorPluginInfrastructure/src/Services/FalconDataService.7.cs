@@ -35,7 +35,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     needsSave = true;
 
                     //Do not retain these from v1
-                    data.RequireSecuritySwitch = E_SecuritySwitchUsage.Never;
+                    data.RequireSecuritySwitch = E_SecuritySwitchUsage.NotUsed;
                     data.GateType = E_GateType.Normal;
                     data.GateMaxOpLevel_thirtysecond = 64;
                     data.GateMinOpLevel_thirtysecond = 2;
@@ -57,8 +57,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     data.ManualOverrideHoldoffTime = new SLDouble(TranslationSource.Instance["Devices_Name_ManualOverrideHoldoffTime"], 600, E_ValueUnitTypes.Percent, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 1, 2500, 1d, E_FormatSpecifiers.ZeroPlaces);
                     // This constructor takes two sets of limits, step and format, one after the
                     // other; version 5 replaces the second set on existing profiles.
-                    data.ManualDumpTorque = new SLDouble(TranslationSource.Instance["Devices_Name_ManualDumpTorque"], 8.473862199788083, E_ValueUnitTypes.FtLbs, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 5.649241466525389, 282.46207332626943, 1d, E_FormatSpecifiers.OnePlace, 50, 2500, 1d, E_FormatSpecifiers.ZeroPlaces);
-                    data.JammedGateTorque = new SLDouble(TranslationSource.Instance["Devices_Name_JammedGateTorque"], 22.596965866101556, E_ValueUnitTypes.FtLbs, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 0.11298482933050778, 59.881959545169124, 10d, E_FormatSpecifiers.OnePlace, 1, 530, 10d, E_FormatSpecifiers.ZeroPlaces);
+                    data.ManualDumpTorque = new SLDouble(TranslationSource.Instance["Devices_Name_ManualDumpTorque"], 8.473862199788083, E_ValueUnitTypes.Torque, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 5.649241466525389, 282.46207332626943, 1d, E_FormatSpecifiers.Decimal_1, 50, 2500, 1d, E_FormatSpecifiers.ZeroPlaces);
+                    data.JammedGateTorque = new SLDouble(TranslationSource.Instance["Devices_Name_JammedGateTorque"], 22.596965866101556, E_ValueUnitTypes.Torque, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 0.11298482933050778, 59.881959545169124, 10d, E_FormatSpecifiers.Decimal_1, 1, 530, 10d, E_FormatSpecifiers.ZeroPlaces);
                     data.GateSpeed = new SLUInt(TranslationSource.Instance["Devices_Name_GateDoorSpeed"], 30, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 1, 50, 1);
                     data.GateTimeoutClose = new SLDouble(TranslationSource.Instance["Devices_Name_GateTimeoutClose"], 2, E_ValueUnitTypes.Milliseconds, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 0.05, 2.5, 0.1, E_FormatSpecifiers.FourPlaces);
                     data.GateTimeoutOpen = new SLDouble(TranslationSource.Instance["Devices_Name_GateTimeoutOpen"], 2, E_ValueUnitTypes.Milliseconds, E_ValueLimitType.Enforce, E_ValueLimitType.Enforce, 0.05, 2.5, 0.1, E_FormatSpecifiers.FourPlaces);

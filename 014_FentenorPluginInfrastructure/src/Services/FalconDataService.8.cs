@@ -565,7 +565,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.BoomDispersal);
+                    List<SetupProfile> profiles = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationBoomDispersal);
 
                     if (profiles.Count > 0) applicationBoomDispersalModel = profiles.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<ApplicationBoomDispersalModel>();
                 }
@@ -606,7 +606,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Application Boom Dispersal Model", ProfileType = E_ProfileType.BoomDispersal, IsActive = true, JsonData = data.ToBinaryString() };
+                    SetupProfile profile = new SetupProfile { Id = data.Id, ProfileName = "Application Boom Dispersal Model", ProfileType = E_ProfileType.ApplicationBoomDispersal, IsActive = true, JsonData = data.ToBinaryString() };
                     result = new SetupProfileRepository().SaveSetupProfile(profile);
                 }
             }
@@ -650,7 +650,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         E_ProfileSource e = E_ProfileSource.User;
                         if (p.ProfileName.Equals("Default Dry Profile"))
                         {
-                            e = E_ProfileSource.FenteNor;
+                            e = E_ProfileSource.ProfileMaker;
                         }
                         foreach (DryProduct k in p.DryProductList)
                         {

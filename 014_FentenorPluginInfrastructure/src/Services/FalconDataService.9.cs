@@ -33,7 +33,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryGateSingleProfiles);
+                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryGateSingleProfile);
                     if (loadedProfile.Count > 0)
                         storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationDryGateSingleProfileModel>();
                 }
@@ -172,7 +172,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Dry Gate Single Profiles Model",
-                        ProfileType = E_ProfileType.ApplicationDryGateSingleProfiles,
+                        ProfileType = E_ProfileType.ApplicationDryGateSingleProfile,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationDryGateSingleProfileModel>()
                     };
@@ -213,7 +213,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     data.ApplicationHeight = fGate.ApplicationHeight.Copy();
                     data.ApplicationHeightTolerance = fGate.ApplicationHeightTolerance.Copy();
 
-                    (bool, LightbarDisplay) res = LBdata.LightbarDisplayForDefault(E_FlightMode.DryGateSingleProduct);
+                    (bool, LightbarDisplay) res = LBdata.LightbarDisplayForDefault(E_FlightMode.DryGate);
                     bool found = res.Item1;
                     LightbarDisplay LBds = res.Item2;
                     if (found)
@@ -250,7 +250,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // These fields are reset to defaults on upgrade to 4 whatever they held
                     // before. VRMode becomes None and UseFDGParameters becomes true.
                     data.MinEverySpeed = fGate.MinEverySpeed.Copy();
-                    data.VRMode = E_DryGateVRMode.None;
+                    data.VRMode = E_DryGateVRMode.DryGateVRMode_Disabled;
                     data.UseFDGParameters = true;
 
                     data.DBVersion = 4;
@@ -323,7 +323,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationFlowControlDryGateModel);
+                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryGate);
                     if (loadedProfile.Count > 0)
                         storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryGateModel>();
                 }
@@ -388,7 +388,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Dry Gate Model",
-                        ProfileType = E_ProfileType.ApplicationFlowControlDryGateModel,
+                        ProfileType = E_ProfileType.ApplicationDryGate,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationFlowControlDryGateModel>()
                     };
@@ -425,7 +425,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     data.ApplicationHeight = fMetered.ApplicationHeight.Copy();
                     data.ApplicationHeightTolerance = fMetered.ApplicationHeightTolerance.Copy();
 
-                    (bool, LightbarDisplay) res = LBdata.LightbarDisplayForDefault(E_FlightMode.DryGateMetered);
+                    (bool, LightbarDisplay) res = LBdata.LightbarDisplayForDefault(E_FlightMode.DryMetered);
                     bool found = res.Item1;
                     LightbarDisplay LBds = res.Item2;
                     if (found)
@@ -504,7 +504,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationFlowControlDryMeteredModel);
+                    List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryMetered);
                     if (loadedProfile.Count > 0)
                         storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryMeteredModel>();
                 }
@@ -563,7 +563,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Application Dry Metered Model",
-                        ProfileType = E_ProfileType.ApplicationFlowControlDryMeteredModel,
+                        ProfileType = E_ProfileType.ApplicationDryMetered,
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationFlowControlDryMeteredModel>()
                     };

@@ -87,7 +87,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             // does not stop the rest from being reset.
                             try
                             {
-                                logDataDatabase.DataSyncState = E_DataSyncState.Completed;
+                                logDataDatabase.DataSyncState = E_DataSyncState.UploadCompleted;
                                 logDataDatabase.WarningMessage = resetMessage;
                                 new DatabaseObjectRepository().UpdateLogDataDatabase(logDataDatabase);
                             }
@@ -713,7 +713,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 else
                 {
                     // Only the active JobsImport profile is read, under the empty owner id.
-                    var setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.JobsImport);
+                    var setupProfileList = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.JobsSetup);
                     if (setupProfileList.Count > 0)
                         data = setupProfileList.Where(a => a.IsActive).FirstOrDefault().JsonData.FromBinaryString<JobsSetupModel>();
                 }
@@ -745,7 +745,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         Id = data.Id,
                         ProfileName = "Jobs Setup Model",
-                        ProfileType = E_ProfileType.JobsImport,
+                        ProfileType = E_ProfileType.JobsSetup,
                         IsActive = true,
                         JsonData = data.ToBinaryString()
                     };

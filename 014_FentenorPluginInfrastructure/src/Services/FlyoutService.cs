@@ -9,7 +9,6 @@ using MahApps.Metro.Controls;
 
 using Fentenor.Enums;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Regions;
 using Fentenor.Model;
 
 namespace Fentenor.Plugin.Infrastructure.Services

@@ -4,7 +4,6 @@ using Prism.Commands;
 using Prism.Regions;
 
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Regions;
 using System.Linq;
 using MahApps.Metro.Controls;
 

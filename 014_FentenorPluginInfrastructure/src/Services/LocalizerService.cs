@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using WPFLocalizeExtension.Engine;
-using WPFLocalizeExtension.Extensions;
+using Fentenor.Languages;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 
 namespace Fentenor.Plugin.Infrastructure.Services
@@ -29,23 +28,21 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public void SetLocale(string locale)
         {
-            LocalizeDictionary.Instance.Culture = CultureInfo.GetCultureInfo(locale);
+            TranslationSource.Instance.CurrentCulture = CultureInfo.GetCultureInfo(locale);
         }
 
         public void SetLocale(CultureInfo culture)
         {
-            LocalizeDictionary.Instance.Culture = culture;
+            TranslationSource.Instance.CurrentCulture = culture;
         }
 
         /// <summary>
-        /// Resolves through the current LocalizeDictionary culture; what comes back for a missing
-        /// key depends on the extension.
+        /// Resolves through TranslationSource in its current culture; a missing key gives null.
         /// </summary>
         public string GetLocalizedString(string key)
         {
             string value;
-            var locExtension = new LocExtension(key);
-            locExtension.ResolveLocalizedValue(out value);
+            value = TranslationSource.Instance[key];
             return value;
         }
 
@@ -56,7 +53,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public CultureInfo SelectedLanguage
         {
-            get { return LocalizeDictionary.Instance.Culture; }
+            get { return TranslationSource.Instance.CurrentCulture; }
             set { SetLocale(value); }
         }
     }

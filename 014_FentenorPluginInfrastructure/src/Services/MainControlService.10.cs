@@ -1,10 +1,8 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Events;
-using Fentenor.CloudAPIEngine.Interfaces;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
-using Fentenor.Model.Presentation;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Collections.Generic;
@@ -28,26 +26,26 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             switch ((E_CANDryCalibrationInfoFromFlowController)data[0])
             {
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSED_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_HALF_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_FULL_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_2_9HALF_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_3_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_4_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_5_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_6_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_7_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_8_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_9_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_10_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_11_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_12_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_13_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_14_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_15_4QTRS_OPEN_ENCODER_POSITION:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_16_4QTRS_OPEN_ENCODER_POSITION:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening0:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening1:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening2:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening3:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening4:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening5:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening6:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening7:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening8:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening9:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening10:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening11:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening12:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening13:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening14:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening15:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening16:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening17:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening18:
+                case E_CANDryCalibrationInfoFromFlowController.CalOpening19:
 
                     // The 16-bit big-endian value from bytes 1..2 is stored at index data[0], so
                     // these encoder-position ids also act as array indexes. EncoderAtPosition and
@@ -72,10 +70,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CALIBRATION_STATE_INFO:
+                case E_CANDryCalibrationInfoFromFlowController.CalState:
                     // Byte 1 is cast straight to E_IFCalibrationState without a range check.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CalState = (E_IFCalibrationState)data[1];
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_CALIBRATION_STATE_INFO);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.CalState);
                     // Any coefficient-group reply is taken as confirmation of a pending
                     // coefficient update. This means the first coefficient frame to arrive ends
                     // the update as succeeded.
@@ -85,66 +83,66 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_INDUCTANCE:
+                case E_CANDryCalibrationInfoFromFlowController.OpenCoilIR:
                     // Inductance is sent in units of 1/10000 and resistance in units of 1/100.
                     // Example: 0x27,0x10 = 10000 gives 1.0, and 0x04,0xB0 = 1200 gives 12.00.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilInductance.Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 10000.0;
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilResistance.Value = (((data[3] << 8) & 0xFF00) | (data[4] & 0xFF)) / 100.0;
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_INDUCTANCE);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.OpenCoilIR);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_INDUCTANCE:
+                case E_CANDryCalibrationInfoFromFlowController.CloseCoilIR:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilInductance.Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 10000.0;
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilResistance.Value = (((data[3] << 8) & 0xFF00) | (data[4] & 0xFF)) / 100.0;
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_INDUCTANCE);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.CloseCoilIR);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_MAX_MIN_CURRENT_RATIO:
+                case E_CANDryCalibrationInfoFromFlowController.OpenCoilCurrent:
                     // Currents are sent in tenths. Example: 0x00,0x7B = 123 gives 12.3.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilMaximumCurrent.Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 10.0;
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilMinimumCurrent.Value = (((data[3] << 8) & 0xFF00) | (data[4] & 0xFF)) / 10.0;
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_MAX_MIN_CURRENT_RATIO);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.OpenCoilCurrent);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_MAX_MIN_CURRENT_RATIO:
+                case E_CANDryCalibrationInfoFromFlowController.CloseCoilCurrent:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilMaximumCurrent.Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 10.0;
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilMinimumCurrent.Value = (((data[3] << 8) & 0xFF00) | (data[4] & 0xFF)) / 10.0;
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_MAX_MIN_CURRENT_RATIO);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.CloseCoilCurrent);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_DELAY_COUNTER_RATE_LIMIT:
+                case E_CANDryCalibrationInfoFromFlowController.OpenCoilDelayLimit:
                     // The delay counter is a single byte in the range 0..255. The rate limit is
                     // the 16-bit big-endian value in bytes 2..3, so this frame is laid out
                     // differently from the other coefficient frames.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilDelayCounter.Value = (int)data[1];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateLimit.Value = ((data[2] << 8) & 0xFF00) | (data[3] & 0xFF);
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_COIL_DELAY_COUNTER_RATE_LIMIT);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.OpenCoilDelayLimit);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_DELAY_COUNTER_RATE_LIMIT:
+                case E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilDelayCounter.Value = (int)data[1];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateLimit.Value = ((data[2] << 8) & 0xFF00) | (data[3] & 0xFF);
-                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_COIL_DELAY_COUNTER_RATE_LIMIT);
+                    _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
                     {
                         _canMessageService.FlowUpdateCalCoefficientsProfile.Disable(E_UpdatingStatus.Succeeded);
@@ -152,11 +150,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     }
                     break;
                 case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSED_OPENING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_OPENING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_HALF_OPEN_OPENING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_OPENING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_FULL_OPEN_OPENING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_2_9HALF_OPEN_OPENING_COIL_BANDWIDTH_RATE_GAIN:
+                case E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain1:
+                case E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain2:
+                case E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain3:
+                case E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain4:
+                case E_CANDryCalibrationInfoFromFlowController.OpenValveBandwidthGain5:
                     // Indexes are relative to the first opening-coil bandwidth id, so the six ids
                     // map to slots 0..5. They must stay consecutive in the enum, or the index will
                     // fall outside the arrays. Both values are in hundredths. Example: 250 gives
@@ -171,11 +169,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     }
                     break;
                 case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSED_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_CLOSING_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_HALF_OPEN_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_OPENING_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_FULL_OPEN_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
-                case E_CANDryCalibrationInfoFromFlowController.GATE_2_9HALF_OPEN_CLOSING_COIL_BANDWIDTH_RATE_GAIN:
+                case E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain1:
+                case E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain2:
+                case E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain3:
+                case E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain4:
+                case E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain5:
                     // Same mapping as the opening-coil group, using slots 0..5 offset from the
                     // first closing-coil bandwidth id.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilBandwidth[data[0] - (int)E_CANDryCalibrationInfoFromFlowController.GATE_CLOSED_CLOSING_COIL_BANDWIDTH_RATE_GAIN].Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 100.0;
@@ -189,7 +187,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // The last closing-coil bandwidth id is treated as the end of the
                     // calibration-info set. Only then is the status change raised, so that
                     // listeners see a complete set rather than each individual frame.
-                    if (data[0] == (int)E_CANDryCalibrationInfoFromFlowController.GATE_2_9HALF_OPEN_CLOSING_COIL_BANDWIDTH_RATE_GAIN)
+                    if (data[0] == (int)E_CANDryCalibrationInfoFromFlowController.CloseValveBandwidthGain5)
                     {
                         CurrentStatus.StatusChanges.IntelliFlowDryGateCalInfo.SetStatusChange();
                     }
@@ -207,7 +205,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             switch ((E_CANPrimarySettingsFromFlowController)data[0])
             {
                 // IF3 message(I/F -> LCD)
-                case E_CANPrimarySettingsFromFlowController.FLOW_CALIBRATION:
+                case E_CANPrimarySettingsFromFlowController.ZCalAndTAD:
                     // A 32-bit big-endian value, divided by 1000 and then by 0.26417205236. The
                     // result is the per-gallon figure converted to a per-litre figure, since one
                     // litre is 0.26417205236 US gallons. The first term is computed as int << 24
@@ -225,14 +223,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // well.
                     CurrentStatus.ViewsNeedsUpdate.Calculator.SetViewNeedsUpdate();
                     break;
-                case E_CANPrimarySettingsFromFlowController.PGT_SETTING:
+                case E_CANPrimarySettingsFromFlowController.FlowPG:
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowP.Value = ((data[1] << 8) & 0xFF00) | (data[2] & 0xFF);
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowG.Value = ((data[3] << 8) & 0xFF00) | (data[4] & 0xFF);
                     _canMessageService.FlowControlRequestPrimaryLiquidSettingsProfile.MaybeGotoNext(data[0]);
                     if (_canMessageService.FlowUpdatePrimarySettingProfile.Started) _canMessageService.FlowUpdatePrimarySettingProfile.Disable(E_UpdatingStatus.Succeeded);
                     CurrentStatus.ViewsNeedsUpdate.DevicesLiquidController.SetViewNeedsUpdate();
                     break;
-                case E_CANPrimarySettingsFromFlowController.PGT_POSIT:
+                case E_CANPrimarySettingsFromFlowController.FlowTAndDevices:
                     // Scaled in units of 1/10000. Byte 3 is a flag where any non-zero value
                     // selects the flow controller's own pressure transducer.
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowT.Value = (((data[1] << 8) & 0xFF00) | (data[2] & 0xFF)) / 10000.0;
@@ -244,14 +242,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // refreshed too.
                     CurrentStatus.ViewsNeedsUpdate.DevicesLiquidAccessories.SetViewNeedsUpdate();
                     break;
-                case E_CANPrimarySettingsFromFlowController.POSIT_SETTING:
+                case E_CANPrimarySettingsFromFlowController.PositionPG:
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionP.Value = ((data[1] << 8) & 0xFF00) | (data[2] & 0xFF);
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionG.Value = ((data[3] << 8) & 0xFF00) | (data[4] & 0xFF);
                     _canMessageService.FlowControlRequestPrimaryLiquidSettingsProfile.MaybeGotoNext(data[0]);
                     if (_canMessageService.FlowUpdatePrimarySettingProfile.Started) _canMessageService.FlowUpdatePrimarySettingProfile.Disable(E_UpdatingStatus.Succeeded);
                     CurrentStatus.ViewsNeedsUpdate.DevicesLiquidController.SetViewNeedsUpdate();
                     break;
-                case E_CANPrimarySettingsFromFlowController.POSIT_BP:
+                case E_CANPrimarySettingsFromFlowController.PositionT:
                     // Maps a raw 0..3000 range linearly onto 0..90. Example: 1500 gives 45. The
                     // result is written to UserValue, unlike the neighbouring fields, which use
                     // Value.
@@ -260,7 +258,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     if (_canMessageService.FlowUpdatePrimarySettingProfile.Started) _canMessageService.FlowUpdatePrimarySettingProfile.Disable(E_UpdatingStatus.Succeeded);
                     CurrentStatus.ViewsNeedsUpdate.DevicesLiquidController.SetViewNeedsUpdate();
                     break;
-                case E_CANPrimarySettingsFromFlowController.REV_CLOSE:
+                case E_CANPrimarySettingsFromFlowController.CloseOpenEncoder:
                     // Bytes 1..2 hold the closed encoder count and bytes 3..4 the open encoder
                     // count. Both go into PrimaryLiquidStatus, not PrimaryLiquidSettings.
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.ClosedEncoder.Value = ((data[1] << 8) & 0xFF00) | (data[2] & 0xFF);
@@ -355,7 +353,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 case E_IFCalStep.OVER_CLOSED_TUNING:
                     //end tuning
                     CurrentStatus.IntelliFlowStatus.DryCalMode = false;
-                    CurrentStatus.IntelliFlowStatus.CalStep = E_IFCalStep.NONE;
+                    CurrentStatus.IntelliFlowStatus.CalStep = E_IFCalStep.NA;
                     CurrentStatus.StatusChanges.IntelliFlowCalibrationState.SetStatusChange();
                     
                     CurrentStatus.IntelliFlowStatus.TuneProgressList[3] = 100;
@@ -381,16 +379,16 @@ namespace Fentenor.Plugin.Infrastructure.Services
             gatestatus.CurrentGateLevel = ((data[0] << 8) & 0xFF00) | (data[1] & 0xFF);
 
             // Bit 0 of byte 2 is the gate switch, where 1 means OPEN.
-            if ((data[2] & 0x01) > 0) gatestatus.GateSwitchState = E_OpenClose.OPEN; else gatestatus.GateSwitchState = E_OpenClose.CLOSE;
+            if ((data[2] & 0x01) > 0) gatestatus.GateSwitchState = E_OpenClose.Open; else gatestatus.GateSwitchState = E_OpenClose.Close;
             // Bits 1..2 of byte 2 hold the open state. A value that is not OPENED, CLOSED or
             // AUTORUN leaves GateStatus at its default.
             switch ((E_GateOpenState)(data[2] >> 1 & 0x3))
             {
-                case E_GateOpenState.OPENED:
-                    gatestatus.GateStatus = E_GateOpenState.OPENED;
+                case E_GateOpenState.Open:
+                    gatestatus.GateStatus = E_GateOpenState.Open;
                     break;
-                case E_GateOpenState.CLOSED:
-                    gatestatus.GateStatus = E_GateOpenState.CLOSED;
+                case E_GateOpenState.Closed:
+                    gatestatus.GateStatus = E_GateOpenState.Closed;
                     break;
                 case E_GateOpenState.AUTORUN:
                     gatestatus.GateStatus = E_GateOpenState.AUTORUN;
@@ -420,7 +418,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             switch ((E_CANGateSettingsFromFlowController)data[0])
             {
-                case E_CANGateSettingsFromFlowController.GATE_POSITION_SETTING:
+                case E_CANGateSettingsFromFlowController.EncoderAndDevices:
                     // Bytes 1..5 are each cast straight to their enum without a range check.
                     CurrentStatus.IntelliFlowStatus.GateSettings.EncoderType = (E_GateEncoderType)data[1];
                     CurrentStatus.IntelliFlowStatus.GateSettings.GateClosedPosition = (E_GateClosedPosition)data[2];
@@ -457,7 +455,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANGateSettingsFromFlowController.GATE_ENCODER_POSITION_SETTING:
+                case E_CANGateSettingsFromFlowController.SoftAndLatched:
                     CurrentStatus.IntelliFlowStatus.GateSettings.SoftEncoder.Value = ((data[1] << 8) & 0xFF00) | (data[2] & 0xFF);
                     CurrentStatus.IntelliFlowStatus.GateSettings.LatchedEncoder.Value = ((data[3] << 8) & 0xFF00) | (data[4] & 0xFF);
                     _canMessageService.FlowControlRequestGateSettingsProfile.MaybeGotoNext(data[0]);
@@ -467,7 +465,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANGateSettingsFromFlowController.GATE_SETTING:
+                case E_CANGateSettingsFromFlowController.GateOperatingLimits:
                     // The values are in thirty-seconds, as the field names show. The uint casts
                     // keep the whole expression unsigned to match the fields. Example: 64 means 2.
                     CurrentStatus.IntelliFlowStatus.GateSettings.GateMaxOpLevel_thirtysecond = (((uint)data[1] << 8) & 0xFF00) | (data[2] & 0xFFu);
@@ -479,7 +477,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANGateSettingsFromFlowController.GATE_MAX_MIN_SETTING:
+                case E_CANGateSettingsFromFlowController.GatePhysicalMax:
                     CurrentStatus.IntelliFlowStatus.GateSettings.GateMaxPhysicalLevel_thirtysecond = (((uint)data[1] << 8) & 0xFF00) | (data[2] & 0xFFu);
                     _canMessageService.FlowControlRequestGateSettingsProfile.MaybeGotoNext(data[0]);
                     // This frame is confirmed against its own update profile, not the general
@@ -490,7 +488,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.ViewsNeedsUpdate.DevicesInitialGateSetup.SetViewNeedsUpdate();
                     }
                     break;
-                case E_CANGateSettingsFromFlowController.GATE_TIMEOUT_SETTING:
+                case E_CANGateSettingsFromFlowController.GateTimeouts:
                     // The open, close and over-close timeouts and the open duration are single
                     // bytes in hundredths, so each is at most 2.55. The maximum auto runtime is in
                     // tenths, so it is at most 25.5.

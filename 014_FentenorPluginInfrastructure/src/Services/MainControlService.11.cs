@@ -23,19 +23,19 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             switch ((E_CANCalibrationHealthFromFlowController)data[0])
             {
-                case E_CANCalibrationHealthFromFlowController.GateStepTime:
+                case E_CANCalibrationHealthFromFlowController.TimeToTargetMeanMedian:
                     // Each 16-bit field is big-endian, high byte first; bytes 1..2 of 0x01 0x2C
                     // give 300. The mask keeps only the low eight bits of each byte.
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.TimeToTargetMean.Value = (data[1] << 8 & 0xff00) | (data[2] & 0xff);
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.TimeToTargetMedian.Value = (data[3] << 8 & 0xff00) | (data[4] & 0xff);
                     _canMessageService.FlowControlRequestGateCalibrationHealthProfile.MaybeGotoNext(0);
                     break;
-                case E_CANCalibrationHealthFromFlowController.GateStepTimeExtremes:
+                case E_CANCalibrationHealthFromFlowController.TimeToTargetMinMax:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.TimeToTargetMin.Value = (data[1] << 8 & 0xff00) | (data[2] & 0xff);
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.TimeToTargetMax.Value = (data[3] << 8 & 0xff00) | (data[4] & 0xff);
                     _canMessageService.FlowControlRequestGateCalibrationHealthProfile.MaybeGotoNext(1);
                     break;
-                case E_CANCalibrationHealthFromFlowController.GateOvershoot:
+                case E_CANCalibrationHealthFromFlowController.Overshoots:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.NumOvershootMean.Value = data[1];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.NumOvershootMedian.Value = data[2];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.NumOvershootMin.Value = data[3];
@@ -44,14 +44,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.StepTestsWithZeroOvershoots.Value = (double)data[5] / 2;
                     _canMessageService.FlowControlRequestGateCalibrationHealthProfile.MaybeGotoNext(2);
                     break;
-                case E_CANCalibrationHealthFromFlowController.MaxOvershootTenExtremes:
+                case E_CANCalibrationHealthFromFlowController.MaxOvershootMeanMedian:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.MaxOvershootMeanThirtySeconds = (data[1] << 8 & 0xff00) | (data[2] & 0xff);
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.MaxOvershootMedianThirtySeconds = (data[3] << 8 & 0xff00) | (data[4] & 0xff);
                     _canMessageService.FlowControlRequestGateCalibrationHealthProfile.MaybeGotoNext(3);
                     break;
                 // This is the last slice, so the view is only notified once here, after all five
                 // slices have been stored.
-                case E_CANCalibrationHealthFromFlowController.MaxOvershootThirtyExtremes:
+                case E_CANCalibrationHealthFromFlowController.MaxOvershootMinMax:
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.MaxOvershootMinThirtySeconds = (data[1] << 8 & 0xff00) | (data[2] & 0xff);
                     CurrentStatus.IntelliFlowStatus.GateCalibrationHealth.MaxOvershootMaxThirtySeconds = (data[3] << 8 & 0xff00) | (data[4] & 0xff);
                     CurrentStatus.StatusChanges.IntelliFlowDryGateCalHealth.SetStatusChange();
@@ -379,11 +379,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
             switch (payload[7])
             {
                 case 0:
-                    CurrentStatus.IntelliFlowStatus.ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.IntelliFlow;
+                    CurrentStatus.IntelliFlowStatus.ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.IF3;
                     break;
                 case 1:
                     // Connection box
-                    CurrentStatus.IntelliFlowStatus.ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.SoloIF3;
+                    CurrentStatus.IntelliFlowStatus.ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.IF3;
                     break;
                 default:
                     CurrentStatus.IntelliFlowStatus.ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.Unknown;

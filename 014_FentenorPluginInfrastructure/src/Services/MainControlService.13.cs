@@ -3,8 +3,6 @@ using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Models;
-using Fentenor.Plugin.Infrastructure.Models.GenDataModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -27,7 +25,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             try
             {
-                E_PatternType tmpCurrentPattern = E_PatternType.Null;
+                E_PatternType tmpCurrentPattern = E_PatternType.None;
                 E_FlowMode tmpFlowMode = E_FlowMode.None;
                 int tmpSwathNumber = 0;
                 double tmpSwathWidth = 0;
@@ -227,7 +225,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                                     // The end point is captured before the pattern values are
                                     // copied and is put back only if EndPoint ends up null.
-                                    LocationPoint endPoint = CurrentStatus.Swathing.EndPoint.Default();
+                                    MarkerPoint endPoint = CurrentStatus.Swathing.EndPoint.Default();
                                     // The stored pattern is matched to a summary by string
                                     // comparison. With no match, the swathing keeps its own
                                     // totals.
@@ -341,7 +339,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 int polygonCount = 0;
                 // Only the first task's first application is read for polygons. An empty TaskList
                 // or ApplicationList throws, and the catch at the end logs it.
-                var tmpPolyAppData = data.TaskList[0].ApplicationList[0].ApplicationDataProfileList.Where(a => a.ProfileType == E_ApplicationDataProfileType.Polygon)
+                var tmpPolyAppData = data.TaskList[0].ApplicationList[0].ApplicationDataProfileList.Where(a => a.ProfileType == E_ApplicationDataProfileType.PolygonList)
                         .FirstOrDefault();
                 if (tmpPolyAppData != null)
                 {

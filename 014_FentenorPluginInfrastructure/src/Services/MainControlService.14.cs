@@ -7,7 +7,6 @@ using Fentenor.Model;
 using Fentenor.DataTransformManager;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using MathNet.Numerics.LinearAlgebra;
 using Fentenor.ShapefileReader;
 
 namespace Fentenor.Plugin.Infrastructure.Services

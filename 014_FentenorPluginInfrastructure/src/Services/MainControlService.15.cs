@@ -140,12 +140,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 												CurrentStatus.StatusChanges.GIUSBASElevRx.SetStatusChange(status);
 												break;
 
-											case E_Constellation.GALILEO:
+											case E_Constellation.Galileo:
 												status.ElevAngleGalileo = EndResult;
 												CurrentStatus.StatusChanges.GIUGalileoElevRx.SetStatusChange(status);
 												break;
 
-											case E_Constellation.BEIDOU:
+											case E_Constellation.BeiDou:
 												status.ElevAngleBeiDou = EndResult;
 												CurrentStatus.StatusChanges.GIUBeiDouElevRx.SetStatusChange(status);
 												break;
@@ -284,49 +284,49 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								// A NovatelDefaultState not listed here leaves SendString empty,
 								// so an empty command is queued but still goes through the write
 								// handshake.
-								case E_NovatelSettingDefaultOrder.Start:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetMaxElev;
+								case E_NovatelSettingDefaultOrder.SBAS:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.ElevationAll;
 									SendString = "ELEVATIONCUTOFF ALL 5";
 									break;
 
-								case E_NovatelSettingDefaultOrder.SetMaxElev:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetMinSBASElev;
+								case E_NovatelSettingDefaultOrder.ElevationAll:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.ElevationSBAS;
 									SendString = "ELEVATIONCUTOFF SBAS -5";
 									break;
-								case E_NovatelSettingDefaultOrder.SetMinSBASElev:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetGPSTracking;
+								case E_NovatelSettingDefaultOrder.ElevationSBAS:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVGPS;
 									SendString = "TRACKSV GPS 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetGPSTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetGLONASSTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVGPS:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVGLONASS;
 									SendString = "TRACKSV GLONASS 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetGLONASSTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetGalileoTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVGLONASS:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVGalileo;
 									SendString = "TRACKSV GALILEO 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetGalileoTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetQZSSTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVGalileo:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVQZSS;
 									SendString = "TRACKSV QZSS 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetQZSSTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetQZSS198Tracking;
+								case E_NovatelSettingDefaultOrder.TrackSVQZSS:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVQZSSMinus198;
 									SendString = "TRACKSV QZSS 198 NEVER";
 									break;
-								case E_NovatelSettingDefaultOrder.SetQZSS198Tracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetQZSS202Tracking;
+								case E_NovatelSettingDefaultOrder.TrackSVQZSSMinus198:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVQZSSMinus202;
 									SendString = "TRACKSV QZSS 202 NEVER";
 									break;
-								case E_NovatelSettingDefaultOrder.SetQZSS202Tracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetBeiDouTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVQZSSMinus202:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVBeiDou;
 									SendString = "TRACKSV BEIDOU 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetBeiDouTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetNAVICTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVBeiDou:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVNAVIC;
 									SendString = "TRACKSV NAVIC 0 GOODHEALTH";
 									break;
-								case E_NovatelSettingDefaultOrder.SetNAVICTracking:
-									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.SetSBASTracking;
+								case E_NovatelSettingDefaultOrder.TrackSVNAVIC:
+									CurrentStatus.GIUStatus.NovatelDefaultState = E_NovatelSettingDefaultOrder.TrackSVSBAS;
 									CurrentStatus.GIUStatus.SettingDefault = false;
 									SendString = "TRACKSV SBAS 0 ANYHEALTH";
 									break;
@@ -453,7 +453,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			if (C[1] == 0)
 				CurrentStatus.AIMMSIRSStatus.LastBootLoader = DateTime.UtcNow + CurrentStatus.UTCOffset;
 
-			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.AIMMSIRS)
+			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.IRS)
 				return;
 
 			DecodeProgramAck(C, E_CANModuleID.AIMMSIRS);
@@ -467,7 +467,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			if (C[1] == 0)
 				CurrentStatus.AIMMSCPSStatus.LastBootLoader = DateTime.UtcNow + CurrentStatus.UTCOffset;
 
-			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.AIMMSCPS)
+			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.CPS)
 				return;
 
 			DecodeProgramAck(C, E_CANModuleID.AIMMSCPS);
@@ -481,10 +481,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			if (C[1] == 0)
 				CurrentStatus.GIUStatus.LastBootLoader = DateTime.UtcNow + CurrentStatus.UTCOffset;
 
-			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.GIU300)
+			if (CurrentStatus.SRecLoading.uPToProgram != E_uPToProgram.GIU)
 				return;
 
-			DecodeProgramAck(C, E_CANModuleID.GIU);
+			DecodeProgramAck(C, E_CANModuleID.GPSInterfaceUnitGIU);
 		}
 
 		/// <summary>
@@ -496,7 +496,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 		{
 			switch ((E_CANTypeElvonorProgramCommandType)C[1])
 			{
-				case E_CANTypeElvonorProgramCommandType.GenericACK:
+				case E_CANTypeElvonorProgramCommandType.GotoBootLoader:
 					if (CurrentStatus.SRecLoading.State == E_uPProgrammingState.AwaitingResponseToInitBootloader)
 					{
 						CurrentStatus.SRecLoading.Attempt = 0;
@@ -511,7 +511,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					}
 					break;
 
-				case E_CANTypeElvonorProgramCommandType.EraseMemoryAck:
+				case E_CANTypeElvonorProgramCommandType.EraseProgramFlash:
 					// C[2] is read here without a length check beyond the two bytes required by
 					// the callers, so erase and data acks must be at least three bytes long.
 					if (CurrentStatus.SRecLoading.State == E_uPProgrammingState.AwaitingResponseToSendEraseMemory &&
@@ -525,7 +525,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					}
 					break;
 
-				case E_CANTypeElvonorProgramCommandType.ProgramDataAck:
+				case E_CANTypeElvonorProgramCommandType.WriteProgramFlashWord:
 					if (CurrentStatus.SRecLoading.State == E_uPProgrammingState.AwaitingResponseToSendProgramData &&
 							C[2] == 0)
 					{
@@ -576,7 +576,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					}
 					break;
 
-				case E_CANTypeElvonorProgramCommandType.StartApplicationAck:
+				case E_CANTypeElvonorProgramCommandType.GoRunProgram:
 					if (CurrentStatus.SRecLoading.State == E_uPProgrammingState.AwaitingResponseToSendJumpProgram)
 					{
 						CurrentStatus.SRecLoading.State = E_uPProgrammingState.Finished;

@@ -133,7 +133,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         // AIMM_SCPS units power-cycle GPS, and every other target uses the IMU
                         // restart subsystem instead. Both paths move to RESET_GPS2, and the
                         // matching flag records what must be undone if programming stops early.
-                        if (CurrentStatus.SRecLoading.uPToProgram == E_uPToProgram.uP_AIMM_SCPS)
+                        if (CurrentStatus.SRecLoading.uPToProgram == E_uPToProgram.CPS)
                         {
                             if (_canMessageService.SendSubSystemPowerCommand(e_uPPowerSubSystem.POWER_SS_GPS, e_uPPowerSubSystemAction.POWER_SS_TurnOff))
                             {
@@ -167,7 +167,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     case E_uPProgrammingState.uP_PROGRAMMING_RESET_GPS3:
                         // This undoes the RESET_GPS step for the same target choice and clears the
                         // flag, so the cleanup in the first switch will not repeat it.
-                        if (CurrentStatus.SRecLoading.uPToProgram == E_uPToProgram.uP_AIMM_SCPS)
+                        if (CurrentStatus.SRecLoading.uPToProgram == E_uPToProgram.CPS)
                         {
                             if (_canMessageService.SendSubSystemPowerCommand(e_uPPowerSubSystem.POWER_SS_GPS, e_uPPowerSubSystemAction.POWER_SS_TurnOn))
                             {
@@ -288,7 +288,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 case E_uPToProgram.uP_FALCON:
                                     CurrentStatus.AIMMSCPSStatus.FirmwareVersionInfo.Reset();
                                     break;
-                                case E_uPToProgram.uP_AIMM_SIRS:
+                                case E_uPToProgram.IRS:
                                     CurrentStatus.AIMMSIRSStatus.FirmwareVersionInfo.Reset();
                                     break;
                             }

@@ -1,4 +1,3 @@
-using Fentenor.CloudAPIEngine.Models;
 using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Events;
@@ -67,7 +66,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             if (CurrentStatus.DoActions.FTDI_RequestVersions.ActionNeeded)
             {
                 CurrentStatus.DoActions.FTDI_RequestVersions.ClearActionNeeded();
-                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.GetVersions);
+                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.SendVersion);
             }
             if (CurrentStatus.DoActions.FTDI_SetADSBMessageTypeFiltering.ActionNeeded)
             {
@@ -77,13 +76,13 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     var forClear = new List<byte>();
                     forClear.Add(0x7f);
-                    _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.ADSBMessageTypeFiltering, 1, forClear);
+                    _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.FilterADSBMessage, 1, forClear);
                 }
                 else
                 {
                     var filterClear = new List<byte>();
                     filterClear.Add(MappingADSBControlModel.FilterByte());
-                    _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.ADSBMessageTypeFiltering, 1, filterClear);
+                    _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.FilterADSBMessage, 1, filterClear);
                 }
             }
             if (CurrentStatus.DoActions.FTDI_SetCANTypeFiltering.ActionNeeded)
@@ -97,7 +96,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 forClear2.Add((byte)((forClear & 0x00FF0000) >> 16));
                 forClear2.Add((byte)((forClear & 0x0000FF00) >> 8));
                 forClear2.Add((byte)((forClear & 0x000000FF) >> 0));
-                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.SetCANTypeFilter, 4, forClear2);
+                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.CANFilter, 4, forClear2);
             }
             if (CurrentStatus.DoActions.FTDI_SetADSBDelta.ActionNeeded)
             {
@@ -137,7 +136,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 send.Add((byte)((forSendY >> 16) & 0xFF));
                 send.Add((byte)((forSendY >> 8) & 0xFF));
                 send.Add((byte)((forSendY >> 0) & 0xFF));
-                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.ADSBFilterXY, 6, send);
+                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.LatLonDelta, 6, send);
             }
             if (CurrentStatus.DoActions.FTDI_SetADSBCurrentLocation.ActionNeeded)
             {
@@ -171,7 +170,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 send.Add((byte)((forSendY >> 16) & 0xFF));
                 send.Add((byte)((forSendY >> 8) & 0xFF));
                 send.Add((byte)((forSendY >> 0) & 0xFF));
-                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.ADSBCurrentLocation, 6, send);
+                _canMessageService.SendInfoMessage2(E_InfoFromWindowsTypeID.CurrentLocation, 6, send);
             }
             if (CurrentStatus.DoActions.CAN_Decode.ActionNeeded)
             {
@@ -718,11 +717,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // latched encoder.
                     var maxVariance = DevicesElectricGateSetupModel.MaxLatchVariance_5Inch.UserValue;
                     if (DevicesElectricGateSetupModel.GateType == E_GateType.ThirtySeconds)
-                        maxVariance = DevicesElectricGateSetupModel.GateGearRatio_7_5 == E_7_5_GateGearRatio.R_2_to_1 ? DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue : DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_1_5_to_1_Gearing.UserValue;
+                        maxVariance = DevicesElectricGateSetupModel.GateGearRatio_7_5 == E_7_5_GateGearRatio.Ratio_2_to_1 ? DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue : DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_1_5_to_1_Gearing.UserValue;
                     var result = CurrentStatus.TLElectricGateStatus.GateCalGood(DevicesElectricGateSetupModel.GateType, DevicesElectricGateSetupModel.GateGearRatio_7_5, DevicesElectricGateSetupModel.GateClosedPosition, DevicesElectricGateSetupModel.LatchedEncoder.UserValue, DevicesElectricGateSetupModel.SoftEncoder.UserValue, DevicesElectricGateSetupModel.Min_Cal_5Inch.UserValue, DevicesElectricGateSetupModel.Max_Cal_5Inch.UserValue, DevicesElectricGateSetupModel.Min_Cal_7_5Inch.UserValue, DevicesElectricGateSetupModel.Max_Cal_7_5Inch.UserValue, maxVariance, false, out string errMessage);
                     // The flag is cleared only when the calibration is good and no calibration
                     // error is set. Otherwise the rebuild is attempted again on every pass.
-                    if (Errors.TLElectricGateCalibration.ErrorState == E_ErrorState.NotSet && result)
+                    if (Errors.TLElectricGateCalibration.ErrorState == E_ErrorState.Unknown && result)
                     {
                         CurrentStatus.DoActions.TLElectricGateCalRenewTable.ClearActionNeeded();
                         double encInc;
@@ -738,10 +737,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             case E_GateType.ThirtySeconds:
                                 switch (DevicesElectricGateSetupModel.GateGearRatio_7_5)
                                 {
-                                    case E_7_5_GateGearRatio.R_1_5_to_1:
+                                    case E_7_5_GateGearRatio.Ratio_1_5_to_1:
                                         learnedInterval = DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_1_5_to_1_Gearing.UserValue;
                                         break;
-                                    case E_7_5_GateGearRatio.R_2_to_1:
+                                    case E_7_5_GateGearRatio.Ratio_2_to_1:
                                         learnedInterval = DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue;
                                         break;
                                 }
@@ -1016,7 +1015,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         {
                             CurrentStatus.DoActions.CAN_GeneralTrimUpDnPercent.SetActionNeeded((int)(((DevicesLiquidAdvancedModel.TrimUpDnValue.Value) / ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.Value) * 100.0 * 1000));
                             _canMessageService.GeneralSetTrimPercentPrimary(1);
-                            LastDevicesLiquidAdvancedModel.TrimUpDownType = E_TrimUpDownType.FixedAmount;
+                            LastDevicesLiquidAdvancedModel.TrimUpDownType = E_TrimUpDownType.RateIncrement;
                         }
                     }
                 }
@@ -1197,7 +1196,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     switch (CurrentStatus.TLElectricGateStatus.TargetLatchedState)
                     {
-                        case E_GateClosedPosition.SoftClosed:
+                        case E_GateClosedPosition.Soft:
                             soIsLatched = true;
                             break;
                         case E_GateClosedPosition.HardClosed:
@@ -1211,7 +1210,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    soIsLatched = CurrentStatus.TLElectricGateStatus.TargetLatchedState == E_GateClosedPosition.SoftClosed;
+                    soIsLatched = CurrentStatus.TLElectricGateStatus.TargetLatchedState == E_GateClosedPosition.Soft;
                 }
                 // The arm argument is true when commandArm or ManualCleanoutPastDelay is set. It
                 // is also true when a required security switch is active, its arm input is set and

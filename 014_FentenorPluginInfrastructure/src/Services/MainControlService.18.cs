@@ -1,6 +1,5 @@
 using Fentenor.DataTransformManager;
 using Fentenor.Enums;
-using Fentenor.Enums.Enum;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System;
@@ -278,8 +277,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // Flow calibration is read from the controller when no CAN flow controller
                     // applies, when none is connected, or when one reports connected. Any other
                     // connection state falls to the else branch, which logs fixed defaults.
-                    if (CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.NOT_APPLICABLE ||
-                        CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.NotConnected ||
+                    if (CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.None ||
+                        CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.None ||
                         CurrentStatus.IntelliFlowStatus.IntelliFlowConnected())
                     {
                         if (ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)
@@ -636,9 +635,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     return E_DisplayLEDPattern.Flashed;
                 case E_ErrorState.OutOfOperatingParameters:
                 case E_ErrorState.FlowMeterFailure:
-                    return E_DisplayLEDPattern.BlinkingON;
+                    return E_DisplayLEDPattern.Blink;
                 default:
-                    return E_DisplayLEDPattern.SolidON;
+                    return E_DisplayLEDPattern.Solid;
             }
         }
 

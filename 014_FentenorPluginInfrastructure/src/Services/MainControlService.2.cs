@@ -18,34 +18,34 @@ namespace Fentenor.Plugin.Infrastructure.Services
 		{
 			try
 			{
-				if (b[1] == (Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer + 32 + 1))
+				if (b[1] == (CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer + 32 + 1))
 				{
-					Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer++;
+					CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer++;
 					for (int i = 2; i < 8; i++)
 					{
 						if (b.Length <= i)
 						{
-							Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer = -1;
-							Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage = "";
+							CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer = -1;
+							CurrentStatus.LegacyIntelliFlowStatus.VersionMessage = "";
 							break;
 						}
 						else if (b[i] != 10)
 						{
-							Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage += Encoding.ASCII.GetString(b, i, 1);
+							CurrentStatus.LegacyIntelliFlowStatus.VersionMessage += Encoding.ASCII.GetString(b, i, 1);
 						}
 						else
 						{
-							int commaPosition = Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.IndexOf(',');
+							int commaPosition = CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.IndexOf(',');
 
 							if (commaPosition > 2)
 							{
 								var newStatus = new Model.LegacyIntelliFlowStatus();
-								newStatus.FirmwwareVersion = Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.Substring(0, commaPosition);
-								newStatus.FirmwwareDateTime = Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.Substring(commaPosition + 2);
-								Model.CurrentStatus.StatusChanges.LegacyIntelliFlow_VersionAck.SetStatusChange(newStatus);
+								newStatus.FirmwwareVersion = CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.Substring(0, commaPosition);
+								newStatus.FirmwwareDateTime = CurrentStatus.LegacyIntelliFlowStatus.VersionMessage.Substring(commaPosition + 2);
+								CurrentStatus.StatusChanges.LegacyIntelliFlow_VersionAck.SetStatusChange(newStatus);
 							}
-							Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessage = "";
-							Model.CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer = -1;
+							CurrentStatus.LegacyIntelliFlowStatus.VersionMessage = "";
+							CurrentStatus.LegacyIntelliFlowStatus.VersionMessagePointer = -1;
 						}
 					}
 				}
@@ -73,7 +73,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
 		void ReceiveLegacyIF_TurnsOffAck_Method()
 		{
-			Model.CurrentStatus.StatusChanges.LegacyIntelliFlow_TurnsOffAck.SetStatusChange();
+			CurrentStatus.StatusChanges.LegacyIntelliFlow_TurnsOffAck.SetStatusChange();
 		}
 
 		void ReceiveLegacyIF_TurnsOnAck_Method(byte[] b)
@@ -86,7 +86,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					swath += Encoding.ASCII.GetString(b, i, 1);
 				}
 
-				Model.CurrentStatus.StatusChanges.LegacyIntelliFlow_TurnsOnAck.SetStatusChange(swath);
+				CurrentStatus.StatusChanges.LegacyIntelliFlow_TurnsOnAck.SetStatusChange(swath);
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
 		void ReceiveAirRepairHeartbeatMethod()
 		{
-			Model.CurrentStatus.StatusChanges.AirRepairHeartbeat.SetStatusChange();
+			CurrentStatus.StatusChanges.AirRepairHeartbeat.SetStatusChange();
 		}
 
 
@@ -107,16 +107,16 @@ namespace Fentenor.Plugin.Infrastructure.Services
 		{
 			Model.AgLaserData data = new Model.AgLaserData();
 			data.LastAgLaser = DateTime.UtcNow + Model.CurrentStatus.UTCOffset;
-			data.Alive = Enums.E_AliveState.Yes;
+			data.Alive = Enums.E_AliveState.Alive;
 
-			Model.CurrentStatus.AgLaserData.AgLaserList.Add(foot);
+			CurrentStatus.AgLaserData.AgLaserList.Add(foot);
 
-			if (Model.CurrentStatus.AgLaserData.AgLaserList.Count > 5)
-				Model.CurrentStatus.AgLaserData.AgLaserList.RemoveAt(0);
+			if (CurrentStatus.AgLaserData.AgLaserList.Count > 5)
+				CurrentStatus.AgLaserData.AgLaserList.RemoveAt(0);
 
 			int counter = 0;
 			double value = 0;
-			foreach (double l in Model.CurrentStatus.AgLaserData.AgLaserList)
+			foreach (double l in CurrentStatus.AgLaserData.AgLaserList)
 			{
 				if (l < 998)
 				{
@@ -132,12 +132,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			else
 			{
 				value = 999;
-				data.Alive = Enums.E_AliveState.No;
+				data.Alive = Enums.E_AliveState.Dead;
 			}
 
 			data.RawHeight.Value = value;
 
-			Model.CurrentStatus.StatusChanges.FalconAgLaserInput.SetStatusChange(data);
+			CurrentStatus.StatusChanges.FalconAgLaserInput.SetStatusChange(data);
 		}
 
 		void ReceiveTranslandFireII(byte b)
@@ -150,7 +150,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			data.AutoMode = (b & Model.TranslandFireIIData.PositionFlags.Auto) > 0;
 			data.GPSSpeed = (b & Model.TranslandFireIIData.PositionFlags.GPSSpeed) > 0;
 			data.ReflectedGPSSpeed = (b & Model.TranslandFireIIData.PositionFlags.ReflectedGPSSpeed) > 0;
-			Model.CurrentStatus.StatusChanges.FalconTranslandFireIIInput.SetStatusChange(data);
+			CurrentStatus.StatusChanges.FalconTranslandFireIIInput.SetStatusChange(data);
 		}
 
 		public void ExportPCSimSetupProfiles()
@@ -301,12 +301,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
 				foreach (Model.CompanyUnlock unlock in unlockList)
 				{
-					if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.FentenorCloud))
+					if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.Cloud))
 					{
 						AdvancedUnlocksModel.FentenorCloud = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.AIMMS))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.AIMMS2030))
 					{
 						AdvancedUnlocksModel.AIMMS = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
@@ -316,12 +316,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						AdvancedUnlocksModel.AutoDispersal = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.DAMM))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.DAAM))
 					{
 						AdvancedUnlocksModel.DAMM = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.PrescriptionMaps))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.PMap))
 					{
 						AdvancedUnlocksModel.PrescriptionMaps = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
@@ -336,12 +336,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						AdvancedUnlocksModel.FalconPro = true;
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.ControllerCapstan))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.Capstan))
 					{
 						AdvancedUnlocksModel.ControllerCapstan = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.ControllerDynaNavGate))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.DynanavController))
 					{
 						AdvancedUnlocksModel.ControllerDynaNavGate = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
@@ -361,7 +361,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						AdvancedUnlocksModel.PartialBoom = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
 					}
-					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.CanadianLegalLand))
+					else if (unlock.UnlockTypeId.Equals((int)Enums.E_UnlockType.CLLD))
 					{
 						AdvancedUnlocksModel.CanadianLegalLand = unlock.ExpirationDate > (DateTime.UtcNow + Model.CurrentStatus.UTCOffset);
 						changed = true;
@@ -383,7 +383,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			{
 				AdvancedSettingsModel = data;
 				if (saveData) _falconDataService.SaveAdvancedSettings(data);
-				Model.CurrentStatus.ModelChanges.AdvancedSettings.SetModelChanged();
+				CurrentStatus.ModelChanges.AdvancedSettings.SetModelChanged();
 			}
 			catch (Exception ex)
 			{
@@ -398,7 +398,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			{
 				AdvancedUnlocksModel = data;
 				if (saveData) _falconDataService.SaveAdvancedUnlocks(data);
-				Model.CurrentStatus.ModelChanges.AdvancedUnlocks.SetModelChanged();
+				CurrentStatus.ModelChanges.AdvancedUnlocks.SetModelChanged();
 				_loggingService.LogMessage = $"{(DateTime.UtcNow + Model.CurrentStatus.UTCOffset)} : Success  : AdvanceUnlockChange [{data}].";
 			}
 			catch (Exception ex)
@@ -414,7 +414,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			{
 				AdvancedVisibilityModel = data;
 				if (saveData) _falconDataService.SaveAdvancedVisibility(data);
-				Model.CurrentStatus.ModelChanges.AdvancedVisibility.SetModelChanged();
+				CurrentStatus.ModelChanges.AdvancedVisibility.SetModelChanged();
 				_loggingService.LogMessage = $"{(DateTime.UtcNow + Model.CurrentStatus.UTCOffset)} : Success  : AdvanceUnlockChange [{data}].";
 			}
 			catch (Exception ex)
@@ -581,7 +581,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						item.Id = Guid.NewGuid();
 						item.UnitId = Unit.Id;
 
-						if (item.ProfileType == Enums.E_ProfileType.Unlocks) item.JsonData = AdvancedUnlocksModel.ToBinaryString();
+						if (item.ProfileType == Enums.E_ProfileType.AdvancedUnlocks) item.JsonData = AdvancedUnlocksModel.ToBinaryString();
 					}
 				}
 

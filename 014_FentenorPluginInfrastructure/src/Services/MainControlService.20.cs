@@ -137,7 +137,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         _canMessageService.ARGateDataProfile.Disable();
                         if (CurrentStatus.TLElectricGateStatus.NonDryTLEGState == E_NonDryTLEGState.ByGPS) _canMessageService.TLEGSetOpModeProfile.Disable();
                         if (CurrentStatus.TLElectricGateStatus.NonDryTLEGState == E_NonDryTLEGState.ByGPS) _canMessageService.TLEGSetSoftLatchedPositionsProfile.Disable();
-                        if (_canMessageService.FlowControlSetOpModeProfile.Status == E_UpdatingStatus.OngoingUnconfirmed)
+                        if (_canMessageService.FlowControlSetOpModeProfile.Status == E_UpdatingStatus.Waiting)
                         {//dont send until previous confirmed
                         }
                         //only send if there is a change to dry wet or liquid
@@ -457,9 +457,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 if (CurrentStatus.TLElectricGateStatus.NonDryTLEGState == E_NonDryTLEGState.ByGPS) _canMessageService.TLEGSetOpModeProfile.Disable();
                 if (CurrentStatus.TLElectricGateStatus.NonDryTLEGState == E_NonDryTLEGState.ByGPS) _canMessageService.TLEGSetSoftLatchedPositionsProfile.Disable();
-                if (ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered == E_FlowController.FalconMeterate)
+                if (ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered == E_FlowController.Meterate)
                 {
-                    int port = DevicesCOMPortModel.FindCOMPortFromUser(E_PortUsers.FentenorMeterateTacho);
+                    int port = DevicesCOMPortModel.FindCOMPortFromUser(E_PortUsers.Meterate);
                     // The meterate values are computed and sent here only when the tacho is on
                     // ports 0 to 2.
                     if (port >= 0 && port <= 2)

@@ -5,20 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Prism.Events;
-using Fentenor.Common.Helpers;
-using Fentenor.Common.Language;
-using Fentenor.Global.Constants;
-using Fentenor.Global.Helpers;
 using Fentenor.Model;
-using Fentenor.Logging;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Model.Devices;
-using Fentenor.Model.BasestationRoving;
-using Fentenor.Model.RetentionItems;
-using Fentenor.Message.Subscription;
-using Fentenor.View.Foundation.Interfaces;
-using Fentenor.View.Helpers;
-using Fentenor.Model.PatternSwath;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -305,7 +293,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 break;
 
                             case Enums.E_FlowController.FentenorM12Direct:
-                                int M12COMPort = DevicesCOMPortModel.FindCOMPortFromUser(Enums.E_PortUsers.CorrelationUsersMeterate);
+                                int M12COMPort = DevicesCOMPortModel.FindCOMPortFromUser(Enums.E_PortUsers.Meterate);
                                 // The rate is computed only when the port found for the meter user
                                 // is 0, 1 or 2. Any other value, including a negative one, sets
                                 // the rate to 0, and fltTemp stays 0 for this tick.
@@ -317,12 +305,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                             {
                                                 switch (ApplicationFlowControlDryMeteredModel.MeterateControl)
                                                 {
-                                                    case Enums.E_MeterateControl.MeterMainControlManual:
+                                                    case Enums.E_MeterateControl.UserValues:
                                                         CurrentStatus.EstimatedFlowRateMeterate.Value = (ApplicationFlowControlDryMeteredModel.UserApplicationRateDryMetered.Value * PatternSwathSwathModel.DryMeteredSwathWidth.Value * ApplicationFlowControlDryMeteredModel.UserBaseSpeed.Value) / 600;
                                                         fltTemp =
                                                             CurrentStatus.EstimatedFlowRateMeterate.Value / 60d * ((double)CurrentStatus.TrackingData.GPSTime - CurrentStatus.LastPaintTimeForVolume) / 1000;
                                                         break;
-                                                    case Enums.E_MeterateControl.MeterMainControlCalculated:
+                                                    case Enums.E_MeterateControl.CalculatedRPM:
                                                         CurrentStatus.EstimatedFlowRateMeterate.Value = (ApplicationFlowControlDryMeteredModel.CalculatedApplicationRateDryMetered.Value * PatternSwathSwathModel.DryMeteredSwathWidth.Value * ApplicationFlowControlDryMeteredModel.CalculatedBaseSpeed.Value) / 600;
                                                         fltTemp =
                                                             CurrentStatus.EstimatedFlowRateMeterate.Value / 60d * ((double)CurrentStatus.TrackingData.GPSTime - CurrentStatus.LastPaintTimeForVolume) / 1000;
@@ -379,12 +367,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             Errors.AirRepairGateNoComm.ErrorState = Enums.E_ErrorState.OK;
             Errors.IntelliFlowNoComm.ErrorState = Enums.E_ErrorState.OK;
-            Errors.TLElectricGateNoComm.ErrorState = CurrentStatus.TLElectricGateStatus.HeartBeating == Enums.E_TLEGHeartbeatingStatus.Yes ? Enums.E_ErrorState.OK : Enums.E_ErrorState.CritcalError;
+            Errors.TLElectricGateNoComm.ErrorState = CurrentStatus.TLElectricGateStatus.HeartBeating == Enums.E_TLEGHeartbeatingStatus.Heartbeating ? Enums.E_ErrorState.OK : Enums.E_ErrorState.CritcalError;
             Errors.TLElectricGateMotorMinimumVersion.ErrorState = CurrentStatus.TLElectricGateStatus.TLEGFirmwareSufficient ? Enums.E_ErrorState.OK : Enums.E_ErrorState.CritcalError;
             // The firmware must compare at or above entry 5 of the version list, otherwise this is
             // a critical error.
             Errors.TLElectricGateLPCMinimumVersion.ErrorState = CurrentStatus.FalconuPStatus.FirmwareVersionInfo.Compare(VersionData.Falcon_uPFirmware.VersionInfoList[5]) >= 0 ? Enums.E_ErrorState.OK : Enums.E_ErrorState.CritcalError;
-            CurrentStatus.TLElectricGateStatus.InputsSetup = DevicesInputModel.ActiveDevicesInput().TLEGInputsSet(DevicesElectricGateSetupModel.RequireSecuritySwitch == Enums.E_SecuritySwitchUsage.Yes);
+            CurrentStatus.TLElectricGateStatus.InputsSetup = DevicesInputModel.ActiveDevicesInput().TLEGInputsSet(DevicesElectricGateSetupModel.RequireSecuritySwitch == Enums.E_SecuritySwitchUsage.Required);
             Errors.TLElectricGateInputsRequired.ErrorState = CurrentStatus.TLElectricGateStatus.InputsSetup ? Enums.E_ErrorState.OK : Enums.E_ErrorState.CritcalError;
 
             string fail = "";
@@ -392,9 +380,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // The 5-inch latch variance is the default. A 7.5-inch gate replaces it with the value
             // for its gear ratio.
             double allowLatchVariance = DevicesElectricGateSetupModel.MaxLatchVariance_5Inch.UserValue;
-            if(DevicesElectricGateSetupModel.GateType == Enums.E_GateType.SevenPointFiveInch)
+            if(DevicesElectricGateSetupModel.GateType == Enums.E_GateType.Gate_7_5)
             {
-                allowLatchVariance = DevicesElectricGateSetupModel.GateGearRatio_7_5 == Enums.E_7_5_GateGearRatio.TwoToOne ? DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue :
+                allowLatchVariance = DevicesElectricGateSetupModel.GateGearRatio_7_5 == Enums.E_7_5_GateGearRatio.Ratio_2_to_1 ? DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_2_to_1_Gearing.UserValue :
                                          DevicesElectricGateSetupModel.MaxLatchVariance_7_5Inch_1_5_to_1_Gearing.UserValue;
             }
             Errors.TLElectricGateCalibration.ErrorState = CurrentStatus.TLElectricGateStatus.GateCalGood(DevicesElectricGateSetupModel.GateType, DevicesElectricGateSetupModel.GateGearRatio_7_5, 
@@ -404,7 +392,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                                                                                          DevicesElectricGateSetupModel.Min_Cal_5Inch.UserValue, DevicesElectricGateSetupModel.Max_Cal_5Inch.UserValue,
                                                                                                          DevicesElectricGateSetupModel.Min_Cal_7_5Inch.UserValue, DevicesElectricGateSetupModel.Max_Cal_7_5Inch.UserValue,
                                                                                                          allowLatchVariance, true,
-                                                                                                         ref fail) ? Enums.E_ErrorState.OK :
+                                                                                                         out fail) ? Enums.E_ErrorState.OK :
                                                                                                          Enums.E_ErrorState.CritcalError;
             // The description is written only on failure. After a later pass turns back to OK, the
             // last failure text is still there.
@@ -583,7 +571,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             BitArray registerBits = new BitArray(8);
             //set the fist 3 bits for bit movement
-            registerBits[0] = (CurrentStatus.IntelliFlowStatus.DryGateStatus.GateSwitchState == Enums.E_OpenClose.Closed);
+            registerBits[0] = (CurrentStatus.IntelliFlowStatus.DryGateStatus.GateSwitchState == Enums.E_OpenClose.Close);
             // Bits 0-2 of the returned byte are, in order: gate switch closed, gate opening, gate
             // closing. Every other bit stays 0. With the switch closed and the gate closing, the
             // value is 0b101 = 5.

@@ -9,12 +9,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 {
     public partial class MainControlService : IMainControlService
     {
-        const string CODE_FILE = "MainControlService.cs";
         DateTime _functionStartTime;
         static int callRWCA;
-        private ILoggingService _loggingService;
-        private ICANMessageService _canMessageService;
-        private IConfigManagerService _configManagerService;
         #region Cross-Track / Distance Functions
         /// <summary>
         /// Runs the swathing calculations.

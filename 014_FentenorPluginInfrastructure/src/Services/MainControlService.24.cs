@@ -2,21 +2,15 @@ namespace Fentenor.Plugin.Infrastructure.Services
 {
     using Fentenor.Repository;
     using System.Collections.Generic;
-    using Fentenor.Core;
     using System;
-    using Fentenor.Infrastructure.PackageMetaData;
     using System.Windows;
     using Prism.Regions;
-    using Fentenor.Infrastructure.RegionNames;
     using Prism.Events;
-    using Fentenor.Presentation.Events;
-    using Fentenor.Infrastructure.Language;
     using System.Diagnostics;
     using Fentenor.Enums;
     using Fentenor.Model;
     using Plugin.Infrastructure.Interfaces;
     using Fentenor.Units;
-    using Fentenor.GPSData.Interpreters;
     using System.Media;
     using Fentenor.DataTransformManager;
 
@@ -561,7 +555,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             CurrentStatus.Swathing.FlexSwathWidthSet = false;
 
             CurrentStatus.Swathing.EndPoint = new MarkerPoint("M0",
-                new SLDouble("trash", 0), new SLDouble("trash", 0));
+                new SLDouble("trash", 0, E_ValueUnitTypes.None), new SLDouble("trash", 0, E_ValueUnitTypes.None));
 
             // Reset any post-b2b, pattern nodes
             CurrentStatus.Swathing.PrePatternB2BNewABIndex = 0;
@@ -608,7 +602,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 CurrentStatus.Swathing.CurrentPattern = this.PatternSwathPatternModel.PatternType; 
                 CurrentStatus.Swathing.FieldCurrentPatternDirection[FieldNumber] = this.PatternSwathPatternModel.PatternDirection;
                 CurrentStatus.Swathing.CurrentPatternRepeat = this.PatternSwathPatternModel.GetPatternRepeat(this.PatternSwathPatternModel.PatternType);
-                CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.NotCapturing;
+                CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.Idle;
             }
             CurrentStatus.Swathing.NegativeSelected = false; // Default to positive not negative
             CurrentStatus.Swathing.RepeatFieldIndex = 0;

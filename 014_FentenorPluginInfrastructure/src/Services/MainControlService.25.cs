@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using Prism.Commands;
 using Prism.Events;
-using Prism.Ioc;
 using Prism.Logging;
 using Prism.Modularity;
 using Prism.Mvvm;
@@ -10,15 +9,10 @@ using Prism.Regions;
 using System.Windows.Controls;
 using System.Timers;
 using Fentenor.Model;
-using Fentenor.Utility;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using Fentenor.Languages;
-using Fentenor.CloudApiEngine;
 using Fentenor.Units;
 using Fentenor.Enums;
-using Fentenor.EngineServices;
-using MetroDialogInterop;
-using MetroDialogInterop.Models;
 
 
 namespace Fentenor.Plugin.Infrastructure.Services

@@ -63,7 +63,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
           switch (CurrentStatus.Swathing.CurrentPattern)
           {
-            case E_PatternType.FlexPattern:
+            case E_PatternType.Flex:
               // Case 0 is the A press and only starts swathing. Case 1 is the B press, which
               // closes the reference line. Flex has no third marker, so any further press only
               // adds a pin.

@@ -2,12 +2,10 @@ using Prism.Modularity;
 using Prism.Regions;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System.Windows;
-using static Fentenor.Model.GlobalSettingsModel;
 using Fentenor.Model;
 using Fentenor.Enums;
 
 using static Fentenor.Model.CurrentStatus.SwathingInfo;
-using static Fentenor.Model.FlightPlanModel;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -105,7 +103,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             // Single-field patterns undo by the current marker index, where -1 means there is no
             // marker left to remove.
-            if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.B2B_multi)
+            if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.BackToBackMulti)
             {
                 int currentFieldNumber = CurrentStatus.Swathing.FieldCurrentMarker[CurrentStatus.Swathing.CurrentFieldNumber];
                 if (currentFieldNumber != -1)

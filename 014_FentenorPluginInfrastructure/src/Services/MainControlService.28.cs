@@ -258,7 +258,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             // Spiral-out is walked in opposite sign directions for the two
                             // rotations. Clockwise uses -1 offsets and decrements; the other
                             // rotation uses +1 offsets and increments.
-                            if (CurrentStatus.Swathing.FieldCurrentPatternDirection[0] == E_PatternDirection.Clockwise)
+                            if (CurrentStatus.Swathing.FieldCurrentPatternDirection[0] == E_PatternDirection.Left)
                             {
                                 if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == 0)
                                 {

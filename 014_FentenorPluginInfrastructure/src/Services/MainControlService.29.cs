@@ -1,13 +1,10 @@
 using Prism.Events;
 using Fentenor.DataTransformManager.Interfaces;
 using Fentenor.Enums;
-using Fentenor.Languages.Interfaces;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Manager;
-using Fentenor.Plugin.Infrastructure.ModelInfo;
 using System;
 using System.Collections.Generic;
 
@@ -48,7 +45,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					switch (this.CurrentStatus.Swathing.CurrentPattern)
 					{
 						case E_PatternType.QuickTrackX:
-						case E_PatternType.B2BMulti:
+						case E_PatternType.BackToBackMulti:
 						case E_PatternType.B2B:
 							// The limit test allows a new number whose absolute value is at most
 							// MaxSwathCount - 1. With a MaxSwathCount of 100, the number can rise
@@ -483,7 +480,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								this.CurrentStatus.Swathing.LastSwath = (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1);
 							}
 							break;
-						case E_PatternType.B2BMulti:
+						case E_PatternType.BackToBackMulti:
 							this.CurrentStatus.Swathing.LastSwath = false;
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) > AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{

@@ -1,7 +1,6 @@
 using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Constants;
-using Fentenor.Plugin.Infrastructure.Helpers;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -545,7 +544,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // Logging data and the application offset are cleared before the state becomes
             // Capturing, so the new leg never starts with the previous leg's data.
             CurrentStatus.AIMMSData.ResetLoggingData();
-            CurrentStatus.ApplicationOffsetData.ApplicationOffsetType = E_ApplicationOffsetType.UnSet;
+            CurrentStatus.ApplicationOffsetData.ApplicationOffsetType = E_ApplicationOffsetType.None;
             CurrentStatus.ApplicationOffsetData.Applied = false;
             CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.Capturing;
             // Leg start time is in unit-local time: UTC plus the stored offset, the same clock

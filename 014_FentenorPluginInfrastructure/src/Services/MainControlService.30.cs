@@ -2,18 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Fentenor.CloudAPIEngine;
-using Fentenor.DataTransForm.Interface;
 using Fentenor.Enums;
-using Fentenor.Helpers;
-using Fentenor.Languages.Resx;
-using Fentenor.MemoryControl;
-using Fentenor.Messages;
 using Fentenor.Model;
-using Fentenor.Model.SMS;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using ArduNAV = ArduSystemCenter.ArduNavModel.ArduNAV;
-using FenteNorMessages = Fentenor.Messages.Messages;
-using SysMsgs = Fentenor.Languages.Resx.Messages;
 using Timer = System.Threading.Timer;
 
 namespace  Fentenor.Plugin.Infrastructure.Services
@@ -31,7 +22,7 @@ private void ReceiveAIMMSIRSReadFlashBWord(byte[] C)
 			if (iAddress != CurrentStatus.AIMMSIRSStatus.MemorySectionBReadPointer++) return;
 
 			const int firstCalibrationAddress = 10;
-			bool isSiliconSensing = CurrentStatus.AIMMSIRSStatus.SensorType == E_IMUSensorType.IRS_SILICON_SENSING;
+			bool isSiliconSensing = CurrentStatus.AIMMSIRSStatus.SensorType == E_IMUSensorType.SiliconSensing;
 			// Silicon: addresses 10..225 carry 216 words, which make 108 floats (90 axis values
 			// plus 18 MU/ETA). MTi: 10..165 carry 156 words, which make 78 floats (60 plus 18).
 			int checksumAddress = isSiliconSensing ? 226 : 166;
@@ -48,26 +39,26 @@ private void ReceiveAIMMSIRSReadFlashBWord(byte[] C)
 			if(isSiliconSensing)
 				switch (iAddress)
 				{
-					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.CAN_BroadCastMode_FLASH_ADD:
+					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.CAN_Broadcast_On:
 						CurrentStatus.AIMMSIRSStatus.CAN_Broadcast_On = iData > 0;
 						break;
-					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.CAN_BroadCast_Timing_FLASH_ADD:
+					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.Bdcast_Period:
 						CurrentStatus.AIMMSIRSStatus.BDCast_Period = iData;
 						break;
-					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.CAN_FilterBandWidth_FLASH_ADD:
+					case (int)E_IMU_IRS_SILICON_SENSING_DFLASH_SECT_B.FILTER_FREQ:
 						CurrentStatus.AIMMSIRSStatus.FILTER_FREQ = iData;
 						break;
 				}
 			else
 				switch (iAddress)
 				{
-					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.CAN_BroadCastMode_FLASH_ADD:
+					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.CAN_Broadcast_On:
 						CurrentStatus.AIMMSIRSStatus.CAN_Broadcast_On = iData > 0;
 						break;
-					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.CAN_BroadCast_Timing_FLASH_ADD:
+					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.Bdcast_Period:
 						CurrentStatus.AIMMSIRSStatus.BDCast_Period = iData;
 						break;
-					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.CAN_FilterBandWidth_FLASH_ADD:
+					case (int)E_IMU_IRS_MTi_DFLASH_SECT_B.FILTER_FREQ:
 						CurrentStatus.AIMMSIRSStatus.FILTER_FREQ = iData;
 						break;
 				}

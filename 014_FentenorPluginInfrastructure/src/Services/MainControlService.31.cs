@@ -1,15 +1,7 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Fentenor.Enums;
-using Fentenor.Languages.Managers;
 using Fentenor.Model;
-using Fentenor.Plugin.Infrastructure.Controllers;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Managers;
-using Fentenor.Plugin.Infrastructure.Models;
-using Fentenor.Plugin.Infrastructure.Models.Global;
-using Fentenor.Plugin.Infrastructure.Models.Global.Mapping;
-using Fentenor.Plugin.Infrastructure.Modules.ModalTicker;
-using Fentenor.Plugin.Infrastructure.ViewModels;
 using Fentenor.Repository;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -103,7 +95,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             switch (Axis)
             {
-                case E_OrientationAxis.X:
+                case E_OrientationAxis.Roll:
                     switch (Falcon)
                     {
                         case E_FalconOrientation._Unknown_:
@@ -138,7 +130,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             return 270;
                     }
                     break;
-                case E_OrientationAxis.Y:
+                case E_OrientationAxis.Pitch:
                     switch (Falcon)
                     {
                         case E_FalconOrientation._Unknown_:
@@ -173,7 +165,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             return 270;
                     }
                     break;
-                case E_OrientationAxis.Z:
+                case E_OrientationAxis.Yaw:
                     switch (Falcon)
                     {
                         case E_FalconOrientation._Unknown_:
@@ -280,14 +272,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 case E_GPSInitializationState.Restart:
                     // This start time is what the 3000 ms check in ResetSent measures from.
                     CurrentStatus.GIUStatus.GPS1NeedInitStart = DateTime.UtcNow + CurrentStatus.UTCOffset;
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.ResetSent);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.ResetSent);
                     break;
                 case E_GPSInitializationState.ResetSent:
                     // After more than 3 seconds in ResetSent, the state moves on to wait for the
                     // reset acknowledgement.
                     if ((DateTime.UtcNow + CurrentStatus.UTCOffset - CurrentStatus.GIUStatus.GPS1NeedInitStart).TotalMilliseconds > 3000)
                     {
-                        CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.WaitingForResetAck);
+                        CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.WaitingForResetAck);
                     }
                     break;
                 case E_GPSInitializationState.WaitingForResetAck:
@@ -297,7 +289,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // collected for one step don't carry into the next.
                     CurrentStatus.GPSInitializationString = "";
                     CurrentStatus.DoActions.CAN_GPSInitialSetupCommand.SetActionNeeded();
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.SetupSent);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.SetupSent);
                     break;
                 case E_GPSInitializationState.SetupSent:
                     break;
@@ -307,14 +299,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // is queued.
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x32); // request for ublox version
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.VerRequestSent);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.VerRequestSent);
                     break;
                 case E_GPSInitializationState.VerRequestSent:
                     break;
                 case E_GPSInitializationState.VerReceived:
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x31); // request for NAV5 status
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.Nav5RequestSent);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.Nav5RequestSent);
                     break;
                 case E_GPSInitializationState.Nav5RequestSent:
                     break;
@@ -322,14 +314,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.GPSInitializationString = "";
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x31); // request for NAV5 status
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.SentNav5RequestCheck);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.SentNav5RequestCheck);
                     break;
                 case E_GPSInitializationState.SentNav5RequestCheck:
                     break;
                 case E_GPSInitializationState.Nav5RequestChecked:
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x31); // request for NAV5 status
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.SentNav5RequestCheck2);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.SentNav5RequestCheck2);
                     break;
                 case E_GPSInitializationState.SentNav5RequestCheck2:
                     break;
@@ -338,7 +330,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x38);
                     // The last step returns to NeedsInit, so the next call starts the sequence
                     // again from the reset.
-                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange(E_GPSInitializationState.NeedsInit);
+                    CurrentStatus.StatusChanges.GIUGPS1Init.SetStatusChange((int)E_GPSInitializationState.NeedsInit);
                     break;
             }
             switch (CurrentStatus.GIUStatus.GPS2NeedsInit)
@@ -346,12 +338,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 case E_GPSInitializationState.NeedsInit:
                 case E_GPSInitializationState.Restart:
                     CurrentStatus.GIUStatus.GPS2NeedInitStart = DateTime.UtcNow + CurrentStatus.UTCOffset;
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.ResetSent);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.ResetSent);
                     break;
                 case E_GPSInitializationState.ResetSent:
                     if ((DateTime.UtcNow + CurrentStatus.UTCOffset - CurrentStatus.GIUStatus.GPS2NeedInitStart).TotalMilliseconds > 3000)
                     {
-                        CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.WaitingForResetAck);
+                        CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.WaitingForResetAck);
                     }
                     break;
                 case E_GPSInitializationState.WaitingForResetAck:
@@ -359,7 +351,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 case E_GPSInitializationState.ResetReceived:
                     CurrentStatus.GPSInitializationString = "";
                     CurrentStatus.DoActions.CAN_GPSInitialSetupCommand.SetActionNeeded();
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.SetupSent);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.SetupSent);
                     break;
                 case E_GPSInitializationState.SetupSent:
                     break;
@@ -367,14 +359,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.GPSInitializationString = "";
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x32); // request for ublox version
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.VerRequestSent);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.VerRequestSent);
                     break;
                 case E_GPSInitializationState.VerRequestSent:
                     break;
                 case E_GPSInitializationState.VerReceived:
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x32); // request for ublox version
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.Nav5RequestSent);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.Nav5RequestSent);
                     break;
                 case E_GPSInitializationState.Nav5RequestSent:
                     break;
@@ -382,21 +374,21 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.GPSInitializationString = "";
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x31); // request for NAV5 status
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.SentNav5RequestCheck);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.SentNav5RequestCheck);
                     break;
                 case E_GPSInitializationState.SentNav5RequestCheck:
                     break;
                 case E_GPSInitializationState.Nav5RequestChecked:
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x32); // request for ublox version
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.SentNav5RequestCheck2);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.SentNav5RequestCheck2);
                     break;
                 case E_GPSInitializationState.SentNav5RequestCheck2:
                     break;
                 case E_GPSInitializationState.Nav5RequestChecked2:
                     Wait1();
                     CurrentStatus.DoActions.CAN_GPSCommand.SetActionNeeded(0x38);
-                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange(E_GPSInitializationState.NeedsInit);
+                    CurrentStatus.StatusChanges.GIUGPS2Init.SetStatusChange((int)E_GPSInitializationState.NeedsInit);
                     break;
             }
         }
@@ -419,7 +411,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// </summary>
         private void CalculateGPSErrors()
         {
-            if (CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.ExternalNMEA || CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.ExternalCAN)
+            if (CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.NMEA_RMC || CurrentStatus.TrackingData.TrackingSource == E_TrackingDataSource.ExternalCAN)
             {
                 Errors.GPSNotPresent.ErrorState = E_ErrorState.None;
                 Errors.GPSWrongSlot.ErrorState = E_ErrorState.None;
@@ -542,7 +534,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             // Internal input uses data from every source except Simulation. Simulation-sourced
             // data under Internal input matches no branch and is ignored.
-            if (_configManagerService.TrackingInput == E_TrackingInputSelection.Internal && data.TrackingSource != E_TrackingDataSource.Simulation)
+            if (_configManagerService.TrackingInput == E_TrackingInputSelection.Internal && data.TrackingSource != E_TrackingDataSource.InternalSimulator)
             {
                 GPSDataChange(data);
                 // The ground speed sent on is the average of the internal samples.
@@ -571,14 +563,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.SourceLog = null;
                 }
             }
-            else if (_configManagerService.TrackingInput == E_TrackingInputSelection.ExternalNMEA)
+            else if (_configManagerService.TrackingInput == E_TrackingInputSelection.NMEA_RMC)
             {
                 GPSDataChange(data);
                 // In NMEA mode, the speed average is taken from the NMEA samples.
-                _canMessageService.GPSSpeed((float)CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.ExternalNMEA).Value, false);
+                _canMessageService.GPSSpeed((float)CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.NMEA_RMC).Value, false);
                 UpdateTrackingSourceLog(data, "Detected NMEA Reset");
             }
-            else if (_configManagerService.TrackingInput == E_TrackingInputSelection.Simulation)
+            else if (_configManagerService.TrackingInput == E_TrackingInputSelection.Simulator)
             {
                 // In simulation mode, the incoming data is not used; the simulation tick runs
                 // instead.

@@ -1,17 +1,12 @@
 using Microsoft.Win32;
-using ProjNet.Converters.WellKnownText;
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
-using Fentenor.ModelBase;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.FTDI;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Utilities;
-using Fentenor.Plugin.Infrastructure.Utilities.Api;
-using Fentenor.Plugin.Infrastructure.Utilities.DataTransform;
 using Fentenor.ShapefileReader;
 using Fentenor.Units;
 using System;
@@ -23,11 +18,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Timers;
 using System.Windows.Threading;
-using Microsoft.Practices.ObjectBuilder2;
 using static Fentenor.Plugin.Infrastructure.Constants.AppConstants;
-using static Fentenor.Plugin.Infrastructure.Constants.CommonConstants;
-using static Fentenor.Plugin.Infrastructure.Constants.SinglePointCloudConstants;
-using static Fentenor.FentenorCloudAPIContracts.Constants.ApiFileType;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -103,7 +94,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         calculateflag = true;
                     }
                 }
-                else if (ob.MajorObstacleType == E_ObstacleType.LineArea)
+                else if (ob.MajorObstacleType == E_ObstacleType.LineSegment)
                 {
                     // Line areas such as power lines get no height filter at all and are always
                     // rated.
@@ -117,7 +108,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     // For a line area, the point that gets rated is a chosen point on the segment.
                     // The segment's start point is not used.
-                    if (ob.MajorObstacleType == E_ObstacleType.LineArea)
+                    if (ob.MajorObstacleType == E_ObstacleType.LineSegment)
                     {
                         (double, double) tup = CalculateClosestPoint(currentLatRad, currentLonRad, ob.Latitude.Value, ob.Longitude.Value, ob.Latitude2.Value, ob.Longitude2.Value, false);
                         (double currToInfLatRad, double currToInfLonRad) = tup;
@@ -851,7 +842,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                 GPSDataChange(new TrackingData(_internalSimLatitude.Value, _internalSimLongitude.Value, _internalSimElevation.Value,    // internal simulation or replay data playback
                                                     TrackingData.CalculateVNorthFromVector(_internalSimHeading.Value, _internalSimGroundSpeed.Value),    // internal simulation or replay data playback
-                                                        TrackingData.CalculateVEastFromVector(_internalSimHeading.Value, _internalSimGroundSpeed.Value), E_TrackingDataSource.interalsim));    // internal simulation or replay data playback
+                                                        TrackingData.CalculateVEastFromVector(_internalSimHeading.Value, _internalSimGroundSpeed.Value), E_TrackingDataSource.InternalSimulator));    // internal simulation or replay data playback
 
                 _canMessageService.GPSSpeed((float)_internalSimGroundSpeed.Value, false); // send this to light frame via BlueTooth/CAN
 

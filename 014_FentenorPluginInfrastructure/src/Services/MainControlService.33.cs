@@ -5,12 +5,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
     using Interfaces;
     using Prism.Events;
     using Fentenor.DataTransformManager.Interfaces;
-    using Fentenor.Languages.Interfaces;
-    using Fentenor.Model.Common;
     using System;
     using System.Windows;
     using System.Windows.Forms;
-    using static Fentenor.Enums.MetaData;
 
     /// <summary>
     /// Defines the <see cref="MainControlService" />.

@@ -71,7 +71,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 LightbarSetupModel.LightbarRGBBrightnessPercent.UserValue = 1;
             if (LightbarSetupModel.LightbarRGBBrightnessPercent.UserValue > 100)
                 LightbarSetupModel.LightbarRGBBrightnessPercent.UserValue = 100;
-            LightbarSetupChange(LightbarSetupModel, saveSettings: false, sendCommands: true);
+            LightbarSetupChange(LightbarSetupModel, reset: false, saveData: false);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 LightbarSetupModel.LightbarMatrixBrightnessPercent.UserValue = 1;
             if (LightbarSetupModel.LightbarMatrixBrightnessPercent.UserValue > 100)
                 LightbarSetupModel.LightbarMatrixBrightnessPercent.UserValue = 100;
-            LightbarSetupChange(LightbarSetupModel, saveSettings: false, sendCommands: true);
+            LightbarSetupChange(LightbarSetupModel, reset: false, saveData: false);
         }
 
         /// <summary>

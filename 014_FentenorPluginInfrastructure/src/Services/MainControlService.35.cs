@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
@@ -49,7 +49,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 try
                 {
                     // The received data is taken as a boxed double for the encoder value.
-                    CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.CurrentEncoder.Value = (double)CurrentStatus.StatusChanges.IntelliFlowPrimayEncoder.GetDataAndClearStatusChanged();
+                    CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.CurrentEncoder.Value = CurrentStatus.StatusChanges.IntelliFlowPrimayEncoder.GetDataAndClearStatusChanged();
 
                     functionsToRun.RunUpdateFlowControl = true;
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
@@ -70,7 +70,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 try
                 {
-                    CurrentStatus.IntelliFlowStatus.DualLiquidStatus.CurrentEncoder.Value = (double)CurrentStatus.StatusChanges.IntelliFlowDualEncoder.GetDataAndClearStatusChanged();
+                    CurrentStatus.IntelliFlowStatus.DualLiquidStatus.CurrentEncoder.Value = CurrentStatus.StatusChanges.IntelliFlowDualEncoder.GetDataAndClearStatusChanged();
 
                     functionsToRun.RunUpdateFlowControl = true;
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
@@ -322,7 +322,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     switch (CurrentStatus.CurrentFlightMode)
                     {
-                        case E_FlightMode.Ferry:
+                        case E_FlightMode.Ferrying:
                             {
                                 switch (CurrentStatus.CurrentFerryingType)
                                 {
@@ -355,14 +355,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // other case IgnoreSecurity is cleared.
                     if (ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TargetLevel)
                     {
-                        if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Use && CurrentStatus.TLElectricGateStatus.Security)
+                        if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Required && CurrentStatus.TLElectricGateStatus.Security)
                         {
                             switch (_configManagerService.TrackingInput)
                             {
-                                case E_TrackingInputSelection.GPS1:
+                                case E_TrackingInputSelection.GPS:
                                     // At or above this averaged ground speed on GPS1, the security
                                     // switch is ignored.
-                                    if (CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.GPS1).Value >= 64.368)
+                                    if (CurrentStatus.TrackingData.RecentGroundSpeedAverage(E_TrackingInputSelection.GPS).Value >= 64.368)
                                         CurrentStatus.TLElectricGateStatus.IgnoreSecurity = true;
                                     else
                                     {
@@ -517,7 +517,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                         0.1, CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).Value);
 
                                     CurrentStatus.Swathing.FieldSwathLinesAdd(new SwathLine(0, GetActualSwathWidth(), CurrentStatus.TrackingData.Latitude.Value, CurrentStatus.TrackingData.Longitude.Value,
-                                    ABHeading_Rad.Value, sprayHeadingOffset.Value, E_SwathLineState.Ref));
+                                    ABHeading_Rad.Value, sprayHeadingOffset.Value, E_SwathLineState.Ref), 0);
                                 }
                             }
                             else

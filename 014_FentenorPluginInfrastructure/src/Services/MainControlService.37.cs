@@ -1,23 +1,16 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
-using Fentenor.CloudAPIEngine.Models;
 using Fentenor.DataTransformManager;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Services;
-using Fentenor.Shapefile;
-using Fentenor.Shapefile.Headers;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Timers;
-using static Fentenor.Plugin.Infrastructure.PluginConstants;
-using AirHeader = Fentenor.Shapefile.Headers.AirHeader;
-using Polygon = Fentenor.DataTransformManager.Models.Polygon;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -32,11 +25,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private void HandleTimeActions(FunctionsToRun functionsToRun)
         {
             //Snooze
-            if (CurrentStatus.ObstacleSnoozeState == E_ObstacleSnoozeState.ON && (DateTime.UtcNow + CurrentStatus.UTCOffset) > CurrentStatus.ObstactleSnoozeEnd)
+            if (CurrentStatus.ObstacleSnoozeState == E_ObstacleSnoozeState.AwaitingSnooze30 && (DateTime.UtcNow + CurrentStatus.UTCOffset) > CurrentStatus.ObstactleSnoozeEnd)
             {
                 // The snooze only turns itself off here, so if this method stops being called an
                 // active snooze never expires.
-                CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.OFF;
+                CurrentStatus.ObstacleSnoozeState = E_ObstacleSnoozeState.None;
             }
             //Heartbeat
             if (((DateTime.UtcNow + CurrentStatus.UTCOffset) - LastHeartbeat).TotalMilliseconds > 1000)
@@ -121,7 +114,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // other state except InActive keeps its value but still asks for error recalculation.
             if (((DateTime.UtcNow + CurrentStatus.UTCOffset) - CurrentStatus.AgLaserData.LastAgLaser).TotalSeconds > 2)
             {
-                if (CurrentStatus.AgLaserData.Alive != E_AliveState.InActive)
+                if (CurrentStatus.AgLaserData.Alive != E_AliveState.Dead)
                 {
                     if (CurrentStatus.AgLaserData.Alive == E_AliveState.Alive)
                     {
@@ -501,7 +494,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         // ignores appear in the status log.
                         _loggingService.SaveStatusLog("GIU", "TrackSVRx", item.System.ToString(), item.PRN.ToString(), item.Condition.ToString());
                         // Constellations without a case here are logged but change nothing.
-                        switch (item.System)
+                        switch ((E_Constellation)item.System)
                         {
                             case E_Constellation.QZSS:
                                 // PRN 0 sets every satellite of the constellation to the entry's
@@ -1476,14 +1469,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
 
             //Check Flow Controller
-            if (CurrentStatus.TLElectricGateStatus.HeartBeating >= E_TLEGHeartbeatingStatus.FullyGood)
+            if (CurrentStatus.TLElectricGateStatus.HeartBeating >= E_TLEGHeartbeatingStatus.Heartbeating)
             {
                 // Staleness is checked only while the flow controller reports at least FullyGood.
                 // Once it drops below that, this block no longer runs, so the reset below happens
                 // at most once per loss.
                 if (((DateTime.UtcNow + CurrentStatus.UTCOffset) - CurrentStatus.TLElectricGateStatus.LastHeartbeat).TotalSeconds > 2)
                 {
-                    if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.FullyGood)
+                    if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
                     {
                         _loggingService.SaveStatusLog("TLEG", "Lost Heartbeat");
                         CurrentStatus.TLElectricGateStatus.ResetValues();
@@ -1505,7 +1498,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // other devices.
             if (CurrentStatus.FalconuPStatus.HeartBeating && 
                 ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid &&
-                ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.FalconFlow &&
+                ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.FalconLiquid &&
                 ((DateTime.UtcNow + CurrentStatus.UTCOffset) - CurrentStatus.FalconLiquidStatus.LastHeartBeat).TotalSeconds > 0.5)
             {
                 // Enable is re-sent at most once per second while the heartbeat stays missing, not
@@ -1766,10 +1759,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 // When the internet is inactive the last-connected times are logged; otherwise the
                 // literal "Inactive" is written. The labels read the opposite way from the state
                 // they stand for.
-                if (CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.InActive)
+                if (CurrentStatus.CloudStatus.InternetConnectionActive == E_ConnectionStatus.NotActive)
                 {
                     _loggingService.SaveStatusLog(APP_FALCON, "Internet Last Connection", CurrentStatus.CloudStatus.InternetConnectionLastConnected.ToString());
-                    if (CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.InActive)
+                    if (CurrentStatus.CloudStatus.CloudConnectionActive == E_ConnectionStatus.NotActive)
                     {
                         _loggingService.SaveStatusLog(APP_FALCON, "Cloud Last Connection", CurrentStatus.CloudStatus.CloudConnectionLastConnected.ToString());
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Net.NetworkInformation;
 using System.Windows;
 using Fentenor.DataTransformManager.Interfaces;
-using Fentenor.DataTransformManager.Services;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
@@ -11,8 +10,6 @@ using Fentenor.Repository;
 using Fentenor.Units;
 using Prism.Events;
 using Fentenor.CloudAPIEngine;
-using Fentenor.CloudAPIEngine.Interfaces;
-using Fentenor.ShapefileReader.Interfaces;
 
 namespace Fentenor.Plugin.Infrastructure.Services
 {
@@ -97,7 +94,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 switch (CurrentStatus.AIMMSData.CaptureState)
                 {
-                    case E_AIMMSLoggingForCaptureState.Waiting:
+                    case E_AIMMSLoggingForCaptureState.WaitingToStartLeg1:
                         // Accum data for either target leg...
                         AIMMSRec aimmsrec = new AIMMSRec(
                             CurrentStatus.AIMMSData.ACStatePacketTime,
@@ -367,7 +364,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             // Only a Valid result causes the new offsets to be pushed downstream.
                             // Any other status keeps the current offsets and raises the failure
                             // flag, timestamped in local application time.
-                            if (CurrentStatus.AIMMSData.WindAnalysisStatus == E_WindAnalysisStatus.Valid)
+                            if (CurrentStatus.AIMMSData.WindAnalysisStatus == E_WindAnalysisStatus.ok)
                                 CurrentStatus.StatusChanges.FalconAIMMSSetOffset.SetStatusChange();
                             else
                             {

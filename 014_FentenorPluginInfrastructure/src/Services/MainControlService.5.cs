@@ -861,7 +861,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                         // holds, FDG_VR_NotGood is reported; otherwise
                                         // PMAP_Combined_VR_NotGood is reported. The figures above
                                         // are zero in both cases.
-                                        CurrentStatus.LastDryGatePreparation.Error = applicationData.PMHData.FDG_VR_Good() ? E_DryGateSettingsError.FDG_VR_NotGood : E_DryGateSettingsError.PMAP_Combined_VR_NotGood;
+                                        CurrentStatus.LastDryGatePreparation.Error = applicationData.PMHData.FDG_VR_Good() ? E_DryGateSettingsError.BadFDGVariableRate : E_DryGateSettingsError.PMAP_Combined_VR_NotGood;
                                     }
 
                                     break;
@@ -1892,7 +1892,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                         // The error is chosen the same way as in the xrClave
                                         // branch: FDG_VR_NotGood when FDG_VR_Good holds, otherwise
                                         // PMAP_Combined_VR_NotGood.
-                                        CurrentStatus.LastDryGatePreparation.Error = applicationData.PMHData.FDG_VR_Good() ? E_DryGateSettingsError.FDG_VR_NotGood : E_DryGateSettingsError.PMAP_Combined_VR_NotGood;
+                                        CurrentStatus.LastDryGatePreparation.Error = applicationData.PMHData.FDG_VR_Good() ? E_DryGateSettingsError.BadFDGVariableRate : E_DryGateSettingsError.PMAP_Combined_VR_NotGood;
                                     }
 
                                     break;

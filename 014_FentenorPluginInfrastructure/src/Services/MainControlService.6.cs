@@ -5,23 +5,17 @@ using System.Windows;
 
 using Prism.Events;
 using Prism.Regions;
-using Prism.Ioc;
 
 using Microsoft.Win32;
 
 using Fentenor.Model;
-using Fentenor.Model.Polygons;
-using Fentenor.Utility;
-using Fentenor.Communications;
-using Fentenor.Model.AllKnowingInterfaces;
+using static Fentenor.Model.Polygons;
 
 using Fentenor.Units;
 
 using Fentenor.Languages;
 
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Messaging;
-using Fentenor.Plugin.Infrastructure.Common;
 
 
 namespace Fentenor.Plugin.Infrastructure.Services
@@ -41,7 +35,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
             // A locked initial-state error overrides everything else, so the gate is held latched,
             // at zero and Neutral.
-            if (Fentenor.Model.Errors.TLElectricGateInitialState.ErrorState == Fentenor.Enums.E_ErrorState.Locked)
+            if (Errors.TLElectricGateInitialState.ErrorState == Fentenor.Enums.E_ErrorState.Locked)
             {
                 CurrentStatus.LastDryGatePreparation.LevelsOpeningThirtySeconds = 0;
                 CurrentStatus.LastDryGatePreparation.TLEGTargetLatchedState = Enums.E_GateClosedPosition.Latched;
@@ -52,12 +46,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 // With the security switch required, active and not ignored, the security target
                 // level, mode and latch state override all other logic, including cleanout and
                 // arming.
-                if (Fentenor.Model.DevicesElectricGateSetupModel.RequireSecuritySwitch == Fentenor.Enums.E_SecuritySwitchUsage.CheckSwitch &&
-                    Fentenor.Model.CurrentStatus.TLElectricGateStatus.Security &&
-                    Fentenor.Model.CurrentStatus.TLElectricGateStatus.IgnoreSecurity == false)
+                if (DevicesElectricGateSetupModel.RequireSecuritySwitch == Fentenor.Enums.E_SecuritySwitchUsage.Required &&
+                    CurrentStatus.TLElectricGateStatus.Security &&
+                    CurrentStatus.TLElectricGateStatus.IgnoreSecurity == false)
                 {
                     CurrentStatus.LastDryGatePreparation.LevelsOpeningThirtySeconds = CurrentStatus.TLElectricGateStatus.SecurityTargetLevel;
-                    CurrentStatus.LastDryGatePreparation.TLEGOpMode = Fentenor.Model.CurrentStatus.TLElectricGateStatus.SecurityOpMode;
+                    CurrentStatus.LastDryGatePreparation.TLEGOpMode = CurrentStatus.TLElectricGateStatus.SecurityOpMode;
                     CurrentStatus.LastDryGatePreparation.TLEGTargetLatchedState = CurrentStatus.TLElectricGateStatus.SecurityTargetLatchedState;
                 }
                 else
@@ -72,15 +66,15 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.LastDryGatePreparation.TLEGOpMode = Enums.E_TLElectricGateOpMode.Neutral;
                         _loggingService.SaveStatusLog("TLEG", "Rearmed after Manual Override");
                     }
-                    else if (CurrentStatus.TLElectricGateStatus.EditingCal != Enums.E_EditTLEGCal.NotEditing)
+                    else if (CurrentStatus.TLElectricGateStatus.EditingCal != Enums.E_TLElectricGateEditCalMode.Off)
                     {
                         CurrentStatus.LastDryGatePreparation.TLEGOpMode = Enums.E_TLElectricGateOpMode.ManualTrim;
                     }
-                    else if (Fentenor.Model.Errors.TLElectricGateCalibration.ErrorState == Fentenor.Enums.E_ErrorState.Locked)
+                    else if (Errors.TLElectricGateCalibration.ErrorState == Fentenor.Enums.E_ErrorState.Locked)
                     {
                         CurrentStatus.LastDryGatePreparation.LevelsOpeningThirtySeconds = 0;
                         CurrentStatus.LastDryGatePreparation.TLEGTargetLatchedState = Enums.E_GateClosedPosition.Latched;
-                        CurrentStatus.TLElectricGateStatus.OpMode = Enums.E_TLElectricGateOpMode.Calibrate;
+                        CurrentStatus.TLElectricGateStatus.OpMode = Enums.E_TLElectricGateOpMode.Calibration;
                         CurrentStatus.TLElectricGateStatus.WaitingCalDisarm = true;
                     }
                     else if (CurrentStatus.TLElectricGateStatus.LatchAndReset is Enums.E_TLElectricGateLatchAndResetState.Resetting)
@@ -95,7 +89,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         }
                         else if ((DateTime.UtcNow + Fentenor.Model.CurrentStatus.UTCOffset - CurrentStatus.TLElectricGateStatus.LatchAndResetTime).TotalSeconds > 3.0d)
                         {
-                            CurrentStatus.TLElectricGateStatus.LatchAndReset = Enums.E_TLElectricGateLatchAndResetState.Off;
+                            CurrentStatus.TLElectricGateStatus.LatchAndReset = Enums.E_TLElectricGateLatchAndResetState.None;
                         }
                         else
                         {
@@ -290,16 +284,16 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 TLEGLatchDeadBand = 0.0d;
                 switch (DevicesElectricGateSetupModel.GateType)
                 {
-                    case Enums.E_GateType.FiveInchStandard:
+                    case Enums.E_GateType.Gate_5:
                         TLEGLatchDeadBand = DevicesElectricGateSetupModel.LatchDeadband_5Inch.UserValue;
                         break;
-                    case Enums.E_GateType.SevenAndHalfInchStandard:
-                        switch (Fentenor.Model.DevicesElectricGateSetupModel.GateGearRatio_7_5)
+                    case Enums.E_GateType.Gate_7_5:
+                        switch (DevicesElectricGateSetupModel.GateGearRatio_7_5)
                         {
-                            case Enums.E_7_5_GateGearRatio.RATIO_1_5_to_1:
+                            case Enums.E_7_5_GateGearRatio.Ratio_1_5_to_1:
                                 TLEGLatchDeadBand = DevicesElectricGateSetupModel.LatchDeadband_7_5Inch_1_5_to_1_Gearing.UserValue;
                                 break;
-                            case Enums.E_7_5_GateGearRatio.RATIO_2_to_1:
+                            case Enums.E_7_5_GateGearRatio.Ratio_2_to_1:
                                 TLEGLatchDeadBand = DevicesElectricGateSetupModel.LatchDeadband_7_5Inch_2_to_1_Gearing.UserValue;
                                 break;
                         }
@@ -350,7 +344,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// at 30. Invalid inputs return the minimum step with speed set to the base speed, or 1
         /// when the base speed is 0.
         /// </summary>
-        public (SLDouble GateEverySpeed, Int32 EverySpeedThirtySeconds) GetDryGateEverySpeed(SLDouble BaseSpeed, Int32 GateLevel, Boolean ThirtySeconds, Double MinESpeedKPH)
+        public (SLDouble EveryMappingSpeed, Int32 DryGateLevel32nd) GetDryGateEverySpeed(SLDouble BaseSpeed, Int32 GateLevel, Boolean ThirtySeconds, Double MinESpeedKPH)
         {
             SLDouble SpeedEVery = new SLDouble("Every Speed", 6.43737599997238, Enums.E_ValueUnitTypes.Speed, Enums.E_ValueLimitType.LowLimit, Enums.E_ValueLimitType.LowLimit, 32.1868799998619, 321.868799998619, 5.0, Enums.E_FormatSpecifiers.TwoDecimalPlaces, 20.0, 200.0, 5.0, Enums.E_FormatSpecifiers.TwoDecimalPlaces);
             Int32 rv = 1;
@@ -638,7 +632,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             SLDouble pFlowReduction = new SLDouble(
               TranslationSource.Instance["EngineModel_Name_FlowReductionTotal"],
               0.0,
-              Enums.E_ValueUnitTypes.UnitlessPercent,
+              Enums.E_ValueUnitTypes.Percent,
               Enums.E_ValueLimitType.LowLimit,
               Enums.E_ValueLimitType.LowLimit,
               0.0,
@@ -678,7 +672,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
               0.0d,
               10000.0d,
               10.0d,
-              Enums.E_FormatSpecifiers.Integers,
+              Enums.E_FormatSpecifiers.Decimal_0,
               0.0d,
               330000.0d,
               10.0d,
@@ -731,7 +725,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     pSwathWidth.Value = PatternSwathSwathModel.LiquidSwathWidth.Value;
                 }
             }
-            else if (ApplicationFlowControlModel.FlowMode is Fentenor.Enums.E_FlowMode.DryGateControl)
+            else if (ApplicationFlowControlModel.FlowMode is Fentenor.Enums.E_FlowMode.DryGate)
             {
                 if (CurrentStatus.Swathing.CurrentPattern == Enums.E_PatternType.Flex)
                 {

@@ -264,19 +264,19 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 case E_FalconFlowConfig.SwathWidth:
                     CurrentStatus.FalconLiquidStatus.ConfigSwathWidth = E_ConfigSentStatus.Confirmed;
                     break;
-                case E_FalconFlowConfig.PIDKp:
+                case E_FalconFlowConfig.PIDkp:
                     CurrentStatus.FalconLiquidStatus.ConfigPIDkp = E_ConfigSentStatus.Confirmed;
                     break;
-                case E_FalconFlowConfig.PIDKi:
+                case E_FalconFlowConfig.PIDki:
                     CurrentStatus.FalconLiquidStatus.ConfigPIDki = E_ConfigSentStatus.Confirmed;
                     break;
-                case E_FalconFlowConfig.PIDKd:
+                case E_FalconFlowConfig.PIDkd:
                     CurrentStatus.FalconLiquidStatus.ConfigPIDkd = E_ConfigSentStatus.Confirmed;
                     break;
                 case E_FalconFlowConfig.Tolerance:
                     CurrentStatus.FalconLiquidStatus.ConfigTolerance = E_ConfigSentStatus.Confirmed;
                     break;
-                case E_FalconFlowConfig.General:
+                case E_FalconFlowConfig.GeneralConfig:
                     CurrentStatus.FalconLiquidStatus.ConfigGeneral = E_ConfigSentStatus.Confirmed;
 
                     //force to config in the next heartbeat
@@ -312,7 +312,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // is read only in closed loop.
             falconFlowStatus.State = (E_FalconFlowState)(data[0] & 0x0F);
 
-            if (falconFlowStatus.State == E_FalconFlowState.Closed_Loop)
+            if (falconFlowStatus.State == E_FalconFlowState.Liquid)
             {
                 // Example: 0x52 gives state 2 from the low nibble and control state 5 from the
                 // high nibble.

@@ -1,10 +1,8 @@
 using Prism.Events;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Unity;
 using System;
 using System.Windows;
-using Fentenor.Plugin.Infrastructure.Events.Control;
 using Fentenor.Enums;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +31,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
 
                 mTLElectricGateStatus.LastHeartbeat = DateTime.UtcNow + CurrentStatus.UTCOffset;
-                mTLElectricGateStatus.HeartBeating = E_TLEGHeartbeatingStatus.Heartbeat;
+                mTLElectricGateStatus.HeartBeating = E_TLEGHeartbeatingStatus.Heartbeating;
                 mTLElectricGateStatus.GateType = E_TLElectricGateType.G4TLEG;
 
                 mTLElectricGateStatus.ReceivedOpMode = (E_TLElectricGateOpMode)(payload[0] & 0x0F);
@@ -416,7 +414,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     switch ((E_CANTypeInfoFromTLElecGate)payload[0])
                     {
-                        case E_CANTypeInfoFromTLElecGate.diagnostics:
+                        case E_CANTypeInfoFromTLElecGate.SystemDiagnostics:
 
                             if (payload.Length >= 5)
                             {
@@ -464,7 +462,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.hardware_version://Hardware Version
+                        case E_CANTypeInfoFromTLElecGate.HardwareVersion://Hardware Version
                             if (payload.Length == 7)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -482,7 +480,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.hardware_mfg_date://Mfg Date
+                        case E_CANTypeInfoFromTLElecGate.HardwareDate://Mfg Date
                             if (payload.Length == 5)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -498,7 +496,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.cum_uptime://Cum Uptime
+                        case E_CANTypeInfoFromTLElecGate.CumUpTime://Cum Uptime
                             if (payload.Length == 3)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -511,7 +509,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.sn://SN
+                        case E_CANTypeInfoFromTLElecGate.HardwareSN://SN
                             if (payload.Length == 7)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -535,7 +533,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.firmware_version://Firmware Version
+                        case E_CANTypeInfoFromTLElecGate.FirmwareVersion://Firmware Version
                             if (payload.Length == 7)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -549,7 +547,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.stats://Stats
+                        case E_CANTypeInfoFromTLElecGate.CanStats://Stats
                             if (payload.Length == 7)
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
@@ -565,7 +563,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_response://Ack a TLEG Config/Setup
+                        case E_CANTypeInfoFromTLElecGate.AckCalLevels://Ack a TLEG Config/Setup
                             if (payload.Length == 4)
                             {
                                 // Calibration acks arrive as a bitmask. Bits 0 to 7 of payload[3]
@@ -649,30 +647,30 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_speed_gate_levels_ack://Speed and Gate Levels
+                        case E_CANTypeInfoFromTLElecGate.AckGPSSpeedsMaxGateLevel://Speed and Gate Levels
                             CurrentStatus.TLElectricGateStatus.SetGPSSpeedsMaxGateLevelsAckd = true;
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_gate_size_maxes_trim_ack://Gate Size and Trims
+                        case E_CANTypeInfoFromTLElecGate.AckGateResSizemaxLevelsTrim://Gate Size and Trims
                             CurrentStatus.TLElectricGateStatus.SetGateResSizeMaxLevelsTrimAckd = true;
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_jammed_torque_gate_ack://Jammed Gate Info
+                        case E_CANTypeInfoFromTLElecGate.AckManualJammedTorqueGateSpeed://Jammed Gate Info
                             CurrentStatus.TLElectricGateStatus.SetManualJammedTorqueGateSpeedAckd = true;
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_soft_hard_encoders_ack://In reality there is no ack, so ignore really.
+                        case E_CANTypeInfoFromTLElecGate.AckSoftLatchedPositionState://In reality there is no ack, so ignore really.
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.setup_unjam_gate_ack://UnJam Gate
+                        case E_CANTypeInfoFromTLElecGate.AckUnJamGateSettings://UnJam Gate
                             CurrentStatus.TLElectricGateStatus.SetUnJamGateSettingsAckd = true;
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.cal_table_from_tleg://Cal Table from the TLEG
+                        case E_CANTypeInfoFromTLElecGate.ReportEncoderAtIndex://Cal Table from the TLEG
                             if (payload.Length == 4)
                             {
                                 // A table entry is stored only while a request is pending, that
@@ -699,12 +697,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             }
 
                             break;
-                        case E_CANTypeInfoFromTLElecGate.setup_up_down_trim_count_to_zero_ack://Up/Down Trim Count To Zero
+                        case E_CANTypeInfoFromTLElecGate.AckSetUpDnTrimToZero://Up/Down Trim Count To Zero
                             CurrentStatus.TLElectricGateStatus.SetUpDnTrimSwitchCountToZeroAckd = true;
 
                             break;
 
-                        case E_CANTypeInfoFromTLElecGate.reset_warnings_ack://Reset Warnings
+                        case E_CANTypeInfoFromTLElecGate.AckResetWarnings://Reset Warnings
                             CurrentStatus.TLElectricGateStatus.SetResetTLEGWarningsAckd = true;
 
                             break;

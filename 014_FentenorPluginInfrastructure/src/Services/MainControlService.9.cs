@@ -25,7 +25,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						case E_FlowController.NoControllerFalcon:
 							retVal = CurrentStatus.FalconGateBoomFlowing;
 							break;
-						case E_FlowController.IntelliFlow3Dry:
+						case E_FlowController.IntelliFlowDry:
 							if ((CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Hopper) ||
 								(CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Boom))
 							{
@@ -50,11 +50,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							retVal = CurrentStatus.FalconGateBoomFlowing;
 							break;
 						case E_FlowController.TLElectric:
-							if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.IsBeating)
+							if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
 							{
 								if (CurrentStatus.TLElectricGateStatus.MachineState == E_TLElectricGateMachineState.Running)
 								{
-									if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Cabinet) 
+									if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Required) 
 									{ 
 										// The first clause is true when Arm or
 										// ManualCleanoutPastDelay is set. The second is true when
@@ -70,7 +70,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 											}
 										}
 									}
-									else if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.None)
+									else if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.NotUsed)
 									{
 										if (CurrentStatus.TLElectricGateStatus.Arm || CurrentStatus.TLElectricGateStatus.ManualCleanoutPastDelay)
 										{
@@ -189,11 +189,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 					// controller reported no flow, but it never clears a true result.
 					if (ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TLElectric)
 					{
-						if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.IsBeating)
+						if (CurrentStatus.TLElectricGateStatus.HeartBeating == E_TLEGHeartbeatingStatus.Heartbeating)
 						{
 							if (CurrentStatus.TLElectricGateStatus.MachineState == E_TLElectricGateMachineState.Running)
 							{
-								if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Cabinet && CurrentStatus.TLElectricGateStatus.Security && !CurrentStatus.TLElectricGateStatus.IgnoreSecurity)//boom switch is armed
+								if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.Required && CurrentStatus.TLElectricGateStatus.Security && !CurrentStatus.TLElectricGateStatus.IgnoreSecurity)//boom switch is armed
 								{
 									//if manual cleanout is armed, or security is armed 
 									if (CurrentStatus.TLElectricGateStatus.ManualCleanoutPastDelay || (CurrentStatus.TLElectricGateStatus.Security && CurrentStatus.TLElectricGateStatus.SecurityArm))
@@ -204,7 +204,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										}
 									}
 								}
-								else if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.None)
+								else if (DevicesElectricGateSetupModel.RequireSecuritySwitch == E_SecuritySwitchUsage.NotUsed)
 								{
 									if (CurrentStatus.TLElectricGateStatus.ManualCleanoutPastDelay)
 									{
@@ -231,7 +231,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						case E_FlowController.NoControllerFalcon:
 							retVal = CurrentStatus.FalconGateBoomFlowing;
 							break;
-						case E_FlowController.Fire:
+						case E_FlowController.TranslandFireII:
 							if (CurrentStatus.TranslandFireIIData.HeartBeating)
 							{
 								retVal = CurrentStatus.TranslandFireIIData.GateOpen;
@@ -254,7 +254,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 				retVal |= GetInternalSimPaint();
 			}
 
-			if (_configManagerService.TrackingInput == E_TrackingInputSelection.Playback)
+			if (_configManagerService.TrackingInput == E_TrackingInputSelection.LogReplay)
 				retVal = GetLogReplayPaint();  // replay go does not relate to flow control or anything else
 
 
@@ -272,7 +272,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 		public Fentenor.Units.SLDouble LiquidApplicationRate(bool Trimmed)
 		{
 			// Starts at 0, so a liquid controller not listed below returns a rate of 0.
-			SLDouble sLDouble = new SLDouble("Target Application Rate", 0, E_ValueUnitTypes.POWERAPP_ValueType_Liquid_Target_Application_Rate, E_ValueLimitType.POWERAPP_ValueLimit_Min, E_ValueLimitType.POWERAPP_ValueLimit_Max, 0, 10000, 1, E_FormatSpecifiers.POWERAPP_FormatSpecifier_XXXX, 0, 1000, 0.1, E_FormatSpecifiers.POWERAPP_FormatSpecifier__X_XXX, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.POWERAPP_FormatSpecifier_No_Units);
+			SLDouble sLDouble = new SLDouble("Target Application Rate", 0, E_ValueUnitTypes.LiquidApplicationRate, E_ValueLimitType.POWERAPP_ValueLimit_Min, E_ValueLimitType.POWERAPP_ValueLimit_Max, 0, 10000, 1, E_FormatSpecifiers.Decimal_0, 0, 1000, 0.1, E_FormatSpecifiers.Decimal_3, double.MinValue, double.MaxValue, 0, E_FormatSpecifiers.None);
 
 			switch (ApplicationFlowControlLiquidModel.FlowControllerLiquid)
 			{
@@ -434,7 +434,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 				// keeps the voltage, RPM targets and error flag consistent.
 				CurrentStatus.CurrentMeterateTachRPMTarget.Value = DevicesMeterateSetupModel.MotorCalRPMArray[0];
 				CurrentStatus.CurrentMeterateRotorRPMTarget.Value = CurrentStatus.CurrentMeterateTachRPMTarget.Value / DevicesMeterateSetupModel.CurrentArmatureToRotorRatio();
-				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.MinRPM_Error;
+				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.TooLow;
 			}
 			else if (CurrentStatus.CurrentMeterateTachRPMTarget.Value >= DevicesMeterateSetupModel.MotorCalRPMArray[DevicesMeterateSetupModel.MotorCalRPMArray.Length - 1])
 			{
@@ -442,11 +442,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 				CurrentStatus.CurrentMeterateVoltage.Value = DevicesMeterateSetupModel.MotorCalVoltageArray[DevicesMeterateSetupModel.MotorCalRPMArray.Length - 1];
 				CurrentStatus.CurrentMeterateTachRPMTarget.Value = DevicesMeterateSetupModel.MotorCalRPMArray[DevicesMeterateSetupModel.MotorCalRPMArray.Length - 1];
 				CurrentStatus.CurrentMeterateRotorRPMTarget.Value = CurrentStatus.CurrentMeterateTachRPMTarget.Value / DevicesMeterateSetupModel.CurrentArmatureToRotorRatio();
-				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.MaxRPM_Error;
+				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.TooHigh;
 			}
 			else
 			{
-				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.NoError; //we are within range -- no error -- don't display
+				CurrentStatus.MeterateRPM_Error = E_MeterateRPM_Error.None; //we are within range -- no error -- don't display
 
 				//walk the array to find the two points the rpm target lies between, then do the math
 				for (int i = 0; i < DevicesMeterateSetupModel.MotorCalVoltageArray.Length - 1; i++)

@@ -1,5 +1,6 @@
 using MahApps.Metro.Controls.Dialogs;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
@@ -18,7 +19,10 @@ using Fentenor.Plugin.Infrastructure.FTDI;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using Fentenor.Plugin.Infrastructure.ProgressDialog;
 using Fentenor.Plugin.Infrastructure.Services;
-using Fentenor.Plugin.Manager;
+// PluginObject and To/FromJsonFile come from Fentenor.Model (the fullest copy); only these two are taken from the plug-in manager.
+using InternetConnection = Fentenor.Plugin.Manager.InternetConnection;
+using PluginManager = Fentenor.Plugin.Manager.PluginManager;
+using PluginObject = Fentenor.Model.PluginObject;
 using Fentenor.Plugin.Shell.Logging;
 using Fentenor.Plugin.Shell.Views;
 using System;
@@ -513,7 +517,7 @@ namespace Fentenor.Plugin.Shell
                     activeDatabase = new DatabaseObject().FromJsonFile<DatabaseObject>(activeDBPath);
                     if (activeDatabase != null)
                     {
-                        activeDatabase.ActiveState = E_ActiveState.INACTIVE;
+                        activeDatabase.ActiveState = E_ActiveState.Inactive;
                         new DatabaseObjectRepository().SaveData(activeDatabase);
                         var successMessage = string.Format("{0} : Success : MigrateActiveLogDataDatabase - [{1}].\n", DateTime.UtcNow + CurrentStatus.UTCOffset, activeDBPath);
                         File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Startup_Log.txt"), successMessage);
@@ -547,7 +551,7 @@ namespace Fentenor.Plugin.Shell
                         databaseNamelist = databaseList.Select(a => a.DatabaseName ).Distinct().ToList();
                         foreach(string databaseName in databaseNamelist)
                         {
-                            new DatabaseObjectRepository().SaveDatabaseObject(databaseName, E_ActiveState.ACTIVE);
+                            new DatabaseObjectRepository().SaveDatabaseObject(databaseName, E_ActiveState.Active);
                         }
                         new DatabaseObjectRepository().SaveLogDataDatabaseRecords(databaseList);
 
@@ -574,16 +578,16 @@ namespace Fentenor.Plugin.Shell
                                     {
                                         databaseItem.ApplicationDataId = logData.ApplicationDataId;
                                         databaseItem.AssignmentDataId = assignmentDataId;
-                                        databaseItem.DataSyncState = E_DataSyncState.UNSYNCED;
-                                        databaseItem.DataUploadPriority = E_DataUploadPriority.ACTIVE;
+                                        databaseItem.DataSyncState = E_DataSyncState.PendingUpload;
+                                        databaseItem.DataUploadPriority = E_DataUploadPriority.Standard;
                                         databaseItemSaved = true;
                                     }
                                     else if (!logData.IsActive && logData.LastSaveIndex > 5 && logData.LastSyncIndex < logData.LastSaveIndex )
                                     {
                                         databaseItem.ApplicationDataId = logData.ApplicationDataId;
                                         databaseItem.AssignmentDataId = assignmentDataId;
-                                        databaseItem.DataSyncState = E_DataSyncState.UNSYNCED;
-                                        databaseItem.DataUploadPriority = E_DataUploadPriority.INACTIVE;
+                                        databaseItem.DataSyncState = E_DataSyncState.PendingUpload;
+                                        databaseItem.DataUploadPriority = E_DataUploadPriority.DoNotUpload;
                                         databaseItemSaved = true;
                                     }
 
@@ -612,7 +616,7 @@ namespace Fentenor.Plugin.Shell
                 {
                     var dbname = "FentenorLogData_0";
                     databaseNamelist.Add(dbname);
-                    activeDatabase = new DatabaseObjectRepository().SaveDatabaseObject(dbname, E_ActiveState.INACTIVE);
+                    activeDatabase = new DatabaseObjectRepository().SaveDatabaseObject(dbname, E_ActiveState.Inactive);
                     var dbPath = Path.Combine(AppConstants.APP_PATH, "Files", "ActiveLogDataDB.json");
                     activeDatabase.ToJsonFile<DatabaseObject>(dbPath);
                 }

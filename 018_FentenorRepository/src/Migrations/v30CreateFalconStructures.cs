@@ -3,7 +3,6 @@ namespace FenteNor.Repository.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.2.0-61023")]
     public partial class v30CreateFalconStructures : DbMigration
     {
         public override void Up()

@@ -1,7 +1,5 @@
 using System;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 
 namespace Fentenor.Units
 {

@@ -237,7 +237,7 @@ namespace Fentenor.Units
                     int minutes1 = (int)((userValue - degrees2) * 60);
                     double seconds = (((userValue - degrees2) * 60) - minutes1) * 60;
                     return degrees2.ToString()  + TranslationSource.Instance["Global_Unit_DegreeSymbol"] + " " + minutes1.ToString() + "\' " + seconds.ToString(coordinate.FormatSpecifierUser.ToName(false, true)) + "\"" + direction;
-                case E_LatLonFormat.DecimalDegrees:
+                case E_LatLonFormat.Degrees:
                 default:
                     // Decimal degrees is also the fallback for any format value that is not listed
                     // above.
@@ -282,7 +282,7 @@ namespace Fentenor.Units
             double pMinValueMetric = double.MinValue,
             double pMaxValueMetric = double.MaxValue,
             double pIntevalMetric = 1.0,
-            E_FormatSpecifiers pFormatSpecifierMetric = E_FormatSpecifiers.TwoDecimals,
+            E_FormatSpecifiers pFormatSpecifierMetric = E_FormatSpecifiers.Decimal_2,
 
             double pMinValueEnglish = double.MinValue,
             double pMaxValueEnglish = double.MaxValue,
@@ -394,13 +394,13 @@ namespace Fentenor.Units
         {
             switch (FormattedTextSeparator)
             {
-                case E_FormattedTextSeparators.Merged:
+                case E_FormattedTextSeparators.PercentGap:
                     if (Unittype == E_ValueUnitTypes.Angle) return String.Format("{0}%%{1}{2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
                     else return String.Format("{0}%%{1} {2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
                 case E_FormattedTextSeparators.Colon:
                     if (Unittype == E_ValueUnitTypes.Angle) return String.Format("{0}: {1}{2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
                     else return String.Format("{0}: {1} {2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
-                case E_FormattedTextSeparators.Equals:
+                case E_FormattedTextSeparators.Equal:
                 default:
                     if (Unittype == E_ValueUnitTypes.Angle) return String.Format("{0} = {1}{2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
                     else return String.Format("{0} = {1} {2}", _textLabel, UserValue.ToString(FormatSpecifierUser.ToName(false, true)), ShortUnit);
@@ -2321,11 +2321,11 @@ namespace Fentenor.Units
                         _output = TranslationSource.Instance["Global_Unit_PercentSymbol"];
                         break;
 
-                    case E_ValueUnitTypes.Volts:
+                    case E_ValueUnitTypes.Voltage:
                         _output = TranslationSource.Instance["Global_Unit_V"];
                         break;
 
-                    case E_ValueUnitTypes.Amps:
+                    case E_ValueUnitTypes.Current:
                         _output = TranslationSource.Instance["Global_Unit_A"];
                         break;
 
@@ -2642,11 +2642,11 @@ namespace Fentenor.Units
                         _output = TranslationSource.Instance["Global_Unit_PercentSymbol"];
                         break;
 
-                    case E_ValueUnitTypes.Volts:
+                    case E_ValueUnitTypes.Voltage:
                         _output = TranslationSource.Instance["Global_Unit_Volts"];
                         break;
 
-                    case E_ValueUnitTypes.Amps:
+                    case E_ValueUnitTypes.Current:
                         _output = TranslationSource.Instance["Global_Unit_Amps"];
                         break;
 

@@ -1,7 +1,5 @@
 using System;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
-using static Fentenor.Widgets;
+using Fentenor.Enums;
 using Newtonsoft.Json;
 
 namespace Fentenor.Units
@@ -98,7 +96,7 @@ namespace Fentenor.Units
 					return $"{TextLabel} = {Value.ToString()}";
 				case E_FormattedTextSeparators.Colon:
 					return $"{TextLabel}: {Value.ToString()}";
-				case E_FormattedTextSeparators.DoublePercents:
+				case E_FormattedTextSeparators.PercentGap:
 					// No spaces around the marker: "Rate%%5".
 					return $"{TextLabel}%%{Value.ToString()}";
 				default:

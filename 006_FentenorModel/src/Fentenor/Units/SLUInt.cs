@@ -1,9 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Fentenor.Model;
-using static Fentenor.Widgets;
-using static Fentenor.Enums;
-using static Fentenor.Constants;
+using Fentenor.Enums;
 
 namespace Fentenor.Units
 {
@@ -72,7 +70,7 @@ namespace Fentenor.Units
 					return $"{TextLabel} = {Value.ToString()}";
 				case E_FormattedTextSeparators.Colon:
 					return $"{TextLabel}: {Value.ToString()}";
-				case E_FormattedTextSeparators.DoublePercents:
+				case E_FormattedTextSeparators.PercentGap:
 					return $"{TextLabel}%%{Value.ToString()}";
 				default:
 					return $"{TextLabel} = {Value.ToString()}";

@@ -1,6 +1,7 @@
 using Prism.Events;
 using Prism.Logging;
 using Fentenor.Model;
+using InternetConnection = Fentenor.Plugin.Manager.InternetConnection;
 using Fentenor.Plugin.Infrastructure.Base;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Events;
@@ -8,7 +9,7 @@ using Fentenor.Plugin.Infrastructure.Interfaces;
 using Fentenor.Plugin.Infrastructure.ProgressDialog;
 using Fentenor.Plugin.Infrastructure.Services;
 using FenteNor.Repository;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.IO;
 using System.Reflection;
@@ -607,7 +608,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callDCVFFAA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "DownloadContainerVersionFileFromAzureAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "DownloadContainerVersionFileFromAzureAsync", CODE_FILE, true);
                     }
 
                     await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);
@@ -723,7 +724,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callDCUEFAA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "DownloadCoreUpdateExeFromAzureAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "DownloadCoreUpdateExeFromAzureAsync", CODE_FILE, true);
                     }
 
                     await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);
@@ -816,7 +817,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callDFCLFA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "DownloadFalconContainerListFileAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "DownloadFalconContainerListFileAsync", CODE_FILE, true);
                     }
 
                     //delay to not slow down the shell startup - but ensure this check occurs
@@ -889,7 +890,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callPDVDA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "ProcessDownloadVersionDataAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "ProcessDownloadVersionDataAsync", CODE_FILE, true);
                     }
 
                     //if greater than 11203 we do not need to worry about the core updater software since its included in the 11202 version
@@ -958,7 +959,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callDFVFFAA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "DownloadFTDIVersionFileFromAzureAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "DownloadFTDIVersionFileFromAzureAsync", CODE_FILE, true);
                     }
 
                     await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);
@@ -1031,7 +1032,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     if (CurrentStatus.TemporaryLogAll)
                     {
                         callPDFFA++;
-                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref threadLogId, callCount, "ProcessDownloadFTDIFilesAsync", CODE_FILE, true);
+                        Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out threadLogId, callCount, "ProcessDownloadFTDIFilesAsync", CODE_FILE, true);
                     }
 
                     await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);

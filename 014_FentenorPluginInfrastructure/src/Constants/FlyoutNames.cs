@@ -1,0 +1,10 @@
+namespace Fentenor.Plugin.Infrastructure.Constants
+{
+    /// <summary>
+    /// Names the shell's flyouts are opened by (IFlyoutView.FlyoutName).
+    /// </summary>
+    public static class FlyoutNames
+    {
+        public const string ShellSettingsFlyout = "ShellSettingsFlyout";
+    }
+}

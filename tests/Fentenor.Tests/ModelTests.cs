@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using Fentenor.Enums;
+using Fentenor.Model;
+using Fentenor.Units;
+using Xunit;
+
+namespace Fentenor.Tests
+{
+    public class ModelTests
+    {
+        [Fact]
+        public void SLDoubleConvertsAndFormatsInMetricAndEnglish()
+        {
+            var saved = SLDouble.UnitSystem;
+            try
+            {
+                var height = new SLDouble("Height", 10.0, E_ValueUnitTypes.LengthMedium,
+                    E_ValueLimitType.None, E_ValueLimitType.None, 0, 1000, 1, E_FormatSpecifiers.Decimal_2,
+                    0, 3000, 1, E_FormatSpecifiers.Decimal_1);
+
+                SLDouble.UnitSystem = new DisplayUnitSystemModel { UnitSystemOverridingSetting = E_UnitSystem.Metric };
+                Assert.Equal(10.0, height.UserValue, 6);
+                Assert.StartsWith((10.0).ToString("#,0.00"), height.FormattedValueText());
+
+                SLDouble.UnitSystem = new DisplayUnitSystemModel { UnitSystemOverridingSetting = E_UnitSystem.English };
+                Assert.Equal(32.80839895, height.UserValue, 6);
+                Assert.StartsWith((32.80839895).ToString("#,0.0"), height.FormattedValueText());
+
+                // An entry in feet is stored back in metres.
+                height.UserValue = 100.0;
+                Assert.Equal(30.48, height.Value, 6);
+            }
+            finally
+            {
+                SLDouble.UnitSystem = saved;
+            }
+        }
+
+        [Fact]
+        public void DistanceAndHeadingBetweenTwoPositions()
+        {
+            double lat = 0, lonA = 0, lonB = TrackingData.DegreeToRadian(1.0);
+
+            double distance = TrackingData.CalculateDistanceBetweenLatLonHaversine(lat, lonA, lat, lonB);
+            double heading = TrackingData.CalculateHeadingRadFromLatLons(lat, lonA, lat, lonB);
+
+            // One degree of longitude on the equator is about 111.3 km; the way is due east.
+            Assert.InRange(distance, 111000, 111600);
+            Assert.Equal(Math.PI / 2, heading, 6);
+        }
+
+        static Polygon Square(string name, E_PolygonType type, double south, double west, double north, double east)
+        {
+            var polygon = new Polygon { Name = name, PolygonType = type, Active = true };
+            var points = new List<PolygonPoint>();
+            foreach (var (la, lo) in new[] { (south, west), (south, east), (north, east), (north, west), (south, west) })
+                points.Add(new PolygonPoint { Location = new LocationPoint(la, lo) });
+            polygon.SetPolygonPoints(points);
+            return polygon;
+        }
+
+        [Fact]
+        public void InsidePolygonHonoursAnExclusionPolygon()
+        {
+            var field = Square("Field", E_PolygonType.Inclusion, 50.0, -100.0, 50.1, -99.9);
+            var pond = Square("Pond", E_PolygonType.Exclusion, 50.04, -99.96, 50.06, -99.94);
+            var list = new List<Polygon> { field, pond };
+
+            LocationPoint At(double la, double lo) => new LocationPoint(TrackingData.DegreeToRadian(la), TrackingData.DegreeToRadian(lo));
+
+            var inField = Polygons.CalculateInsidePoly(At(50.02, -99.98), list);
+            Assert.True(inField.Inside);
+            Assert.Same(field, inField.Poly);
+            Assert.False(Polygons.CalculateInsidePoly(At(50.05, -99.95), list).Inside);
+            Assert.False(Polygons.CalculateInsidePoly(At(50.2, -99.95), list).Inside);
+        }
+
+        [Fact]
+        public void ObstacleLineIsParsedByColumn()
+        {
+            string line =
+                "48-000123 O US TX DALLAS           32 46 45.00N 096 48 30.00W TOWER              1 00500 01100 R 1 A N 2019ASW01234OE A 2019123";
+            Assert.Equal(127, line.Length);
+
+            var obstacle = new Obstacle(line);
+
+            Assert.Equal(TrackingData.DegreeToRadian(32 + 46 / 60.0 + 45 / 3600.0), obstacle.Latitude.Value, 9);
+            Assert.Equal(-TrackingData.DegreeToRadian(96 + 48 / 60.0 + 30 / 3600.0), obstacle.Longitude.Value, 9);
+            Assert.Equal(500 * 0.3048, obstacle.AGLHeight.Value, 6);
+            Assert.Equal(1100 * 0.3048, obstacle.AMSLHeight.Value, 6);
+            Assert.Equal(new DateTime(2019, 5, 3), obstacle.Date);
+        }
+
+        [Fact]
+        public void SRecordChecksumIsChecked()
+        {
+            // S3, length 9: address 0x00001000, data 01 02 03 04; checksum ~(0x09+0x10+1+2+3+4) = 0xDC.
+            var good = new SRec("S3090000100001020304DC");
+            Assert.True(good.GoodSrec());
+            Assert.Equal(0x1000, good.Address);
+            Assert.Equal(new List<byte> { 1, 2, 3, 4 }, good.Data);
+
+            Assert.False(new SRec("S3090000100001020304DD").GoodSrec());
+        }
+
+        static SLDouble D(double v) => new SLDouble("v", v, E_ValueUnitTypes.None);
+
+        [Fact]
+        public void OffsetIsInterpolatedBetweenTablePoints()
+        {
+            var table = new OffsetLookupTable
+            {
+                WindSpeeds = new[] { D(2), D(4) },
+                HeightsGood = new[] { D(10), D(20) },
+                Offsets = new SLDouble[2, 2] { { D(4), D(8) }, { D(6), D(12) } },
+            };
+
+            var result = table.CalculateOffset(3, 15);
+
+            // Halfway in wind gives 6 and 9 on the two rows; halfway in height gives 7.5.
+            Assert.Equal(7.5, result.OffsetValue.Value, 9);
+            Assert.False(result.heighterror_offsetlarge);
+        }
+
+        [Fact]
+        public void MalformedUnlockCodeIsRefused()
+        {
+            Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), "1234-5678-9012"));
+            Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), ""));
+        }
+    }
+}
