@@ -34,6 +34,18 @@ namespace Fentenor.Model
         public E_LightbarFractionFormat FractionFormat = default(E_LightbarFractionFormat);
         [NotMapped]
         public bool AOIFlip = false;
+        [NotMapped]
+        public E_LightbarSideDisplay SideDisplayType = default(E_LightbarSideDisplay);
+        [NotMapped]
+        public E_EdgeTrigger EdgeTrigger = default(E_EdgeTrigger);
+        [NotMapped]
+        public E_LEDBarStyle AOIBarStyle = default(E_LEDBarStyle);
+        [NotMapped]
+        public E_LEDBarStyle HeadingBarStyle = default(E_LEDBarStyle);
+        [NotMapped]
+        public E_LightbarTimeFormat TimeFormat = default(E_LightbarTimeFormat);
+        [NotMapped]
+        public E_LightbarRGBCenterCenterStyle RGBCenterCenterStyle = default(E_LightbarRGBCenterCenterStyle);
 
         /// <summary>
         /// Thresholds of the LEDs: cross-track distances, angles of intercept and heading offsets.

@@ -1,11 +1,9 @@
 using Unity;
-using Fentenor.Language;
+using Fentenor.Languages;
 using Fentenor.Model;
-using Fentenor.Plugin.Falcon.CustomControls.UserControls;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using System.Windows;
 using System.Windows.Media;
-using static Fentenor.Model.ImportStatusEx;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {

@@ -14,9 +14,7 @@ using Prism.Commands;
 
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Plugin.Infrastructure.Extensions;
 using Fentenor.Plugin.Infrastructure.Services;
-using Fentenor.Plugin.Falcon.FlightDisplay.Classes;
 using Fentenor.Plugin.Falcon.FlightDisplay.Views;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;

@@ -3,14 +3,13 @@ using System.Windows;
 using System.Windows.Media;
 using Prism.Events;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
-using Fentenor.Plugin.Falcon.CustomControls.EarthCoordinates;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Enums;
 using Fentenor.Model;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
-    public class FlightDisplayViewModel : CustomViewModelBase
+    public partial class FlightDisplayViewModel : CustomViewModelBase
     {
         private const Int32 CAPTURE_INT_COUNT = 10;
 

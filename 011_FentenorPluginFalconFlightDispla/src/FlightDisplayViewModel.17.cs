@@ -7,12 +7,8 @@ using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
-    public class FlightDisplayViewModel : CustomViewModelBase
+    public partial class FlightDisplayViewModel : CustomViewModelBase
     {
-        private const int CAPTURE_INT_COUNT = 10;
-        #region Constants
-        private const string CODE_FILE = "FlightDisplayViewModel.cs";
-        #endregion
         #region Private methods
         /// <summary>
         /// Picks the brush key for one top-of-screen readout. It returns early with an error or

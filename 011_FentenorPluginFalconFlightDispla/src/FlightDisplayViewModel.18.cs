@@ -5,11 +5,8 @@ using System.Windows.Threading;
 using Fentenor.Model;
 using Fentenor.Units;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
-using Fentenor.Plugin.Falcon.CustomControls.Events;
-using Fentenor.Plugin.Falcon.FlightDisplay.Events;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Plugin.Infrastructure.Interfaces.EventModels;
 using Prism.Events;
 using Prism.Regions;
 

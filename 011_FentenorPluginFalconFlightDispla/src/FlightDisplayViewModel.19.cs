@@ -5,7 +5,6 @@ using Prism.Events;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Unity;
 using Fentenor.Model;
-using Fentenor.Plugin.Infrastructure.IPC;
 using System.Windows;
 using Fentenor.Enums;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;

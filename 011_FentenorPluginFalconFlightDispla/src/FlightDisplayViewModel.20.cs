@@ -6,9 +6,7 @@ using MahApps.Metro.Controls;
 using MapControl;
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Plugin.Falcon.CustomControls.Config;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
-using Fentenor.Plugin.Infrastructure.Libs;
 using Fentenor.Units;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels

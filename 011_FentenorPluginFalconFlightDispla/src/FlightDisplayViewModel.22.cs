@@ -1,16 +1,9 @@
 using MapControl;
 using Fentenor.Enums;
 using Fentenor.Model;
-using Fentenor.Model.Events;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Infrastructure.Constants;
-using Fentenor.Plugin.Infrastructure.Enums;
 using Fentenor.Plugin.Infrastructure.Interfaces;
-using Fentenor.Plugin.Infrastructure.Interfaces.Treatment;
-using Fentenor.Plugin.Infrastructure.Model.Enums;
-using Fentenor.Plugin.Infrastructure.Model.Events;
-using Fentenor.Plugin.Infrastructure.Model.Helper;
-using Fentenor.Plugin.Infrastructure.Utilities;
 using Fentenor.Units;
 using System;
 using System.Collections.Concurrent;

@@ -20,7 +20,7 @@ using Fentenor.Plugin.Falcon.FlightDisplay.Views;
 using Fentenor.Plugin.Infrastructure.Services;
 
 using Color = System.Drawing.Color;
-using Point = Fentenor.Model.Point;
+using Point = Fentenor.Plugin.Falcon.FlightDisplay.Point;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {

@@ -6,8 +6,6 @@ using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Infrastructure.Constants;
-using Fentenor.Plugin.Infrastructure.Contracts.Services;
-using Fentenor.Plugin.Infrastructure.Models;
 using Fentenor.Plugin.Infrastructure.Services;
 using System;
 using System.Collections.Generic;
@@ -21,7 +19,7 @@ using System.IO.Compression;
 using System.Drawing;
 using System.Device.Location;
 using System.Linq;
-using Polyline = Fentenor.Plugin.Falcon.FlightDisplay.Models.Polyline;
+using Polyline = Fentenor.Plugin.Falcon.FlightDisplay.Polyline;
 using Point = System.Windows.Point;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 

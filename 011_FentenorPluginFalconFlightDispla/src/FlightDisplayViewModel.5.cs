@@ -24,13 +24,10 @@ using Fentenor.Plugin.Falcon.FlightDisplay.Views;
 using Fentenor.Plugin.Infrastructure;
 using Fentenor.Plugin.Infrastructure.Constants;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Model;
 using Fentenor.Plugin.Infrastructure.Services;
 using Fentenor.Languages;
 using MahApps.Metro.Controls;
 using System.Reflection;
-using Prism.Services;
-using Fentenor.Plugin.Infrastructure.Extensions;
 #endregion
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels

@@ -10,7 +10,6 @@ using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Infrastructure.Constants;
-using Fentenor.Plugin.Infrastructure.Messenger;
 using Fentenor.Plugin.Infrastructure.ProgressDialog;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Win32;
 using Prism.Events;
-using Prism.Ioc;
 using Prism.Regions;
 using Fentenor.Enums;
 using Fentenor.Languages;

@@ -12,7 +12,6 @@ using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Infrastructure;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Localization;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
@@ -149,42 +148,6 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             }
 
             _screenFrameNumber++;
-        }
-
-        public async void PackageFrames()
-        {
-            // The timestamp has one-second resolution, so two packages started in the same second
-            // share a folder and zip; the steps below clear both so the second run replaces the
-            // first.
-            var outputPath = Path.Combine(_screenRecordRawPath, "sc" + DateTime.Now.ToString("MMdd'_'HHmmss"));
-
-            if (Directory.Exists(outputPath))
-                Directory.GetFiles(outputPath).ForEachItem(x => File.Delete(x));
-            else
-                Directory.CreateDirectory(outputPath);
-
-            if (File.Exists(outputPath + ".zip"))
-                File.Delete(outputPath + ".zip");
-
-            // Moving and zipping run off the UI thread so the display keeps updating. Because the
-            // method is async void, an exception inside the task is not returned to
-            // StopScreenRecording and surfaces on the dispatcher instead.
-            await System.Threading.Tasks.Task.Run(() =>
-            {
-                // The output folder sits inside the raw folder, but GetFiles is not recursive, so
-                // only the frames at the top level are picked up.
-                var files = Directory.GetFiles(_screenRecordRawPath, "*.png");
-
-                foreach (var file in files)
-                {
-                    File.Move(file, Path.Combine(outputPath, Path.GetFileName(file)));
-                }
-
-                // The zip is written beside the output folder, not inside it, and the folder is
-                // removed afterwards. Only the zip of this run remains under the raw folder.
-                System.IO.Compression.ZipFile.CreateFromDirectory(outputPath, outputPath + ".zip");
-                Directory.Delete(outputPath, true);
-            });
         }
 
         #endregion

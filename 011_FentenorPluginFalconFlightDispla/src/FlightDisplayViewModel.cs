@@ -5,16 +5,14 @@ using System.Collections.Generic;
 using System.Windows.Media;
 
 using MapControl;
-using CustomMap;
 using Prism.Mvvm;
 
 using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Infrastructure;
-using Fentenor.Plugin.Falcon.CustomControls.Services;
 
-using Point = System.Windows.Point;
+using Point = Fentenor.Plugin.Falcon.FlightDisplay.Point;
 
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {

@@ -17,9 +17,6 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
     using Prism.Events;
     using CustomControls.Classes;
     using CustomControls.ViewModels;
-    using CustomControls.ViewModels.Dialogs;
-    using CustomControls.ViewModels.Dialogs.Shapes;
-    using CustomViews.Dialogs;
 
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {

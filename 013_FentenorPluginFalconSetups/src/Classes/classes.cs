@@ -1,8 +1,11 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Fentenor.Enums;
 using Fentenor.Languages;
+using Fentenor.Plugin.Infrastructure.Services;
 
 /*-------Body Panel-------*/
 
@@ -94,6 +97,28 @@ namespace Fentenor.Plugin.Falcon.Setups.Classes
         public static bool CanExecute()
         {
             return true;
+        }
+
+        /// <summary>
+        /// The list as an ObservableCollection, as FalconDataService.ConvertToObservableCollection
+        /// makes it (with sort the caller's list is sorted in place; nulls become "").
+        /// </summary>
+        public static ObservableCollection<T> ConvertToObservableCollection<T>(this List<T> list, bool sort = true)
+        {
+            if (list is List<string> stringlist)
+                return (ObservableCollection<T>)(object)FalconDataService.ConvertToObservableCollection(stringlist, sort);
+
+            if (sort)
+                list.Sort();
+            return new ObservableCollection<T>(list);
+        }
+
+        /// <summary>
+        /// A click flips the button's caption between its on and off texts.
+        /// </summary>
+        public static void SetOnOffButton(Button button, string onText, string offText)
+        {
+            button.Content = onText.Equals(button.Content as string) ? offText : onText;
         }
     }
 }

@@ -8,7 +8,6 @@ using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Library;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {

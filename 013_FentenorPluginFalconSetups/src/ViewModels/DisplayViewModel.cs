@@ -14,7 +14,6 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
     using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
     using EventManager;
     using Enums;
-    using ApplicationExtensionMethods;
 
     /// <summary>
     /// Hosts five setup pages (Units Setup, Language Setup, HotKeys, Screen Displays, Screen

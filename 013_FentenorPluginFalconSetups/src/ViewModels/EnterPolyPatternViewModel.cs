@@ -1175,7 +1175,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -1209,7 +1209,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -1265,7 +1265,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -1310,7 +1310,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -1379,7 +1379,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -1423,7 +1423,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							for (int index = 1; index <= cSwath; index++)
 							{
 
-								SwathLine parallelSwathLine = TrackingData.GenerateParallelLine(s.SwathLines[0], (index) * s.SwathWidth.Value);
+								SwathLine parallelSwathLine = TrackingData.GenerateParallelLineHaversineVincenty(s.SwathLines[0], (index) * s.SwathWidth.Value);
 								parallelSwathLine.Number = index;
 								parallelSwathLine.Width.Value = s.SwathWidth.Value;
 								s.SwathLinesAdd(parallelSwathLine);
@@ -2445,14 +2445,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 				polyline.Locations.Add(new MapControl.Location
 				{
-					Latitude = TrackingData.TrackingShiftedLatitude(SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading + Math.PI).UserValue,
-					Longitude = TrackingData.TrackingShiftedLongitude(SL.A_Longitude.Value, SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading + Math.PI).UserValue
+					Latitude = TrackingData.TrackingShiftedLatitudeHaversine(SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading + Math.PI).UserValue,
+					Longitude = TrackingData.TrackingShiftedLongitudeHaversine(SL.A_Longitude.Value, SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading + Math.PI).UserValue
 				});
 
 				polyline.Locations.Add(new MapControl.Location
 				{
-					Latitude = TrackingData.TrackingShiftedLatitude(SL.B_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading).UserValue,
-					Longitude = TrackingData.TrackingShiftedLongitude(SL.B_Longitude.Value, SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading).UserValue
+					Latitude = TrackingData.TrackingShiftedLatitudeHaversine(SL.B_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading).UserValue,
+					Longitude = TrackingData.TrackingShiftedLongitudeHaversine(SL.B_Longitude.Value, SL.A_Latitude.Value, MainControlService.MappingSetupModel.SwathLineExtension.Value, heading).UserValue
 				});
 			}
 			catch (Exception e)

@@ -5,7 +5,6 @@ using Prism.Mvvm;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
-using Fentenor.Plugin.Falcon.Setups.Resources;
 using Fentenor.Plugin.Infrastructure;
 using Fentenor.Plugin.Infrastructure.Events;
 using System;

@@ -9,7 +9,6 @@ using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;
-using Fentenor.Plugin.Infrastructure.Library;
 using Fentenor.Units;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels

@@ -2,14 +2,11 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;
 using Fentenor.Enums;
-using Fentenor.Enums.Classes;
-using Fentenor.Interfaces;
 using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
-using Fentenor.Plugin.Falcon.Setups.Dialogs;
 using Fentenor.Plugin.Falcon.Setups.Views;
 using Fentenor.Plugin.Infrastructure.Constants;
 using System;
@@ -18,7 +15,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Falcon.EventManager;
-using Fentenor.Plugin.Falcon.CustomControls.Resources.NumericEntry;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {

@@ -14,7 +14,6 @@ using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Enums;
-using Fentenor.Interfaces.MainDisplay;
 using Fentenor.Languages;
 using Fentenor.Units;
 

@@ -1,7 +1,6 @@
 using Prism.Commands;
 using Fentenor.Enums;
 using Fentenor.Languages;
-using Fentenor.Model.Models;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;

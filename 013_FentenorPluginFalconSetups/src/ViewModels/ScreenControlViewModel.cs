@@ -3,7 +3,6 @@ using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
-using Fentenor.Plugin.Infrastructure.AppEvents;
 using MahApps.Metro.Controls.Dialogs;
 using Fentenor.Languages;
 using Fentenor.Enums;

@@ -3,8 +3,6 @@ using Prism.Events;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;
-using Fentenor.Plugin.Falcon.CustomControls.Controls;
-using Fentenor.Plugin.Falcon.CustomControls.EventSubscriber;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure;

@@ -4,7 +4,6 @@ using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
-using Fentenor.Plugin.Falcon.Setups.UserControls;
 using Fentenor.Plugin.Infrastructure.Events;
 using System.Collections.Generic;
 using System.Windows.Input;

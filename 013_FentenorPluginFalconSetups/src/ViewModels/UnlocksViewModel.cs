@@ -2,7 +2,6 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
 using Fentenor.Enums;
-using Fentenor.Models;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;

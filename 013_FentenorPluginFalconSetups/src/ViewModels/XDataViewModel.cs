@@ -2,7 +2,6 @@
 
 using Prism.Commands;
 using Prism.Modularity;
-using Fentenor.DCILogging;
 using Fentenor.Enums;
 using Fentenor.Languages;
 using Fentenor.Model;

@@ -60,7 +60,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         if (control != null)
                         {
                             _focusedControl = control;
-                            _focusControlType = E_FocusControlType.BUTTON;
+                            _focusControlType = E_FocusControlType.Button;
                             SetControlFocus();
                         } // end of if
                     } // end of if

@@ -56,7 +56,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
             {
               found = true;
               _focusedControl = control;
-              _focusControlType = E_FocusControlType.DropDown;
+              _focusControlType = E_FocusControlType.DropdownButton;
               SetControlFocus();
             }
           }

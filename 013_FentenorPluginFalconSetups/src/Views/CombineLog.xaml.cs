@@ -52,7 +52,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                             controlSet = true;
 
                             _focusedControl = control;
-                            _focusControlType = E_FocusControlType.DROPDOWNBUTTON;
+                            _focusControlType = E_FocusControlType.DropdownButton;
                             SetControlFocus();
                         } // end of if
                     } // end of if
@@ -68,7 +68,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                             controlSet = true;
 
                             _focusedControl = control;
-                            _focusControlType = E_FocusControlType.BUTTON;
+                            _focusControlType = E_FocusControlType.Button;
                             SetControlFocus();
                         } // end of if
                     } // end of if

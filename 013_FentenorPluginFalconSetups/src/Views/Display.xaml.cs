@@ -7,7 +7,7 @@ using System.Windows.Automation.Provider;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using static Fentenor.Enums;
+using Fentenor.Enums;
 using System.Linq;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;

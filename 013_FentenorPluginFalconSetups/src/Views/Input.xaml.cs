@@ -60,7 +60,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         if (control != null)
                         {
                             _focusedControl = control;
-                            _focusControlType = E_FocusControlType.DROPDOWNBUTTON;
+                            _focusControlType = E_FocusControlType.DropdownButton;
                             SetControlFocus();
                         } // end of if
                     } // end of if

@@ -60,7 +60,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                             // per knob step.
                             _isFocusControlFound = true;
                             _focusedControl = _focusfound;
-                            _focusControlType = E_FocusControlType.DropDownButton;
+                            _focusControlType = E_FocusControlType.DropdownButton;
                             SetControlFocus();
                         }
                     }

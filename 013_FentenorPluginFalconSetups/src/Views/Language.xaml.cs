@@ -1,7 +1,7 @@
 using MahApps.Metro.Controls;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using System.Linq;
-using static Fentenor.Enums;
+using Fentenor.Enums;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 
@@ -48,7 +48,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                     if (dropDown != null)
                     {
                         _focusedControl = dropDown;
-                        _focusControlType = E_FocusControlType.DropDown;
+                        _focusControlType = E_FocusControlType.DropdownButton;
 
                         SetControlFocus();
                     }

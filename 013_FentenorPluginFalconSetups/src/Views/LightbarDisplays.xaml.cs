@@ -85,7 +85,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                             // focus per step.
                             _isFocusControlFound = true;
                             _focusedControl = _focusfound;
-                            _focusControlType = E_FocusControlType.DropDownButton;
+                            _focusControlType = E_FocusControlType.DropdownButton;
                             SetControlFocus();
                         }
                     }

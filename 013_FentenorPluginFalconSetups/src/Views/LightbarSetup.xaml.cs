@@ -57,7 +57,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                             // step.
                             _isFocusControlFound = true;
                             _focusedControl = _focusfound;
-                            _focusControlType = E_FocusControlType.DropDownButton;
+                            _focusControlType = E_FocusControlType.DropdownButton;
                             SetControlFocus();
                         }
                     }

@@ -49,7 +49,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         {
                             isfocusControlSet = true;
                             _focusedControl = focusControl;
-                            _focusControlType = E_FocusControlType.DropDownButton;
+                            _focusControlType = E_FocusControlType.DropdownButton;
 
                             SetControlFocus();
                         }

@@ -3,7 +3,7 @@ using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static Fentenor.Enums;
+using Fentenor.Enums;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 
@@ -53,7 +53,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                     {
                         found = true;
                         _focusedControl = dropDown;
-                        _focusControlType = E_FocusControlType.DropDown;
+                        _focusControlType = E_FocusControlType.DropdownButton;
 
                         SetControlFocus();
                     }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static Fentenor.Enums;
+using Fentenor.Enums;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 
@@ -57,7 +57,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                     {
                         found = true;
                         _focusedControl = dropDown;
-                        _focusControlType = E_FocusControlType.DropDown;
+                        _focusControlType = E_FocusControlType.DropdownButton;
 
                         SetControlFocus();
                     }

@@ -47,7 +47,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         {
                             isSet = true;
                             this._focusedControl = matchingControl;
-                            this._focusControlType = E_FocusControlType.DropDownButton;
+                            this._focusControlType = E_FocusControlType.DropdownButton;
                             this.SetControlFocus();
                         }
                     }

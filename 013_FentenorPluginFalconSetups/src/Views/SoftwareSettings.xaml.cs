@@ -59,7 +59,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         {
                             isFocused = true;
                             this._focusedControl = focusedControl;
-                            this._focusControlType = E_FocusControlType.DropDownButton;
+                            this._focusControlType = E_FocusControlType.DropdownButton;
                             this.SetControlFocus();
                         }
                     }

@@ -44,7 +44,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                         if (control != null)
                         {
                             _focusedControl = control;
-                            _focusControlType = E_FocusControlType.TOGGLE_SWITCH;
+                            _focusControlType = E_FocusControlType.ToggleSwitch;
                             SetControlFocus();
                         } // end of if
                     } // end of if

@@ -70,12 +70,12 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
 
         bool CreateLogDataDatabase();
         bool ClearAllJobsAndLogData();
-        void AircraftSettingsChange(Aircraft data, bool saveData);
+        void AircraftSettingsChange(Aircraft data, bool saveData = true);
         /// <summary>
         /// Takes the raw unlock list, while AdvancedUnlocksChange takes a whole model.
         /// </summary>
         void UpdateAdvancedUnlocksModel(List<CompanyUnlock> unlockList);
-        void AdvancedSettingsChange(AdvancedSettingsModel data, bool saveData);
+        void AdvancedSettingsChange(AdvancedSettingsModel data, bool saveData = true);
         void AdvancedUnlocksChange(AdvancedUnlocksModel data, bool saveData);
         void AdvancedVisibilityChange(AdvancedVisibilityModel data, bool saveData);
         bool VerifyPIN(int pin);
@@ -133,8 +133,8 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
 
         int GetElectricDryGateLevelThirtySecondFromEncoder();
 
-        void ApplicationHopperChange(ApplicationHopperModel data, bool saveData);
-        void ApplicationDryGateSingleProfilesChange(ApplicationDryGateSingleProfileModel data, bool saveData);
+        void ApplicationHopperChange(ApplicationHopperModel data, bool saveData = true);
+        void ApplicationDryGateSingleProfilesChange(ApplicationDryGateSingleProfileModel data, bool saveData = true);
         #endregion
 
         #region Application Boom Dispersal Service Interface
@@ -142,7 +142,7 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
 
         ApplicationBoomDispersalModel ApplicationBoomDispersalModel { get; }
 
-        void ApplicationBoomDispersalChange(ApplicationBoomDispersalModel data, bool saveData);
+        void ApplicationBoomDispersalChange(ApplicationBoomDispersalModel data, bool saveData = true);
 
         /// <summary>
         /// By default the boom valve states are taken into account. Pass true to ignore them.
@@ -190,25 +190,25 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
 
         void ApplicationFlowControlChange(ApplicationFlowControlModel data, bool saveData);
 
-        void ApplicationFlowControlLiquidChange(ApplicationFlowControlLiquidModel data, bool saveData);
+        void ApplicationFlowControlLiquidChange(ApplicationFlowControlLiquidModel data, bool saveData = true);
 
-        void ApplicationFlowControlFireChange(ApplicationFlowControlFireModel data, bool saveData);
+        void ApplicationFlowControlFireChange(ApplicationFlowControlFireModel data, bool saveData = true);
 
-        void ApplicationOffsetChange(ApplicationOffsetModel data, bool saveData);
+        void ApplicationOffsetChange(ApplicationOffsetModel data, bool saveData = true);
 
         /// <summary>
         /// This Change method also takes UpdateCOMPort, so the serial port can be reassigned in the
         /// same call.
         /// </summary>
-        void ApplicationFlowControlDryGateChange(ApplicationFlowControlDryGateModel data, bool UpdateCOMPort, bool saveData);
+        void ApplicationFlowControlDryGateChange(ApplicationFlowControlDryGateModel data, bool UpdateCOMPort = false, bool saveData = true);
 
-        void ApplicationFlowControlDryMeteredChange(ApplicationFlowControlDryMeteredModel data, bool saveData);
+        void ApplicationFlowControlDryMeteredChange(ApplicationFlowControlDryMeteredModel data, bool saveData = true);
 
-        void ApplicationFlowControlLiquidDualChange(ApplicationFlowControlLiquidDualModel data, bool saveData);
+        void ApplicationFlowControlLiquidDualChange(ApplicationFlowControlLiquidDualModel data, bool saveData = true);
 
-        void ApplicationGateDispersalChange(ApplicationGateDispersalModel data, bool saveData);
+        void ApplicationGateDispersalChange(ApplicationGateDispersalModel data, bool saveData = true);
 
-        void ApplicationMeteredDispersalChange(ApplicationMeteredDispersalModel data, bool saveData);
+        void ApplicationMeteredDispersalChange(ApplicationMeteredDispersalModel data, bool saveData = true);
 
         void ResetTLEGManualTrim();
 
@@ -343,35 +343,35 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
 
         void DevicesLiquidAccessoriesChange(DevicesLiquidAccessoriesModel data, bool saveData);
 
-        void DevicesInitialGateSetupChange(DevicesInitialGateSetupModel data, bool saveData);
+        void DevicesInitialGateSetupChange(DevicesInitialGateSetupModel data, bool saveData = true);
 
-        void DevicesElectricGateSetupChange(DevicesElectricGateSetupModel data, bool saveData);
+        void DevicesElectricGateSetupChange(DevicesElectricGateSetupModel data, bool saveData = true);
 
-        void DevicesMeterateSetupChange(DevicesMeterateSetupModel data, bool saveData);
+        void DevicesMeterateSetupChange(DevicesMeterateSetupModel data, bool saveData = true);
 
         void DevicesSpreaderChange(DevicesSpreaderModel data, bool saveData);
 
-        void DevicesLiquidControllerChange(LiquidControllerModel data, bool saveData);
+        void DevicesLiquidControllerChange(LiquidControllerModel data, bool saveData = true);
 
-        void DevicesAircraftSetupChange(DevicesAircraftSetupModel data, bool saveData);
+        void DevicesAircraftSetupChange(DevicesAircraftSetupModel data, bool saveData = true);
 
         void DevicesLastIF2_3SettingsChange(DevicesLastIF2_3SettingsModel data, bool saveData);
 
-        void DevicesFalconAdvancedChange(DevicesFalconAdvancedModel data, bool saveData);
+        void DevicesFalconAdvancedChange(DevicesFalconAdvancedModel data, bool saveData = true);
 
         /// <summary>
         /// In addition to saveData, silent is offered here and on DevicesBoomChange.
         /// </summary>
         void DevicesCOMPortChange(COMPortDevicesModel data, bool saveData, bool silent);
-        void DevicesAgLaserChange(AgLaserModel data, bool saveData);
+        void DevicesAgLaserChange(AgLaserModel data, bool saveData = true);
 
-        void DevicesAIMMSChange(DevicesAIMMSModel data, bool saveData);
+        void DevicesAIMMSChange(DevicesAIMMSModel data, bool saveData = true);
 
         void DevicesMicronairChange(DevicesMicronairModel data, bool saveData);
 
-        void DevicesLiquidAdvancedChange(DevicesLiquidAdvancedModel data, bool saveData);
+        void DevicesLiquidAdvancedChange(DevicesLiquidAdvancedModel data, bool saveData = true);
 
-        void DevicesInputChange(DevicesInputModel data, bool saveData);
+        void DevicesInputChange(DevicesInputModel data, bool saveData = true);
 
         void DevicesOutputChange(DevicesOutputModel data, bool saveData);
         /// <summary>
@@ -418,10 +418,10 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         ScreenControlModel DisplayControlModel { get; }
         E_ScreenMotion CurrentScreenMotionState { get; set; }
 
-        void DisplayHotKeysChange(HotKeysModel data, bool saveData);
-        void DisplayScreenDisplaysChange(ScreenDisplaysModel data, bool saveData);
+        void DisplayHotKeysChange(HotKeysModel data, bool saveData = true);
+        void DisplayScreenDisplaysChange(ScreenDisplaysModel data, bool saveData = true);
         void DisplayLanguageChange(DisplayedLanguageModel data, bool saveData);
-        void DisplayControlChange(ScreenControlModel data, bool saveData);
+        void DisplayControlChange(ScreenControlModel data, bool saveData = true);
 
         DisplayUnitSystemModel DisplayUnitSystemModel { get; }
         void DisplayUnitSystemChange(DisplayUnitSystemModel data, bool saveData);
@@ -461,14 +461,14 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         bool DeleteJobLogData();
         void RestoreJobs();
         ObservableCollection<AssignmentData> LoadInactiveJobList();
-        void CreateNewJobPattern(AssignmentData data, bool saveData);
+        void CreateNewJobPattern(AssignmentData data, bool saveData = true);
         
         bool AddSinglePatternToJob(Swathing swathing);
         bool ReuseSwathingAddPatternToJob(E_PatternType Pattern);
 
         bool UpdateHistoricalCache();
 
-        void JobsAssignmentDataChange(AssignmentData data, bool saveData);
+        void JobsAssignmentDataChange(AssignmentData data, bool saveData = true);
         /// <summary>
         /// Unlike JobsAssignmentDataChange, this variant reports success and also touches
         /// log-linked jobs.
@@ -508,13 +508,13 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         /// Sets a new value for the LightbarDisplaysModel.
         /// </summary>
         /// <param name="saveData"> whether or not the data should be saved to the application database</param>
-        void LightbarDisplaysChange(LightbarDisplaysModel data, bool saveData);
+        void LightbarDisplaysChange(LightbarDisplaysModel data, bool saveData = true);
         /// <summary>
         /// Sets a new value for the LightbarSetupModel.
         /// </summary>
         /// <param name="reset"> flag indicating that text should be reset, due to the difference between TextDecimalPlace and LightBarDecimalPlace.</param>
         /// <param name="saveData"> whether or not the data should be saved to the application database</param>
-        void LightbarSetupChange(LightbarSetupModel data, bool reset, bool saveData);
+        void LightbarSetupChange(LightbarSetupModel data, bool reset = false, bool saveData = true);
 
         #endregion Lightbar Service Interface
 
@@ -525,14 +525,14 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         MappingGeneralPinsModel MappingGeneralPinsModel { get; }
         MappingObstaclesModel MappingObstaclesModel { get; }
         MapppingADSBControlModel MappingADSBControlModel { get; }
-        void GPSIMUSetupChange(GPSIMUSetupModel data, bool saveData);
+        void GPSIMUSetupChange(GPSIMUSetupModel data, bool saveData = true);
         /// <summary>
         /// Sets a new value for the MappingSetupModel.
         /// </summary>
-        void MappingSetupChange(MappingSetupModel data, bool saveData);
-        void MappingGeneralPinsChange(MappingGeneralPinsModel data, bool saveData);
-        void MappingObstaclesChange(MappingObstaclesModel data, bool saveData);
-        void MappingADSBControlChange(MapppingADSBControlModel data, bool saveData);
+        void MappingSetupChange(MappingSetupModel data, bool saveData = true);
+        void MappingGeneralPinsChange(MappingGeneralPinsModel data, bool saveData = true);
+        void MappingObstaclesChange(MappingObstaclesModel data, bool saveData = true);
+        void MappingADSBControlChange(MapppingADSBControlModel data, bool saveData = true);
         #endregion Mapping Service Interface
         #region Falcon Main Service Interface in Progress
         /// <summary>
@@ -556,8 +556,8 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         PatternSwathSwathModel PatternSwathSwathModel { get; }
         EngineResult SwathBoomValveLengthErrorCalculationResult { get; }
 
-        void PatternSwathPatternChange(PatternSwathPatternModel data, bool saveData);
-        void PatternSwathSwathChange(PatternSwathSwathModel data, bool saveData);
+        void PatternSwathPatternChange(PatternSwathPatternModel data, bool saveData = true);
+        void PatternSwathSwathChange(PatternSwathSwathModel data, bool saveData = true);
         void ElvonorProgramMemoryStateMachine();
         /// <summary>
         /// Load counting is declared as a pair, so each increment should be balanced by a

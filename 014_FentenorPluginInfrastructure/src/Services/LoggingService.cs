@@ -93,7 +93,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // is shared by all instances, and the last call wins.
             ThreadLogFilePath = Path.Combine(logFilePath,"Threads");
         }
-        public void SaveLogFile(string logMessage, string errorMessage)
+        public void SaveLogFile(string logMessage, string errorMessage = null)
         {
             if (string.IsNullOrEmpty(logMessage)) return;
             string dayOfWeek = DateTime.Now.DayOfWeek.ToString();

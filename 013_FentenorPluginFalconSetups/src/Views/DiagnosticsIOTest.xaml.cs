@@ -1,0 +1,18 @@
+using Prism.Events;
+using Fentenor.Plugin.Falcon.CustomControls.Classes;
+using Fentenor.Plugin.Infrastructure.Interfaces;
+
+namespace Fentenor.Plugin.Falcon.Setups.Views
+{
+    /// <summary>
+    /// Shows DiagnosticsIOTestViewModel (DataContext set in the XAML).
+    /// </summary>
+    public partial class DiagnosticsIOTest : UserControlBase
+    {
+        public DiagnosticsIOTest(IEventAggregator eventAggregator, IConfigManagerService configManager)
+            : base(eventAggregator, configManager)
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Prism.Events;
+using Fentenor.Plugin.Falcon.CustomControls.Classes;
+using Fentenor.Plugin.Infrastructure.Interfaces;
+using Fentenor.Plugin.Falcon.Setups.ViewModels;
+
+namespace Fentenor.Plugin.Falcon.Setups.Views
+{
+    /// <summary>
+    /// Shows DiagnosticsLightbarViewModel; its view model takes services, so it is handed in by the container.
+    /// </summary>
+    public partial class DiagnosticsLightbar : UserControlBase
+    {
+        public DiagnosticsLightbar(IEventAggregator eventAggregator, IConfigManagerService configManager, DiagnosticsLightbarViewModel viewModel)
+            : base(eventAggregator, configManager)
+        {
+            InitializeComponent();
+            DataContext = viewModel;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Prism.Events;
+using Fentenor.Plugin.Falcon.CustomControls.Classes;
+using Fentenor.Plugin.Infrastructure.Interfaces;
+
+namespace Fentenor.Plugin.Falcon.Setups.Views
+{
+    /// <summary>
+    /// Shows FalconDeviceAdvancedViewModel (DataContext set in the XAML).
+    /// </summary>
+    public partial class FalconDeviceAdvanced : UserControlBase
+    {
+        public FalconDeviceAdvanced(IEventAggregator eventAggregator, IConfigManagerService configManager)
+            : base(eventAggregator, configManager)
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Prism.Events;
+using Fentenor.Plugin.Falcon.CustomControls.Classes;
+using Fentenor.Plugin.Infrastructure.Interfaces;
+using Fentenor.Plugin.Falcon.Setups.ViewModels;
+
+namespace Fentenor.Plugin.Falcon.Setups.Views
+{
+    /// <summary>
+    /// Shows MappingGuidanceModeViewModel; its view model takes services, so it is handed in by the container.
+    /// </summary>
+    public partial class MappingGuidanceMode : UserControlBase
+    {
+        public MappingGuidanceMode(IEventAggregator eventAggregator, IConfigManagerService configManager, MappingGuidanceModeViewModel viewModel)
+            : base(eventAggregator, configManager)
+        {
+            InitializeComponent();
+            DataContext = viewModel;
+        }
+    }
+}
