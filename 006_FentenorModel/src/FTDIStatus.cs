@@ -47,6 +47,8 @@ namespace Fentenor.Model
 
 		//start logging of all comm for debugging
 		public bool LogAllComm { get; set; } = false;
+		/// <summary>FTDI logging switch of the Communications diagnostics page (013).</summary>
+		public bool Log { get; set; } = false;
 
 		public bool ADSBMessageTypeFilteringAckd { get; set; } = false;
 		public bool CANTypeFilteringAckd { get; set; } = false;

@@ -13,6 +13,8 @@ namespace Fentenor.Model
         public Guid LogDataId { get; set; }
         public string TailNumber { get; set; }
         public bool FirstDownload { get; set; }
+        /// <summary>Chosen on the XData page (013) as the aircraft to show.</summary>
+        public bool IsChecked { get; set; }
         public List<AircraftLocation> AircraftLocationList { get; set; } = new List<AircraftLocation>();
     }
 

@@ -55,7 +55,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callUD++;
-                    LoggingService.StartThreadLog(ref threadLogNum, threadLogCallNum, "UpdateDisplay", CODE_FILE, true);
+                    LoggingService.StartThreadLog(out threadLogNum, threadLogCallNum, "UpdateDisplay", CODE_FILE, true);
                 }
 
                 // The log-database-full prompt outranks everything. This branch returns outright,

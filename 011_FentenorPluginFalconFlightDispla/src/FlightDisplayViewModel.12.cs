@@ -198,7 +198,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // The final true argument is the only difference from the second field number readout.
           // The colour outputs are requested but then ignored; only the header flag and the text
           // are used.
-          string swathNumberText = base.MainControlService.FieldCurrentSwathNumberText(base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref DesiredHeaderFlags1, ref BackgroundColor1, ref TextColor1, true);
+          string swathNumberText = base.MainControlService.FieldCurrentSwathNumberText(base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, out DesiredHeaderFlags1, out BackgroundColor1, out TextColor1, true);
           Fentenor.Enums.E_LightBarSwathNumberHeader lightBarSwathNumberHeader1 = DesiredHeaderFlags1;
           // A header flag of A, packing or offset replaces the swath number with a fixed A|B
           // marker. Any other flag, including none, shows the number text.
@@ -261,7 +261,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           Fentenor.Enums.E_LightBarSwathNumberHeader DesiredHeaderFlags2 = Fentenor.Enums.E_LightBarSwathNumberHeader.None;
           // Same as the first field number readout, except false is passed as the last argument to
           // FieldCurrentSwathNumberText.
-          string text = base.MainControlService.FieldCurrentSwathNumberText(base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref DesiredHeaderFlags2, ref BackgroundColor2, ref TextColor2, false);
+          string text = base.MainControlService.FieldCurrentSwathNumberText(base.MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, out DesiredHeaderFlags2, out BackgroundColor2, out TextColor2, false);
           Fentenor.Enums.E_LightBarSwathNumberHeader lightBarSwathNumberHeader2 = DesiredHeaderFlags2;
           switch (lightBarSwathNumberHeader2)
           {

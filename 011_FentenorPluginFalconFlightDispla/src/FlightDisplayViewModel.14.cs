@@ -348,7 +348,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         {
           callCSUEA++;
 
-          LoggingService.StartThreadLog(ref tmpThreadID, tmpCallIndex,
+          LoggingService.StartThreadLog(out tmpThreadID, tmpCallIndex,
             "CurrentStatusUpdateEventAsync", CODE_FILE, true);
         }
 
@@ -494,7 +494,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         {
           callSCH++;
 
-          LoggingService.StartThreadLog(ref tmpThreadID, tmpCallIndex,
+          LoggingService.StartThreadLog(out tmpThreadID, tmpCallIndex,
             "SetConvexHull", CODE_FILE, true);
         }
         // While this flag is set, CurrentStatusUpdateEventAsync starts no further hull build. The

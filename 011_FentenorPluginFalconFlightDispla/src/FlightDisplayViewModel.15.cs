@@ -1005,7 +1005,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             // The final argument is true here and false for Swath_N; it is the
                             // only input that differs between the two labels.
-                            return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# {0}", MainControlService.FieldCurrentSwathNumberText(MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref swathNumberHeader, ref pattern, ref hmn, true));
+                            return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# {0}", MainControlService.FieldCurrentSwathNumberText(MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, out swathNumberHeader, out pattern, out hmn, true));
                         }
                     case E_ScreenInfoTopDisplay.SwathNumberRelative:
                         if (MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine is null)
@@ -1014,7 +1014,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         }
                         else
                         {
-                            return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# {0}", MainControlService.FieldCurrentSwathNumberText(MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, ref swathNumberHeader_N, ref pattern_N, ref hmn_N, false));
+                            return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "# {0}", MainControlService.FieldCurrentSwathNumberText(MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(), MainControlService.CurrentStatus.Swathing.CurrentFieldNumber, out swathNumberHeader_N, out pattern_N, out hmn_N, false));
                         }
                     case E_ScreenInfoTopDisplay.SwathWidth:
                         return TranslationSource.Instance["FlightDisplay_Text_Swath"] + " " + MainControlService.GetActualSwathWidth(false).FormattedValueText();

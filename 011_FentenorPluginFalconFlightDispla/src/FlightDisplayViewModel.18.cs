@@ -968,9 +968,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "#%%{0}", MainControlService.FieldCurrentSwathNumberText(
                             MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(),
                             MainControlService.CurrentStatus.Swathing.CurrentFieldNumber,
-                            ref currentLightBarSwathNumberHeader,
-                            ref swathnumberdisplay,
-                            ref swathNumToShow,
+                            out currentLightBarSwathNumberHeader,
+                            out swathnumberdisplay,
+                            out swathNumToShow,
                             true));
                     break;
 
@@ -982,9 +982,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         return string.Format(TranslationSource.Instance["FlightDisplay_Text_Swath"] + "#%%{0}", MainControlService.FieldCurrentSwathNumberText(
                             MainControlService.CurrentStatus.SwathingResults.SelectedSwathLine.HasPaint(),
                             MainControlService.CurrentStatus.Swathing.CurrentFieldNumber,
-                            ref previousLightBarSwathNumberHeader,
-                            ref previoustheswathnumberdisplay,
-                            ref previousSwathNumToShow,
+                            out previousLightBarSwathNumberHeader,
+                            out previoustheswathnumberdisplay,
+                            out previousSwathNumToShow,
                             false));
                     break;
 

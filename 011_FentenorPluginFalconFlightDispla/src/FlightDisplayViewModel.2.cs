@@ -11,6 +11,96 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
     /// </summary>
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {
+        #region Backing fields (declared from the properties below)
+        private string _btn6TextL;
+        private string _btn6TextR;
+        private int _btn6Height;
+        private Brush _btn6Background;
+        private Visibility _btn6Visibility;
+        private Brush _btn6Foreground;
+        private Thickness _btn6Margin;
+        private bool _btn6IsEnabled;
+        private FontWeight _btn6FontWeight;
+        private string _btn7TextL;
+        private string _btn7TextR;
+        private int _btn7Height;
+        private Brush _btn7Background;
+        private Visibility _btn7Visibility;
+        private Brush _btn7Foreground;
+        private Thickness _btn7Margin;
+        private bool _btn7IsEnabled;
+        private FontWeight _btn7FontWeight;
+        private string _btn8TextL;
+        private string _btn8TextR;
+        private int _btn8Height;
+        private Brush _btn8Background;
+        private Visibility _btn8Visibility;
+        private Brush _btn8Foreground;
+        private Thickness _btn8Margin;
+        private bool _btn8IsEnabled;
+        private FontWeight _btn8FontWeight;
+        private string _btn9TextL;
+        private string _btn9TextR;
+        private int _btn9Height;
+        private Brush _btn9Background;
+        private Visibility _btn9Visibility;
+        private Brush _btn9Foreground;
+        private Thickness _btn9Margin;
+        private bool _btn9IsEnabled;
+        private FontWeight _btn9FontWeight;
+        private string _btn10TextL;
+        private string _btn10TextR;
+        private int _btn10Height;
+        private Brush _btn10Background;
+        private Visibility _btn10Visibility;
+        private Brush _btn10Foreground;
+        private Thickness _btn10Margin;
+        private bool _btn10IsEnabled;
+        private FontWeight _btn10FontWeight;
+        private string _btn11TextL;
+        private string _btn11TextR;
+        private int _btn11Height;
+        private Brush _btn11Background;
+        private Visibility _btn11Visibility;
+        private Brush _btn11Foreground;
+        private Thickness _btn11Margin;
+        private bool _btn11IsEnabled;
+        private FontWeight _btn11FontWeight;
+        private string _btn12TextL;
+        private string _btn12TextR;
+        private int _btn12Height;
+        private Brush _btn12Background;
+        private Visibility _btn12Visibility;
+        private Brush _btn12Foreground;
+        private Thickness _btn12Margin;
+        private bool _btn12IsEnabled;
+        private FontWeight _btn12FontWeight;
+        private string _btn13TextL;
+        private string _btn13TextR;
+        private int _btn13Height;
+        private Brush _btn13Background;
+        private Visibility _btn13Visibility;
+        private Brush _btn13Foreground;
+        private Thickness _btn13Margin;
+        private bool _btn13IsEnabled;
+        private FontWeight _btn13FontWeight;
+        private string _btn14TextL;
+        private string _btn14TextR;
+        private int _btn14Height;
+        private Brush _btn14Background;
+        private Visibility _btn14Visibility;
+        private Brush _btn14Foreground;
+        private Thickness _btn14Margin;
+        private bool _btn14IsEnabled;
+        private FontWeight _btn14FontWeight;
+        private string _btn15TextL;
+        private string _btn15TextR;
+        private int _btn15Height;
+        private Brush _btn15Background;
+        private Visibility _btn15Visibility;
+        private Brush _btn15Foreground;
+        #endregion
+
         #region Custom Properties
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         /// Builds the recent-route polyline from logged positions. Any failure is logged and
         /// whatever was built so far is returned, so callers never see the exception.
         /// </summary>
-        private async Task<ObservableCollection<Polyline>> GetRouteAsync(List<AircraftLocation> aircraftLocationList)
+        private async Task<ObservableCollection<Polyline>> CalculateXDataAircraftRouteAsync(List<AircraftLocation> aircraftLocationList)
         {
             // Value filled in by StartThreadLog through ref. StopThreadLog in finally runs when
             // log-all is on or this counter was set, so a stop is tied to its own start.
@@ -49,7 +49,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCXDARA++;
-                    LoggingService.StartThreadLog(ref callCXDARA_, _callCXDARA_, string.Format("{0}", "CalculateXDataAircraftRouteAsync"), CODE_FILE, true);
+                    LoggingService.StartThreadLog(out callCXDARA_, _callCXDARA_, string.Format("{0}", "CalculateXDataAircraftRouteAsync"), CODE_FILE, true);
                 }
 
                 // ConfigureAwait(false) lets the rest of the method run off the dispatcher thread.
@@ -97,7 +97,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         /// Groups positions into runs of consecutive DataIndex. Each run is turned into paint
         /// lines, and an empty Polyline marks each gap between runs.
         /// </summary>
-        private async Task<ObservableCollection<Polyline>> PaintLinesAsync(List<AircraftLocation> applyingDataList)
+        private async Task<ObservableCollection<Polyline>> CalculateXDataPaintLinesAsync(List<AircraftLocation> applyingDataList)
         {
             int callCXDPLA_ = 0;
             int _callCXDPLA_ = callCXDPLA;
@@ -110,7 +110,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCXDPLA++;
-                    LoggingService.StartThreadLog(ref callCXDPLA_, _callCXDPLA_, string.Format("{0}", "CalculateXDataPaintLinesAsync"), CODE_FILE, true);
+                    LoggingService.StartThreadLog(out callCXDPLA_, _callCXDPLA_, string.Format("{0}", "CalculateXDataPaintLinesAsync"), CODE_FILE, true);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);
@@ -176,7 +176,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         /// LastOrDefault return null. The resulting exception is logged and an empty collection is
         /// returned.
         /// </summary>
-        private async Task<ObservableCollection<Point>> GetPointAsync(ExternalAircraft chunkData)
+        private async Task<ObservableCollection<Point>> CalculateXDataPointAsync(ExternalAircraft chunkData)
         {
             int callCXDPA_ = 0;
             int _callCXDPA_ = callCXDPA;
@@ -189,7 +189,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCXDPA++;
-                    LoggingService.StartThreadLog(ref callCXDPA_, _callCXDPA_, string.Format("{0}", "CalculateXDataPointAsync"), CODE_FILE, true);
+                    LoggingService.StartThreadLog(out callCXDPA_, _callCXDPA_, string.Format("{0}", "CalculateXDataPointAsync"), CODE_FILE, true);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(0.1)).ConfigureAwait(false);
@@ -260,7 +260,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCDActLA++;
-                    LoggingService.StartThreadLog(ref callCDActLA_, _callCDActLA_, string.Format("{0}", "CreateDynamicActiveListAsync"), CODE_FILE, true);
+                    LoggingService.StartThreadLog(out callCDActLA_, _callCDActLA_, string.Format("{0}", "CreateDynamicActiveListAsync"), CODE_FILE, true);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(0.2)).ConfigureAwait(false);
@@ -311,7 +311,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCDAddLA++;
-                    LoggingService.StartThreadLog(ref callCDAddLA_, _callCDAddLA_, string.Format("{0}", "CreateDynamicAddListAsync"), CODE_FILE, true);
+                    LoggingService.StartThreadLog(out callCDAddLA_, _callCDAddLA_, string.Format("{0}", "CreateDynamicAddListAsync"), CODE_FILE, true);
                 }
 
                 await Task.Delay(TimeSpan.FromSeconds(0.2)).ConfigureAwait(false);

@@ -41,7 +41,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callCHPDCA++;
-                    LoggingService.StartThreadLog(ref threadLogIndex, localCallCHPDCA, "CreateHistPaintDataCacheAsync", CODE_FILE);
+                    LoggingService.StartThreadLog(out threadLogIndex, localCallCHPDCA, "CreateHistPaintDataCacheAsync", CODE_FILE);
                 }
 
                 // Yields so the rest runs off the calling context (ConfigureAwait(false)).
@@ -192,7 +192,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callPF++;
-                    LoggingService.StartThreadLog(ref threadLogIndex, localCallPF, "PackageFrames", CODE_FILE);
+                    LoggingService.StartThreadLog(out threadLogIndex, localCallPF, "PackageFrames", CODE_FILE);
                 }
 
                 //check for a valid ScreenRecording folder with files in it, if so process the frames
@@ -313,7 +313,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callPHPDA++;
-                    LoggingService.StartThreadLog(ref threadLogIndex, localCallPHPDA, "ProcessHistPaintDataAsync", CODE_FILE);
+                    LoggingService.StartThreadLog(out threadLogIndex, localCallPHPDA, "ProcessHistPaintDataAsync", CODE_FILE);
                 }
 
                 bool dynamicCacheUpdated = false;
@@ -441,7 +441,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callRDPDCA++;
-                    LoggingService.StartThreadLog(ref threadLogIndex, localCallRDPDCA, "RefreshDynamicPaintDataCacheAync", CODE_FILE);
+                    LoggingService.StartThreadLog(out threadLogIndex, localCallRDPDCA, "RefreshDynamicPaintDataCacheAync", CODE_FILE);
                 }
 
                 // Does nothing until at least one of the on-screen list, off-screen list or active

@@ -37,7 +37,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     callRTI++;
-                    LoggingService.StartThreadLog(ref callRTIIndex, callRTICount, nameof(RefreshTrackingInformation), CODE_FILE);
+                    LoggingService.StartThreadLog(out callRTIIndex, callRTICount, nameof(RefreshTrackingInformation), CODE_FILE);
                 }
 
                 #region ViewOrderMGSelectField

@@ -39,7 +39,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // The call counter is only advanced while full logging is on, so its value
                     // counts logged calls, not all calls.
                     FlightDisplayViewModel.callRXD += 1;
-                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref CAPTURE_INT1, CAPTURE_INT2, "RenderXData", CODE_FILE, true);
+                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out CAPTURE_INT1, CAPTURE_INT2, "RenderXData", CODE_FILE, true);
                 }
                 var dataDir = Path.Combine(AppConstants.APP_PATH, "Files", "XData");
                 var filePath = Path.Combine(dataDir, "ExternalChunkData.xdata");
@@ -111,7 +111,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     FlightDisplayViewModel.callSPV ++;
-                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref CAPTURE_INT1, CAPTURE_INT2, "SetPolylineVisibility", CODE_FILE, true);
+                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out CAPTURE_INT1, CAPTURE_INT2, "SetPolylineVisibility", CODE_FILE, true);
                 }
                 SetPolylineVisibilityAsyc = true;
                 int maxPoly = 0;
@@ -402,7 +402,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 if (CurrentStatus.TemporaryLogAll)
                 {
                     FlightDisplayViewModel.callTTLDBF += 1;
-                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(ref CAPTURE_INT1, CAPTURE_INT2, "TranformToLogDataBoxFormat", CODE_FILE, true);
+                    Fentenor.Plugin.Infrastructure.Services.LoggingService.StartThreadLog(out CAPTURE_INT1, CAPTURE_INT2, "TranformToLogDataBoxFormat", CODE_FILE, true);
                 }
                 // The short delay and ConfigureAwait(false) move the grouping off the caller's
                 // context, so allPolylineList must not be changed on the UI thread while this

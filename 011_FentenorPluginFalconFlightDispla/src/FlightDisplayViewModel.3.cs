@@ -6,6 +6,107 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {
+        #region Backing fields (declared from the properties below)
+        private Thickness _btn15Margin;
+        private bool _btn15IsEnabled;
+        private FontWeight _btn15FontWeight;
+        private string _btn16TextL;
+        private string _btn16TextR;
+        private int _btn16Height;
+        private Brush _btn16Background;
+        private Visibility _btn16Visibility;
+        private Brush _btn16Foreground;
+        private Thickness _btn16Margin;
+        private bool _btn16IsEnabled;
+        private FontWeight _btn16FontWeight;
+        private string _btn17TextL;
+        private string _btn17TextR;
+        private int _btn17Height;
+        private Brush _btn17Background;
+        private Visibility _btn17Visibility;
+        private Brush _btn17Foreground;
+        private Thickness _btn17Margin;
+        private bool _btn17IsEnabled;
+        private FontWeight _btn17FontWeight;
+        private string _btn18TextL;
+        private string _btn18TextR;
+        private int _btn18Height;
+        private Brush _btn18Background;
+        private Visibility _btn18Visibility;
+        private Brush _btn18Foreground;
+        private Thickness _btn18Margin;
+        private bool _btn18IsEnabled;
+        private FontWeight _btn18FontWeight;
+        private string _btn19TextL;
+        private string _btn19TextR;
+        private int _btn19Height;
+        private Brush _btn19Background;
+        private Visibility _btn19Visibility;
+        private Brush _btn19Foreground;
+        private Thickness _btn19Margin;
+        private bool _btn19IsEnabled;
+        private FontWeight _btn19FontWeight;
+        private bool _hotKey0Enable;
+        private bool _hotKey1Enable;
+        private bool _hotKey2Enable;
+        private bool _hotKey3Enable;
+        private bool _hotKey4Enable;
+        private bool _hotKey5Enable;
+        private bool _hotKey6Enable;
+        private string _hotKey0Text;
+        private Visibility _hotKey0Visibility;
+        private string _hotKey1Text;
+        private Visibility _hotKey1Visibility;
+        private string _hotKey2Text;
+        private Visibility _hotKey2Visibility;
+        private string _hotKey3Text;
+        private Visibility _hotKey3Visibility;
+        private string _hotKey4Text;
+        private Visibility _hotKey4Visibility;
+        private string _hotKey5Text;
+        private Visibility _hotKey5Visibility;
+        private string _hotKey6Text;
+        private Visibility _hotKey6Visibility;
+        private Visibility _hotKeyPageLowerVisibility;
+        private Visibility _hotKeyPageHigherVisibility;
+        private Visibility _hotKeyPageNumberVisibility;
+        private Brush _normalButtonBackground;
+        private Brush _hotKey0Background;
+        private Brush _hotKey1Background;
+        private Brush _hotKey2Background;
+        private Brush _hotKey3Background;
+        private Brush _hotKey4Background;
+        private Brush _hotKey5Background;
+        private Brush _hotKey6Background;
+        private Brush _autoDispersalBackground;
+        private Brush _autoDispersalForeground;
+        private string _autoDispersalText;
+        private Visibility _warningVisibility;
+        private Brush _warningBackground;
+        private string _warningText;
+        private Brush _infobox2Background;
+        private Brush _infobox3Background;
+        private Brush _infobox4Background;
+        private Brush _infobox5Background;
+        private Brush _infobox1Background;
+        private Visibility _autoDispersalVisibility;
+        private Visibility _infobox1Visibility;
+        private Visibility _infobox2Visibility;
+        private Visibility _infobox3Visibility;
+        private Visibility _infobox4Visibility;
+        private Visibility _infobox5Visibility;
+        private string _infobox1Text;
+        private string _infobox2Text;
+        private string _infobox3Text;
+        private string _infobox4Text;
+        private string _infobox5Text;
+        private Brush _polygonLineColor;
+        private Brush _aircraftRouteLineColor;
+        private Brush _sprayLineColor;
+        private Visibility _bottomButton3Visibility;
+        private string _bottomButton3Text;
+        #endregion
+
         #region 下部ボタン    
 
         /// <summary>

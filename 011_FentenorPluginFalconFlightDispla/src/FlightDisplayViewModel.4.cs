@@ -15,6 +15,92 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {
+        #region Backing fields (declared from the properties below)
+        private Visibility _bottomButton2Visibility;
+        private string _bottomButton2Text;
+        private Visibility _bottomButton1Visibility;
+        private string _bottomButton1Text;
+        private Visibility _bottomButton0Visibility;
+        private string _bottomButton0Text;
+        private int _bottomButton0FontSize;
+        private Visibility _extraButtonVisibility;
+        private string _extraButtonText;
+        private Brush _extraButtonBackground;
+        private Brush _simTextBackground;
+        private Brush _simTextForeground;
+        private string _simText;
+        private double _headingChangeRateValue;
+        private string _flightModeText;
+        private string _hotKeyPageText;
+        private Brush _hotKeyPageNumberBackground;
+        private Visibility _valveControlsVisibility;
+        private Brush _valve1Background;
+        private Brush _valve2Background;
+        private Brush _valve3Background;
+        private Brush _valve4Background;
+        private Visibility _valve2Visibility;
+        private Visibility _valve3Visibility;
+        private Visibility _valve4Visibility;
+        private Visibility _altitudeVisibility;
+        private string _noticeText;
+        private Visibility _buttonIconVisibility;
+        private Visibility _setMarkVisibility;
+        private double _offsetArrowRotation;
+        private string _offsetDistanceText;
+        private string _vLB1Text;
+        private string _vLB2Text;
+        private string _vLB3Text;
+        private string _vLB4Text;
+        private Brush _LBLeft22Color;
+        private Brush _LBLeft21Color;
+        private Brush _LBLeft20Color;
+        private Brush _LBLeft19Color;
+        private Brush _LBLeft18Color;
+        private Brush _LBLeft17Color;
+        private Brush _LBLeft16Color;
+        private Brush _LBLeft15Color;
+        private Brush _LBLeft14Color;
+        private Brush _LBLeft13Color;
+        private Brush _LBLeft12Color;
+        private Brush _LBLeft11Color;
+        private Brush _LBLeft10Color;
+        private Brush _LBLeft9Color;
+        private Brush _LBLeft8Color;
+        private Brush _LBLeft7Color;
+        private Brush _LBLeft6Color;
+        private Brush _LBLeft5Color;
+        private Brush _LBLeft4Color;
+        private Brush _LBLeft3Color;
+        private Brush _LBLeft2Color;
+        private Brush _LBLeft1Color;
+        private Brush _LBCenterColor;
+        private Brush _LBRight1Color;
+        private Brush _LBRight2Color;
+        private Brush _LBRight3Color;
+        private Brush _LBRight4Color;
+        private Brush _LBRight5Color;
+        private Brush _LBRight6Color;
+        private Brush _LBRight7Color;
+        private Brush _LBRight8Color;
+        private Brush _LBRight9Color;
+        private Brush _LBRight10Color;
+        private Brush _LBRight11Color;
+        private Brush _LBRight12Color;
+        private Brush _LBRight13Color;
+        private Brush _LBRight14Color;
+        private Brush _LBRight15Color;
+        private Brush _LBRight16Color;
+        private Brush _LBRight17Color;
+        private Brush _LBRight18Color;
+        private Brush _LBRight19Color;
+        private Brush _LBRight20Color;
+        private Brush _LBRight21Color;
+        private Brush _LBRight22Color;
+        private string _guidanceText;
+        private Visibility _guidanceTextVisibility;
+        private Brush _guidanceTextColor;
+        #endregion
+
         #region Properties
 
         #region BottomButton2

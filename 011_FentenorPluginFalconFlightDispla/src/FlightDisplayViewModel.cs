@@ -18,6 +18,75 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {
+        #region Backing fields (declared from the properties below)
+        private int _radioValue;
+        private int _airplaneSize;
+        private bool _sprayOn;
+        private string _aircraftLocation;
+        private Location _mapCenter;
+        private string _zoomModeText;
+        private double _rotateAngle;
+        private bool _swathPattern;
+        private Visibility _adsbMarkerVisibility;
+        private double _zoomLevelTarget;
+        private double _spraySize;
+        private Brush _obstacleLinesColor;
+        private string _btn0TextL;
+        private string _btn0TextR;
+        private int _btn0Height;
+        private Brush _btn0Background;
+        private Visibility _btn0Visibility;
+        private Brush _btn0Foreground;
+        private Thickness _btn0Margin;
+        private bool _btn0IsEnabled;
+        private FontWeight _btn0FontWeight;
+        private string _btn1TextL;
+        private string _btn1TextR;
+        private int _btn1Height;
+        private Brush _btn1Background;
+        private Visibility _btn1Visibility;
+        private Brush _btn1Foreground;
+        private Thickness _btn1Margin;
+        private bool _btn1IsEnabled;
+        private FontWeight _btn1FontWeight;
+        private string _btn2TextL;
+        private string _btn2TextR;
+        private int _btn2Height;
+        private Brush _btn2Background;
+        private Visibility _btn2Visibility;
+        private Brush _btn2Foreground;
+        private Thickness _btn2Margin;
+        private bool _btn2IsEnabled;
+        private FontWeight _btn2FontWeight;
+        private string _btn3TextL;
+        private string _btn3TextR;
+        private int _btn3Height;
+        private Brush _btn3Background;
+        private Visibility _btn3Visibility;
+        private Brush _btn3Foreground;
+        private Thickness _btn3Margin;
+        private bool _btn3IsEnabled;
+        private FontWeight _btn3FontWeight;
+        private string _btn4TextL;
+        private string _btn4TextR;
+        private int _btn4Height;
+        private Brush _btn4Background;
+        private Visibility _btn4Visibility;
+        private Brush _btn4Foreground;
+        private Thickness _btn4Margin;
+        private bool _btn4IsEnabled;
+        private FontWeight _btn4FontWeight;
+        private string _btn5TextL;
+        private string _btn5TextR;
+        private int _btn5Height;
+        private Brush _btn5Background;
+        private Visibility _btn5Visibility;
+        private Brush _btn5Foreground;
+        private Thickness _btn5Margin;
+        private bool _btn5IsEnabled;
+        private FontWeight _btn5FontWeight;
+        #endregion
+
         #region Properties
         public int RadioValue
         {

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Fentenor.Plugin.Infrastructure.BoundaryHelper;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {
@@ -183,7 +184,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			{
 				// Only the entries flagged CheckedForExport are meant to be combined, written to
 				// the saved folder and named after the selected job.
-				bool logDataExportSuccess = DataTransformService.ExportDataToCombinedLogFormat(ExportDataPath, MainControlService.LogDataExportList, MainControlService.ExportData.Name);
+				bool logDataExportSuccess = DataTransformService.ExportDataToCombinedLogFormatAsync(ExportDataPath, MainControlService.LogDataExportList, MainControlService.ExportData.Name).Result;
 
 				string message = string.Empty;
 

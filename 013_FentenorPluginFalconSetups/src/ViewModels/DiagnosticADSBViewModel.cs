@@ -142,7 +142,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // An empty contact list shows the no-contacts message rather than blank text.
             if (MainControlService.CurrentStatus.ADSBContactList.Count > 0)
             {
-              foreach (ADSBContact ADSBContact in MainControlService.CurrentStatus.ADSBContactList)
+              foreach (ADSBContact ADSBContact in MainControlService.CurrentStatus.ADSBContactList.Values)
               {
                 text += string.Format("{0}\r\n", ADSBContact.CallSign);
                 text += "\t" + ADSBContact.ReceptionTime.ToLongTimeString() + "\r\n";

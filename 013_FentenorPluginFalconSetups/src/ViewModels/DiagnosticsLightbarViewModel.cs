@@ -134,7 +134,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                         // firmware version, whether decoding is acknowledged (taken from HasKey),
                         // and alive time in seconds.
                         ConnectedLightbarText =  TranslationSource.Instance["MainSetup_Tile_Lightbar"] + " = " + TranslationSource.Instance["Global_Text_L8"] + "\r\n"
-                            + TranslationSource.Instance["Diag_Text_HardwareVersion"] + " = " + MainControlService.CurrentStatus.LightbarStatus.HardwareVersion + "\r\n"
+                            + TranslationSource.Instance["Diag_Text_HardwareVersion"] + " = " + MainControlService.CurrentStatus.LightbarStatus.HardwareVersionInfo + "\r\n"
                             + TranslationSource.Instance["Diag_Text_FirmwareVersion"] + " = " + MainControlService.CurrentStatus.LightbarStatus.FirmwareVersionInfo.ToString() + "\r\n"
                             + TranslationSource.Instance["Diag_Text_Decoding"] + " " + (MainControlService.CurrentStatus.LightbarStatus.HasKey ? TranslationSource.Instance["Diag_Text_Acknowledged"] : TranslationSource.Instance["Diag_Text_NotAcknowledged"]) + "\r\n"
                             + TranslationSource.Instance["Diag_Text_AliveTime"] + " = " + string.Format("{0} ", MainControlService.CurrentStatus.LightbarStatus.AliveSec) + TranslationSource.Instance["Global_Unit_sec"];

@@ -415,7 +415,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // The title shows the one-based port number "1", while the index passed is the
             // zero-based 0 used for COMPortDeviceArray.
-            ShowSelectionDialog(E_SelectionDialogType.COMPort, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "1"), selectedItem, comUserList, 0, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesCOMPortSelection, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "1"), selectedItem, comUserList, 0, 3);
         }
 
         private void COMPortMethod2()
@@ -441,7 +441,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             String selectedItem = MainControlService.DevicesCOMPortModel.COMPortDeviceArray[1].PortUser.ToName();
 
             // Port 2 maps to array index 1. The title number and the index differ by one.
-            ShowSelectionDialog(E_SelectionDialogType.COMPort, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "2"), selectedItem, comUserList, 1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesCOMPortSelection, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "2"), selectedItem, comUserList, 1, 3);
         }
 
         private void COMPortMethod3()
@@ -467,7 +467,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             String selectedItem = MainControlService.DevicesCOMPortModel.COMPortDeviceArray[2].PortUser.ToName();
 
             // Port 3 maps to array index 2. The title number and the index differ by one.
-            ShowSelectionDialog(E_SelectionDialogType.COMPort, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "3"), selectedItem, comUserList, 2, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesCOMPortSelection, String.Format(TranslationSource.Instance["Dialog_Title_COMPort"], "3"), selectedItem, comUserList, 2, 3);
         }
 
         private void UpdateDisplay()

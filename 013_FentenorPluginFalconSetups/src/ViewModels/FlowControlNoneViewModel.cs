@@ -75,7 +75,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // even when no other mode is unlocked or visible.
             setList.Add(E_FlowMode.None.ToName());
             string info = E_FlowMode.None.ToName();
-            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], info, setList, -1, IsSubValueReturned: true);
+            ShowSelectionDialog(E_SelectionDialogType.FlowControlMode, TranslationSource.Instance["Dialog_Title_ApplicationMode"], info, setList, -1);
         }
 
         private void UpdateDisplay()

@@ -139,7 +139,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                                            E_FractionalsThirtySeconds.Fraction_3_8.ToName(),
                                                            E_FractionalsThirtySeconds.Fraction_1_2.ToName()
                                                          }, false);
-            var dialogType = E_SelectionDialogType.GateAdjustsWithSpeedToAMax;
+            var dialogType = E_SelectionDialogType.FlowControlGateToAMaxThirtySecond;
             // The caption is the currently stored MaxLevel, so the dialog opens showing the
             // existing choice.
             var caption = MainControlService.ApplicationFlowControlDryGateModel.MaxLevel.ToName();

@@ -473,7 +473,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             string currentChoice = MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().IsDefaultFor.ToName();
             // The current choice is passed as its display name, so it must match one of the
             // strings in currentListChoices.
-            ShowSelectionDialog(E_SelectionDialogType.HotKeysDefaultFor, TranslationSource.Instance["Dialog_Title_HotKeyDefaultFor"], currentChoice, currentListChoices, maxWidthIndex: 3);
+            ShowSelectionDialog(E_SelectionDialogType.HotKeysDefaultFor, TranslationSource.Instance["Dialog_Title_HotKeyDefaultFor"], currentChoice, currentListChoices, optionalColumnDisplayCount: 3);
         }
 
         private void HotKeySetNameMethod()
@@ -490,7 +490,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             }
 
             StringDialogInputData inputData = new StringDialogInputData(MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().HotKeySetDescription, TranslationSource.Instance["Dialog_Label_HotKeySet"], false, hotkeySetNameList, TranslationSource.Instance["Dialog_Default_HotKeySet"]);
-            ShowStringInputDialog(E_StringDialogType.HotKeySetName, false, inputData);
+            ShowStringInputDialog(E_StringDialogType.NameHotKeyPagedSet, false, inputData);
         }
 
         private void DeleteHotKeySetMethod()
@@ -521,7 +521,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             ErrorCorrection(true);
 
             StringDialogInputData inputData = new StringDialogInputData(MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().HotKeySetDescription, TranslationSource.Instance["Dialog_Label_HotKeySet"], false, hotkeySetNameList, TranslationSource.Instance["Dialog_Default_HotKeySet"]);
-            ShowStringInputDialog(E_StringDialogType.HotKeySetName, true, inputData, index);
+            ShowStringInputDialog(E_StringDialogType.NameHotKeyPagedSet, true, inputData, index);
         }
 
         private void NewHotKeySetMethod()
@@ -541,7 +541,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // default name the new set carries.
             List<string> hotkeySetNameList = MainControlService.DisplayHotKeysModel.HotKeyPagedSetList.Select(a => a.HotKeySetDescription).ToList();
             StringDialogInputData inputData = new StringDialogInputData(MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().HotKeySetDescription, TranslationSource.Instance["Dialog_Label_HotKeySet"], false, hotkeySetNameList, TranslationSource.Instance["Dialog_Default_HotKeySet"]);
-            ShowStringInputDialog(E_StringDialogType.HotKeySetName, true, inputData, index);
+            ShowStringInputDialog(E_StringDialogType.NameHotKeyPagedSet, true, inputData, index);
         }
 
         private void ErrorCorrection(bool silent = false)

@@ -290,7 +290,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             }
 
             StringDialogInputData data = new StringDialogInputData(MainControlService.DevicesInputModel.ActiveDevicesInput().DevicesInputDescription,TranslationSource.Instance["Dialog_Label_InputDescription"], false, existingInputNames, TranslationSource.Instance["Dialog_Default_InputSetup"]);
-            ShowStringInputDialog(E_StringDialogType.InputDescription, false, data, -1);
+            ShowStringInputDialog(E_StringDialogType.NameDevicesInput, false, data, -1);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // default name.
             List<string> existingInputNames = MainControlService.DevicesInputModel.DevicesInputList.Select(a => a.DevicesInputDescription).ToList();
             StringDialogInputData data = new StringDialogInputData(MainControlService.DevicesInputModel.ActiveDevicesInput().DevicesInputDescription, TranslationSource.Instance["Dialog_Label_InputDescription"], false, existingInputNames, TranslationSource.Instance["Dialog_Default_InputSetup"]);
-            ShowStringInputDialog(E_StringDialogType.InputDescription, true, data, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.NameDevicesInput, true, data, _lastIndex);
         }
 
         private void CopyInputMethod()
@@ -349,7 +349,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             ErrorCorrection(true);
 
             StringDialogInputData data = new StringDialogInputData(MainControlService.DevicesInputModel.ActiveDevicesInput().DevicesInputDescription, TranslationSource.Instance["Dialog_Label_InputDescription"], false, existingInputNames, TranslationSource.Instance["Dialog_Default_InputSetup"]);
-            ShowStringInputDialog(E_StringDialogType.InputDescription, true, data, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.NameDevicesInput, true, data, _lastIndex);
         }
 
         private void ErrorCorrection(bool silent = false)

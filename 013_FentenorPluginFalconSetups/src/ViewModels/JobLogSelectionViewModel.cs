@@ -203,7 +203,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The suggested name comes from the data service, and the dialog receives a copy of
             // the current job list.
             var input = new StringDialogInputData(FalconDataService.GetNewJobName(), TranslationSource.Instance["Dialog_Title_NameJob"], false, MainControlService.JobList.ToList(), TranslationSource.Instance["Dialog_Default_Preset"]);
-            ShowStringInputDialog(E_StringDialogType.NewJobName, true, input, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.JobName, true, input, _lastIndex);
         }
         private void EditJobName(int returnIndex)
         {
@@ -211,7 +211,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             if (MainControlService.JobsAssignmentData.Name.Equals("Preset")) return;
 
             var input = new StringDialogInputData(MainControlService.JobsAssignmentData.Name, TranslationSource.Instance["Dialog_Title_NameJob"], false, MainControlService.JobList.ToList(), TranslationSource.Instance["Dialog_Default_Job"]);
-            ShowStringInputDialog(E_StringDialogType.NewJobName, false, input, returnIndex);
+            ShowStringInputDialog(E_StringDialogType.JobName, false, input, returnIndex);
 
         }
         private void JobSelectionMethod()
@@ -266,7 +266,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     FDGDataText += "\t" + TranslationSource.Instance["JobLogSel_Text_TotalLevels"] + ": " + appData.PMHData.FDG_RateLevelList.Count.ToString() + "\r\n";
                     for(var index = 0; index < appData.PMHData.FDG_RateLevelList.Count; ++index) 
                     {
-                        FDGDataText += "\t" + (index + 1).ToString() + ": " + appData.PMHData.FDG_RateLevelList[index].GateLevel_sixteenth.SixteenthValueToString() +
+                        FDGDataText += "\t" + (index + 1).ToString() + ": " + FractionalConversionClass.SixteenthValueToString(appData.PMHData.FDG_RateLevelList[index].GateLevel_sixteenth) +
                             "\t" + appData.PMHData.FDG_RateLevelList[index].ApplicationRate.FormattedValueText() + "\r\n";
                     }
                 }

@@ -61,9 +61,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 TranslationSource.Instance["Dialog_Title_DisplayedLanguage"],
                 distance,
                 distancesList,
-                selectedIndex: -1,
-                tabIndex: 3,
-                doSendUserUnits: true);
+                optionalIndex: -1,
+                optionalColumnDisplayCount: 3);
         }
 
         private void UpdateDisplay()

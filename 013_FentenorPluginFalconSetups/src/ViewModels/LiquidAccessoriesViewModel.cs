@@ -151,9 +151,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.PrimaryBoomRelayOutputCircuitSetting, false);
 
-            // The dialog task is discarded, so this method returns without waiting for the
-            // selection.
-            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesPrimaryBoomRelayNormalPosition, TranslationSource.Instance["Dialog_Title_FlowInput"], current, selections, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesPrimaryBoomRelayNormalPosition, TranslationSource.Instance["Dialog_Title_FlowInput"], current, selections, -1, 3, true);
         }
 
         private void FlowInputMethod()
@@ -165,7 +163,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.FlowSwitchInput, false);
 
-            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesFlowSwitchRequirements, TranslationSource.Instance["Dialog_Title_FlowSwitch"], current, selections, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesFlowSwitchRequirements, TranslationSource.Instance["Dialog_Title_FlowSwitch"], current, selections, -1, 3, true);
         }
 
         private void UsePressureTransducerMethod()
@@ -209,7 +207,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             string current = Extensions.ToName(MainControlService.DevicesLiquidAccessoriesModel.HopperType, false);
 
-            _ = ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesHopperMeterType, TranslationSource.Instance["Dialog_Title_HopperMeter"], current, selections, -1, 3, true);
+            ShowSelectionDialog(E_SelectionDialogType.DevicesLiquidAccessoriesHopperMeterType, TranslationSource.Instance["Dialog_Title_HopperMeter"], current, selections, -1, 3, true);
         }
 
 		private void KFactorMethod()
@@ -220,12 +218,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			{
 				case E_HopperType.Falcon_Pro_IF1_IF2:
 					data = new NumericDialogInputData(MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor);
-					_ = ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidAccessoriesFalconHopperMeterKFactor, data, -1);
+					ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidAccessoriesFalconHopperMeterKFactor, data, -1);
 					break;
 
 				case E_HopperType.IntelliFlow3_IF2_IF3:
 					data = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor);
-					_ = ShowNumericInputDialog(E_NumericDialogType.K_Factor_IntelliFlow3, data, -1);
+					ShowNumericInputDialog(E_NumericDialogType.K_Factor_IntelliFlow3, data, -1);
 					break;
 
 				// Hopper type None, or any other type, opens no k-factor dialog.

@@ -182,7 +182,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 // LogDataExportList leaves isExported false and reports failure.
                 foreach (var item in MainControlService.LogDataExportList)
                 {
-                    isExported = DataTransformService.ExportDataToLogFormat(ExportDataPath, item.LogDataName + ".log", item.Id);
+                    isExported = DataTransformService.ExportDataToLogFormat(ExportDataPath, item.LogDataName + ".log", item);
                     if (isExported == false)
                         break;
                 }
@@ -221,7 +221,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 // SelectedLogDataInfo must be set; if it is null, the exception is caught and
                 // logged. The export-selected control is visible only when ExportLogDataName is
                 // set.
-                if (DataTransformService.ExportDataToLogFormat(ExportDataPath, MainControlService.SelectedLogDataInfo.LogDataName + ".log", MainControlService.SelectedLogDataInfo.Id))
+                if (DataTransformService.ExportDataToLogFormat(ExportDataPath, MainControlService.SelectedLogDataInfo.LogDataName + ".log", MainControlService.SelectedLogDataInfo))
                     message = TranslationSource.Instance["Dialog_Message_ExportSuccess"];
                 else
                     message = TranslationSource.Instance["Dialog_Message_ExportFail"];

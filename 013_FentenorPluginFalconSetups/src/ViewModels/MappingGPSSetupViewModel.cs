@@ -272,7 +272,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_D) select1 = E_OrientationDirections.Down.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_L) select1 = E_OrientationDirections.West.ToName();
 
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select1, optionsList1, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select1, optionsList1, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsEastNormal:
@@ -291,7 +291,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainGroundGPSStarboard) select2 = E_OrientationDirections.Down.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainGroundGPSTail) select2 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270) select2 = E_OrientationDirections.Up.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select2, optionsList2, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select2, optionsList2, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsSouthNormal:
@@ -309,7 +309,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainNoseGPSStarboard) select3 = E_OrientationDirections.Down.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainNoseGPSPort) select3 = E_OrientationDirections.Up.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_R) select3 = E_OrientationDirections.South.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select3, optionsList3, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select3, optionsList3, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsWestNormal:
@@ -324,7 +324,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainPortGPSNose) select4 = E_OrientationDirections.East.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainPortGPSTail) select4 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_U) select4 = E_OrientationDirections.South.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select4, optionsList4, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select4, optionsList4, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsNorthNormal:
@@ -339,7 +339,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainSkyGPSStarboard) select5 = E_OrientationDirections.Down.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainSkyGPSTail) select5 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_B) select5 = E_OrientationDirections.Up.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select5, optionsList5, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select5, optionsList5, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsUpNormal:
@@ -354,7 +354,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainStarboardGPSNose) select6 = E_OrientationDirections.East.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainStarboardGPSTail) select6 = E_OrientationDirections.West.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_D) select6 = E_OrientationDirections.South.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select6, optionsList6, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select6, optionsList6, -1);
 					break;
 
 				case (int)IMUOrientationWizard.StateAntennaConnectorsDownNormal:
@@ -369,7 +369,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainTailGPSStarboard) select7 = E_OrientationDirections.Down.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.MainTailGPSPort) select7 = E_OrientationDirections.Up.ToName();
 					else if (this.MainControlService.GPSIMUSetupModel.FalconOrientation <= E_FalconOrientation.OrientationDeg270_L) select7 = E_OrientationDirections.South.ToName();
-					this.ShowSelectionDialog(E_SelectionDialogType.Generic_List_Selection, caption, select7, optionsList7, -1);
+					this.ShowSelectionDialog(E_SelectionDialogType.Wizard, caption, select7, optionsList7, -1);
 					break;
 			}
 		}

@@ -256,9 +256,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // name.
             List<string> List = MainControlService.MappingGeneralPinsModel.GeneralPinList.Select(a => a.PinDescription).ToList();
 
-            StringDialogInputData details = new StringDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription, TranslationSource.Instance["Dialog_Label_Waypoint"], isReadOnly: false, List, Placeholder: TranslationSource.Instance["Dialog_Default_Waypoint"]);
-            // The new pin opens with silentInput true, while a plain rename passes false.
-            ShowStringInputDialog(E_StringDialogType.MappingPinNameEntry, silentInput: true, details, OldIndex);
+            StringDialogInputData details = new StringDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription, TranslationSource.Instance["Dialog_Label_Waypoint"], false, List, TranslationSource.Instance["Dialog_Default_Waypoint"]);
+            // The new pin opens with adding true, while a plain rename passes false.
+            ShowStringInputDialog(E_StringDialogType.NameWaypoint, adding: true, details, OldIndex);
         }
         private void PinsNameMethod()
         {
@@ -279,8 +279,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 }
             }
 
-            StringDialogInputData details = new StringDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription, TranslationSource.Instance["Dialog_Label_Waypoint"], isReadOnly: false, List, Placeholder: TranslationSource.Instance["Dialog_Default_Waypoint"]);
-            ShowStringInputDialog(E_StringDialogType.MappingPinNameEntry, silentInput: false, details, returnIndex);
+            StringDialogInputData details = new StringDialogInputData(MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription, TranslationSource.Instance["Dialog_Label_Waypoint"], false, List, TranslationSource.Instance["Dialog_Default_Waypoint"]);
+            ShowStringInputDialog(E_StringDialogType.NameWaypoint, adding: false, details, returnIndex);
         }
 
         private void ErrorCorrection(bool silent = false)

@@ -485,7 +485,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			}
 			// The relay output action is requested on every toggle, whether or not the written
 			// state changed.
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -507,7 +507,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				//If using relay to actuate boom valves just set the relay
 				MainControlService.CurrentStatus.FalconuPStatus.BoomValve2ActuateTestState = BoomValve2ActuateActive ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open;
 			}
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -529,7 +529,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				//If using relay to actuate boom valves just set the relay
 				MainControlService.CurrentStatus.FalconuPStatus.BoomValve3ActuateTestState = BoomValve3ActuateActive ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open;
 			}
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -551,7 +551,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				//If using relay to actuate boom valves just set the relay
 				MainControlService.CurrentStatus.FalconuPStatus.BoomValve4ActuateTestState = BoomValve4ActuateActive ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open;
 			}
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -847,7 +847,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				(MainControlService.DevicesOutputModel.AutoDispersalFlowingCondition == E_RelayOutputCircuitState.closed ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open) :
 				(MainControlService.DevicesOutputModel.AutoDispersalFlowingCondition == E_RelayOutputCircuitState.open ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open);
 			// Requested on every toggle, whether or not the written state changed.
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -894,7 +894,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			MainControlService.CurrentStatus.FalconuPStatus.SmallRelayOutputTestState = SmallRelayActive ?
 				(MainControlService.DevicesOutputModel.SmallRelayActuationCondition == E_RelayOutputCircuitState.closed ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open) :
 				(MainControlService.DevicesOutputModel.SmallRelayActuationCondition == E_RelayOutputCircuitState.open ? E_RelayOutputCircuitState.closed : E_RelayOutputCircuitState.open);
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -939,7 +939,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			MainControlService.CurrentStatus.FalconuPStatus.IOOutput1TestState = IOOutput1Active ?
 				(MainControlService.DevicesOutputModel.IOOutput1ActuationCondition == E_SimpleOutputCircuitState.low ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high) :
 				(MainControlService.DevicesOutputModel.IOOutput1ActuationCondition == E_SimpleOutputCircuitState.high ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high);
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -981,7 +981,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			MainControlService.CurrentStatus.FalconuPStatus.COMOutput1TestState = COMOutput1Active ?
 				(MainControlService.DevicesOutputModel.COMOutput1ActuationCondition == E_SimpleOutputCircuitState.low ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high) :
 				(MainControlService.DevicesOutputModel.COMOutput1ActuationCondition == E_SimpleOutputCircuitState.high ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high);
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>
@@ -1022,7 +1022,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			MainControlService.CurrentStatus.FalconuPStatus.COMIO1OutTestState = COMIO1OutActive ?
 				(MainControlService.DevicesOutputModel.COMIO1OutActuationCondition == E_SimpleOutputCircuitState.low ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high) :
 				(MainControlService.DevicesOutputModel.COMIO1OutActuationCondition == E_SimpleOutputCircuitState.high ? E_SimpleOutputCircuitState.low : E_SimpleOutputCircuitState.high);
-			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded();
+			MainControlService.CurrentStatus.DoActions.CAN_RelayOutput.SetActionNeeded(true);
 		}
 
 		/// <summary>

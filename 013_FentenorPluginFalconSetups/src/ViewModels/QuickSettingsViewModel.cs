@@ -357,9 +357,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
         private void SetMarkMethod()
         {
-            // The mark dialog is offered the aircraft's current latitude and longitude, converted
-            // to double, as the new point, along with the existing marks.
-            MarkDialogInputData data = new MarkDialogInputData(MainControlService.CurrentStatus.Marks, new LocationPoint((Double)MainControlService.CurrentStatus.TrackingData.Latitude, (Double)MainControlService.CurrentStatus.TrackingData.Longitude));
+            // The mark dialog is offered the aircraft's current latitude and longitude values as
+            // the new point and its recent average heading, along with the existing marks.
+            MarkDialogInputData data = new MarkDialogInputData(MainControlService.CurrentStatus.Marks, new LocationPoint(MainControlService.CurrentStatus.TrackingData.Latitude.Value, MainControlService.CurrentStatus.TrackingData.Longitude.Value),
+                MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue);
 
             EventAggregator.GetEvent<ShowMarkDialog>().Publish(data);
         }

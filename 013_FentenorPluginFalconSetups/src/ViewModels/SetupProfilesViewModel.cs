@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Fentenor.Plugin.Infrastructure.BoundaryHelper;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {

@@ -412,7 +412,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Product,
                 TranslationSource.Instance["Dialog_Label_DryProduct"], false, products,TranslationSource.Instance["Dialog_Default_DryProduct"]);
 
-            ShowStringInputDialog(E_StringDialogType.DryProduct, false, data);
+            ShowStringInputDialog(E_StringDialogType.SingleProduct, false, data);
         }
 
         private void NewDryProductMethod()
@@ -440,7 +440,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Product,
                 TranslationSource.Instance["Dialog_Label_DryProduct"], false, products,TranslationSource.Instance["Dialog_Default_DryProduct"]);
 
-            ShowStringInputDialog(E_StringDialogType.DryProduct, true, data, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.SingleProduct, true, data, _lastIndex);
         }
 
         private void ApplicationRateMethod()
@@ -502,7 +502,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             StringDialogInputData data = new StringDialogInputData(
                 MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().ProfileName,
                 TranslationSource.Instance["Dialog_Label_DryProductProfile"], false, profiles,TranslationSource.Instance["Dialog_Default_DryProductProfile"]);
-            ShowStringInputDialog(E_StringDialogType.DryProductProfile, false, data);
+            ShowStringInputDialog(E_StringDialogType.NameSingleProfile, false, data);
         }
 
         private void NewDryProductProfileMethod()
@@ -523,7 +523,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().ProfileName,
                 TranslationSource.Instance["Dialog_Label_DryProductProfile"], false, profiles,TranslationSource.Instance["Dialog_Default_DryProductProfile"]);
 
-            ShowStringInputDialog(E_StringDialogType.DryProductProfile, true, data, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.NameSingleProfile, true, data, _lastIndex);
         }
 
         private void CopyDryProductProfileMethod()
@@ -546,7 +546,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().ProfileName,
                 TranslationSource.Instance["Dialog_Label_DryProductProfile"], false, profiles, TranslationSource.Instance["Dialog_Default_DryProductProfile"]);
 
-            ShowStringInputDialog(E_StringDialogType.DryProductProfile, true, data, _lastIndex);
+            ShowStringInputDialog(E_StringDialogType.NameSingleProfile, true, data, _lastIndex);
         }
 
         private void DeleteDryProductProfileMethod()

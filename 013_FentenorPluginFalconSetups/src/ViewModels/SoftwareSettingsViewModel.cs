@@ -97,7 +97,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     versionCollection = new ObservableCollection<string>(ConfigManagerService.FalconContainerList.Select(a => a.Version).ToList());
                 }
 
-                ShowSelectionDialog(E_SelectionDialogType.FALCON_SELECTED_VERSION, string.Format(StringTextClass.Caption_FalconVersionList, selectedValue), selectedValue, versionCollection);
+                ShowSelectionDialog(E_SelectionDialogType.ConfigureSoftwareVersionForRollTo, string.Format(StringTextClass.Caption_FalconVersionList, selectedValue), selectedValue, versionCollection);
             }
             catch (Exception ex)
             {

@@ -222,7 +222,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The same translation key is passed twice to the dialog data.
             StringDialogInputData mydata = new StringDialogInputData("", TranslationSource.Instance["Visibility_Text_Password"],
                 false, passwordCheck, TranslationSource.Instance["Visibility_Text_Password"]);
-            ShowStringInputDialog(E_StringDialogType.Password, false, mydata, -1);
+            ShowStringInputDialog(E_StringDialogType.FentenorCodeEntry, false, mydata, -1);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using CommonServiceLocator;
 using Prism.Events;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Infrastructure.Interfaces;
@@ -6,15 +7,15 @@ using Fentenor.Plugin.Falcon.Setups.ViewModels;
 namespace Fentenor.Plugin.Falcon.Setups.Views
 {
     /// <summary>
-    /// Shows DiagnosticsLightbarViewModel; its view model takes services, so it is handed in by the container.
+    /// Shows DiagnosticsLightbarViewModel; its view model takes services, so it comes from the container.
     /// </summary>
     public partial class DiagnosticsLightbar : UserControlBase
     {
-        public DiagnosticsLightbar(IEventAggregator eventAggregator, IConfigManagerService configManager, DiagnosticsLightbarViewModel viewModel)
+        public DiagnosticsLightbar(IEventAggregator eventAggregator, IConfigManagerService configManager)
             : base(eventAggregator, configManager)
         {
             InitializeComponent();
-            DataContext = viewModel;
+            DataContext = ServiceLocator.Current.GetInstance<DiagnosticsLightbarViewModel>();
         }
     }
 }

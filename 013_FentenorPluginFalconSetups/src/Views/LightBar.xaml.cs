@@ -29,6 +29,8 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
             EventAggregator.GetEvent<HotKeysRequestEvent>().Subscribe(ReceiveHotKeyRequestEvent);
             // Force style load
             InitializeComponent();
+            // Its view model takes services, so it comes from the container rather than the XAML.
+            DataContext = CommonServiceLocator.ServiceLocator.Current.GetInstance<ViewModels.LightbarViewModel>();
             // Button backgroundcolor reset
             _defaultBrush = btnLightbarDisplay.Background;
             // _defaultBrush must be set before this call, because the button not named is painted

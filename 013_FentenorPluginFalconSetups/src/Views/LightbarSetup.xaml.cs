@@ -17,6 +17,8 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
         {
             // Force style load
             InitializeComponent();
+            // Its view model takes services, so it comes from the container rather than the XAML.
+            DataContext = CommonServiceLocator.ServiceLocator.Current.GetInstance<ViewModels.LightbarSetupViewModel>();
             // Load Buttons into list
             _buttonList.FindVisualChildren(this);
             // Load DropDownButtons into list

@@ -22,6 +22,8 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
             : base(eventAggregator, configManager)
         {
             InitializeComponent();
+            // Its view model takes services, so it comes from the container rather than the XAML.
+            DataContext = CommonServiceLocator.ServiceLocator.Current.GetInstance<ViewModels.ScreenControlViewModel>();
             DependencyObjectExtension.FindVisualChildren<Button>(_buttonList, this);
             DependencyObjectExtension.FindVisualChildren<DropDownButton>(_dropDownList, this);
         }

@@ -464,6 +464,7 @@ namespace Fentenor.Plugin.Infrastructure.Interfaces
         void CreateNewJobPattern(AssignmentData data, bool saveData = true);
         
         bool AddSinglePatternToJob(Swathing swathing);
+        bool AddPatternToJob(Swathing swathing);
         bool ReuseSwathingAddPatternToJob(E_PatternType Pattern);
 
         bool UpdateHistoricalCache();
