@@ -14,6 +14,16 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
     public partial class FlightDisplayViewModel : CustomViewModelBase
     {
+        #region user32 (bring the plug-in windows forward for the legal notice)
+        [DllImport("user32.dll")]
+        private static extern bool IsWindowVisible(IntPtr hWnd);
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetForegroundWindow();
+        [DllImport("user32.dll")]
+        private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
+        [DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+        #endregion
 		/// <summary>
 		/// Paints all 45 cross-track lightbar cells (22 left, centre, 22 right) from a signed
 		/// index. Negative values light the left side in the "red" slot, zero lights the centre,

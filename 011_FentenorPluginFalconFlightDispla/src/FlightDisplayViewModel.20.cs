@@ -527,8 +527,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 }
 
                 // Copies are passed so the hull work does not share the lists being rebuilt.
-                SetConvexHullInBackground(IncPolygonLines.ToList(), this.permVisibleIncConvexHull);
-                SetConvexHullInBackground(ExcPolygonLines.ToList(), this.permVisibleExcConvexHull);
+                SetConvexHullInBackground(IncPolygonLines.ToList(), this.permVisibleIncConvexHull, 1);
+                SetConvexHullInBackground(ExcPolygonLines.ToList(), this.permVisibleExcConvexHull, 1);
 
                 //Ghost polygon
                 if (this.MainControlService.CurrentStatus.Polygons.GhostPolygons != null)

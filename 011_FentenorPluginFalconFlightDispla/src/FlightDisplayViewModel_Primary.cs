@@ -401,7 +401,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             patternTypeList.Add(E_PatternType.Flex.ToName(false, true));
                         }
-                        ObservableCollection<string> listSourceList = FlightDisplayGlobalMethods.ConvertToObservableCollection(patternTypeList, true);
+                        ObservableCollection<string> listSourceList = ConvertToObservableCollection(patternTypeList, true);
                         // The current pattern name is passed as the selected value. It is found by
                         // the same ToName(false, true) form used for the list, so both must use
                         // the same form.

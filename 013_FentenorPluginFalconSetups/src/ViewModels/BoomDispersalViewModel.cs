@@ -291,7 +291,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels {
                 currentBoom = MainControlService.DevicesBoomsModel.BoomDeviceList[MainControlService.DevicesBoomsModel.CurrentBoomIndex].BoomDescription;
             }
 
-            ShowSelectionListDialog(E_SelectionListDialogType.SimpleSelect, TranslationSource.Instance["Dialog_Title_BoomSelection"], currentBoom, list);
+            ShowSelectionListDialog(E_SelectionListDialogType.Boom, TranslationSource.Instance["Dialog_Title_BoomSelection"], currentBoom, list);
 
         }
 

@@ -364,7 +364,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void ApplicationRateMethod()
         {
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationFlowControlDryGateModel.TargetApplicationRateDryGate);
-            ShowNumericInputDialog(E_NumericDialogType.TargetApplicationRateDryGate, data, -1);
+            ShowNumericInputDialog(E_NumericDialogType.FlowDryGateTargetApplicationRate, data, -1);
         }
 
         /// <summary>

@@ -291,8 +291,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // The page number in the prompt is one-based, like the page label. This method only
             // asks for confirmation and removes nothing.
-            MessageDialogInputData inputData = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteHotKeyPage"], (MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().CurrentPage + 1)), E_MessageDialogButtons.OkCancel, "", false);
-            ShowMessageDialog(E_MessageDialogType.DeleteCurrentHotKeyPage, inputData);
+            MessageDialogInputData inputData = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteHotKeyPage"], (MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().CurrentPage + 1)), E_MessageDialogButtons.YesNo, "", false);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteHotKeyPage, inputData);
         }
 
         private void HotKeyPageHigherMethod()
@@ -497,8 +497,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // This method only asks for confirmation. The set's description fills the message, and
             // nothing is removed here.
-            MessageDialogInputData inputData = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().HotKeySetDescription), E_MessageDialogButtons.OkCancel, "", false);
-            ShowMessageDialog(E_MessageDialogType.HotkeySetDelete, inputData);
+            MessageDialogInputData inputData = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().HotKeySetDescription), E_MessageDialogButtons.YesNo, "", false);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteHotKeyPagedSet, inputData);
         }
 
         private void CopyHotKeySetMethod()

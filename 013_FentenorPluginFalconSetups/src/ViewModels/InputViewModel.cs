@@ -299,8 +299,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void DeleteInputMethod()
         {
             // Send confirmation message.           
-            MessageDialogInputData data = new MessageDialogInputData(String.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.DevicesInputModel.ActiveDevicesInput().DevicesInputDescription), E_MessageDialogButtons.ContinueCancel, "", false, false, E_MessageDialogType.Warning);
-            ShowMessageDialog(E_MessageDialogType.DeleteInputGo, data, E_FlightMode.Default);
+            MessageDialogInputData data = new MessageDialogInputData(String.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.DevicesInputModel.ActiveDevicesInput().DevicesInputDescription), E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.Warning);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteInput, data, E_FlightMode.Default);
         }
 
         private void NewInputMethod()

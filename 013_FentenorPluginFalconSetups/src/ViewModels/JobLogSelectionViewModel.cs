@@ -173,11 +173,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     new MessageDialogInputData(StringTextClass.DeleteCloudJobWarning, E_MessageDialogButtons.None, "", false, false, E_MessageDialogType.DeletePreset));
                 return;
             }
-            // This only asks for confirmation. No deletion happens in this method; the DeleteJob
+            // This only asks for confirmation. No deletion happens in this method; the ConfirmDeleteJob
             // dialog type carries the request onward.
             var input = new MessageDialogInputData($"{string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.JobsAssignmentData.Name)}",
                                         E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.DeletePreset);                              
-            ShowMessageDialog(E_MessageDialogType.DeleteJob, input);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteJob, input);
         }
         private void NewJobMethod()
         {

@@ -223,7 +223,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 				case E_HopperType.IntelliFlow3_IF2_IF3:
 					data = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor);
-					ShowNumericInputDialog(E_NumericDialogType.K_Factor_IntelliFlow3, data, -1);
+					ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPrimaryFlowmeterKFactor, data, -1);
 					break;
 
 				// Hopper type None, or any other type, opens no k-factor dialog.

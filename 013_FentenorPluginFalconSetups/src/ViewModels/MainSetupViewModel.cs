@@ -346,10 +346,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void ShutdownApplication()
         {
             // This method only asks for confirmation. The data carries the Warning type, while the
-            // call passes ExitToWindows.
+            // call passes ConfirmShutdownApplication.
             MessageDialogInputData okData = new MessageDialogInputData(TranslationSource.Instance["MainSetup_Message_ExitToWindows"],
                                  E_MessageDialogButtons.OkCancel, "", false, false, E_MessageDialogType.Warning);
-            ShowMessageDialog(E_MessageDialogType.ExitToWindows, okData, E_FlightMode.Background);
+            ShowMessageDialog(E_MessageDialogType.ConfirmShutdownApplication, okData, E_FlightMode.Background);
         }
 
         private void RegisterAdvancedViews()

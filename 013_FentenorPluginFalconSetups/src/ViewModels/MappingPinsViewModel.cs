@@ -212,7 +212,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
                 // Nothing changes here. Any replacement follows from the MappingReplaceHomePin
                 // dialog response.
-                ShowMessageDialog(E_MessageDialogType.MappingReplaceHomePin, details, E_FlightMode.None);
+                ShowMessageDialog(E_MessageDialogType.ConfirmOverwriteDefaultHomePin, details, E_FlightMode.None);
             }
             else
             {
@@ -294,7 +294,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription),
                 E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.Notification);
 
-            ShowMessageDialog(E_MessageDialogType.MappingPinDeletePrompt, details, E_FlightMode.None);
+            ShowMessageDialog(E_MessageDialogType.ConfirmGeneralPinDeletion, details, E_FlightMode.None);
         }
 
 

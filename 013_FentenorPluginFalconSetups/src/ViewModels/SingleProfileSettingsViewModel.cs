@@ -391,7 +391,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // Only asks for confirmation; nothing is removed here. The active product's name fills
             // the placeholder of the translated message.
             MessageDialogInputData data = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Product), E_MessageDialogButtons.YesNo);
-            ShowMessageDialog(E_MessageDialogType.ConfirmDryProductDelete, data, E_FlightMode.NA);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteDryProduct, data, E_FlightMode.NA);
         }
 
         private void DryProductNameMethod()
@@ -554,7 +554,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // Only asks for confirmation for the active profile; the removal itself is not done in
             // this method.
             MessageDialogInputData data = new MessageDialogInputData(string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().ProfileName), E_MessageDialogButtons.YesNo);
-            ShowMessageDialog(E_MessageDialogType.ConfirmDryProductProfileDelete, data, E_FlightMode.NA);
+            ShowMessageDialog(E_MessageDialogType.ConfirmDeleteDryProductProfile, data, E_FlightMode.NA);
         }
 
         private void GateSizeMethod()

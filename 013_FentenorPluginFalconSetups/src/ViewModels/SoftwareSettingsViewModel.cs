@@ -182,16 +182,16 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 // Falcon Software Up To Date
                 string message = string.Format(StringTextClass.SoftwareUpToDateMsg, ConfigManagerService.FalconVersion);
-                // True means a newer version is available. The prompt then offers OK or Cancel and
-                // is tagged UPDATE_SOFTWARE_CONFIRMATION. The message gets the installed version
+                // True means a newer version is available. The prompt then offers Yes or No and
+                // is tagged ConfirmUpdatingSoftware. The message gets the installed version
                 // followed by FalconVersionAzure.
                 if (versionChanged)
                 {
                     message = string.Format(StringTextClass.SoftwareUpdateAvailableMsg, ConfigManagerService.FalconVersion, ConfigManagerService.FalconVersionAzure);
                     MessageDialogInputData messageData = new MessageDialogInputData(
-                        message, E_MessageDialogButtons.OKCANCEL, "", false, false, E_MessageDialogType.INFORMATION);
+                        message, E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.INFORMATION);
                     
-                    ShowMessageDialog(E_MessageDialogType.UPDATE_SOFTWARE_CONFIRMATION, messageData);
+                    ShowMessageDialog(E_MessageDialogType.ConfirmUpdatingSoftware, messageData);
                 }
                 else
                 {
@@ -226,10 +226,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 }
                 
                 MessageDialogInputData messageData = new MessageDialogInputData(
-                     message, E_MessageDialogButtons.OKCANCEL, "", false, false, E_MessageDialogType.INFORMATION);
+                     message, E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.INFORMATION);
                 
-                // Both wordings share the SOFTWARE_ROLLTO dialog type, with OK or Cancel.
-                ShowMessageDialog(E_MessageDialogType.SOFTWARE_ROLLTO, messageData, E_FlightMode.READY);
+                // Both wordings share the ConfirmRollToVersionExecution dialog type, with Yes or No.
+                ShowMessageDialog(E_MessageDialogType.ConfirmRollToVersionExecution, messageData, E_FlightMode.READY);
             }
             catch (Exception ex)
             {
@@ -270,10 +270,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     {
                         messageText = string.Format(TranslationSource.Instance["Advanced_Message_UpdateFalconSoftware"], ConfigManagerService.FalconVersion, 
                                                     MainControlService.OfflineUpdateVersion);
-                        MessageDialogInputData messageData = new MessageDialogInputData(messageText, E_MessageDialogButtons.OKCANCEL, "", false, false, E_MessageDialogType.INFORMATION);
-                        // Confirming this OFFLINE_UPDATE prompt is separate from the extraction,
-                        // which has already run by this point.
-                        ShowMessageDialog(E_MessageDialogType.OFFLINE_UPDATE, messageData, E_FlightMode.READY);
+                        MessageDialogInputData messageData = new MessageDialogInputData(messageText, E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.INFORMATION);
+                        // Confirming this ConfirmExit prompt (execute the updates, then close) is
+                        // separate from the extraction, which has already run by this point.
+                        ShowMessageDialog(E_MessageDialogType.ConfirmExit, messageData, E_FlightMode.READY);
                     }
                     else
                     {
