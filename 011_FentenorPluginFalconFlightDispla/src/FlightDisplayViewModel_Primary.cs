@@ -438,7 +438,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     {
                                         ShowFractionalTabDialog(E_FractionalTabDialogType.TLDryGate_TL, TranslationSource.Instance["Dialog_Label_TargetGateOpening"],
                                             E_FractionalControlMinFraction.NoMinimum, MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds,
-                                            MainControlService.DevicesElectricGateSetupModel.GateMinOpLevel_thirtysecond, MainControlService.DevicesElectricGateSetupModel.GateMaxOpLevel_thirtysecond);
+                                            (int)MainControlService.DevicesElectricGateSetupModel.GateMinOpLevel_thirtysecond, (int)MainControlService.DevicesElectricGateSetupModel.GateMaxOpLevel_thirtysecond);
                                     }
                                     else if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.WhiffDriveDrive)
                                     {
@@ -485,9 +485,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             case E_FlowMode.Radial:
                                 // This prompt text is a literal and is not looked up in
                                 // TranslationSource.
-                                MessageDialogInputData vm3 = new MessageDialogInputData("Reset Total Fire Load Count", E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm3.MessageDialogType = E_MessageDialogType.ResetLoadCountFire;
-                                EventAggregator.GetEvent<ShowDialog>().Publish(vm3);
+                                MessageDialogInputData vm4 = new MessageDialogInputData("Reset Total Fire Load Count", E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
+                                vm4.MessageDialogType = E_MessageDialogType.ResetLoadCountFire;
+                                EventAggregator.GetEvent<ShowDialog>().Publish(vm4);
                                 break;
                         }
                         break;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using MapControl;
 
@@ -11,7 +12,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay
     public class LogDataBox
     {
         public Guid LogDataId { get; set; }
-        public LocationCollection Locations { get; set; }
+        public List<Location> Locations { get; set; }
         public ObservableCollection<Polyline> Polylines { get; set; } = new ObservableCollection<Polyline>();
     }
 }
