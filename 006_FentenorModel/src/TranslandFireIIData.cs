@@ -30,5 +30,19 @@ namespace Fentenor.Model
         public bool GPSSpeed { get; set; } = false;
         public bool ReflectedGPSSpeed { get; set; } = false;
         public bool HeartBeating { get; set; } = false;
+
+        /// <summary>
+        /// Bit masks of the status byte the Falcon uP forwards (MainControlService.ReceiveTranslandFireII).
+        /// Level is the 3-bit E_TranslandFireIILevel read as (b &amp; Level) &gt;&gt; 2; the other bit
+        /// positions are assumed in the order the receiver reads them.
+        /// </summary>
+        public static class PositionFlags
+        {
+            public const byte GateOpen = 0x01;
+            public const byte Auto = 0x02;
+            public const byte Level = 0x1C;
+            public const byte GPSSpeed = 0x20;
+            public const byte ReflectedGPSSpeed = 0x40;
+        }
     }
 }

@@ -598,8 +598,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
         private void ShowFTDIUpdateMessage()
         {
-            MessageDialogInputData data = new MessageDialogInputData(StringTextClass.FTDIUpdateAvailableMsg, E_MessageDialogButtons.Ok, String.Empty, false, false, E_MessageDialogType.ConfirmShutdownForFTDI);
-            ShowMessageDialog(E_MessageDialogType.ConfirmShutdownForFTDI, data);
+            MessageDialogInputData data = new MessageDialogInputData(StringTextClass.FTDIUpdateAvailableMsg, E_MessageDialogButtons.YesNo, String.Empty, false, false, E_MessageDialogType.ConfirmFTDIDriverUpdateDateEdit);
+            ShowMessageDialog(E_MessageDialogType.ConfirmFTDIDriverUpdateDateEdit, data);
             ConfigManagerService.ShowingFTDIUpdatePrompt = true;
         }
 
@@ -612,12 +612,14 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         }
 
         /// <summary>
-        /// After an on-demand bridge update: UpdateDisplay shows the result once no other prompt
-        /// is open (ConfigManagerService.CheckFTDIUpdateResult).
+        /// End of a successful on-demand bridge update (the bridge was found in DFU mode and
+        /// flashed): the bridge is connected again, its version read and the result shown.
         /// </summary>
         private void CheckFTDIUpdateResult()
         {
-            ConfigManagerService.CheckFTDIUpdateResult = true;
+            MainControlService.UpdateFTDIFirmwareComplete();
+            MessageDialogInputData data = new MessageDialogInputData(ConfigManagerService.FTDIUpdateSuccess ? StringTextClass.FTDIUpdateSuccessMsg : StringTextClass.FTDIUpdateFailedMsg, E_MessageDialogButtons.OK, "", false, false, E_MessageDialogType.UPDATE_FTDI_FIRMWARE_RESULT);
+            ShowMessageDialog(E_MessageDialogType.SIMPLE, data, E_FlightMode.FLIGHT_VIEWING, null);
         }
         #endregion
 
@@ -737,7 +739,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         }
 
         /// <summary>
-        /// Swath lines of the current job redrawn from the swathing results.
+        /// The swath lines of the job (each with its extensions, as the key lines are drawn)
+        /// redrawn from the swathing state.
         /// </summary>
         private async Task UpdateSwathLinesAsync()
         {
@@ -750,7 +753,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     foreach (var swathLine in MainControlService.CurrentStatus.Swathing.SwathLines.ToList())
                     {
                         (Polyline extension, Polyline swath, Polyline extension2) = ExtendSwathLineToPolyLineSet(swathLine);
+                        result.Add(extension);
                         result.Add(swath);
+                        result.Add(extension2);
                     }
                     return result;
                 }).ConfigureAwait(true);

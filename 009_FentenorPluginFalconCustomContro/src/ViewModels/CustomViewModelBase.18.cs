@@ -947,6 +947,16 @@ public partial class CustomViewModelBase : ViewModelBase
               mC.MainControlService.SelectDeviceForCOMPort(E_PortUsers.Magnetometer, mC.GetPortEnum(instance));
               break;
             }
+          case E_SelectionDialogType.AgLaserCOMPortSelection:
+            {
+              mC.MainControlService.SelectDeviceForCOMPort(E_PortUsers.AgLaser, mC.GetPortEnum(instance));
+              break;
+            }
+          case E_SelectionDialogType.LegacyIFCOMPortSelection:
+            {
+              mC.MainControlService.SelectDeviceForCOMPort(E_PortUsers.IntelliFlow_2platform, mC.GetPortEnum(instance));
+              break;
+            }
           case E_SelectionDialogType.FlowControlUncontrolledGateType:
             {
               mC.MainControlService.DevicesInitialGateSetupModel.UnControlledGateType = mC.GetGateTypeEnum(instance);

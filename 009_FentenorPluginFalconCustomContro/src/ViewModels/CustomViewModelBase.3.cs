@@ -51,6 +51,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel, true);
 								break;
 
+							case E_SelectionTabDialogType.GateSingleOpen:
+								MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds = FractionalConversionClass.ThirtySecondStringToValue(instance.SelectedData);
+								MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel, false, true);
+								break;
+
 							case E_SelectionTabDialogType.GotoWaypoint:
 								// The default waypoint entry is matched against the translated
 								// text, so it follows the current language. The Canadian legal

@@ -60,6 +60,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         if (instance.MessageDialogResult == E_MessageDialogResult.OK)
                             MainControlService.ShutdownApplication();
                         break;
+                    case E_MessageDialogType.ShutdownAircraft:
+                        if (instance.MessageDialogResult == E_MessageDialogResult.OK)
+                            MainControlService.ShutdownFalcon();
+                        break;
                     case E_MessageDialogType.ConfirmLoadPresetAssignment:
                         if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {

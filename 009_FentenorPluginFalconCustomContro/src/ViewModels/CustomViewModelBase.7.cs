@@ -220,6 +220,14 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.ApplicationFlowControlDryGateModel.TLEGBaseSpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
 							break;
+						case E_NumericDialogType.EstimatedFlowRateDryGate:
+							MainControlService.ApplicationFlowControlDryGateModel.EstimatedFlowRateDry.UserValue = instance.InputData;
+							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
+							break;
+						case E_NumericDialogType.EverySpeedDryGate:
+							MainControlService.ApplicationFlowControlDryGateModel.EverySpeed.UserValue = instance.InputData;
+							MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel);
+							break;
 						case E_NumericDialogType.GateEncoderInEdit:
 							// Flags the calibration line that is currently in edit, then queues
 							// the new value as an integer for the flow controller.
@@ -1138,8 +1146,16 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.UserValue = instance.InputData;
 							MainControlService.DevicesAircraftSetupChange(MainControlService.DevicesAircraftSetupModel);
 							break;
+						case E_NumericDialogType.DevicesLiquidAccessoriesFalconHopperMeterKFactor:
+							MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor.UserValue = instance.InputData;
+							MainControlService.DevicesLiquidAccessoriesChange(MainControlService.DevicesLiquidAccessoriesModel, true);
+							break;
 						case E_NumericDialogType.PatternQuickTrackXTotalSwaths:
 							MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.Value = instance.IntOutputData;
+							MainControlService.PatternSwathPatternChange(MainControlService.PatternSwathPatternModel);
+							break;
+						case E_NumericDialogType.BackToBackMulti:
+							MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.Value = instance.IntOutputData;
 							MainControlService.PatternSwathPatternChange(MainControlService.PatternSwathPatternModel);
 							break;
 						case E_NumericDialogType.Applications_Flex_SwathsPerPass:
@@ -1323,6 +1339,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							break;
 						case E_NumericDialogType.GateSingleBaseSpeed:
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().BaseSpeed.UserValue = instance.InputData;
+							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
+							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
+							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);
+							break;
+						case E_NumericDialogType.Speed2:
+							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().EverySpeed.UserValue = instance.InputData;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().Source = E_ProfileSource.LocalModified;
 							MainControlService.ApplicationDryGateSingleProfileModel.ActiveProfile().SetLastEditedDate();
 							MainControlService.ApplicationDryGateSingleProfilesChange(MainControlService.ApplicationDryGateSingleProfileModel);

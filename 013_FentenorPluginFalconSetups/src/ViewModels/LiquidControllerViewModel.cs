@@ -280,13 +280,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void FlowPInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowP);
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowP, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_FlowLitersMin, numericInputData);
         }
 
         private void FlowGInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowG);
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowG, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_FlowPGGall, numericInputData);
         }
 
         private void FlowTInput()
@@ -300,25 +300,25 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             else
                 numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.FlowT);
 
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerFlowT, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_TankPressure, numericInputData);
         }
 
         private void PositionPInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionP);
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionP, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_TankPGPress, numericInputData);
         }
 
         private void PositionGInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionG);
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionG, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_FlowPGPLTotal, numericInputData);
         }
 
         private void PositionTInput()
         {
             NumericDialogInputData numericInputData = new NumericDialogInputData(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.PGTSetting.PositionT);
-            ShowNumericInputDialog(E_NumericDialogType.DevicesLiquidControllerPositionT, numericInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Advanced_Flow_Primary_FlowPPGRotation, numericInputData);
         }
 
         /// <summary>

@@ -330,7 +330,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 };
             }
 
-            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXDistanceToC, dialogInputData);
+            ShowNumericInputDialog(E_NumericDialogType.Applications_Flex_SwathsPerPass, dialogInputData);
         }
 
         private void UpdateDisplay()

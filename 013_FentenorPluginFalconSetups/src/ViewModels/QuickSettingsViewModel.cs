@@ -551,7 +551,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     MaxValue = MainControlService.PatternSwathSwathModel.DryGateSwathWidth.MaxValueUser * MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
                 };
             }
-            ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXDistanceToC, data);
+            ShowNumericInputDialog(E_NumericDialogType.Applications_Flex_SwathsPerPass, data);
         }
 
         /// <summary>

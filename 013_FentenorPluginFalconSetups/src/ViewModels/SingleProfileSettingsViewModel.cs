@@ -722,7 +722,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     MainControlService.ApplicationDryGateSingleProfileModel.CurrentProductProfileIndex].ProfileName;
             }
 
-            ShowSelectionListDialog(E_SelectionListDialogType.DryProductProfile, TranslationSource.Instance["Dialog_Title_DryProductProfile"], selectedName, names);
+            ShowSelectionListDialog(E_SelectionListDialogType.DRYGATELEVEL, TranslationSource.Instance["Dialog_Title_DryProductProfile"], selectedName, names);
         }
 
         private void DryProductListMethod()

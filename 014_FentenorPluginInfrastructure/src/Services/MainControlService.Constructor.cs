@@ -1528,6 +1528,22 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         DevicesBoomCalculationResult = result;
                     }
                 }
+                if (LightbarDisplaysModel.HasDisplay())
+                {
+                    // The lightbar values whose source is plain in the pieces; the lightbar's
+                    // transmission profiles rate-limit what goes out.
+                    if (functionsToRun.RunUpdateLightbarSwathWidth) _canMessageService.LightbarSetSwathWidth(GetActualSwathWidth(false).Value, false);
+                    if (functionsToRun.RunUpdateLightbarDryGateBaseSpeed)
+                    {
+                        CurrentStatus.LightbarStatus.LastBaseSpeed = CurrentStatus.LastDryGatePreparation.BaseSpeed.Value;
+                        _canMessageService.LightbarSetDryGateBaseSpeed(CurrentStatus.LightbarStatus.LastBaseSpeed, false);
+                    }
+                    if (functionsToRun.RunUpdateLightbarDryGateEverySpeed)
+                    {
+                        CurrentStatus.LightbarStatus.LastEverySpeed = CurrentStatus.LastDryGatePreparation.EverySpeed.Value;
+                        _canMessageService.LightbarSetDryGateEverySpeed(CurrentStatus.LightbarStatus.LastEverySpeed, false);
+                    }
+                }
                 if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null)
                 {
                     _eventAggregator.GetEvent<DisplayLanguageViewUpdateEvent>().Publish();
