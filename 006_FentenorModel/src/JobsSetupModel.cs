@@ -25,7 +25,7 @@ namespace Fentenor.Model
         /// <summary>
         /// These three pattern settings are stored even when AutoSetPolyPattern is off.
         /// </summary>
-        public E_PatternType PolyPatternType { get; set; } = E_PatternType.eFlat;
+        public E_PatternType PolyPatternType { get; set; } = E_PatternType.BackToBack;
 
         public E_PatternDirection PolyPatternDirection { get; set; } = E_PatternDirection.Left;
 

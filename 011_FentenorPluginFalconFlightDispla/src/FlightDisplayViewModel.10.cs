@@ -675,7 +675,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     BadWarning = String.Format(TranslationSource.Instance["FlightDisplay_Text_JobExpectsSwath"], MainControlService.CurrentStatus.Swathing.SwathWidth.FormattedValueText(""));
                 }
 
-                if (MainControlService.CurrentStatus.Swathing.CurrentPattern == E_PatternType.AB)
+                if (MainControlService.CurrentStatus.Swathing.CurrentPattern == E_PatternType.BackToBackSkip)
                 {
                     if (MainControlService.CurrentStatus.Swathing.GotoCausedOddEvenSwap)
                     {
@@ -1655,7 +1655,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                                                 switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                                                 {
-                                                    case E_PatternType.GuidanceB2B:
+                                                    case E_PatternType.QuickTrackX:
                                                         BottomButton2Text =
                                                             MainControlService.CurrentStatus.Swathing
                                                                 .FieldCurrentPatternDirection[
@@ -1674,9 +1674,9 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                             BottomButton3Visibility = Visibility.Collapsed;
                                                         }
                                                         break;
-                                                    case E_PatternType.Guidance:
-                                                    case E_PatternType.QT:
-                                                    case E_PatternType.AB:
+                                                    case E_PatternType.BackToBack:
+                                                    case E_PatternType.Expand:
+                                                    case E_PatternType.BackToBackSkip:
                                                         BottomButton2Text =
                                                             MainControlService.CurrentStatus.Swathing
                                                                 .FieldCurrentPatternDirection[
@@ -1686,7 +1686,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                         BottomButton3Text = "";
                                                         BottomButton3Visibility = Visibility.Collapsed;
                                                         break;
-                                                    case E_PatternType.B2B:
+                                                    case E_PatternType.QuickRacetrack:
                                                         BottomButton2Text = "";
                                                         BottomButton2Visibility = Visibility.Collapsed;
 
@@ -1701,7 +1701,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                             BottomButton3Visibility = Visibility.Collapsed;
                                                         }
                                                         break;
-                                                    case E_PatternType.MultiField:
+                                                    case E_PatternType.Flex:
                                                         BottomButton2Text =
                                                             MainControlService.CurrentStatus.Swathing
                                                                 .FieldCurrentPatternDirection[
@@ -1787,7 +1787,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                                             switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                                             {
-                                                case E_PatternType.GuidanceB2B:
+                                                case E_PatternType.QuickTrackX:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] > 0 ? Visibility.Visible : Visibility.Hidden;
 
@@ -1801,7 +1801,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     BottomButton3Visibility = Visibility.Visible;
 
                                                     break;
-                                                case E_PatternType.B2B:
+                                                case E_PatternType.QuickRacetrack:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] > 0 ? Visibility.Visible : Visibility.Hidden;
 
@@ -1816,7 +1816,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     // reaches the field's beyond-positive count.
                                                     BottomButton3Visibility = MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] >= MainControlService.CurrentStatus.Swathing.FieldBeyondPositiveNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] ? Visibility.Visible : Visibility.Collapsed;
                                                     break;
-                                                case E_PatternType.S2S:
+                                                case E_PatternType.Racetrack:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] > 0 ? Visibility.Visible : Visibility.Hidden;
 
@@ -1867,10 +1867,10 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                                             switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                                             {
-                                                case E_PatternType.MultiField:
+                                                case E_PatternType.Flex:
                                                     switch (MainControlService.CurrentStatus.Swathing.FlexPattern)
                                                     {
-                                                        case E_PatternType.Guidance:
+                                                        case E_PatternType.BackToBack:
                                                             BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                             BottomButton0Visibility = Visibility.Visible;
 
@@ -1883,7 +1883,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                             BottomButton3Text = "";
                                                             BottomButton3Visibility = Visibility.Collapsed;
                                                             break;
-                                                        case E_PatternType.AB:
+                                                        case E_PatternType.BackToBackSkip:
                                                             BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                             BottomButton0Visibility = Visibility.Visible;
 
@@ -1896,7 +1896,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                             BottomButton3Text = MainControlService.CurrentStatus.Swathing.OddsEvens == E_PatternOddsEvens.Evens ? TranslationSource.Instance["FlightDisplay_Button_Evens"] : TranslationSource.Instance["FlightDisplay_Button_Odds"];
                                                             BottomButton3Visibility = Visibility.Visible;
                                                             break;
-                                                        case E_PatternType.GuidanceB2B:
+                                                        case E_PatternType.QuickTrackX:
                                                             BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                             BottomButton0Visibility = Visibility.Visible;
 
@@ -1911,7 +1911,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                             break;
                                                     }
                                                     break;
-                                                case E_PatternType.Guidance:
+                                                case E_PatternType.BackToBack:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = Visibility.Visible;
 
@@ -1963,7 +1963,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     BottomButton3Visibility = Visibility.Collapsed;
 
                                                     break;
-                                                case E_PatternType.AB:
+                                                case E_PatternType.BackToBackSkip:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = Visibility.Visible;
 
@@ -1976,7 +1976,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     BottomButton3Text = MainControlService.CurrentStatus.Swathing.OddsEvens == E_PatternOddsEvens.Evens ? TranslationSource.Instance["FlightDisplay_Button_Evens"] : TranslationSource.Instance["FlightDisplay_Button_Odds"];
                                                     BottomButton3Visibility = Visibility.Visible;
                                                     break;
-                                                case E_PatternType.B2B:
+                                                case E_PatternType.QuickRacetrack:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = Visibility.Visible;
 
@@ -1998,7 +1998,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     BottomButton3Visibility = Visibility.Collapsed;
 
                                                     break;
-                                                case E_PatternType.S2S:
+                                                case E_PatternType.Racetrack:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = Visibility.Visible;
 
@@ -2020,7 +2020,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     BottomButton3Visibility = Visibility.Collapsed;
 
                                                     break;
-                                                case E_PatternType.GuidanceB2B:
+                                                case E_PatternType.QuickTrackX:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = MainControlService.CurrentStatus.Swathing.FieldLeftRightSet[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] ? Visibility.Visible : Visibility.Hidden;
 
@@ -2043,7 +2043,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
                                                     }
 
                                                     break;
-                                                case E_PatternType.QT:
+                                                case E_PatternType.Expand:
                                                     BottomButton0Text = TranslationSource.Instance["FlightDisplay_Button_Dec"];
                                                     BottomButton0Visibility = MainControlService.CurrentStatus.Swathing.FieldCurrentSwathNumber[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] != 0 ? Visibility.Visible : Visibility.Hidden;
 

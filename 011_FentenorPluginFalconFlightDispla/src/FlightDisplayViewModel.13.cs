@@ -313,7 +313,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 TextAlignment = System.Windows.TextAlignment.Center
             };
 
-            ShowMessageDialog(E_MessageDialogType.Information, data);
+            ShowMessageDialog(E_MessageDialogType.ShowLogDatabaseMaxMessage, data);
 
             ConfigManagerService.ShowingLogDatabaseMaxPrompt = true;
 
@@ -334,7 +334,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 TextAlignment = System.Windows.TextAlignment.Left
             };
 
-            ShowMessageDialog(E_MessageDialogType.PCSimulatorMode, data);
+            ShowMessageDialog(E_MessageDialogType.PCSimWarning, data);
 
             ConfigManagerService.ShowingPCSimPrompt   = true;
             ConfigManagerService.ShownPCSimPrompt     = true;
@@ -351,7 +351,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 TextAlignment = System.Windows.TextAlignment.Center
             };
 
-            ShowMessageDialog(E_MessageDialogType.LegalesePrompt, data);
+            ShowMessageDialog(E_MessageDialogType.ConfirmLegalese, data);
 
             ConfigManagerService.ShowingLegalesePrompt = true;
             ConfigManagerService.ShownLegalesePrompt   = true;
@@ -391,7 +391,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 TextAlignment = System.Windows.TextAlignment.Center
             };
 
-            ShowMessageDialog(E_MessageDialogType.AdditionalMessage, data);
+            ShowMessageDialog(E_MessageDialogType.ConfirmAcknowledgeAdditionalMessage, data);
 
             ConfigManagerService.ShowingAdditionalMessage[ConfigManagerService.AdditionalMessagePointer] = true;
             ConfigManagerService.ShownAdditionalMessage[ConfigManagerService.AdditionalMessagePointer] = true;
@@ -438,7 +438,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     TextAlignment = System.Windows.TextAlignment.Center
                 };
 
-                ShowMessageDialog(E_MessageDialogType.IgnoreADSB, data);
+                ShowMessageDialog(E_MessageDialogType.ConfirmIgnorePartnerADSB, data);
 
                 ConfigManagerService.ShowingIgnorePartnerADSBPrompt = true;
             }

@@ -256,7 +256,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     // The job count at refresh time is passed as the last index for the name
                     // dialog.
                     StringDialogData.lastIndex = LastDefaultJobNumber;
-                    StringDialogData.StringDialogType = E_StringDialogType.DialogJobName;
+                    StringDialogData.StringDialogType = E_StringDialogType.JobName;
                     EventAggregator.GetEvent<ShowStringInputDialog>().Publish(StringDialogData);
                 }
                 else
@@ -754,10 +754,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     var CurrentPattern = MainControlService.CurrentStatus.Swathing.CurrentPattern;
                     switch (CurrentPattern)
                     {
-                        case E_PatternType.XPath:
-                        case E_PatternType.ZPath:
-                        case E_PatternType.InterlockPath:
-                        case E_PatternType.TrianglePath:
+                        case E_PatternType.ReverseRacetrack:
+                        case E_PatternType.Squeeze:
+                        case E_PatternType.Racetrack:
+                        case E_PatternType.QuickRacetrack:
                             MainControlService.CurrentStatus.StatusChanges.SetSwathMark.SetStatusChange();
                             break;
                     }
@@ -770,14 +770,14 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             var CurrentPattern = MainControlService.CurrentStatus.Swathing.CurrentPattern;
             switch (CurrentPattern)
             {
-                case E_PatternType.Vscan:
-                    // For Vscan with a single mark, the configured sub-pattern decides. Otherwise
-                    // the active flex pattern does. Only BZ sub-patterns allow switching
+                case E_PatternType.Flex:
+                    // For Flex with a single mark, the configured sub-pattern decides. Otherwise
+                    // the active flex pattern does. Only back-to-back sub-patterns allow switching
                     // right/left.
                     if (MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] == E_SwathState.OneMark)
                     {
                         var _patternType = MainControlService.PatternSwathPatternModel.FlexSubPatternType;
-                        if (_patternType == E_PatternType.BZPath || _patternType == E_PatternType.BZPathF)
+                        if (_patternType == E_PatternType.BackToBack || _patternType == E_PatternType.BackToBackSkip)
                         {
                             MainControlService.CurrentStatus.StatusChanges.RightLeft.SetStatusChange();
                         }
@@ -785,20 +785,20 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     else
                     {
                         var _subType = MainControlService.CurrentStatus.Swathing.FlexPattern;
-                        if (_subType == E_PatternType.BZPath || _subType == E_PatternType.BZPathF)
+                        if (_subType == E_PatternType.BackToBack || _subType == E_PatternType.BackToBackSkip)
                         {
                             MainControlService.CurrentStatus.StatusChanges.RightLeft.SetStatusChange();
                         }
                     }
                     break;
-                case E_PatternType.BZPath:
-                case E_PatternType.XPath:
-                case E_PatternType.ZPathEdge:
-                case E_PatternType.BZPathF:
-                case E_PatternType.RacetrackPath:
+                case E_PatternType.BackToBack:
+                case E_PatternType.ReverseRacetrack:
+                case E_PatternType.Expand:
+                case E_PatternType.BackToBackSkip:
+                case E_PatternType.QuickTrackX:
                     MainControlService.CurrentStatus.StatusChanges.RightLeft.SetStatusChange();
                     break;
-                case E_PatternType.Segmented:
+                case E_PatternType.BackToBackMulti:
                     if (MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] == E_SwathState.OneMark)
                     {
                         MainControlService.CurrentStatus.StatusChanges.RightLeft.SetStatusChange();
@@ -811,16 +811,16 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         ShowMessageDialog(E_MessageDialogType.DialogSkipField1, dialogData, E_FlightMode.None, null);
                     }
                     break;
-                case E_PatternType.InterlockPath:
-                case E_PatternType.TrianglePath:
-                    // On interlock or triangle patterns, taking marks offers to end the repeat and
+                case E_PatternType.Racetrack:
+                case E_PatternType.QuickRacetrack:
+                    // On racetrack or quick racetrack patterns, taking marks offers to end the repeat and
                     // taking a picture switches right/left.
                     if (MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] == E_SwathState.TakingMark)
                     {
                         var dialogData = new MessageDialogInputData(
                             TranslationSource.Instance["FlightDisplay_Message_EndRepeat"],
                                 E_MessageDialogButtons.Yes, "", false, false, E_MessageDialogType.DialogSimple);
-                        dialogData.MessageDialogType = E_MessageDialogType.EndRepeat;
+                        dialogData.MessageDialogType = E_MessageDialogType.ConfirmStopFlyForFinalNav;
                         EventAggregator.GetEvent<ShowDialog>().Publish(dialogData);
                     }
                     else if (MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] == E_SwathState.TakingPic)

@@ -34,17 +34,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             // no try/catch of its own, unlike HotKeyAction.
             switch (MainControlService.CurrentStatus.Swathing.FieldSwathState[MainControlService.CurrentStatus.Swathing.CurrentFieldNumber])
             {
-                // In a divert, a MultiB2B pattern starts MultiB2B guidance. FlexTrack and
-                // FlexTrackBoom go back to the pattern only when the current pattern starts back
-                // to back. FlexTrackOffset and every other pattern do nothing here.
+                // In a divert, a MultiB2B pattern starts MultiB2B guidance. QuickTrackX and
+                // QuickRacetrack go back to the pattern only when the current pattern starts back
+                // to back. Racetrack and every other pattern do nothing here.
                 case E_SwathState.Deadhead_Divert:
                     switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                     {
                         case E_PatternType.MultiB2B:
                             MainControlService.CurrentStatus.StatusChanges.StartGuidanceMultiB2B.SetStatusChange();
                             break;
-                        case E_PatternType.FlexTrack:
-                        case E_PatternType.FlexTrackBoom:
+                        case E_PatternType.QuickTrackX:
+                        case E_PatternType.QuickRacetrack:
                             if (MainControlService.CurrentStatus.Swathing.CurrentPatternStartBackToBack == true)
                             {
                                 MainControlService.CurrentStatus.StatusChanges.GoToPattern.SetStatusChange();
@@ -52,29 +52,29 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             break;
                     }
                     break;
-                // Before the first applied swath, only the FlexTrack family, including
-                // FlexTrackOffset, reacts to this button. It jumps to the pattern.
+                // Before the first applied swath, only QuickTrackX, QuickRacetrack and
+                // Racetrack react to this button. It jumps to the pattern.
                 case E_SwathState.Before_Applying_Swath:
                     switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                     {
-                        case E_PatternType.FlexTrack:
-                        case E_PatternType.FlexTrackOffset:
-                        case E_PatternType.FlexTrackBoom:
+                        case E_PatternType.QuickTrackX:
+                        case E_PatternType.Racetrack:
+                        case E_PatternType.QuickRacetrack:
                             MainControlService.CurrentStatus.StatusChanges.GoToPattern.SetStatusChange();
                             break;
                     }
                     break;
                 // While applying, the button has three effects. It flips odd/even for
-                // OffsetOddEven. It asks about ending and repeating for FlexTrack. For
-                // RepeatFlexTrack it flips odd/even only when the underlying FlexPattern is
-                // OffsetOddEven.
+                // BackToBackSkip. It asks about ending and repeating for QuickTrackX. For
+                // Flex it flips odd/even only when the underlying FlexPattern is
+                // BackToBackSkip.
                 case E_SwathState.Applying_Swath:
                     switch (MainControlService.CurrentStatus.Swathing.CurrentPattern)
                     {
-                        case E_PatternType.OffsetOddEven:
+                        case E_PatternType.BackToBackSkip:
                             MainControlService.CurrentStatus.StatusChanges.OddsEvens.SetStatusChange();
                             break;
-                        case E_PatternType.FlexTrack:
+                        case E_PatternType.QuickTrackX:
                             // The GeneralKeyboard type passed to the constructor is replaced on
                             // the next line. The dialog type that takes effect is
                             // FlightDisplayBeforeFlexQueryRepeatFlexTrack, which tells the
@@ -83,8 +83,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             inputData.MessageDialogType = E_MessageDialogType.FlightDisplayBeforeFlexQueryRepeatFlexTrack;
                             EventAggregator.GetEvent<ShowDialog>().Publish(inputData);
                             break;
-                        case E_PatternType.RepeatFlexTrack:
-                            if (MainControlService.CurrentStatus.Swathing.FlexPattern == E_PatternType.OffsetOddEven)
+                        case E_PatternType.Flex:
+                            if (MainControlService.CurrentStatus.Swathing.FlexPattern == E_PatternType.BackToBackSkip)
                             {
                                 MainControlService.CurrentStatus.StatusChanges.OddsEvens.SetStatusChange();
                             }
@@ -410,7 +410,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 GeneralPinLists[4].Add(" " + canandianLand.ToString());
                             }
                         }
-                        DropdownSelectionTabsDialogInputData inputData = new DropdownSelectionTabsDialogInputData(E_SelectionTabDialogType.GHGeneral,
+                        DropdownSelectionTabsDialogInputData inputData = new DropdownSelectionTabsDialogInputData(E_SelectionTabDialogType.GotoWaypoint,
                                                                            TranslationSource.Instance["Enum_FlightMode_GoToWaypoint"],
                                                                            currWP, GeneralPinLists, GeneralPinTypes);
                         EventAggregator.GetEvent<ShowSelectionTabsDialog>().Publish(inputData);

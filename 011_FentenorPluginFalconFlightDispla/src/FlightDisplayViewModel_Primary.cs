@@ -226,19 +226,19 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             case E_FlowMode.Liquid:
                                 MessageDialogInputData vm0 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetLiquidVolume"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm0.MessageDialogType = E_MessageDialogType.ResetLiquidVolume;
+                                vm0.MessageDialogType = E_MessageDialogType.ConfirmVolumeTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm0);
                                 break;
                             case E_FlowMode.DryTargetedLH:
                                 // This prompt text is a literal and is not looked up in
                                 // TranslationSource.
                                 MessageDialogInputData vm1 = new MessageDialogInputData("Reset Total Dry Gate Weight", E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm1.MessageDialogType = E_MessageDialogType.ResetDryGateWeight;
+                                vm1.MessageDialogType = E_MessageDialogType.ConfirmMassTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm1);
                                 break;
                             case E_FlowMode.DryMetered:
                                 MessageDialogInputData vm2 = new MessageDialogInputData("Reset Total Dry Metered Weight", E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm2.MessageDialogType = E_MessageDialogType.ResetDryMeteredWeight;
+                                vm2.MessageDialogType = E_MessageDialogType.ConfirmDryMeteredMassTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm2);
                                 break;
                         }
@@ -248,17 +248,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             case E_FlowMode.Liquid:
                                 MessageDialogInputData vm0 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetLiquidArea"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm0.MessageDialogType = E_MessageDialogType.ResetLiquidArea;
+                                vm0.MessageDialogType = E_MessageDialogType.ConfirmLiquidAreaTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm0);
                                 break;
                             case E_FlowMode.DryTargetedLH:
                                 MessageDialogInputData vm1 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryArea"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm1.MessageDialogType = E_MessageDialogType.ResetDryArea;
+                                vm1.MessageDialogType = E_MessageDialogType.ConfirmDryAreaTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm1);
                                 break;
                             case E_FlowMode.DryMetered:
                                 MessageDialogInputData vm2 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryMeteredArea"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm2.MessageDialogType = E_MessageDialogType.ResetDryMeteredArea;
+                                vm2.MessageDialogType = E_MessageDialogType.ConfirmDryMeteredAreaTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm2);
                                 break;
                         }
@@ -268,17 +268,17 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             case E_FlowMode.Liquid:
                                 MessageDialogInputData vm0 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetLiquidTime"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm0.MessageDialogType = E_MessageDialogType.ResetLiquidTime;
+                                vm0.MessageDialogType = E_MessageDialogType.ConfirmLiquidTimeTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm0);
                                 break;
                             case E_FlowMode.DryTargetedLH:
                                 MessageDialogInputData vm1 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryTime"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm1.MessageDialogType = E_MessageDialogType.ResetDryTime;
+                                vm1.MessageDialogType = E_MessageDialogType.ConfirmDryTimeTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm1);
                                 break;
                             case E_FlowMode.DryMetered:
                                 MessageDialogInputData vm2 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryMeteredTime"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm2.MessageDialogType = E_MessageDialogType.ResetDryMeteredTime;
+                                vm2.MessageDialogType = E_MessageDialogType.ConfirmDryMeteredTimeTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm2);
                                 break;
                         }
@@ -406,7 +406,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // the same ToName(false, true) form used for the list, so both must use
                         // the same form.
                         string valueSource = MainControlService.PatternSwathPatternModel.PatternType.ToName(false, true);
-                        DropDownSelectionDialogInputData vmd = new DropDownSelectionDialogInputData(E_SelectionDialogType.PolyPattern,
+                        DropDownSelectionDialogInputData vmd = new DropDownSelectionDialogInputData(E_SelectionDialogType.PatternTypeWithFlex,
                             TranslationSource.Instance["Dialog_Title_Pattern"], valueSource, listSourceList, -1, 3);
                         EventAggregator.GetEvent<ShowSelectionDialog>().Publish(vmd);
                         break;
@@ -436,13 +436,13 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                     // example, 160 thirty-seconds is 5 full units.
                                     if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.TrippLiteHopperBoxEGGate)
                                     {
-                                        ShowFractionalTabDialog(E_FractionalTabDialogType.TLDryGate_TL, TranslationSource.Instance["Dialog_Label_TargetGateOpening"],
+                                        ShowFractionalTabDialog(E_FractionalTabDialogType.AppFlowControlMax, TranslationSource.Instance["Dialog_Label_TargetGateOpening"],
                                             E_FractionalControlMinFraction.NoMinimum, MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds,
                                             (int)MainControlService.DevicesElectricGateSetupModel.GateMinOpLevel_thirtysecond, (int)MainControlService.DevicesElectricGateSetupModel.GateMaxOpLevel_thirtysecond);
                                     }
                                     else if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.WhiffDriveDrive)
                                     {
-                                        ShowFractionalTabDialog(E_FractionalTabDialogType.TLDryGate_WDD, TranslationSource.Instance["Dialog_Label_TargetGateOpening"],
+                                        ShowFractionalTabDialog(E_FractionalTabDialogType.AppFlowControlMax, TranslationSource.Instance["Dialog_Label_TargetGateOpening"],
                                             E_FractionalControlMinFraction.LimitToHalf, MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds,
                                             2, 160);
                                     }
@@ -469,24 +469,24 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             case E_FlowMode.Liquid:
                                 MessageDialogInputData vm0 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetLiquidLoadCount"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm0.MessageDialogType = E_MessageDialogType.ResetLoadCountLiquid;
+                                vm0.MessageDialogType = E_MessageDialogType.ConfirmLiquidLoadsTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm0);
                                 break;
                             case E_FlowMode.DryTargetedLH:
                                 MessageDialogInputData vm1 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryLoadCount"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm1.MessageDialogType = E_MessageDialogType.ResetLoadCountDry;
+                                vm1.MessageDialogType = E_MessageDialogType.ConfirmDryLoadsTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm1);
                                 break;
                             case E_FlowMode.DryMetered:
                                 MessageDialogInputData vm2 = new MessageDialogInputData(TranslationSource.Instance["FlightDisplay_Message_ResetDryMeteredLoadCount"], E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm2.MessageDialogType = E_MessageDialogType.ResetLoadCountDryMetered;
+                                vm2.MessageDialogType = E_MessageDialogType.ConfirmDryMeteredLoadsTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm2);
                                 break;
                             case E_FlowMode.Radial:
                                 // This prompt text is a literal and is not looked up in
                                 // TranslationSource.
                                 MessageDialogInputData vm4 = new MessageDialogInputData("Reset Total Fire Load Count", E_MessageDialogButtons.SaveCancel, "", false, false, E_MessageDialogType.QuestionYesNo);
-                                vm4.MessageDialogType = E_MessageDialogType.ResetLoadCountFire;
+                                vm4.MessageDialogType = E_MessageDialogType.ConfirmFireLoadsTotalizerReset;
                                 EventAggregator.GetEvent<ShowDialog>().Publish(vm4);
                                 break;
                         }

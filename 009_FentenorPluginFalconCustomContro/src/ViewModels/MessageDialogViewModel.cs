@@ -70,7 +70,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         /// <summary>
         /// The answers each button set offers. A set with no buttons of its own (None, Default,
-        /// Close) still gets OK, so the dialog can always be closed.
+        /// Close) still gets OK, so the dialog can always be closed. SaveCancel answers Yes: its only
+        /// callers are the totalizer reset questions, whose cases act on Yes.
         /// </summary>
         public static E_MessageDialogResult[] GetButtonResults(E_MessageDialogButtons buttons)
         {
@@ -78,7 +79,6 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 case E_MessageDialogButtons.OkCancel:
                 case E_MessageDialogButtons.OK_TwoButtons:
-                case E_MessageDialogButtons.SaveCancel:
                 case E_MessageDialogButtons.ContinueCancel:
                     return new[] { E_MessageDialogResult.Ok, E_MessageDialogResult.Cancel };
                 case E_MessageDialogButtons.AbortRetryIgnore:
@@ -88,6 +88,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 case E_MessageDialogButtons.YesNo:
                 case E_MessageDialogButtons.YesNoMinimize:
                     return new[] { E_MessageDialogResult.Yes, E_MessageDialogResult.No };
+                case E_MessageDialogButtons.SaveCancel:
+                    return new[] { E_MessageDialogResult.Yes, E_MessageDialogResult.Cancel };
                 case E_MessageDialogButtons.RetryCancel:
                     return new[] { E_MessageDialogResult.Retry, E_MessageDialogResult.Cancel };
                 case E_MessageDialogButtons.YesNoBackCancel:

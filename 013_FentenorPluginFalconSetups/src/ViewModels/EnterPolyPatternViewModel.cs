@@ -1077,9 +1077,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				{
 					// Plain AB patterns get no C line and no parallel lines. Only the counters are
 					// reset.
-					case E_PatternType.AB:
-					case E_PatternType.Sprayone:
-					case E_PatternType.ABSingle:
+					case E_PatternType.BackToBack:
+					case E_PatternType.Expand:
+					case E_PatternType.BackToBackSkip:
 						s.LastNegativePlanned = 0;
 						s.LastPositivePlanned = 0;
 						s.BeyondPositiveNumber = 0;
@@ -1124,7 +1124,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 						s.CurrentQuickTrackXSwaths = MainControlService.CurrentStatus.PolygonPatternQuickTrackXSwaths;
 						s.CurrentQuickTrackXPostPatternB2B = false;
 						break;
-					case E_PatternType.StartInside:
+					case E_PatternType.QuickRacetrack:
 						//START HALF IN-->(Even passes E.G.  C is the middle)
 						if (MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathMarkers.Count > 2) // 2,3,4
 						{
@@ -1222,7 +1222,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 						}
 						break;
-					case E_PatternType.Fill://OLD CENTER IS NOW C
+					case E_PatternType.Racetrack://OLD CENTER IS NOW C
 						if (MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathMarkers.Count > 2) // 2,3,4
 						{
 							if (MainControlService.CurrentStatus.PolygonPatternCWAB == true)
@@ -1273,8 +1273,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							}
 
 							s.NextPatternNearIndex = 1;
-							// For Fill the far index stops one short of the last line.
-							// CenterExpand below uses cSwath itself.
+							// For Racetrack the far index stops one short of the last line.
+							// Squeeze below uses cSwath itself.
 							s.NextPatternFarIndex = cSwath - 1;
 
 
@@ -1335,7 +1335,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 						}
 						break;
-					case E_PatternType.CenterExpand:
+					case E_PatternType.Squeeze:
 
 						if (MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathMarkers.Count > 2) // 2,3,4
 						{
@@ -1387,7 +1387,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 							}
 
 							s.NextPatternNearIndex = 1;
-							// Unlike Fill, the far index here is the last line, cSwath.
+							// Unlike Racetrack, the far index here is the last line, cSwath.
 							s.NextPatternFarIndex = cSwath;
 
 
@@ -2030,12 +2030,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			ObservableCollection<string> options = SetupsGlobalMethods.ConvertToObservableCollection(
 				new List<string>()
 				{
-						E_PatternType.AB.ToName(),
-						E_PatternType.ABSingle.ToName(),
+						E_PatternType.BackToBack.ToName(),
+						E_PatternType.BackToBackSkip.ToName(),
 						E_PatternType.QuickTrackX.ToName(),
-						E_PatternType.Fill.ToName(),
-						E_PatternType.StartInside.ToName(),
-						E_PatternType.CenterExpand.ToName()
+						E_PatternType.Racetrack.ToName(),
+						E_PatternType.QuickRacetrack.ToName(),
+						E_PatternType.Squeeze.ToName()
 				},
 				true);
 

@@ -460,7 +460,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void BaseSpeedMethod()
         {
             NumericDialogInputData data = new NumericDialogInputData(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().BaseSpeed );
-            // Speed1 carries BaseSpeed, and EverySpeedMethod uses Speed2 for EverySpeed. Swapping
+            // GateSingleBaseSpeed carries BaseSpeed, and EverySpeedMethod uses Speed2 for EverySpeed. Swapping
             // the types would write each result into the other field.
             ShowNumericInputDialog(E_NumericDialogType.GateSingleBaseSpeed, data);
         }

@@ -50,7 +50,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
       {
         // Field 0 is handled here for every pattern except the field-swap pattern. The swap
         // pattern keeps one set of lists per field and is handled in the branch further down.
-        if (CurrentStatus.Swathing.CurrentFieldNumber == 0 && CurrentStatus.Swathing.CurrentPattern != E_PatternType.Track_SwapFields)
+        if (CurrentStatus.Swathing.CurrentFieldNumber == 0 && CurrentStatus.Swathing.CurrentPattern != E_PatternType.BackToBackMulti)
         {
           // The counter is incremented before the label is built, so it acts as the index of the
           // marker being added. It starts at -1, so the first press gives 0 and 'A', then 1 and
@@ -138,7 +138,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   //Now do subpattern dependent initialization
                   switch (CurrentStatus.Swathing.FlexPattern)
                   {
-                    case E_PatternType.BackToBackOdd:
+                    case E_PatternType.BackToBackSkip:
                       CurrentStatus.Swathing.OddsEvens = E_PatternOddsEvens.Odds;
                       break;
                     case E_PatternType.QuickTrackX:
@@ -174,8 +174,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.AB_Backand_Forth:
-            case E_PatternType.BackToBackOdd:
+            case E_PatternType.BackToBack:
+            case E_PatternType.BackToBackSkip:
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
                 case 0:
@@ -240,7 +240,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.Track:
+            case E_PatternType.Expand:
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
                 case 0:
@@ -358,7 +358,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.KeyHole:
+            case E_PatternType.ReverseRacetrack:
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
                 case 0:
@@ -518,7 +518,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.ReverseRT_SR:
+            case E_PatternType.QuickRacetrack:
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
                 case 0:
@@ -871,7 +871,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.ReverseRT_LtoR:
+            case E_PatternType.Racetrack:
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
                 case 0:
@@ -882,7 +882,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   //COMPLETE SWATHING
                   if (CurrentStatus.Swathing.CurrentPatternStartBackToBack && !CurrentStatus.Swathing.PostB2B_InPattern)
                   {
-                    // This follows the same back-to-back rules as the B press of ReverseRT_SR.
+                    // This follows the same back-to-back rules as the B press of QuickRacetrack.
                     CurrentStatus.Swathing.FieldSwathState[0] = E_SwathState.SwathingInPattern;
                     if (CurrentStatus.Swathing.FieldCurrentPatternDirection[0] == E_PatternDirection.TrackBased)
                     {
@@ -1038,7 +1038,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                       CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = (int)Math.Round(tempSwathLineOffset / GetActualSwathWidth(false).Value, 0);
                       CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                       // Left-to-right covers 1..C once, so the final index equals C's swath
-                      // number, unlike the doubled value used by ReverseRT_SR.
+                      // number, unlike the doubled value used by QuickRacetrack.
                       CurrentStatus.Swathing.CFieldFinalSwathIndex = CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                       CurrentStatus.Swathing.FieldLastNegativePlanned[0] = 0;
                       CurrentStatus.Swathing.FieldLastPositivePlanned[0] = CurrentStatus.Swathing.CFieldFinalSwathIndex;
@@ -1219,7 +1219,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   break;
               }
               break;
-            case E_PatternType.KeyHolePattern:
+            case E_PatternType.Squeeze:
 
               switch (CurrentStatus.Swathing.FieldCurrentMarker[0])
               {
@@ -1394,7 +1394,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
           }
         }
         //Multi-Field Swap
-        else if (CurrentStatus.Swathing.CurrentPattern == E_PatternType.Track_SwapFields)
+        else if (CurrentStatus.Swathing.CurrentPattern == E_PatternType.BackToBackMulti)
         {
           int markID = CurrentStatus.Swathing.CurrentFieldNumber;
           // Each field in the swap pattern takes just two presses. The case is chosen from the

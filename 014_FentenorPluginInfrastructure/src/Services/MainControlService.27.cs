@@ -179,16 +179,16 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     case E_SwathState.swath_B2B:
                         switch (CurrentStatus.Swathing.CurrentPattern)
                         {
-                            case E_PatternType.Block:
+                            case E_PatternType.QuickTrackX:
                                 // The swath number reached during the back-to-back passes is
                                 // recorded, and the pattern is laid out starting from that swath.
                                 CurrentStatus.Swathing.PrePatternB2BNewABIndex = CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                                 CalculateQuickTrackXParameters(CurrentStatus.Swathing.FieldCurrentSwathNumber[0]);
-                                // The Block pattern moves on to the CFIELD state, using the
+                                // The QuickTrackX pattern moves on to the CFIELD state, using the
                                 // QuickTrackX parameters computed just above.
                                 CurrentStatus.Swathing.FieldSwathState[0] = E_SwathState.CFIELD;
                                 break;
-                            case E_PatternType.QuickSquare:
+                            case E_PatternType.QuickRacetrack:
                                 CurrentStatus.Swathing.PrePatternB2BNewABIndex = CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                                 // The racetrack patterns restart relative swath counting at 0 from
                                 // the hand-over swath.

@@ -38,8 +38,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     switch (CurrentStatus.Swathing.CurrentPattern)
                     {
                         case E_PatternType.QuickTrackX:
-                        case E_PatternType.TrackOnTrackBackandForth:
-                        case E_PatternType.SingleQuickTrackX:
+                        case E_PatternType.Racetrack:
+                        case E_PatternType.QuickRacetrack:
                             if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] > 0)
                             {
                                 CurrentStatus.Swathing.FieldCurrentSwathNumber[0]--;
@@ -59,12 +59,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     switch (CurrentStatus.Swathing.CurrentPattern)
                     {
-                        // A keyhole delegates to its inner flexible pattern. Each inner case
+                        // A flex pattern delegates to its inner flexible pattern. Each inner case
                         // repeats the rule of the matching top-level pattern.
-                        case E_PatternType.Keyhole:
+                        case E_PatternType.Flex:
                             switch (CurrentStatus.Swathing.FlexPattern)
                             {
-                                case E_PatternType.TrackOnTrack:
+                                case E_PatternType.BackToBack:
                                     // Limit check: stepping from n to n-1 is refused once |n-1|
                                     // exceeds MaxSwathCount-1. For example, with a limit of 100, n
                                     // = -99 gives |-100| = 100 > 99 and shows the message instead.
@@ -80,7 +80,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                                     }
                                     break;
-                                case E_PatternType.B2B:
+                                case E_PatternType.BackToBackSkip:
                                     // Back-to-back steps at least once, then keeps stepping until
                                     // it lands on the side's parity: even for Left, odd otherwise.
                                     // From 5 on Left it goes to 4; from 4 it goes 3 and then 2.
@@ -185,7 +185,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     break;
                             }
                             break;
-                        case E_PatternType.TrackOnTrack:
+                        case E_PatternType.BackToBack:
                             if (Math.Abs(CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - 1) > AdvancedSettingsModel.MaxSwathCount.Value - 1)
                             {
                                 ShowSwathLineLimitMessage();
@@ -197,7 +197,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                             }
                             break;
-                        case E_PatternType.B2B:
+                        case E_PatternType.BackToBackSkip:
                             if (CurrentStatus.Swathing.OddsEvens == E_PatternOddsEvens.Left)
                             {
                                 do
@@ -234,7 +234,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             break;
                         // The expanding square alternates between the two expand cursors. Line 0
                         // is the centre and has nothing before it, so it is left as is.
-                        case E_PatternType.ExpandingSquare:
+                        case E_PatternType.Expand:
                             if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == 0)
                             {
 
@@ -254,8 +254,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 CurrentStatus.Swathing.NextExpandLeftIndex++;
                             }
                             break;
-                        case E_PatternType.SpiralOut:
-                            // Spiral-out is walked in opposite sign directions for the two
+                        case E_PatternType.ReverseRacetrack:
+                            // Reverse racetrack is walked in opposite sign directions for the two
                             // rotations. Clockwise uses -1 offsets and decrements; the other
                             // rotation uses +1 offsets and increments.
                             if (CurrentStatus.Swathing.FieldCurrentPatternDirection[0] == E_PatternDirection.Left)
@@ -343,7 +343,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 }
                             }
                             break;
-                        case E_PatternType.SingleQuickTrackX:
+                        case E_PatternType.QuickRacetrack:
 
                             // Lines at or before the pre-pattern AB index are plain back-to-back
                             // lines, stepped by one under the MaxSwathCount limit.
@@ -420,7 +420,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             {
                                 int tempCurrentIndex = 0;
                                 // The offset inside the current repeat uses CFieldFinalSwathIndex
-                                // as the block size here. The back-and-forth variant below uses
+                                // as the block size here. The racetrack variant below uses
                                 // +1.
                                 tempCurrentIndex = CurrentStatus.Swathing.FieldCurrentSwathNumber[0] -
                                                    CurrentStatus.Swathing.PrePatternB2BNewABIndex -
@@ -458,7 +458,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = tempCurrentIndex;
                             }
                             break;
-                        case E_PatternType.TrackOnTrackBackandForth:
+                        case E_PatternType.Racetrack:
                             CurrentStatus.Swathing.LastSwath = false;
                             if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] <=
                                 CurrentStatus.Swathing.PrePatternB2BNewABIndex)
@@ -659,8 +659,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = tempCurrentIndex;
                             }
                             break;
-                        case E_PatternType.BackAndForth:
-                            // At or below 0, back-and-forth is a plain back-to-back run into
+                        case E_PatternType.Squeeze:
+                            // At or below 0, squeeze is a plain back-to-back run into
                             // negative lines under the limit.
                             if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] <= 0)
                             {

@@ -13,9 +13,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
 	public partial class MainControlService : IMainControlService
 	{
 		/// <summary>
-		/// Advances the swath number after a swath is flown. Non-Falcon patterns only read and
-		/// write field 0. The Falcon pattern walks across several fields. Returns true and flags
-		/// SaveSwathing when the swath state is Up, Down or Lost, or when the pattern is Falcon.
+		/// Advances the swath number after a swath is flown. Patterns other than BackToBackMulti only read and
+		/// write field 0. BackToBackMulti walks across several fields. Returns true and flags
+		/// SaveSwathing when the swath state is Up, Down or Lost, or when the pattern is BackToBackMulti.
 		/// Any other state returns false and changes nothing beyond the two resets below.
 		/// </summary>
 		private bool FalconIncrementCalc()
@@ -26,7 +26,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			CurrentStatus.Swathing.LastSwath = false;
 			CurrentStatus.Swathing.SwathWidth.Value = GetActualSwathWidth(true).Value;
 			bool result;
-			if (this.CurrentStatus.Swathing.CurrentPattern != E_PatternType.Falcon)
+			if (this.CurrentStatus.Swathing.CurrentPattern != E_PatternType.BackToBackMulti)
 			{
 				result = false;
 				// An Up state is undone instead of advanced. The swath number is left to
@@ -39,14 +39,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
 				}
 				else if (this.CurrentStatus.Swathing.FieldSwathState[0] == E_SwathState.Down)
 				{
-					// In the Down state, only QuickTrackX, B2BMulti and B2B advance the swath.
+					// In the Down state, only QuickTrackX, Racetrack and QuickRacetrack advance the swath.
 					// Every other pattern keeps its number but still returns true and requests a
 					// save.
 					switch (this.CurrentStatus.Swathing.CurrentPattern)
 					{
 						case E_PatternType.QuickTrackX:
-						case E_PatternType.BackToBackMulti:
-						case E_PatternType.B2B:
+						case E_PatternType.Racetrack:
+						case E_PatternType.QuickRacetrack:
 							// The limit test allows a new number whose absolute value is at most
 							// MaxSwathCount - 1. With a MaxSwathCount of 100, the number can rise
 							// to 99 but not 100. Math.Abs keeps the same bound for swaths on the
@@ -71,10 +71,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
 				{
 					switch (this.CurrentStatus.Swathing.CurrentPattern)
 					{
-						case E_PatternType.Series:
+						case E_PatternType.Flex:
 							switch (this.CurrentStatus.Swathing.FlexPattern)
 							{
-								case E_PatternType.Pattern:
+								case E_PatternType.BackToBack:
 									if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 									{
 										List<int> fieldCurrentSwathNumber;
@@ -87,7 +87,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 									}
 									break;
-								case E_PatternType.AB:
+								case E_PatternType.BackToBackSkip:
 									if (this.CurrentStatus.Swathing.OddsEvens == E_PatternOddsEvens.Evens)
 									{
 										// The do-while always steps at least once. It then keeps
@@ -196,7 +196,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 							}
 							break;
-						case E_PatternType.Pattern:
+						case E_PatternType.BackToBack:
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{
 								List<int> fieldCurrentSwathNumber;
@@ -209,7 +209,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								this.ShowSwathLineLimitMessage();
 							}
 							break;
-						case E_PatternType.AB:
+						case E_PatternType.BackToBackSkip:
 							if (this.CurrentStatus.Swathing.OddsEvens == E_PatternOddsEvens.Evens)
 							{
 								do
@@ -239,8 +239,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								while (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] % 2) != 1);
 							}
 							break;
-						case E_PatternType.RandomSwaths:
-							// Random swathing grows outward from 0. The first step goes to -1 or
+						case E_PatternType.Expand:
+							// Expand grows outward from 0. The first step goes to -1 or
 							// +1 according to the pattern direction, and it seeds both expansion
 							// edges so that the next step goes to the other side.
 							if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == 0)
@@ -289,7 +289,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							break;
-						case E_PatternType.Expanding:
+						case E_PatternType.ReverseRacetrack:
 							if (this.CurrentStatus.Swathing.FieldCurrentPatternDirection[0] == E_PatternDirection.Right)
 							{
 								// Leaving the final pattern swath moves into the expansion phase.
@@ -408,7 +408,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 							}
 							break;
-						case E_PatternType.B2B:
+						case E_PatternType.QuickRacetrack:
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) > AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{
 								this.ShowSwathLineLimitMessage();
@@ -441,7 +441,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								// num is the position within the current repeat. For example, with
 								// a pre-pattern index of 2, a final index of 5, repeat 1 and swath
 								// 9, num is 9 - 2 - 5, which is 2. This pattern strides by
-								// CFieldFinalSwathIndex per repeat, while B2BMulti strides by
+								// CFieldFinalSwathIndex per repeat, while Racetrack strides by
 								// CFieldFinalSwathIndex + 1. The two formulas must not be mixed.
 								int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
 								if (num == this.CurrentStatus.Swathing.NextPatternNearIndex - 1)
@@ -480,7 +480,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								this.CurrentStatus.Swathing.LastSwath = (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1);
 							}
 							break;
-						case E_PatternType.BackToBackMulti:
+						case E_PatternType.Racetrack:
 							this.CurrentStatus.Swathing.LastSwath = false;
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) > AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{
@@ -509,7 +509,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else
 							{
-								// Each B2BMulti repeat covers CFieldFinalSwathIndex + 1 swaths,
+								// Each Racetrack repeat covers CFieldFinalSwathIndex + 1 swaths,
 								// from position 0 through position CFieldFinalSwathIndex. For
 								// example, with a pre-pattern index of 2, a final index of 5 and
 								// repeat 1, position 0 is swath 8.
@@ -708,7 +708,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
 							}
 							break;
-						case E_PatternType.Racetrack:
+						case E_PatternType.Squeeze:
 							// Racetrack swaths below 0 step up toward the start of the pattern.
 							if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < 0)
 							{

@@ -302,10 +302,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     if (MappingADSBControlModel.Active) functionsToRun.RunADSB_and_ObstacleWarningCalculation = true;
 
-                    // Outside the spiral pattern only field 0 is checked. The spiral pattern uses
+                    // Outside BackToBackMulti only field 0 is checked. BackToBackMulti uses
                     // the current field number instead, and there the adjacent and extension
                     // applying states do not start the calculations.
-                    if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.Spiral)
+                    if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.BackToBackMulti)
                     {
                         // While ferrying, swathing is calculated only when the field's current
                         // marker is 1.
@@ -506,7 +506,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 }
                             }
 
-                            if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.Spiral)
+                            if (CurrentStatus.Swathing.CurrentPattern != E_PatternType.BackToBackMulti)
                             {
                                 // A reference line is created from the current position and
                                 // heading only on the first start in a field, when swath number 0
