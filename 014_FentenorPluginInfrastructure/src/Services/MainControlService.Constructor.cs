@@ -1272,6 +1272,19 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// Hands every received status change to the method that applies it to CurrentStatus.
         /// Each of those methods checks and clears its own flag.
         /// </summary>
+        /// <summary>
+        /// "End repeat" (009's ConfirmStopFlyForFinalNav): the current pattern runs to its end and is
+        /// not started again.
+        /// </summary>
+        private void StopCurrentPatternRepeatStatusChanged()
+        {
+            if (CurrentStatus.StatusChanges.StopCurrentPatternRepeat.StatusChanged)
+            {
+                CurrentStatus.StatusChanges.StopCurrentPatternRepeat.ClearStatusChanged();
+                CurrentStatus.Swathing.CurrentPatternRepeat = false;
+            }
+        }
+
         private void HandleStatusUpdates(FunctionsToRun functionsToRun)
         {
             HandleReceivedDeviceStatus();
@@ -1302,6 +1315,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             FinishTrackingUpdate(functionsToRun);
             IncrementStatusChanged(functionsToRun);
             DecrementStatusChanged(functionsToRun);
+            StopCurrentPatternRepeatStatusChanged();
             LogLoadedStatusChanged(functionsToRun);
             FalconDispersalSensorStatusChanged(functionsToRun);
             HandleCommandStatusChanges(functionsToRun);
