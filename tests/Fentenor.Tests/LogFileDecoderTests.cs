@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using Fentenor.LogFileDecoder;
 using Xunit;
 
+// Mono can crash when several test threads load assemblies at once; run the tests one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Fentenor.Tests
 {
     public class LogFileDecoderTests
