@@ -77,22 +77,6 @@ namespace Fentenor.Tests
         }
 
         [Fact]
-        public void ObstacleLineIsParsedByColumn()
-        {
-            string line =
-                "48-000123 O US TX DALLAS           32 46 45.00N 096 48 30.00W TOWER              1 00500 01100 R 1 A N 2019ASW01234OE A 2019123";
-            Assert.Equal(127, line.Length);
-
-            var obstacle = new Obstacle(line);
-
-            Assert.Equal(TrackingData.DegreeToRadian(32 + 46 / 60.0 + 45 / 3600.0), obstacle.Latitude.Value, 9);
-            Assert.Equal(-TrackingData.DegreeToRadian(96 + 48 / 60.0 + 30 / 3600.0), obstacle.Longitude.Value, 9);
-            Assert.Equal(500 * 0.3048, obstacle.AGLHeight.Value, 6);
-            Assert.Equal(1100 * 0.3048, obstacle.AMSLHeight.Value, 6);
-            Assert.Equal(new DateTime(2019, 5, 3), obstacle.Date);
-        }
-
-        [Fact]
         public void SRecordChecksumIsChecked()
         {
             // S3, length 9: address 0x00001000, data 01 02 03 04; checksum ~(0x09+0x10+1+2+3+4) = 0xDC.

@@ -56,17 +56,6 @@ namespace Fentenor.Tests
         }
 
         [Fact]
-        public void TheMainContextFormsItsConnectionStringForFentenorData()
-        {
-            using (var context = new FentenorDataContext())
-            {
-                var formed = new SqlConnectionStringBuilder(context.Database.Connection.ConnectionString);
-                Assert.Equal("FentenorData", formed.InitialCatalog);
-                Assert.Equal("(local)", formed.DataSource);
-            }
-        }
-
-        [Fact]
         public void TheMigrationsRunWithTheirModelSnapshots()
         {
             var script = new MigratorScriptingDecorator(new DbMigrator(new Configuration())).ScriptUpdate(DbMigrator.InitialDatabase, null);

@@ -9,7 +9,7 @@ namespace Fentenor.Tests
     public class TranslationTests
     {
         [Fact]
-        public void KnownKeysAreTranslatedAndUnknownKeysFallBackToTheKey()
+        public void KnownKeysAreTranslatedUnknownKeysAreNullAndEnumDescriptionsFallBackToTheKey()
         {
             Assert.Equal("_Yes", TranslationSource.Instance[StringID.Dialog_Button_Yes]);
             Assert.Null(TranslationSource.Instance["No_Such_Key"]);
