@@ -112,20 +112,28 @@ namespace Fentenor.Model
     }
 
     /// <summary>
-    /// Release history of the TL electric gate firmware, shaped like Falcon_uPFirmware. Its releases are not
-    /// known here, so the list starts empty and GetLatestPublic returns null; entries are added
-    /// together with VersionID members, in the same order.
+    /// Release history of the TL electric gate firmware, shaped like Falcon_uPFirmware. Only the
+    /// minimum the Falcon requires is known here (7.0.31, named by the error
+    /// TLElectricGateMotorMinimumVersion); entries are added together with VersionID members, in
+    /// the same order.
     /// </summary>
     [Serializable()]
     public class TLEGFirmware : BaseObjectNonActive
     {
         public List<VersionInfo> VersionInfoList;
-        public enum VersionID { }
+        public enum VersionID
+        {
+            FalconMinimum,
+        }
         private VersionID _latestPublic = default(VersionID);
 
         public TLEGFirmware() : base()
         {
             VersionInfoList = new List<VersionInfo>();
+            VersionInfo v1 = new VersionInfo(7, 0, 31, 0);
+            v1.ChangeNotes = new List<string>();
+            v1.ChangeNotes.Add("Required with the Falcon");
+            VersionInfoList.Add(v1);
         }
 
         /// <summary>

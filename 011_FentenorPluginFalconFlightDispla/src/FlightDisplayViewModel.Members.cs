@@ -501,31 +501,26 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
         private void ShowExport()
         {
-            ShowSetupPage("Data", "LogExport");
+            ShowSetupPage("Data", "Log Export");
         }
 
         private void ShowDispersal()
         {
             var flowMode = MainControlService.ApplicationFlowControlModel.FlowMode;
             if (flowMode == E_FlowMode.DryMetered || flowMode == E_FlowMode.Metered)
-                ShowSetupPage("Application Interface", "MeteredDispersal");
+                ShowSetupPage("Application Interface", "Metered Dispersal");
             else if (flowMode == E_FlowMode.DryGate || flowMode == E_FlowMode.Dry || flowMode == E_FlowMode.DryTargetedLH)
-                ShowSetupPage("Application Interface", "GateDispersal");
+                ShowSetupPage("Application Interface", "Gate Dispersal");
             else
-                ShowSetupPage("Application Interface", "BoomDispersal");
+                ShowSetupPage("Application Interface", "Boom Dispersal");
         }
 
+        /// <summary>
+        /// The section's "Flow Control" button picks the page of the configured flow mode.
+        /// </summary>
         private void ShowApplicationFlowControl()
         {
-            var flowMode = MainControlService.ApplicationFlowControlModel.FlowMode;
-            if (flowMode == E_FlowMode.DryMetered || flowMode == E_FlowMode.Metered)
-                ShowSetupPage("Application Interface", "FlowControlDryMetered");
-            else if (flowMode == E_FlowMode.DryGate || flowMode == E_FlowMode.Dry || flowMode == E_FlowMode.DryTargetedLH)
-                ShowSetupPage("Application Interface", "FlowControlDryGate");
-            else if (flowMode == E_FlowMode.Liquid || flowMode == E_FlowMode.Boom || flowMode == E_FlowMode.LiquidDual)
-                ShowSetupPage("Application Interface", "FlowControlLiquid");
-            else
-                ShowSetupPage("Application Interface", "FlowControlNone");
+            ShowSetupPage("Application Interface", "Flow Control");
         }
 
         /// <summary>

@@ -287,6 +287,34 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
         }
 
+        /// <summary>
+        /// The three-button prompts (hopper and bank load) only close: nothing in the tree acts on
+        /// their choice (dialog types Boom, Dry, Metered, CHM_…).
+        /// </summary>
+        protected void ShowThreeBigButtonsDialog(ThreeBigButtonDialogInputData ThreeBigButtonDialogInputData)
+        {
+            BigButtonInputDialog inputDialog = new BigButtonInputDialog();
+            inputDialog.DataContext = new BigButtonInputDialogViewModel(ThreeBigButtonDialogInputData, async (instance) =>
+            {
+                try
+                {
+                    await DialogCoordinator.HideMetroDialogAsync(this, inputDialog);
+                }
+                catch { }
+            });
+
+            try
+            {
+                DialogCoordinator.ShowMetroDialogAsync(this, inputDialog);
+            }
+            catch (Exception ex)
+            {
+                string funcFiled = string.Format("{0} : Failed  : ShowThreeBigButtonsDialog {1}.", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+
+                LoggingService.SaveLogFile(funcFiled, string.Format("{0} : Exception : {1}.", funcFiled, ex.ToString()));
+            }
+        }
+
         protected void ShowTwoBigButtonsDialog(TwoBigButtonDialogInputData TwoBigButtonDialogInputData)
         {
             BigButtonInputDialog inputDialog = new BigButtonInputDialog();

@@ -76,6 +76,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             set => SetProperty(ref _flowControlLiquidViewVisibility, value);
         }
 
+        private Visibility _flowControlLiquidDualViewVisibility;
+        public Visibility FlowControlLiquidDualViewVisibility
+        {
+            get => _flowControlLiquidDualViewVisibility;
+            set => SetProperty(ref _flowControlLiquidDualViewVisibility, value);
+        }
+
         private Visibility _flowControlDryGateViewVisibility;
         public Visibility FlowControlDryGateViewVisibility
         {
@@ -318,6 +325,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // Exactly one of these pages is made visible, namely the one whose name equals the
             // resolved parameter. An unrecognised name collapses them all.
             FlowControlLiquidViewVisibility = parameter.Equals("Flow Control Liquid") ? Visibility.Visible : Visibility.Collapsed;
+            FlowControlLiquidDualViewVisibility = parameter.Equals("Flow Control Liquid Dual") ? Visibility.Visible : Visibility.Collapsed;
             FlowControlDryGateViewVisibility = parameter.Equals("Flow Control Dry Gate") ? Visibility.Visible : Visibility.Collapsed;
             FlowControlDryMeteredViewVisibility = parameter.Equals("Flow Control Dry Metered") ? Visibility.Visible : Visibility.Collapsed;
             FlowControlNoneViewVisibility = parameter.Equals("No Flow Control") ? Visibility.Visible : Visibility.Collapsed;
@@ -354,13 +362,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         }
 
         /// <summary>
-        /// This only touches the four flow-control pages, re-deriving them from the current flow
+        /// This only touches the five flow-control pages, re-deriving them from the current flow
         /// mode. While another page such as Hopper is selected, _flowModeSelected is false, so all
-        /// four stay collapsed and the selected page is left as it is.
+        /// five stay collapsed and the selected page is left as it is.
         /// </summary>
         private void SetSubFlowUIVisibility()
         {
             FlowControlLiquidViewVisibility = _flowModeSelected && MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid ? Visibility.Visible : Visibility.Collapsed;
+            FlowControlLiquidDualViewVisibility = _flowModeSelected && MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.LiquidDual ? Visibility.Visible : Visibility.Collapsed;
             FlowControlDryGateViewVisibility = _flowModeSelected && MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate ? Visibility.Visible : Visibility.Collapsed;
             FlowControlDryMeteredViewVisibility = _flowModeSelected && MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered ? Visibility.Visible : Visibility.Collapsed;
             FlowControlNoneViewVisibility = _flowModeSelected && MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.None ? Visibility.Visible : Visibility.Collapsed;

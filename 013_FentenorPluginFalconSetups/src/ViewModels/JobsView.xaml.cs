@@ -116,12 +116,18 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         }
 
         /// <summary>
-        /// Only "Job Selection", "Polygon Selection" and "Polygon Pattern" show a sub-view; any
-        /// other string collapses all three. The view name is saved before the comparison, and
-        /// parameter must not be null.
+        /// Only "Job Selection" and "Polygon Selection" show a sub-view; "Polygon Pattern" opens
+        /// the "Poly Pattern" flyout, as the flight display does; any other string collapses all.
+        /// The view name is saved before the comparison, and parameter must not be null.
         /// </summary>
         private void ShowViewMethod(string parameter)
         {
+            if (parameter.Equals("Polygon Pattern"))
+            {
+                CommonServiceLocator.ServiceLocator.Current.GetInstance<Fentenor.Plugin.Infrastructure.IApplicationCommands>().ShowFlyoutCommand.Execute("Poly Pattern");
+                return;
+            }
+
             //Save to config manager
             ConfigManagerService.SetActiveView(parameter, true, false);
 

@@ -139,6 +139,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             EventAggregator.GetEvent<ShowSelectionTabsDialog>().Subscribe(ShowSelectionTabsDialogMethod);
             EventAggregator.GetEvent<ShowListDialog>().Subscribe(ShowListDialogMethod);
             EventAggregator.GetEvent<ShowPINVerifyDialog>().Subscribe(ShowPINVerifyDialogMethod);
+            EventAggregator.GetEvent<ShowBigButtonDialog>().Subscribe(ShowBigButtonDialogMethod);
 
             // The shared brushes are copied into bindable properties once. This class does not
             // read them again.
@@ -248,6 +249,19 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             MarkDialogInputData data = (MarkDialogInputData)obj;
             ShowMarkDialog(data);
+        }
+
+        /// <summary>
+        /// The payload's type picks the layout: two or three choices, else the single toggle.
+        /// </summary>
+        private void ShowBigButtonDialogMethod(object obj)
+        {
+            if (obj is TwoBigButtonDialogInputData two)
+                ShowTwoBigButtonsDialog(two);
+            else if (obj is ThreeBigButtonDialogInputData three)
+                ShowThreeBigButtonsDialog(three);
+            else
+                ShowOneBigButtonDialog((BigButtonDialogInputData)obj);
         }
 
         private void ShowViewMethod(string parameter)
