@@ -264,7 +264,7 @@ namespace Fentenor.DataTransformManager
                     double swathSize = _gpsDataList[i].HalfSwathWidth * 2;
 
                     // The GPS half swath width, doubled, overrides the width in the initial swath
-                    // setup. Non-legacy SwathChange profiles later copy this width. For example, a
+                    // setup. Non-legacy Swathing profiles later copy this width. For example, a
                     // half width of 11.43 gives 22.86. Zero or negative widths are ignored.
                     if (_initialSwathSetup != null && swathSize > 0 && !_initialSwathSetup.SwathWidth.Equals(swathSize))
                         _initialSwathSetup.SwathWidth = (float)swathSize;
@@ -1308,7 +1308,7 @@ namespace Fentenor.DataTransformManager
                 if (_previousSwathSetup == null || !_previousSwathSetup.LeftRight.Equals(swathSetup.LeftRight) || !_previousSwathSetup.PatternType.Equals(swathSetup.PatternType) || (_previousSwathSetup != null && !_previousSwathSetup.SwathWidth.Equals(swathSetup.SwathWidth)))
                 {
                     // The starting pattern direction is fixed by the first swath setting written
-                    // and is never changed afterwards. Swath numbering and later SwathChange
+                    // and is never changed afterwards. Swath numbering and later Swathing
                     // records depend on it.
                     if (!_startPatternDirectionSet)
                     {
@@ -1601,7 +1601,7 @@ namespace Fentenor.DataTransformManager
                             _flowSetup = profile.SerializedData.FromBinaryString<FlowSetup>();
                             byteList.AddRange(AddFlowSetup());
                             break;
-                        case E_LogSettingProfileType.SwathChange:
+                        case E_LogSettingProfileType.Swathing:
                             SwathingSetup swathing = null;
                             // Legacy profiles hold a full SwathingSetup. Newer ones hold Swathing,
                             // which carries only the pattern. Direction and width are then taken
@@ -1634,7 +1634,7 @@ namespace Fentenor.DataTransformManager
                             if (_swathDataList.Any(a => a.DataIndex.Equals(dataIndex)))
                                 byteList.AddRange(AddSwathNumber(_swathDataList.Where(a => a.DataIndex.Equals(dataIndex)).FirstOrDefault().SwathNumber));
                             break;
-                        case E_LogSettingProfileType.Swathing:
+                        case E_LogSettingProfileType.SwathSetting:
                             _initialSwathSetup = profile.SerializedData.FromBinaryString<SwathingSetup>();
                             if (_initialSwathSetup != null)
                             {

@@ -147,41 +147,14 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription(StringID.Enum_ValueUnit_BarometricPressure)]
         BarometricPressure,
-        e_ValueUnitType_KPH,
-        e_ValueUnitType_Radians,
-        e_ValueUnitType_Meter,
         e_ValueUnitType_MPS,
-        e_ValueUnitType_Second,
-        VelocityMPH,
-        AglaserHeight,
-        VALUE_UNIT_TYPE_DISTANCE_ALTITUDE,
-        VALUE_UNIT_TYPE_SPEED_KTS,
-        VALUE_UNIT_TYPE_TIME,
-        UNIT_TYPE_WEIGHT_PER_AREA,
-        UNIT_TYPE_KGS_PER_METER_CUBED,
-        UNIT_TYPE_DISTANCE_SHORT_ROUGH,
-        UNIT_TYPE_FLOW_VOLUME,
-        UNIT_TYPE_MASS_FLOW_RATE,
-        Meters,
-        LbsU,
         Height,
         Velocity,
         MilesPerHour,
-        ShortHeight,
-        vu_Meters,
-        vu_MetersPerSecond,
-        vu_metersPerMinute,
         InchesWater,
-        Mass,
-        Seconds,
         Ratio,
-        ScreenRefreshCycles,
-        TimeMilliseconds,
         LongDistance,
         Time,
-        eAPPLICATION_RATE,
-        eFLOWRATE,
-        eVOLUME,
         eSPEED_VARIOMETER,
         eAUDIO_PIN,
         eFUEL_REMAINING,
@@ -190,73 +163,179 @@ namespace Fentenor.Enums
         eRATEUP,
         eELECTRICCONSUMPRATE,
         eELECTRCONSUMPTION,
-        SwathWidthAerial,
-        KilometersPerHour,
-        FlowRateLiquidVolume,
         LiquidMixRate,
-        SpeedSlow,
         Hour,
         Minute,
-        Second,
-        Millisecond,
-        E_TIME_MS,
-        gate_time_three_digi,
-        DryRateApp20M,
-        TimeMinDecimal1,
         AREA_RATE,
-        VOLUME_WEIGHT_RATE,
         LIMITEDCOMMAND,
-        FlowRateWet,
-        FlowRateWetVolume,
-        MilliSec,
-        eFT,
-        Feet,
         PercentAsDecimal,
-        AREARATESPEED,
-        SECONDS,
         AREARATE,
         Meter,
         flowmeter_zfactor,
-        application_rate,
-        flow_rate,
         Time2,
         eTIME,
         Inches,
-        ValueUnitType_Distance,
-        HeadingDPolarity,
-        SwathWidthMetric,
         Timecmin,
-        LiquidVolume20,
-        DryWeight20,
-        Electric,
-        DistanceFeet,
-        Height_Meters,
-        Spraytanks,
-        MassGPA,
         Pounds_Per_Minute_X1000,
-        Distance,
         VelocityMetersPerSecond,
-        Radians,
-        Millimeters,
-        Radian,
-        Milliseconds,
         Generic,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        Millisecond = TimeVeryShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        e_ValueUnitType_KPH = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Angle)]
+        e_ValueUnitType_Radians = Angle,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        e_ValueUnitType_Meter = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        e_ValueUnitType_Second = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        VelocityMPH = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        AglaserHeight = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        VALUE_UNIT_TYPE_DISTANCE_ALTITUDE = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        VALUE_UNIT_TYPE_SPEED_KTS = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        VALUE_UNIT_TYPE_TIME = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryAppRate)]
+        UNIT_TYPE_WEIGHT_PER_AREA = DryApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryProductDensity)]
+        UNIT_TYPE_KGS_PER_METER_CUBED = DryDensity,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        UNIT_TYPE_DISTANCE_SHORT_ROUGH = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidAppRate)]
+        UNIT_TYPE_FLOW_VOLUME = LiquidApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
+        UNIT_TYPE_MASS_FLOW_RATE = LiquidFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        Meters = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryWeight)]
+        LbsU = DryWeight,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        ShortHeight = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        vu_Meters = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        vu_MetersPerSecond = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        vu_metersPerMinute = SpeedMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryWeight)]
+        Mass = DryWeight,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        Seconds = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        ScreenRefreshCycles = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        TimeMilliseconds = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryAppRate)]
+        eAPPLICATION_RATE = DryApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
+        eFLOWRATE = LiquidFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidVolume)]
+        eVOLUME = LiquidVolume,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        SwathWidthAerial = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        KilometersPerHour = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
+        FlowRateLiquidVolume = LiquidFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        SpeedSlow = SpeedMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        Second = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        E_TIME_MS = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        gate_time_three_digi = TimeShortDuration,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryAppRate)]
+        DryRateApp20M = DryApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        TimeMinDecimal1 = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryFlowRate)]
+        VOLUME_WEIGHT_RATE = DryFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidAppRate)]
+        FlowRateWet = LiquidApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
+        FlowRateWetVolume = LiquidFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        MilliSec = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        eFT = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        Feet = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
+        AREARATESPEED = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        SECONDS = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidAppRate)]
+        application_rate = LiquidApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
+        flow_rate = LiquidFlowRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        ValueUnitType_Distance = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Angle)]
+        HeadingDPolarity = Angle,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        SwathWidthMetric = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidVolume)]
+        LiquidVolume20 = LiquidVolume,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryWeight)]
+        DryWeight20 = DryWeight,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Voltage)]
+        Electric = Voltage,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        DistanceFeet = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        Height_Meters = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidAppRate)]
+        Spraytanks = LiquidApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryAppRate)]
+        MassGPA = DryApplicationRate,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        Distance = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Angle)]
+        Radians = Angle,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Length)]
+        Millimeters = LengthMedium,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Angle)]
+        Radian = Angle,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Time)]
+        Milliseconds = Millisecond,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Angle)]
         Degrees = Angle,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryAppRate)]
         VALUE_UNIT_TYPE_RATE_BULK = DryApplicationRate,
+        [LocalizedDescription(StringID.Global_Unit_RPM)]
         UNIT_TYPE_RPM = RPM,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
         UNIT_TYPE_SPEED = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidVolume)]
         GallonsUS = LiquidVolume,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Percent)]
         PercentAsPercent = Percent,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidVolume)]
         Volume = LiquidVolume,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Voltage)]
         VoltageDC = Voltage,
+        [LocalizedDescription(StringID.Enum_ValueUnit_BarometricPressure)]
         AtmosphericPressure = BarometricPressure,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
         SPEED = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_LiquidFlowRate)]
         LiquidPerMinute = LiquidFlowRate,
+        [LocalizedDescription(StringID.Global_Unit_RPM)]
         AtomizerRPM = RPM,
+        [LocalizedDescription(StringID.Global_Text_None)]
         eUnknown = None,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Area)]
         Acres = Area,
+        [LocalizedDescription(StringID.Enum_ValueUnit_DryWeight)]
         Weight = DryWeight,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
         Speed = SpeedFast,
+        [LocalizedDescription(StringID.Enum_ValueUnit_Speed)]
         ReservedValue14 = SpeedFast,
     }
 }

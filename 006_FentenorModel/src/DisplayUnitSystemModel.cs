@@ -77,12 +77,10 @@ namespace Fentenor.Model
                     }
                     break;
 
-                // The liquid rate, flow rate and eVOLUMNE types share one combined rate
-                // description. eVOLUMNE is a separate member from eVOLUME below, which gets a
-                // plain volume string.
+                // The liquid rate and flow rate types share one combined rate description. Liquid
+                // volume (eVOLUME below) gets a plain volume string.
                 case E_ValueUnitTypes.LiquidApplicationRate:
                 case E_ValueUnitTypes.eFLOWRATE:
-                case E_ValueUnitTypes.LiquidVolume:
                     switch (system)
                     {
                         // In this group eUSCams is listed above eUS; the order of the case labels

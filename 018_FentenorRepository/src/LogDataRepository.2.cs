@@ -213,6 +213,10 @@ namespace FenteNor.Repository {
                     jsonResult = LoadMicronairLogData(logDataId).ToJson();
                     break;
 
+                    case E_LogSettingProfileType.AIMMSData:
+                    jsonResult = LoadAIMMSLogData(logDataId).ToJson();
+                    break;
+
                     case E_LogSettingProfileType.Abscisa:
                     case E_LogSettingProfileType.Altitude:
                     case E_LogSettingProfileType.Bubble:
@@ -223,6 +227,7 @@ namespace FenteNor.Repository {
                     case E_LogSettingProfileType.SpeedFPS:
                     case E_LogSettingProfileType.Timecode:
                     case E_LogSettingProfileType.User:
+                    case E_LogSettingProfileType.ActivePolys:
                     // User returns every profile of the log. The other profile types in this group
                     // are filtered by type. Both results are returned directly as T without the
                     // JSON round trip, and items that are not T are dropped.

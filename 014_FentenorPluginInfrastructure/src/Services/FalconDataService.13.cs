@@ -632,6 +632,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     case E_LogSettingProfileType.AgLaser:
                         AddAgLaserLogDataToQueue(objectType as AgLaserLogData);
                         break;
+                    case E_LogSettingProfileType.AIMMSData:
+                        AddAIMMSDataToQueue(objectType as AIMMSLogData);
+                        break;
                     case E_LogSettingProfileType.ApplicationData:
                         break;
                     case E_LogSettingProfileType.Applied:
@@ -655,7 +658,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     case E_LogSettingProfileType.Micronair:
                         AddMicronairDataToQueue(objectType as MicronairLogData);
                         break;
-                    case E_LogSettingProfileType.Swathing:
+                    case E_LogSettingProfileType.SwathData:
                         AddSwathDataToQueue(objectType as SwathData);
                         break;
                     case E_LogSettingProfileType.Target:
