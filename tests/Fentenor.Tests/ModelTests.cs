@@ -30,6 +30,12 @@ namespace Fentenor.Tests
                 // An entry in feet is stored back in metres.
                 height.UserValue = 100.0;
                 Assert.Equal(30.48, height.Value, 6);
+
+                // A pattern's swath width (unit named Distance) shows in feet like any medium length.
+                var swathWidth = new Swathing().SwathWidth;
+                swathWidth.Value = 22.86;
+                Assert.Equal(75.0, swathWidth.UserValue, 6);
+                Assert.Equal(height.ShortUnit, swathWidth.ShortUnit);
             }
             finally
             {

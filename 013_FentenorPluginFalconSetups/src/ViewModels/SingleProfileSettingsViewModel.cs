@@ -662,7 +662,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // matches its entry by string. An odd GateLevel, or one of 160 or more, gives a string
             // that no entry carries.
             string selectedValue = FractionalConversionClass.ThirtySecondValueToString(MainControlService.ApplicationDryGateSingleProfileModel.ActiveProduct().GateLevel);
-            ShowSelectionTabDialog(E_SelectionTabDialogType.GateSingleOpen, TranslationSource.Instance["Dialog_Title_GateLevel"],
+            ShowSelectionTabDialog(E_SelectionTabDialogType.AppFlowControlRateTargetStyle2, TranslationSource.Instance["Dialog_Title_GateLevel"],
                 selectedValue, primaryCollection, secondaryCollection);
         }
         #endregion Dry

@@ -156,10 +156,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             CurrentStatus.Swathing.StartFieldLine(GetActualSwathWidth(false).Value, CurrentStatus.Swathing.CurrentFieldNumber);
                             switch (CurrentStatus.Swathing.CurrentPattern)
                             {
-                                case E_PatternType.QuickTrackX:
-                                case E_PatternType.Racetrack:
-                                case E_PatternType.QuickRacetrack:
-                                case E_PatternType.BackToBackMulti:
+                                case E_PatternType.Guarded:
+                                case E_PatternType.Follow:
+                                case E_PatternType.AngledLand:
+                                case E_PatternType.Longlands:
                                     // For these patterns the left/right side is fixed once, on the
                                     // first application after the swath number has moved past 0,
                                     // and it is never reset here.

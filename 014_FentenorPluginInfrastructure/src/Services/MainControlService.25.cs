@@ -378,8 +378,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
             (var centerRoughLatDecimalDegrees, var centerRoughLonDecimalDegrees) = TrackingData.TrackingShiftHaversine(CurrentStatus.TrackingData.Latitude.Value, CurrentStatus.TrackingData.Longitude.Value, (double)GetSwathCenterlineShift().Value, (double)CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).Value + Math.PI / 2);
             switch (CurrentStatus.Swathing.CurrentPattern)
             {
-                case E_PatternType.Squeeze:
-                case E_PatternType.ReverseRacetrack:
+                case E_PatternType.ABSwath:
+                case E_PatternType.Point2Point:
                     var baseSwath0 = CurrentStatus.Swathing.GetFieldLineAtSwathNumberWithLimit(0, (double)GetActualSwathWidth(false).Value, CurrentStatus.Swathing.CurrentFieldNumber, int.MaxValue);
                     var distanceToAB = TrackingData.CalculateNormalDistanceToLineSegmentHaversine(baseSwath0, centerRoughLatDecimalDegrees.Value, centerRoughLonDecimalDegrees.Value);
                     if (distanceToAB >= 0)
@@ -395,8 +395,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.Swathing.EstimatedCSwathNumberRelative = (int)Math.Round(distanceToAB / (double)GetActualSwathWidth(false).Value, 0);
                     }
                     break;
-                case E_PatternType.Racetrack:
-                case E_PatternType.QuickRacetrack:
+                case E_PatternType.AorB2B:
+                case E_PatternType.B2BSwath:
                     // Index 0 means no new AB line was set before the pattern. The reference is
                     // then rebuilt from the first two markers of field 0, at the current actual
                     // width.

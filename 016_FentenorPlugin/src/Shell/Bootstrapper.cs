@@ -587,7 +587,7 @@ namespace Fentenor.Plugin.Shell
                                         databaseItem.ApplicationDataId = logData.ApplicationDataId;
                                         databaseItem.AssignmentDataId = assignmentDataId;
                                         databaseItem.DataSyncState = E_DataSyncState.PendingUpload;
-                                        databaseItem.DataUploadPriority = E_DataUploadPriority.DoNotUpload;
+                                        databaseItem.DataUploadPriority = E_DataUploadPriority.Low;
                                         databaseItemSaved = true;
                                     }
 
