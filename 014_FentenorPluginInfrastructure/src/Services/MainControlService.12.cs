@@ -102,6 +102,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
             _eventAggregator.GetEvent<CAN_Rx_FalconDisplayHeartbeatEvent>().Subscribe(ReceiveFalconDisplayHeartbeat);
             _eventAggregator.GetEvent<CAN_Rx_FalconDisplayHardwareVersionEvent>().Subscribe(ReceiveFalconDisplayHardwareVersionMethod);
             _eventAggregator.GetEvent<CAN_Rx_FalconDisplayFirmwareVersionEvent>().Subscribe(ReceiveFalconDisplayFirmwareVersionMethod);
+            _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Subscribe(ReceiveFalconEncoderInnerRing);
+            _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Subscribe(ReceiveFalconEncoderOuterRing);
+            _eventAggregator.GetEvent<CAN_Rx_FalconDisplayEncoderButtonDown>().Subscribe(ReceiveFalconDisplayEncoderButtonDown);
         }
         private void SendFTDIDataPacket(byte[] b)
         {

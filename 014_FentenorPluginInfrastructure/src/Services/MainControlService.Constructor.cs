@@ -1645,6 +1645,25 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private void ReceiveFalconDisplayHeartbeat(object[] heartbeat) { CurrentStatus.StatusChanges.FalconDisplayHeartbeat.SetStatusChange(heartbeat); }
         private void ReceiveFalconDisplayHardwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayHardware.SetStatusChange(v); }
         private void ReceiveFalconDisplayFirmwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayFirmware.SetStatusChange(v); }
+        private void ReceiveFalconEncoderInnerRing(int count) { ReceiveFalconEncoder(E_DashEncoderKnob.InnerRing, count); }
+        private void ReceiveFalconEncoderOuterRing(int count) { ReceiveFalconEncoder(E_DashEncoderKnob.OuterRing, count); }
+
+        /// <summary>
+        /// A knob turn becomes the screens' step (IterateTabIndex) and/or value change
+        /// (IncDecDataEvent) as the active view allows for that knob; OuterRing is the knob the
+        /// rules call RightOrSecondaryOrBottomOrOuter.
+        /// </summary>
+        private void ReceiveFalconEncoder(E_DashEncoderKnob knob, int count)
+        {
+            _configManagerService.ActiveEncoderRing = knob;
+            if (_configManagerService.AllowTabNextView(knob)) _eventAggregator.GetEvent<IterateTabIndex>().Publish(count);
+            if (_configManagerService.AllowIncDecView(knob)) _eventAggregator.GetEvent<IncDecDataEvent>().Publish(count);
+        }
+
+        private void ReceiveFalconDisplayEncoderButtonDown()
+        {
+            if (_configManagerService.AllowButtonClickView()) _eventAggregator.GetEvent<ClickButtonEvent>().Publish(null);
+        }
 
         #endregion Receive handlers
 
