@@ -411,6 +411,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         this.EventAggregator.GetEvent<UpdateFTDIOnDemandEvent>().Subscribe(UpdateFTDIOnDemand);
         this.EventAggregator.GetEvent<DropPinEvent>().Subscribe(DropPin);
         this.EventAggregator.GetEvent<GetAllPaintDataEvent>().Subscribe(GetAllPaintLines);//event is thrown from view created event
+        this.EventAggregator.GetEvent<ImportJobEvent>().Subscribe(ImportJob);
 
         IntializeCommands();
         SimTextBackground = GlobalBrushes.White;

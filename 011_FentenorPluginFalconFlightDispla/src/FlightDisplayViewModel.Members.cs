@@ -229,6 +229,35 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         }
 
         /// <summary>
+        /// ImportJobEvent (Jobs screen, Get Started, hot key): the pilot picks the job files of the
+        /// types ImportJobData reads, they are imported, and the ones that failed are listed.
+        /// </summary>
+        private void ImportJob()
+        {
+            try
+            {
+                var fileDialog = new Microsoft.Win32.OpenFileDialog();
+                fileDialog.Multiselect = true;
+                fileDialog.Filter = TranslationSource.Instance["Global_Text_ImportJobs"] + "|*.job;*.pmh;*.pmd;*.shp;*.prj;*.dbf";
+                if (fileDialog.ShowDialog() != true)
+                    return;
+
+                var message = TranslationSource.Instance["Jobs_Message_ImportJobSuccess"];
+                // Each failure is (reason, job name); with no list the import itself failed.
+                if (!DataTransformService.ImportJobData(fileDialog.FileNames, MainControlService.JobsSetupModel.ImportAsFlex, out var failList))
+                    message = failList == null ? TranslationSource.Instance["Jobs_Message_ImportJobFail"]
+                        : TranslationSource.Instance["Jobs_Message_ImportJobsFailed"] + string.Concat(failList.Select(f => $"\n{f.Item2}: {f.Item1}"));
+
+                ShowMessageDialog(E_MessageDialogType.INFORMATION, new MessageDialogInputData(message, E_MessageDialogButtons.OK));
+            }
+            catch (Exception ex)
+            {
+                string message = string.Format("{0} : Failed  : ImportJob [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
+            }
+        }
+
+        /// <summary>
         /// OpenFromFlightDisplayEvent: the request is kept and carried out by UpdateDisplay
         /// (the ActionActive branch of the job-state machine).
         /// </summary>
