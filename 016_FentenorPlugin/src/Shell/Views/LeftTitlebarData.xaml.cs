@@ -9,8 +9,9 @@ namespace Fentenor.Plugin.Shell.Views {
         /// <summary>
         /// InitializeComponent must run first; btnMenuBar is unset until then.
         /// </summary>
-        public LeftTitlebarData() {
+        public LeftTitlebarData(ViewModels.LeftTitlebarDataViewModel viewModel) {
             InitializeComponent();
+            DataContext = viewModel;
         }
     }
 }

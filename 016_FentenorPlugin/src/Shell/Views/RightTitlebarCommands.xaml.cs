@@ -31,9 +31,11 @@ namespace Fentenor.Plugin.Shell.Views
         /// </summary>
         /// <param name="eventAggregator"></param>
         /// <param name="configManager"></param>
-        public RightTitlebarCommands(IEventAggregator eventAggregator, IConfigManagerService configManager)
+        /// <param name="viewModel"></param>
+        public RightTitlebarCommands(IEventAggregator eventAggregator, IConfigManagerService configManager, ViewModels.RightTitlebarCommandsViewModel viewModel)
         {
             this.InitializeComponent();
+            DataContext = viewModel;
 
             _configManager = configManager;
 
