@@ -73,6 +73,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 // than an exception.
                 try { UseLogDataDB = (ConfigurationManager.AppSettings.Get("UseLogDataDB") != null && Convert.ToBoolean(ConfigurationManager.AppSettings.Get("UseLogDataDB"))); } catch { UseLogDataDB = false; }
                 try { PCSimulatorMode = (ConfigurationManager.AppSettings.Get("PCSimulatorMode") != null && Convert.ToBoolean(ConfigurationManager.AppSettings.Get("PCSimulatorMode"))); } catch { PCSimulatorMode = false; }
+                // The storage account the shell's Bootstrapper reads too; a missing key keeps the placeholder.
+                try { AzureStorageConnection = ConfigurationManager.AppSettings.Get("StorageConnectionString").ToString(); } catch { }
                 // The value is in MB: 9216 = 9 × 1024, so 9 GB.
                 LogDataDBSizeLimit = 9216; // 9 GB
 
