@@ -1,3 +1,4 @@
+// Stand-in for the maker's shapefile library Fentenor.ShapefileReader (not in this tree), with the members 014 calls.
 namespace Fentenor.ShapefileReader
 {
     /// <summary>
