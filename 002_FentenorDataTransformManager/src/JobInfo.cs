@@ -10,18 +10,18 @@ namespace Fentenor.DataTransformManager
     /// </summary>
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Size = 38, Pack = 1)]
-    public class JobInfoNameString
+    public class JobInfo
     {
         public Int16 JobVersionId;                         // 2 - Always 2 bytes
         /// <summary>
-        /// Marshalled as 32 ANSI bytes: up to 31 characters and a terminating zero, the rest zero.
+        /// The marshaller expects exactly 32 bytes here; a null or shorter array fails to marshal.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-        public string JobFileName;                         // 32
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]  // Must be a byte array to properly Marshal assign character values
+        public byte[] JobFileName;                         // 32
         public Int16 NumberOfPolygons;                     // 2
         public Int16 NumberOfPatterns;                     // 2
 
-        public JobInfoNameString()
+        public JobInfo()
         {
         }
     }
