@@ -38,7 +38,6 @@ namespace FTD2XX_NET
             FT_OK = 0,
             FT_INVALID_HANDLE = 1,
             FT_DEVICE_NOT_FOUND = 2,
-            FT_DEVICE_NOT_OPENED = 3,
             FT_IO_ERROR = 4
         }
 

@@ -18,7 +18,6 @@ namespace Prism.Logging
     public enum Priority
     {
         None = 0,
-        High = 1,
         Medium,
         Low
     }

@@ -1,5 +1,5 @@
 // Stand-in for Prism 6 Prism.Unity.UnityBootstrapper (not served here), on the served Unity 5.
-// Run calls, in order: CreateLogger, CreateModuleCatalog, ConfigureModuleCatalog, CreateContainer,
+// Run calls, in order: CreateLogger, CreateModuleCatalog, CreateContainer,
 // ConfigureContainer, then sets the CommonServiceLocator to the container, then CreateShell (the
 // shell gets the region manager and its regions are made) and InitializeShell, and last
 // initializes the modules through the module manager.
@@ -30,10 +30,9 @@ namespace Prism.Unity
         public void Run()
         {
             Logger = CreateLogger() ?? throw new InvalidOperationException("CreateLogger returned null.");
-            Logger.Log("Logger was created successfully.", Category.Debug, Priority.Low);
+            Logger.Log("Logger ready.", Category.Debug, Priority.Low);
 
             ModuleCatalog = CreateModuleCatalog() ?? throw new InvalidOperationException("CreateModuleCatalog returned null.");
-            ConfigureModuleCatalog();
 
             Container = CreateContainer() ?? throw new InvalidOperationException("CreateContainer returned null.");
             ConfigureContainer();
@@ -64,10 +63,6 @@ namespace Prism.Unity
         protected virtual IModuleCatalog CreateModuleCatalog()
         {
             return new ModuleCatalog();
-        }
-
-        protected virtual void ConfigureModuleCatalog()
-        {
         }
 
         protected virtual IUnityContainer CreateContainer()
@@ -114,12 +109,12 @@ namespace Prism.Unity
             }
         }
 
-        /// <summary>Prism's default logger: each entry as one line of trace output.</summary>
+        /// <summary>The logger when none is given: each entry as one line of trace output.</summary>
         private sealed class TraceLogger : ILoggerFacade
         {
             public void Log(string message, Category category, Priority priority)
             {
-                Trace.WriteLine(string.Format("{0}: {1}. Priority: {2}. Timestamp:{3:u}.", category.ToString().ToUpperInvariant(), message, priority, DateTime.Now));
+                Trace.WriteLine(string.Format("{0:u} {1}/{2}: {3}", DateTime.Now, category, priority, message));
             }
         }
 

@@ -11,17 +11,13 @@ namespace MahApps.Metro.Controls.Dialogs
     public enum MessageDialogStyle
     {
         Affirmative = 0,
-        AffirmativeAndNegative = 1,
-        AffirmativeAndNegativeAndSingleAuxiliary = 2,
-        AffirmativeAndNegativeAndDoubleAuxiliary = 3
+        AffirmativeAndNegative = 1
     }
 
     /// <summary>The button a message dialog was closed with.</summary>
     public enum MessageDialogResult
     {
         Negative = 0,
-        Affirmative = 1,
-        FirstAuxiliary,
-        SecondAuxiliary
+        Affirmative = 1
     }
 }
