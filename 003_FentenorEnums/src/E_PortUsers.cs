@@ -75,7 +75,7 @@ namespace Fentenor.Enums
 		/// device.
 		/// </summary>
 		[LocalizedDescription("Enum_Port_TestLoopback")]
-		TestFeedback115200 = 255,
+		TestFeedback115200 = 255, 
 		FentenorFireEngineUse = 12,
 		AGSETattleTale = 13,
 		DeviceNetToolBoxProtocol = 14,

@@ -1,7 +1,7 @@
 namespace Fentenor.Enums
 {
     /// <summary>
-    /// Warning is last and 4; values are positional from 0.
+    /// Warning is 4; values are positional from 0.
     /// </summary>
     public enum E_TransformState
     {

@@ -42,7 +42,7 @@ namespace Fentenor.Plugin.Manager
             originalObject = JsonConvert.DeserializeObject<T>(json);
             return originalObject;
         }
-
+        
         public static int ToInt(this PluginObject.ModuleTypes moduleType)
         {
             return (int)moduleType;

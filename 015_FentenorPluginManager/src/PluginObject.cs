@@ -16,7 +16,7 @@ namespace Fentenor.Plugin.Manager
         /// is included.
         /// </summary>
         public DateTime ModifiedDate { get; set; }
-
+        
         /// <summary>
         /// The values of Type, as the updater (008) reads them.
         /// </summary>

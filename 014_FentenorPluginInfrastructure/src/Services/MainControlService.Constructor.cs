@@ -1269,10 +1269,6 @@ namespace Fentenor.Plugin.Infrastructure.Services
         #region Main loop
 
         /// <summary>
-        /// Hands every received status change to the method that applies it to CurrentStatus.
-        /// Each of those methods checks and clears its own flag.
-        /// </summary>
-        /// <summary>
         /// "End repeat" (009's ConfirmStopFlyForFinalNav): the current pattern runs to its end and is
         /// not started again.
         /// </summary>
@@ -1285,6 +1281,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
         }
 
+        /// <summary>
+        /// Hands every received status change to the method that applies it to CurrentStatus.
+        /// Each of those methods checks and clears its own flag.
+        /// </summary>
         private void HandleStatusUpdates(FunctionsToRun functionsToRun)
         {
             HandleReceivedDeviceStatus();
