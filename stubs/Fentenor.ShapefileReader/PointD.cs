@@ -1,4 +1,4 @@
-// Stand-in for the maker's shapefile library Fentenor.ShapefileReader (not in this tree), with the members 014 calls.
+// Stand-in for the maker's shapefile library Fentenor.ShapefileReader: see README, Stand-ins.
 namespace Fentenor.ShapefileReader
 {
     /// <summary>

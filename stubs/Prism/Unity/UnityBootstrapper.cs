@@ -5,7 +5,6 @@
 // initializes the modules through the module manager.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows;
 using CommonServiceLocator;
 using Prism.Events;
@@ -55,10 +54,7 @@ namespace Prism.Unity
             }
         }
 
-        protected virtual ILoggerFacade CreateLogger()
-        {
-            return new TraceLogger();
-        }
+        protected abstract ILoggerFacade CreateLogger();
 
         protected virtual IModuleCatalog CreateModuleCatalog()
         {
@@ -106,15 +102,6 @@ namespace Prism.Unity
             if (!Container.IsRegistered(fromType))
             {
                 Container.RegisterType(fromType, toType, null, new ContainerControlledLifetimeManager());
-            }
-        }
-
-        /// <summary>The logger when none is given: each entry as one line of trace output.</summary>
-        private sealed class TraceLogger : ILoggerFacade
-        {
-            public void Log(string message, Category category, Priority priority)
-            {
-                Trace.WriteLine(string.Format("{0:u} {1}/{2}: {3}", DateTime.Now, category, priority, message));
             }
         }
 
