@@ -3,9 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Fentenor.DataTransformManager
 {
-    /// <summary>
-    /// JobInfo with the file name as a string: 32 ANSI bytes, zero-terminated and zero-padded.
-    /// </summary>
+    /// <summary>JobInfo with the file name as a zero-padded ANSI string.</summary>
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Size = 38, Pack = 1)]
     public class JobInfoNameString

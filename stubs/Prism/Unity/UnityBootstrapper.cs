@@ -1,8 +1,6 @@
 // Stand-in for Prism 6 Prism.Unity.UnityBootstrapper (not served here), on the served Unity 5.
-// Run calls, in order: CreateLogger, CreateModuleCatalog, CreateContainer,
-// ConfigureContainer, then sets the CommonServiceLocator to the container, then CreateShell (the
-// shell gets the region manager and its regions are made) and InitializeShell, and last
-// initializes the modules through the module manager.
+// Run makes the logger, the module catalog, the container and the service locator, then the shell
+// (with its regions), and last initializes the modules.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -28,12 +26,12 @@ namespace Prism.Unity
 
         public void Run()
         {
-            Logger = CreateLogger() ?? throw new InvalidOperationException("CreateLogger returned null.");
+            Logger = CreateLogger();
             Logger.Log("Logger ready.", Category.Debug, Priority.Low);
 
-            ModuleCatalog = CreateModuleCatalog() ?? throw new InvalidOperationException("CreateModuleCatalog returned null.");
+            ModuleCatalog = CreateModuleCatalog();
 
-            Container = CreateContainer() ?? throw new InvalidOperationException("CreateContainer returned null.");
+            Container = CreateContainer();
             ConfigureContainer();
             ConfigureServiceLocator();
             Logger.Log("Container and service locator configured.", Category.Debug, Priority.Low);
