@@ -2,7 +2,7 @@
 namespace Fentenor.ShapefileReader
 {
     /// <summary>
-    /// Shape types of the ESRI shapefile specification that 014 names, numbered as in the file.
+    /// The ESRI shapefile types used here, numbered as in the file.
     /// </summary>
     public enum ShapeType
     {
