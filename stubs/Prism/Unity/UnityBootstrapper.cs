@@ -1,11 +1,8 @@
 // Stand-in for Prism 6 Prism.Unity.UnityBootstrapper (not served here), on the served Unity 5.
-// Run calls, in order: CreateLogger, CreateModuleCatalog, ConfigureModuleCatalog, CreateContainer,
-// ConfigureContainer, then sets the CommonServiceLocator to the container, then CreateShell (the
-// shell gets the region manager and its regions are made) and InitializeShell, and last
-// initializes the modules through the module manager.
+// Run makes the logger, the module catalog, the container and the service locator, then the shell
+// (with its regions), and last initializes the modules.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows;
 using CommonServiceLocator;
 using Prism.Events;
@@ -29,13 +26,12 @@ namespace Prism.Unity
 
         public void Run()
         {
-            Logger = CreateLogger() ?? throw new InvalidOperationException("CreateLogger returned null.");
-            Logger.Log("Logger was created successfully.", Category.Debug, Priority.Low);
+            Logger = CreateLogger();
+            Logger.Log("Logger ready.", Category.Debug, Priority.Low);
 
-            ModuleCatalog = CreateModuleCatalog() ?? throw new InvalidOperationException("CreateModuleCatalog returned null.");
-            ConfigureModuleCatalog();
+            ModuleCatalog = CreateModuleCatalog();
 
-            Container = CreateContainer() ?? throw new InvalidOperationException("CreateContainer returned null.");
+            Container = CreateContainer();
             ConfigureContainer();
             ConfigureServiceLocator();
             Logger.Log("Container and service locator configured.", Category.Debug, Priority.Low);
@@ -56,18 +52,11 @@ namespace Prism.Unity
             }
         }
 
-        protected virtual ILoggerFacade CreateLogger()
-        {
-            return new TraceLogger();
-        }
+        protected abstract ILoggerFacade CreateLogger();
 
         protected virtual IModuleCatalog CreateModuleCatalog()
         {
             return new ModuleCatalog();
-        }
-
-        protected virtual void ConfigureModuleCatalog()
-        {
         }
 
         protected virtual IUnityContainer CreateContainer()
@@ -111,15 +100,6 @@ namespace Prism.Unity
             if (!Container.IsRegistered(fromType))
             {
                 Container.RegisterType(fromType, toType, null, new ContainerControlledLifetimeManager());
-            }
-        }
-
-        /// <summary>Prism's default logger: each entry as one line of trace output.</summary>
-        private sealed class TraceLogger : ILoggerFacade
-        {
-            public void Log(string message, Category category, Priority priority)
-            {
-                Trace.WriteLine(string.Format("{0}: {1}. Priority: {2}. Timestamp:{3:u}.", category.ToString().ToUpperInvariant(), message, priority, DateTime.Now));
             }
         }
 

@@ -1,3 +1,4 @@
+// Stand-in for the maker's shapefile library Fentenor.ShapefileReader: see README, Stand-ins.
 using System.Collections.Generic;
 
 namespace Fentenor.ShapefileReader
