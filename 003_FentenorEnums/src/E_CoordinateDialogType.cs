@@ -14,9 +14,9 @@ namespace Fentenor.Enums {
 		LineObstacleLon1,
 		LineObstacleLat2,
 		LineObstacleLon2,
-		GeneralEditLonElseLat,
-		WaypointLatitudeLongitudeMetric,
 		MappingNewWaypointLatitude = NewWaypointLat,
 		MappingNewWaypointLongitude = NewWaypointLon,
+		WaypointLatitudeLongitudeMetric = NewWaypointLat,
+		GeneralEditLonElseLat = NewWaypointLon,
 	}
 }

@@ -9,7 +9,6 @@ namespace Fentenor.Enums {
 		ToAllPoly,
 		ToSinglePoly,
 		ToLatLon,
-		B2B,
 		ClosestSwathLineNumber,
 		DirectToSwathLineNumber,
 		Disabled,
@@ -27,6 +26,7 @@ namespace Fentenor.Enums {
 		RTB,
 		Return,
 		ToField,
-		Waypoint,
+		B2B = ToMark,
+		Waypoint = ToPin,
 	}
 }

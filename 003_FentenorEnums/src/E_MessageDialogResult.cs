@@ -20,10 +20,10 @@ namespace Fentenor.Enums
         SkipAll,
         Rename,
         Overwrite,
-        ReplaceDuplicate,
-        ImportUnique,
-        ImportAll,
-        CancelImport,
-        OK = Ok
+        OK = Ok,
+        ReplaceDuplicate = Replace,
+        ImportAll = ReplaceAll,
+        ImportUnique = SkipAll,
+        CancelImport = Cancel,
     }
 }

@@ -17,12 +17,12 @@ namespace Fentenor.Enums
         CanadianEntry,
         CanadianType,
         CanadianName,
-        LatitudeLongitudeMetric,
-        StatuteComplete,
-        MetricTypeSelection,
         Idle = none,
         Normal = none,
         State0Off = none,
-        NewWaypointLatitudeSet = Longitude
+        NewWaypointLatitudeSet = Longitude,
+        LatitudeLongitudeMetric = Latitude,
+        StatuteComplete = CanadianName,
+        MetricTypeSelection = CanadianType,
     }
 }

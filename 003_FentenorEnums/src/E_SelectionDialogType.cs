@@ -225,25 +225,11 @@ namespace Fentenor.Enums
 
         FlexSubPatternCollectionRepeat,
 
-        DeviceGIUTrackSVSet,
-
-        PointTypeSelect,
-
-        ChangeApplicationModeTLEGTimeout,
-
-        MappingPattern,
-
-        MappingFlexPattern,
-
-        FlexQuickTrack_SubPatternDirection,
-
         REUSE_NEW_JOB_SINGLE_SWATHING,
 
         REUSE_NEW_JOB_MULTIPLE_SWATHING,
 
         REUSE_FERRY_SELECTION,
-
-        TouchListWithMessage,
 
         PolyPattern,
 
@@ -256,5 +242,12 @@ namespace Fentenor.Enums
         NewWaypointType = NewWaypointPinType,
 
         COMPort = DevicesCOMPortSelection,
+        MappingPattern = PatternType,
+        FlexQuickTrack_SubPatternDirection = FlexPatternDirection,
+        DeviceGIUTrackSVSet = GPSUpdateTrackSVCondition,
+        PointTypeSelect = NewWaypointPinType,
+        TouchListWithMessage = MainLoopJobStatusSelection,
+        ChangeApplicationModeTLEGTimeout = FlowControlMode,
+        MappingFlexPattern = PatternTypeFlexSubPattern,
     }
 }

@@ -36,12 +36,10 @@ namespace Fentenor.Enums
 
         AppFlowControlRateTargetStyle2,
 
-        DeviceGIUSBASSet,
-
-        DeviceGIUTracking,
-
         GHGeneral,
 
         GPSYSndTrackSVPRN = TrackSVPRNSelection,
+        DeviceGIUSBASSet = SBASPRNSelection,
+        DeviceGIUTracking = TrackSVPRNSelection,
     }
 }

@@ -33,7 +33,6 @@ namespace Fentenor.Enums
         PointObstacleDescription,
         LineObstacleDescription,
         GeneralWaypoint,
-        WaypointNew,
         AircraftTailNumber,
         AddIgnoreADSB,
         NameDisplayScreenDisplay,
@@ -56,9 +55,7 @@ namespace Fentenor.Enums
         DryProductGeneratedFromSelected,
         FalconPointObstacle,
         FalconLineObstacle,
-        RenameDryProfileForImport,
         GeneralJobJobNameUsed,
-        DRYPRODUCT_SELECT,
         DialogJobName,
         HotKeySetName,
         InputDescription,
@@ -67,5 +64,8 @@ namespace Fentenor.Enums
         DryProduct,
         DryProductProfile,
         Password,
+        RenameDryProfileForImport = ImportDryProfileName,
+        DRYPRODUCT_SELECT = DryProductGeneratedFromSelected,
+        WaypointNew = InputPinDescription,
     }
 }

@@ -36,15 +36,8 @@ namespace Fentenor.Enums
         Failed,
         Cancelled,
         SendRom,
-        AwaitingResponseToInitBootloader,
-        SendEraseMemory,
         AwaitingResponseToRequestPowerOnInBootloader,
-        AwaitingResponseToSendEraseMemory,
-        SendProgramData,
-        AwaitingResponseToSendProgramData,
-        WaitingToSendSubsequentProgram,
         SendFinalChecksum,
-        AwaitingResponseToSendJumpProgram,
         Idle,
         Disabled,
         uP_PROGRAMMING_ERASING,
@@ -81,6 +74,13 @@ namespace Fentenor.Enums
         W1WaitingForBlockACKOfS0,
         W1WaitingForReceivedSRecS0,
         W1WaitingForReceivedACKOfS0,
+        AwaitingResponseToInitBootloader = uP_PROGRAMMING_GOING_BL2,
+        SendEraseMemory = uP_PROGRAMMING_ERASING,
+        AwaitingResponseToSendEraseMemory = uP_PROGRAMMING_ERASING_WAIT,
+        SendProgramData = uP_PROGRAMMING_PROGRAMMING_DATA,
+        AwaitingResponseToSendProgramData = uP_PROGRAMMING_PROGRAMMING_DATA_WAIT,
+        WaitingToSendSubsequentProgram = uP_PROGRAMMING_PROGRAMMING_DATA4,
+        AwaitingResponseToSendJumpProgram = uP_PROGRAMMING_DONE,
     }
 
     /// <summary>
@@ -105,7 +105,8 @@ namespace Fentenor.Enums
         FALCON,
         LIGHTBAR,
         SEQUOIA,
-        uP_FALCON,
+        [DescriptionAttribute("IMU CPS")]
+        uP_FALCON = CPS,
     }
 
     // this should match master's documentation

@@ -299,11 +299,11 @@ namespace Fentenor.Enums
         LoggingLeg2,
         Complete,
         Idle,
-        Capturing,
         Analysis,
         Leg2,
         Started,
         Starting,
+        Capturing = WaitingToStartLeg1,
     }
 
     /// <summary>

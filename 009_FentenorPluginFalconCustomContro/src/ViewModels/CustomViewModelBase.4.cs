@@ -134,7 +134,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     // marked, so only one display is default for currentdisplayMode.
                     // IndexForDefault must return a valid index here, or the indexer throws.
                     case E_MessageDialogType.ConfirmOverwriteDefaultDisplay:
-                        if (instance.MessageDialogResult == E_MessageDialogResult.OK)
+                        if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
                             MainControlService.DisplayDisplaysModel.ScreenDisplayList[MainControlService.DisplayDisplaysModel.IndexForDefault(currentdisplayMode)].IsDefaultFor = E_FlightMode.None;
                             MainControlService.DisplayDisplaysModel.ActiveDisplay().IsDefaultFor = currentdisplayMode;
@@ -177,7 +177,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     // This follows the same clear-then-set order as the display default, so each
                     // flight mode keeps a single default paged set.
                     case E_MessageDialogType.ConfirmOverwriteDefaultHotKeyPagedSet:
-                        if (instance.MessageDialogResult == E_MessageDialogResult.OK)
+                        if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
                             MainControlService.DisplayHotKeysModel.HotKeyPagedSetList[MainControlService.DisplayHotKeysModel.IndexForDefault(currentdisplayMode)].IsDefaultFor = E_FlightMode.None;
                             MainControlService.DisplayHotKeysModel.ActiveHotKeyPagedSet().IsDefaultFor = currentdisplayMode;
@@ -222,7 +222,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         }
                         break;
                     case E_MessageDialogType.ConfirmOverwriteDefaultLightbarDisplay:
-                        if (instance.MessageDialogResult == E_MessageDialogResult.OK)
+                        if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
                             MainControlService.LightbarDisplaysModel.LightbarDisplayList[MainControlService.LightbarDisplaysModel.IndexForDefault(currentdisplayMode)].IsDefaultFor = E_FlightMode.None;
                             MainControlService.LightbarDisplaysModel.ActiveDisplay().IsDefaultFor = currentdisplayMode;
@@ -588,7 +588,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         }
                         break;
                     case E_MessageDialogType.ConfirmOverwriteDefaultInput:
-                        if (instance.MessageDialogResult == E_MessageDialogResult.OK)
+                        if (instance.MessageDialogResult == E_MessageDialogResult.Yes)
                         {
                             // This is the same clear-old-then-set-active rule as the display
                             // defaults, so one input is default per flight mode.
