@@ -20,6 +20,7 @@ namespace Fentenor.Enums {
 		Plain = 7,
 		NoSpaceBetweenValueAndUnits = 8,
 		TimeSeparatorColon = 9,
+		[Description( "= " )]
 		SpacedEqualSign = Equal,
 		space = SPACE,
 		none = None

@@ -17,7 +17,7 @@ namespace Fentenor.Enums
         Low = 7,
         Open = 8,
         Plus = 9,
-        Secure = Latched,
-        HardClosed = Latched,
+        [LocalizedDescription("Global_Text_Latched")] Secure = Latched,
+        [LocalizedDescription("Global_Text_Latched")] HardClosed = Latched,
     }
 }

@@ -39,6 +39,6 @@ namespace Fentenor.Enums
         ThirtySeconds = 29,
         Butterfly = 30,
         Cone = 31,
-        FiveInch = Gate_5,
+        [LocalizedDescription("Enum_Gate_Transland5")] FiveInch = Gate_5,
     }
 }

@@ -50,8 +50,8 @@ namespace Fentenor.Enums
 		Navy,
 		DarkKhaki,
 		HotPink,
-		AerialBlue = Blue,
-		AquaBackground = Aqua,
-		white = White,
+		[LocalizedDescription("Global_Text_Blue")] AerialBlue = Blue,
+		[LocalizedDescription("Global_Text_Aqua")] AquaBackground = Aqua,
+		[LocalizedDescription("Global_Text_White")] white = White,
 	}
 }

@@ -18,6 +18,6 @@ namespace Fentenor.Enums
 		HopperVolumeOnly,
 		Falcon_Pro_IF1_IF2,
 		IntelliFlow3_IF2_IF3,
-		FalconHopperFlowmeter = FalconFlowmeter,
+		[LocalizedDescription("Enum_Hopper_FalconFlowmeter")] FalconHopperFlowmeter = FalconFlowmeter,
 	}
 }

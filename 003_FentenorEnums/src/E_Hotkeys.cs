@@ -217,8 +217,8 @@ namespace Fentenor.Enums
         MUX,
         Sonic,
         ReducedSpreadWidth,
-        NONE = None,
-        DryHalfRate = HalfDryRate,
+        [Description(" --- ")] NONE = None,
+        [LocalizedDescription("Enum_Info_HalfDryRate")] DryHalfRate = HalfDryRate,
         //maximum cockpit-type enums 58 so far
         #endregion
     }

@@ -7,7 +7,7 @@ namespace Fentenor.Enums
         /// </summary>
         [LocalizedDescription("Global_Text_Input")]  Input = 0,
         [LocalizedDescription("Global_Text_Output")]  Output = 1,
-        INPUT = Input,
-        OUTPUT = Output,
+        [LocalizedDescription("Global_Text_Input")] INPUT = Input,
+        [LocalizedDescription("Global_Text_Output")] OUTPUT = Output,
     }
 }

@@ -12,7 +12,7 @@ namespace Fentenor.Enums
         Off = 3,
         Invalid = 4,
         On = 5,
-        IC_LOW = Low_ClosedCircuit,
-        IC_UNDEFINED = Unknown,
+        [LocalizedDescription("Enum_Circuit_LowClosedCircuit")] IC_LOW = Low_ClosedCircuit,
+        [LocalizedDescription("Enum_State_NotYetReported")] IC_UNDEFINED = Unknown,
     }
 }

@@ -22,6 +22,6 @@ namespace Fentenor.Enums
         RouteErrorDirection = 14,
         TopBottomRedWhiteBlue = 15,
         VariableRedWhiteOnly = 16,
-        NONE = None,
+        [LocalizedDescription("Global_Text_None")] NONE = None,
     }
 }

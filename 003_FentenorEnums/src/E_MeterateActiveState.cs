@@ -23,6 +23,7 @@ namespace Fentenor.Enums
         Disabled = 10,
         FeatheringOrSlopingMode = 11,
         Active = 12,
+        [LocalizedDescription("Enum_Meterate_AutomaticMode")]
         Automatic = AutomaticMode,
     }
 }

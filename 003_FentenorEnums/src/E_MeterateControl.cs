@@ -18,6 +18,7 @@ namespace Fentenor.Enums
         eMC_Auto = 5,
         On = 6,
         AutomaticApplicationRate = 7,
+        [LocalizedDescription("Enum_Meterate_UserValues")]
         User = UserValues,
     }
 }

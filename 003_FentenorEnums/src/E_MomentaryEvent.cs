@@ -152,6 +152,7 @@ namespace Fentenor.Enums
         Sim_SpeedIncreaseFast = 1068,
         Sim_SpeedDecrease = 1069,
         Sim_SpeedDecreaseFast = 1070,
+        [LocalizedDescription("Global_Text_None")]
         NONE = None,
     }
 }

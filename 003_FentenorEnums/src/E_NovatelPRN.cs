@@ -255,6 +255,7 @@ namespace Fentenor.Enums
         PRN201 = 201,
         [Description("PRN 202")]
         PRN202 = 202,
+        [Description("Any PRN")]
         NotSelected = Any
     }
 }

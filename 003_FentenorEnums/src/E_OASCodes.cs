@@ -202,6 +202,7 @@ namespace Fentenor.Enums
         VirginIslands,
         [Description("Samoa")]
         Samoa,
+        [Description("Error")]
         NA = Error
     }
 }

@@ -30,6 +30,7 @@ namespace Fentenor.Enums
 
         [Description("Unknown")]
         Unknown,
+        [Description("Error")]
         NA = Error
     }
 

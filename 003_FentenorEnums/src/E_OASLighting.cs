@@ -33,6 +33,7 @@ namespace Fentenor.Enums
         Unknown,
         [Description("Synchronized Red Lighting")]
         SynchronizedRedLighting,
+        [Description("Error")]
         NA = Error
     }
 

@@ -25,6 +25,7 @@ namespace Fentenor.Enums
         Unknown = 5,
         [Description("White Paint Only")]
         WhitePaintOnly = 6,
+        [Description("Error")]
         NA = Error
     }
 

@@ -14,6 +14,7 @@ namespace Fentenor.Enums
         Verified,
         [Description("Unverified")]
         Unverified,
+        [Description("Error")]
         NA = Error
     }
 

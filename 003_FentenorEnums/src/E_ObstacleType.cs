@@ -11,7 +11,9 @@ namespace Fentenor.Enums
         Point = 0,
         [Description("Line Segment")]
         LineSegment = 1,
+        [Description("Point")]
         Obstacle = Point,
+        [Description("Point")]
         PointObstacle = Point
     }
 }

@@ -11,6 +11,7 @@ namespace Fentenor.Enums
         Off = 0,
         [LocalizedDescription("Global_Text_On")]
         On = 1,
+        [LocalizedDescription("Global_Text_Off")]
         OFF = Off
     }
 }

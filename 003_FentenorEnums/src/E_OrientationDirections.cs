@@ -20,11 +20,17 @@ namespace Fentenor.Enums
         Port = 4,
         [LocalizedDescription("Enum_Orient_ToStarboard")]
         Starboard = 5,
+        [LocalizedDescription("Enum_Orient_TowardTheNose")]
         North = Nose,
+        [LocalizedDescription("Enum_Orient_TowardTheTail")]
         South = Tail,
+        [LocalizedDescription("Enum_Orient_TowardTheSky")]
         Up = Sky,
+        [LocalizedDescription("Enum_Orient_TowardTheGround")]
         Down = Ground,
+        [LocalizedDescription("Enum_Orient_ToPort")]
         West = Port,
+        [LocalizedDescription("Enum_Orient_ToStarboard")]
         East = Starboard
     }
 }

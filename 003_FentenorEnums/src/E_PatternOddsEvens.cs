@@ -8,7 +8,9 @@ namespace Fentenor.Enums
         Odds = 0,
         [LocalizedDescription("Enum_Pattern_SwathLinesEven")]
         Evens = 1,
+        [LocalizedDescription("Enum_Pattern_SwathLinesEven")]
         Left = Evens,
+        [LocalizedDescription("Enum_Pattern_SwathLinesOdd")]
         Normal = Odds
     }
 }

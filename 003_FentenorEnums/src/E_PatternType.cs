@@ -125,18 +125,31 @@ namespace Fentenor.Enums
         StartInside = 123,
         Fill = 124,
         CenterExpand = 125,
+        [LocalizedDescription("Enum_Pattern_Flex")]
         FlexiPattern = Flex,
+        [LocalizedDescription("Enum_Pattern_BackToBackMulti")]
         MultiB2B = BackToBackMulti,
+        [LocalizedDescription("Enum_Pattern_QuickTrackX")]
         QuickTrackXSwaths = QuickTrackX,
+        [LocalizedDescription("Enum_Pattern_Flex")]
         Flexible = Flex,
+        [LocalizedDescription("Enum_Pattern_BackToBack")]
         BacktoBack = BackToBack,
+        [LocalizedDescription("Enum_Pattern_BackToBackMulti")]
         BacktoBackMulti = BackToBackMulti,
+        [LocalizedDescription("Enum_Pattern_BackToBackSkip")]
         BacktoBackSkip = BackToBackSkip,
+        [LocalizedDescription("Enum_Pattern_Racetrack")]
         RaceTrack = Racetrack,
+        [LocalizedDescription("Enum_Pattern_ReverseRacetrack")]
         RaceTrackReverse = ReverseRacetrack,
+        [LocalizedDescription("Enum_Pattern_QuickTrackX")]
         QuickAB = QuickTrackX,
+        [LocalizedDescription("Enum_Pattern_QuickRacetrack")]
         QuickRaceTrack = QuickRacetrack,
+        [LocalizedDescription("Enum_Pattern_BackToBackSkip")]
         BackToBackSkipPass = BackToBackSkip,
+        [LocalizedDescription("Enum_Pattern_QuickRacetrack")]
         RaceTrackQuick = QuickRacetrack
     }
 }

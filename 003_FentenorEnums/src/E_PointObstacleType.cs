@@ -225,6 +225,7 @@ namespace Fentenor.Enums
         Condolink = 94,
         Helicopter = 95,
         LandingField = 96,
+        [Description("Error")]
         NA = Error
 
         

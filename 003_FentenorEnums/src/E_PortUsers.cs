@@ -91,10 +91,15 @@ namespace Fentenor.Enums
 		FlowControllerCOMPort = 24,
 		Magnetometer = 25,
 		GPS = 26,
+		[LocalizedDescription("Enum_Port_TestLoopback")]
 		LoopTest = TestFeedback115200,
+		[LocalizedDescription("Global_Text_AgLaser")]
 		AG = AgLaser,
+		[LocalizedDescription("Global_Text_Meterate")]
 		Transland_Meterate = Meterate,
+		[LocalizedDescription("Global_Text_LegacyIntelliFlow")]
 		Legacy_IntelliFlow = LegacyIF,
+		[LocalizedDescription("Global_Text_LegacyIntelliFlow")]
 		IntelliFlow_2platform = LegacyIF 
 	}
 }

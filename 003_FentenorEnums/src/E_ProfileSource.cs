@@ -13,7 +13,9 @@ namespace Fentenor.Enums
         [Description("Aircraft")]
         Aircraft = 1,
         LocalDatabase = 2,
+        [Description("Aircraft")]
         User = Aircraft,
+        [Description("Aircraft")]
         LocalModified = Aircraft
 
     }

@@ -15,6 +15,7 @@ namespace Fentenor.Enums
         Auto,
         FlyingMode,
         eScreenFull,
+        [LocalizedDescription("Enum_Screen_Dark")]
         Night = Dark
         
     }

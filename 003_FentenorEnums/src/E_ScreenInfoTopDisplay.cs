@@ -323,6 +323,7 @@ namespace Fentenor.Enums
         [Description("Debug Double")]
         DebugDouble = 999,
 
+        [LocalizedDescription("Enum_Info_Blank")]
         Empty = None,
 
         SUMMARYPACKAGE_STARTED = 114,

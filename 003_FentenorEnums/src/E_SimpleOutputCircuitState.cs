@@ -36,12 +36,16 @@ namespace Fentenor.Enums
 
         Off = 6,
 
+        [LocalizedDescription(StringID.Global_Text_Unknown)]
         none = Unknown,
 
+        [LocalizedDescription(StringID.Enum_Circuit_High3V)]
         high = High,
 
+        [LocalizedDescription(StringID.Enum_Circuit_Low0V)]
         low = Low,
 
+        [LocalizedDescription(StringID.Global_Text_Unknown)]
         None = Unknown,
     }
 }

@@ -22,6 +22,7 @@ namespace Fentenor.Enums
         FlowRateUnits,
         Also_ML_Min,
         TrueApplicationRate,
+        [LocalizedDescription(StringID.Enum_Trim_PercentTargetRate)]
         Percent = PercentTargetRate,
     }
 }

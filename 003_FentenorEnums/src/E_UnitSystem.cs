@@ -21,12 +21,19 @@ namespace Fentenor.Enums
         UKImperial,
         eUSCams,
         MixingKit,
+        [LocalizedDescription(StringID.Enum_UnitSystem_Metric)]
         eMetric = Metric,
+        [LocalizedDescription(StringID.Enum_UnitSystem_English)]
         eUS = English,
+        [LocalizedDescription(StringID.Enum_UnitSystem_Custom)]
         eMixed = Custom,
+        [LocalizedDescription(StringID.Enum_UnitSystem_Metric)]
         Hectare = Metric,
+        [LocalizedDescription(StringID.Enum_UnitSystem_English)]
         US = English,
+        [LocalizedDescription(StringID.Enum_UnitSystem_English)]
         Standard = English,
+        [LocalizedDescription(StringID.Enum_UnitSystem_Nautical)]
         Speed = Nautical,
     }
 }

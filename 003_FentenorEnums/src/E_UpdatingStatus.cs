@@ -28,6 +28,7 @@ namespace Fentenor.Enums
         [LocalizedDescription(StringID.Enum_Updating_Fail)]
         Fail = 3,
         Succeeded = 4,
+        [LocalizedDescription(StringID.Enum_Updating_Idle)]
         None = Idle,
     }
 }

@@ -156,6 +156,7 @@ namespace Fentenor.Enums
         ManualTrim = 22,
         ManualOn = 23,
         AdvEcoFlow = 24,
+        [LocalizedDescription(StringID.Enum_Gate_OpenGate)]
         Open = OpenGate,
     }
 

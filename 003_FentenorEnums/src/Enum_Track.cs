@@ -44,17 +44,29 @@ namespace Fentenor.Enums
         Acquired,
         Tracked,
         NotTracked,
+        [DescriptionAttribute("Disabled")]
         Disabled = Never,
+        [DescriptionAttribute("Any Health")]
         UseAnyHealth = AnyHealth,
+        [DescriptionAttribute("Any Health")]
         AnyHealthMask = AnyHealth,
+        [DescriptionAttribute("Always")]
         AlwaysMask = Always,
+        [DescriptionAttribute("Good Health")]
         Good_health = GoodHealth,
+        [DescriptionAttribute("Any Health")]
         Any_health = AnyHealth,
+        [DescriptionAttribute("Good Health")]
         NAVIC_GoodHealth = GoodHealth,
+        [DescriptionAttribute("Any Health")]
         NAVIC_AnyHealth = AnyHealth,
+        [DescriptionAttribute("Disabled")]
         NAVIC_DISABLED = Never,
+        [DescriptionAttribute("Always")]
         NAVIC_ALWAYS = Always,
+        [DescriptionAttribute("Disabled")]
         NEVER = Never,
+        [DescriptionAttribute("Unknown")]
         NotReported = Unknown,
     }
 
@@ -93,7 +105,9 @@ namespace Fentenor.Enums
         FalconuPSerial_Source,
         ExtrapolatedDataOnly,
         InternalGPS,
+        [LocalizedDescription(StringID.Enum_Tracking_DirectGPSInput)]
         GPS = GPS_Only,
+        [LocalizedDescription(StringID.Enum_Tracking_DirectGPSIMUInput)]
         GPSIMU = GPS_IMU,
     }
 

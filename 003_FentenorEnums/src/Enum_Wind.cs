@@ -68,6 +68,7 @@ namespace Fentenor.Enums
         Capture = 8,
         CapWind = 9,
         Constant = 10,
+        [LocalizedDescription(StringID.Enum_Wind_ManualInput)]
         Manual = ManualInput,
     }
 

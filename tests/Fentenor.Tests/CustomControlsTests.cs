@@ -25,6 +25,8 @@ namespace Fentenor.Tests
             Assert.Equal(E_Hotkeys.BUMPER_BmpColorSensorDisable, Map("GetHotKeyEnum", E_Hotkeys.BUMPER_BmpColorSensorDisable.ToName()));
             Assert.Equal(E_EncoderEvent.None, Map("GetEncoderEventEventEnum", "No such entry"));
             Assert.Equal(E_Hotkeys.None, Map("GetHotKeyEnum", "No such entry"));
+            // A value with several names shows its description whichever name ToString picks.
+            Assert.Equal("Enum_Pattern_Racetrack", E_PatternType.Racetrack.ToName());
         }
 
         [Fact]
