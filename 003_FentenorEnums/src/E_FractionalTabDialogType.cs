@@ -20,7 +20,5 @@ namespace Fentenor.Enums
         IntelliFlowDryGateMin,
         IntelliFlowDryGateMax,
         AppFlowControlMax,
-        TLDryGate_TL,
-        TLDryGate_WDD
     }
 }

@@ -25,6 +25,5 @@ namespace Fentenor.Enums
         OK = Ok,
         NONE = None,
         OkOnly = Ok,
-        OKCANCEL = OkCancel
     }
 }

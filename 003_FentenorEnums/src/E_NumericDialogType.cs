@@ -351,7 +351,6 @@ namespace Fentenor.Enums
        BackToBackMulti,
        EstimatedFlowRateDryGate,
        EverySpeedDryGate,
-       K_Factor_IntelliFlow3,
        ApplicationHeight = FlowApplicationHeight,
        ApplicationHeightTolerance = FlowApplicationHeightTolerance,
        TargetApplicationRateDryGate = FlowDryGateTargetApplicationRate

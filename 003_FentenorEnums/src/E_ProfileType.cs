@@ -96,7 +96,6 @@ namespace Fentenor.Enums
         FentenorCloudFieldCompanyUser = 75,
         SVDeviceDataCard = 76,
         MaxRecords = 77,
-        Swathing = 78,
         ScreenControl = DisplayScreenControl,
         LiquidController = DevicesLiquidController,
         ApplicationFlowControlFire = ApplicationFire

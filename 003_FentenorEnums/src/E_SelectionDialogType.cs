@@ -231,17 +231,8 @@ namespace Fentenor.Enums
 
         REUSE_FERRY_SELECTION,
 
-        PolyPattern,
-
-        GateAdjustsWithSpeedToAMax,
-
-        Generic_List_Selection,
-
-        FALCON_SELECTED_VERSION,
-
         NewWaypointType = NewWaypointPinType,
 
-        COMPort = DevicesCOMPortSelection,
         MappingPattern = PatternType,
         FlexQuickTrack_SubPatternDirection = FlexPatternDirection,
         DeviceGIUTrackSVSet = GPSUpdateTrackSVCondition,

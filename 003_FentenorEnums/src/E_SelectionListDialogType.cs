@@ -26,6 +26,5 @@ namespace Fentenor.Enums
         DRYGATELEVEL,
         DRYGATELEVEL_SINGLE,
         DRYAPPSELECT,
-        SimpleSelect,
     }
 }

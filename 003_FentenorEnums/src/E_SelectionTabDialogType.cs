@@ -36,8 +36,6 @@ namespace Fentenor.Enums
 
         AppFlowControlRateTargetStyle2,
 
-        GHGeneral,
-
         GPSYSndTrackSVPRN = TrackSVPRNSelection,
         DeviceGIUSBASSet = SBASPRNSelection,
         DeviceGIUTracking = TrackSVPRNSelection,

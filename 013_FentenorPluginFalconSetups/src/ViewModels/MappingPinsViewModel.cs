@@ -210,7 +210,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     E_MessageDialogButtons.OkCancel, "", false, false, 
                     E_MessageDialogType.Notification);
 
-                // Nothing changes here. Any replacement follows from the MappingReplaceHomePin
+                // Nothing changes here. Any replacement follows from the ConfirmOverwriteDefaultHomePin
                 // dialog response.
                 ShowMessageDialog(E_MessageDialogType.ConfirmOverwriteDefaultHomePin, details, E_FlightMode.None);
             }
@@ -289,7 +289,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
         private void DeletePinsMethod()
         {
-            // Only prompts. Any removal follows from the MappingPinDeletePrompt response.
+            // Only prompts. Any removal follows from the ConfirmGeneralPinDeletion response.
             var details = new MessageDialogInputData(
                 string.Format(TranslationSource.Instance["Dialog_Message_DeleteX"], MainControlService.MappingGeneralPinsModel.ActivePin().PinDescription),
                 E_MessageDialogButtons.YesNo, "", false, false, E_MessageDialogType.Notification);
