@@ -35,23 +35,7 @@ namespace Fentenor.Enums
         [LocalizedDescription("Enum_Pattern_Flex")]
         Flex = 34,
         None = 35,
-        Track_SwapFields = 36,
-        BackToBackOdd = 37,
-        AB_Backand_Forth = 38,
-        Track = 39,
-        KeyHole = 40,
-        ReverseRT_SR = 41,
-        ReverseRT_LtoR = 42,
-        KeyHolePattern = 43,
-        Block = 44,
-        QuickSquare = 45,
-        Falcon = 46,
-        B2B = 47,
-        Series = 48,
-        Pattern = 49,
         AB = 50,
-        RandomSwaths = 51,
-        Expanding = 52,
         ABSwath = 53,
         Point2Point = 54,
         AorB2B = 55,
@@ -60,14 +44,6 @@ namespace Fentenor.Enums
         Follow = 58,
         AngledLand = 59,
         Longlands = 60,
-        TrackOnTrackBackandForth = 61,
-        SingleQuickTrackX = 62,
-        Keyhole = 63,
-        TrackOnTrack = 64,
-        ExpandingSquare = 65,
-        SpiralOut = 66,
-        BackAndForth = 67,
-        Spiral = 68,
         FERRY = 69,
         RoundAndRound = 70,
         ReverseRoundAndRound = 71,
@@ -85,32 +61,11 @@ namespace Fentenor.Enums
         SPRING_LOADED_POINT_TO_POINT = 83,
         END_TO_END = 84,
         Fixed = 85,
-        eFlat = 86,
         SprayDynamic = 87,
         SprayDynamicWithDropdown = 88,
         PrecisionDynamicCenterPointPivot = 89,
-        GuidanceB2B = 90,
-        Guidance = 91,
-        QT = 92,
-        MultiField = 93,
-        S2S = 94,
-        XPath = 95,
-        ZPath = 96,
-        InterlockPath = 97,
-        TrianglePath = 98,
-        Vscan = 99,
-        BZPath = 100,
-        BZPathF = 101,
-        ZPathEdge = 102,
-        RacetrackPath = 103,
-        Segmented = 104,
         DEFINEDAB3 = 105,
         CIRCLE1 = 106,
-        FlexTrack = 107,
-        FlexTrackBoom = 108,
-        FlexTrackOffset = 109,
-        OffsetOddEven = 110,
-        RepeatFlexTrack = 111,
         LastPoly = 112,
         TwoPointPoly = 113,
         Pivot = 114,
@@ -120,23 +75,31 @@ namespace Fentenor.Enums
         InsideOutside = 118,
         Curved = 119,
         ABLine = 120,
-        Sprayone = 121,
-        ABSingle = 122,
-        StartInside = 123,
-        Fill = 124,
-        CenterExpand = 125,
+        [LocalizedDescription("Enum_Pattern_Flex")]
         FlexiPattern = Flex,
+        [LocalizedDescription("Enum_Pattern_BackToBackMulti")]
         MultiB2B = BackToBackMulti,
+        [LocalizedDescription("Enum_Pattern_QuickTrackX")]
         QuickTrackXSwaths = QuickTrackX,
+        [LocalizedDescription("Enum_Pattern_Flex")]
         Flexible = Flex,
+        [LocalizedDescription("Enum_Pattern_BackToBack")]
         BacktoBack = BackToBack,
+        [LocalizedDescription("Enum_Pattern_BackToBackMulti")]
         BacktoBackMulti = BackToBackMulti,
+        [LocalizedDescription("Enum_Pattern_BackToBackSkip")]
         BacktoBackSkip = BackToBackSkip,
+        [LocalizedDescription("Enum_Pattern_Racetrack")]
         RaceTrack = Racetrack,
+        [LocalizedDescription("Enum_Pattern_ReverseRacetrack")]
         RaceTrackReverse = ReverseRacetrack,
+        [LocalizedDescription("Enum_Pattern_QuickTrackX")]
         QuickAB = QuickTrackX,
+        [LocalizedDescription("Enum_Pattern_QuickRacetrack")]
         QuickRaceTrack = QuickRacetrack,
+        [LocalizedDescription("Enum_Pattern_BackToBackSkip")]
         BackToBackSkipPass = BackToBackSkip,
+        [LocalizedDescription("Enum_Pattern_QuickRacetrack")]
         RaceTrackQuick = QuickRacetrack
     }
 }

@@ -225,36 +225,20 @@ namespace Fentenor.Enums
 
         FlexSubPatternCollectionRepeat,
 
-        DeviceGIUTrackSVSet,
-
-        PointTypeSelect,
-
-        ChangeApplicationModeTLEGTimeout,
-
-        MappingPattern,
-
-        MappingFlexPattern,
-
-        FlexQuickTrack_SubPatternDirection,
-
         REUSE_NEW_JOB_SINGLE_SWATHING,
 
         REUSE_NEW_JOB_MULTIPLE_SWATHING,
 
         REUSE_FERRY_SELECTION,
 
-        TouchListWithMessage,
-
-        PolyPattern,
-
-        GateAdjustsWithSpeedToAMax,
-
-        Generic_List_Selection,
-
-        FALCON_SELECTED_VERSION,
-
         NewWaypointType = NewWaypointPinType,
 
-        COMPort = DevicesCOMPortSelection,
+        MappingPattern = PatternType,
+        FlexQuickTrack_SubPatternDirection = FlexPatternDirection,
+        DeviceGIUTrackSVSet = GPSUpdateTrackSVCondition,
+        PointTypeSelect = NewWaypointPinType,
+        TouchListWithMessage = MainLoopJobStatusSelection,
+        ChangeApplicationModeTLEGTimeout = FlowControlMode,
+        MappingFlexPattern = PatternTypeFlexSubPattern,
     }
 }
