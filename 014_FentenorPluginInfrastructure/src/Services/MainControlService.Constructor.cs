@@ -1330,7 +1330,6 @@ namespace Fentenor.Plugin.Infrastructure.Services
             try
             {
                 StatusChanges sc = CurrentStatus.StatusChanges;
-                if (sc.InitializeSwathing.StatusChanged) { sc.InitializeSwathing.ClearStatusChanged(); functionsToRun.RunInitializeSwathing = true; }
                 if (sc.SetSwathMark.StatusChanged) { sc.SetSwathMark.ClearStatusChanged(); SetSwathMarkMethod(); }
                 if (sc.UndoSwathMark.StatusChanged) { sc.UndoSwathMark.ClearStatusChanged(); UndoSwathMarkMethod(); }
                 if (sc.GoToPattern.StatusChanged) { sc.GoToPattern.ClearStatusChanged(); GotoPatternMethod(); }
