@@ -131,6 +131,7 @@ namespace Fentenor.Enums
         Other,
         SimulatorRampUp,
         SIMULATOR = Simulator,
-        Internal = Simulator,
+        [LocalizedDescription(StringID.Enum_Tracking_GPSInput)]
+        Internal = GPS,
     }
 }
