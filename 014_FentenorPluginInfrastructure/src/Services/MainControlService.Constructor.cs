@@ -295,7 +295,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         private bool InMainLoop;
         private DateTime LastMainLoop = DateTime.UtcNow + CurrentStatus.UTCOffset;
-        private DateTime LastHeartbeat = DateTime.MinValue;
+        private DateTime LastHeartbeat = DateTime.UtcNow + CurrentStatus.UTCOffset;
         private DateTime LastStatusSave = DateTime.MinValue;
         private DateTime LastTLEGDiagnosticSave = DateTime.MinValue;
         private DateTime LastTLEGLogTime = DateTime.MinValue;
