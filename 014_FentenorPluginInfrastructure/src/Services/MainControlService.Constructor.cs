@@ -1359,7 +1359,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         }
 
         /// <summary>
-        /// Applies the FTDI, Falcon uP, display, sniffer and ADS-B values the Receive* handlers
+        /// Applies the FTDI, Falcon uP, display, flow controller, sniffer and ADS-B values the Receive* handlers
         /// stored in StatusChanges to the status objects the views and error checks read.
         /// </summary>
         private void HandleReceivedDeviceStatus()
@@ -1483,6 +1483,15 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (sc.FalconDisplayDecodeConfirm.StatusChanged) { sc.FalconDisplayDecodeConfirm.GetDataAndClearStatusChanged(); display.HasKey = true; }
                 if (sc.FalconDisplayHardware.StatusChanged) { display.HardwareVersionInfo = ToVersionInfo((int[])sc.FalconDisplayHardware.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
                 if (sc.FalconDisplayFirmware.StatusChanged) { display.FirmwareVersionInfo = ToVersionInfo((int[])sc.FalconDisplayFirmware.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
+
+                if (sc.IntelliFlowHeartbeat.StatusChanged)
+                {
+                    IntelliFlowStatus heartbeat = (IntelliFlowStatus)sc.IntelliFlowHeartbeat.GetDataAndClearStatusChanged();
+                    CurrentStatus.IntelliFlowStatus.HeartBeating = true;
+                    CurrentStatus.IntelliFlowStatus.LastHeartbeat = heartbeat.LastHeartbeat;
+                    CurrentStatus.IntelliFlowStatus.Alivems = heartbeat.Alivems;
+                    CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
+                }
             }
             catch (Exception ex)
             {
