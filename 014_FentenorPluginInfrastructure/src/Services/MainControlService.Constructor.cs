@@ -1477,7 +1477,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     object[] heartbeat = (object[])sc.FalconDisplayHeartbeat.GetDataAndClearStatusChanged();
                     display.HeartBeating = true;
                     display.LastHeartbeat = now;
-                    if (heartbeat != null && heartbeat.Length > 0 && heartbeat[0] is float aliveSec) display.AliveSec = aliveSec;
+                    if (heartbeat != null && heartbeat.Length > 0 && heartbeat[0] is int aliveSec) display.AliveSec = aliveSec;
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsDisplay.SetViewNeedsUpdate();
                 }
                 if (sc.FalconDisplayDecodeConfirm.StatusChanged) { sc.FalconDisplayDecodeConfirm.GetDataAndClearStatusChanged(); display.HasKey = true; }
