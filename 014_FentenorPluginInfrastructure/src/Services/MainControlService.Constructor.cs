@@ -1543,12 +1543,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 if (functionsToRun.RunBoomValveStatusChangeCalculation || functionsToRun.RunDevicesBoomChangeForSimulationInDevicesBoomView)
                 {
-                    EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), new List<E_BoomValveState>());
-                    if (result != null)
-                    {
-                        BoomControlInputCalculationResult = result;
-                        DevicesBoomCalculationResult = result;
-                    }
+                    // Its result data is a DevicesBoomModelBoomCalculationResult; BoomControlInputCalculationResult
+                    // is read as BoomCalculationResults, so it is not stored there.
+                    EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), CurrentStatus.SimulatorInputFlowStateList);
+                    if (result != null) DevicesBoomCalculationResult = result;
                 }
                 if (LightbarDisplaysModel.HasDisplay())
                 {
