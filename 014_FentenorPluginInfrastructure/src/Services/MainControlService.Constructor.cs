@@ -1563,7 +1563,20 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.LightbarStatus.LastEverySpeed = CurrentStatus.LastDryGatePreparation.EverySpeed.Value;
                         _canMessageService.LightbarSetDryGateEverySpeed(CurrentStatus.LightbarStatus.LastEverySpeed, false);
                     }
+                    UpdateLightbarValues(functionsToRun);
                 }
+                if (functionsToRun.RunResetLightbarSettings) CurrentStatus.DoActions.CAN_LightbarReset.SetActionNeeded();
+                if (functionsToRun.RunUpdateTLElectricGate)
+                {
+                    // The op-mode action sends what TLElectricGateStatus holds; the Last* values are
+                    // what MainControlService compares the next target against.
+                    TLElectricGateStatus gate = CurrentStatus.TLElectricGateStatus;
+                    gate.LastTargetGateLevel = gate.TargetGateLevel;
+                    gate.LastOpMode = gate.OpMode;
+                    gate.LastTargetLatchedState = gate.TargetLatchedState;
+                    CurrentStatus.DoActions.CAN_TLElectricGateSetOpMode.SetActionNeeded();
+                }
+                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) CalculateMeterateVoltage();
                 if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null)
                 {
                     _eventAggregator.GetEvent<DisplayLanguageViewUpdateEvent>().Publish();
@@ -1577,6 +1590,74 @@ namespace Fentenor.Plugin.Infrastructure.Services
             finally
             {
                 HandleFunctionsToRunClear(functionsToRun);
+            }
+        }
+
+        /// <summary>
+        /// Sends the lightbar readouts whose flags a pass set, with the values named where the flags
+        /// are set; totals kept per flow mode are taken for the active one.
+        /// </summary>
+        private void UpdateLightbarValues(FunctionsToRun f)
+        {
+            RetentionItemsModel r = RetentionItemsModel;
+            E_FlowMode mode = ApplicationFlowControlModel.FlowMode;
+            SLDouble ByMode(SLDouble liquid, SLDouble dryGate, SLDouble dryMetered) => mode == E_FlowMode.DryGate ? dryGate : mode == E_FlowMode.DryMetered ? dryMetered : liquid;
+            SLInt loads(SLInt liquid, SLInt dryGate, SLInt dryMetered, SLInt fire) => mode == E_FlowMode.DryGate ? dryGate : mode == E_FlowMode.DryMetered ? dryMetered : mode == E_FlowMode.Fire ? fire : liquid;
+
+            if (f.RunUpdateLightbarTotalArea) _canMessageService.LightbarSetTotalArea(ByMode(r.TotalAreaLiquid, r.TotalAreaDryGate, r.TotalAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarDailyArea) _canMessageService.LightbarSetDailyArea(ByMode(r.DailyAreaLiquid, r.DailyAreaDryGate, r.DailyAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarLoadArea) _canMessageService.LightbarSetLoadArea(ByMode(r.LoadAreaLiquid, r.LoadAreaDryGate, r.LoadAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarPatternArea) _canMessageService.LightbarSetPatternArea(CurrentStatus.Swathing.PatternArea.Value, false);
+            if (f.RunUpdateLightbarJobArea) _canMessageService.LightbarSetJobArea(CurrentStatus.JobArea.Value, false);
+            if (f.RunUpdateLightbarTotalTime) _canMessageService.LightbarSetTotalTime(ByMode(r.TotalTimeLiquid, r.TotalTimeDryGate, r.TotalTimeDryMetered).Value, false);
+            if (f.RunUpdateLightbarDailyTime) _canMessageService.LightbarSetDailyTime(ByMode(r.DailyTimeLiquid, r.DailyTimeDryGate, r.DailyTimeDryMetered).Value, false);
+            if (f.RunUpdateLightbarPatternTime) _canMessageService.LightbarSetPatternTime(CurrentStatus.Swathing.PatternTime.Value, false);
+            if (f.RunUpdateLightbarJobTime) _canMessageService.LightbarSetJobTime(CurrentStatus.JobTime.Value, false);
+            if (f.RunUpdateLightbarDailyLoads) _canMessageService.LightbarSetDailyLoads(loads(r.DailyLoadsLiquid, r.DailyLoadsDryGate, r.DailyLoadsDryMetered, r.DailyLoadsFire).Value, false);
+            if (f.RunUpdateLightbarTotalLoads) _canMessageService.LightbarSetTotalLoads(loads(r.TotalLoadsLiquid, r.TotalLoadsDryGate, r.TotalLoadsDryMetered, r.TotalLoadsFire).Value, false);
+
+            if (f.RunUpdateLightbarHopperVolumeLiquid) _canMessageService.LightbarSetLiquidHopperRemaining(ApplicationHopperModel.CurrentHopperLoadLiquid.Value, false);
+            if (f.RunUpdateLightbarHopperWeightDryGate) _canMessageService.LightbarSetDryHopperRemaining(ApplicationHopperModel.CurrentHopperLoadDry.Value, false);
+            if (f.RunUpdateLightbarHopperWeightDryMetered) _canMessageService.LightbarSetDryHopperRemaining(ApplicationHopperModel.CurrentHopperLoadMetered.Value, false);
+            if (f.RunUpdateLightbarDailyVolumeLiquid) _canMessageService.LightbarSetDailyVolumeLiquid(r.DailyVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarSwathVolumeLiquid) _canMessageService.LightbarSetSwathVolumeLiquid(CurrentStatus.SwathVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarTotalVolumeLiquid) _canMessageService.LightbarSetTotalVolumeLiquid(r.TotalVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarPatternVolumeLiquid) _canMessageService.LightbarSetPatternVolumeLiquid(CurrentStatus.Swathing.PatternLiquidVolume.Value, false);
+            if (f.RunUpdateLightbarJobVolumeLiquid) _canMessageService.LightbarSetJobVolumeLiquid(CurrentStatus.JobLiquidVolume.Value, false);
+            // The dry gate and dry metered totals share one lightbar readout each.
+            if (f.RunUpdateLightbarDailyWeightDryGate) _canMessageService.LightbarSetDailyWeightDry(r.DailyWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarDailyWeightDryMetered) _canMessageService.LightbarSetDailyWeightDry(r.DailyWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarSwathWeightDryGate) _canMessageService.LightbarSetSwathWeightDry(CurrentStatus.SwathWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarSwathWeightDryMetered) _canMessageService.LightbarSetSwathWeightDry(CurrentStatus.SwathWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarTotalWeightDryGate) _canMessageService.LightbarSetTotalWeightDry(r.TotalWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarTotalWeightDryMetered) _canMessageService.LightbarSetTotalWeightDry(r.TotalWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarPatternWeightDryGate) _canMessageService.LightbarSetPatternWeightDry(CurrentStatus.Swathing.PatternDryGateWeight.Value, false);
+            if (f.RunUpdateLightbarPatternWeightDryMetered) _canMessageService.LightbarSetPatternWeightDry(CurrentStatus.Swathing.PatternDryMeteredWeight.Value, false);
+            if (f.RunUpdateLightbarJobWeightDryGate) _canMessageService.LightbarSetJobWeightDry(CurrentStatus.JobDryGateWeight.Value, false);
+            if (f.RunUpdateLightbarJobWeightDryMetered) _canMessageService.LightbarSetJobWeightDry(CurrentStatus.JobDryMeteredWeight.Value, false);
+
+            if (f.RunUpdateLightbarTargetDryGateApplicationRate) _canMessageService.LightbarSetTargetDryGate(CurrentStatus.LastDryGatePreparation.TargetApplicationRateDryGate.Value, false);
+            if (f.RunUpdateLightbarDryFlowRate) _canMessageService.LightbarSetDryFlowRate(mode == E_FlowMode.DryMetered ? CurrentStatus.EstimatedFlowRateMeterate.Value : CurrentStatus.LastDryGatePreparation.EstimatedFlowRateDry.Value, false);
+            if (f.RunUpdateLightbarDryMeteredTargetTach) _canMessageService.LightbarSetDryMeteredTachRPM(CurrentStatus.CurrentMeterateTachRPMTarget.Value, false);
+            if (f.RunUpdateLightbarDryMeteredTargetRotor) _canMessageService.LightbarSetDryMeteredRotorRPM(CurrentStatus.CurrentMeterateRotorRPMTarget.Value, false);
+            if (f.RunUpdateLightbarDryMeteredMotorVoltage) _canMessageService.LightbarSetDryMeteredMotorVoltage(CurrentStatus.CurrentMeterateVoltage.Value, false);
+            if (f.RunUpdateLightbarDryMeteredActiveState) _canMessageService.LightbarSetDryMeteredActiveState(ApplicationFlowControlDryMeteredModel.MeterateActiveState, false);
+            // Base and every speed as CalculateMeterateVoltage takes them.
+            bool userValues = ApplicationFlowControlDryMeteredModel.MeterateControl == E_MeterateControl.User;
+            if (f.RunUpdateLightbarDryMeteredBaseSpeed) _canMessageService.LightbarSetDryMeteredBaseSpeed((userValues ? ApplicationFlowControlDryMeteredModel.UserBaseSpeed : ApplicationFlowControlDryMeteredModel.CalculatedBaseSpeed).Value, false);
+            if (f.RunUpdateLightbarDryMeteredEverySpeed) _canMessageService.LightbarSetDryMeteredEverySpeed((userValues ? ApplicationFlowControlDryMeteredModel.UserEverySpeed : ApplicationFlowControlDryMeteredModel.CalculatedEverySpeed).Value, false);
+
+            if (f.RunUpdateLightbarTracking) _canMessageService.LightbarSetGPSBearing(CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).UserValue, false);
+            if (f.RunUpdateGeneralStatus)
+            {
+                E_SwathState swathState = CurrentStatus.Swathing.FieldSwathState[CurrentStatus.Swathing.CurrentFieldNumber];
+                _canMessageService.LightbarSetGeneralStatus(CurrentStatus.Applying, CurrentStatus.TrackingData.DoubleSpray, swathState == E_SwathState.WaitForMarks, swathState == E_SwathState.WaitForC, false);
+            }
+            if (f.RunUpdateTime)
+            {
+                DateTime now = DateTime.UtcNow + CurrentStatus.UTCOffset;
+                _canMessageService.LightbarSetMatrixTimeForProfile(now.ToString("HHmm"), false);
+                _lastLightbarTimeMin = now.Minute;
             }
         }
 
