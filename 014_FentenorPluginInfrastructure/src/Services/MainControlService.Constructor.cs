@@ -1576,6 +1576,30 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     gate.LastTargetLatchedState = gate.TargetLatchedState;
                     CurrentStatus.DoActions.CAN_TLElectricGateSetOpMode.SetActionNeeded();
                 }
+                if (functionsToRun.RunUpdateARGate)
+                {
+                    // The target MainControlService compares: the map's rate and half its level, or 0
+                    // and 0 without a map, which closes the gate (sent as spray off).
+                    bool spotMap = ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.SpotMap;
+                    CurrentStatus.AirRepairGateStatus.LastRate = spotMap ? (float)CurrentStatus.Polygons.PMapDryTargetRate.Value : 0;
+                    CurrentStatus.AirRepairGateStatus.LastLevel = spotMap ? CurrentStatus.Polygons.PMapDryTargetLevel32 / 2 : 0;
+                    CurrentStatus.DoActions.CAN_UpdateARGateMessaging.SetActionNeeded(new List<object> { CurrentStatus.AirRepairGateStatus.LastRate, CurrentStatus.AirRepairGateStatus.LastLevel, (byte)(CurrentStatus.AirRepairGateStatus.LastLevel == 0 ? 1 : 0) });
+                }
+                if (functionsToRun.RunSetupComPorts)
+                {
+                    // COMPortDeviceArray's entries 0 to 2 are the Falcon uP's COM1 to COM3.
+                    CurrentStatus.DoActions.CAN_SetCOM1Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[0].PortUser);
+                    CurrentStatus.DoActions.CAN_SetCOM2Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[1].PortUser);
+                    CurrentStatus.DoActions.CAN_SetCOM3Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[2].PortUser);
+                }
+                if (functionsToRun.RunUpdateExternaCANConnection) CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(DevicesCOMPortModel.CANPortDevice.CanDataSource);
+                if (functionsToRun.RunPolygonCalculations)
+                {
+                    LocationPoint here = new LocationPoint(TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Latitude.Value), TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Longitude.Value));
+                    CurrentStatus.Polygons.InsidePolyInfoData = Polygons.CalculateInsidePoly(here, CurrentStatus.Polygons.CurrentPolygons);
+                    CurrentStatus.Polygons.ActuallyInsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
+                    CurrentStatus.Polygons.InsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
+                }
                 if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) CalculateMeterateVoltage();
                 if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null)
                 {
