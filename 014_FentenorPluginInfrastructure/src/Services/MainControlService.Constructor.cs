@@ -1492,6 +1492,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.IntelliFlowStatus.Alivems = heartbeat.Alivems;
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
                 }
+                if (sc.IntelliFlowDecodeConfirm.StatusChanged) { sc.IntelliFlowDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.IntelliFlowStatus.HasKey = true; }
             }
             catch (Exception ex)
             {
