@@ -61,6 +61,18 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void TheInternalInputReadsTheGpsSpeedOfADeviceRecord()
+        {
+            // A device nav record (as FTDIFunctions builds it) flying north at 50 m/s.
+            var bytes = new byte[30];
+            BitConverter.GetBytes((short)5000).CopyTo(bytes, 22);
+            var gps = new TrackingData(bytes, DateTime.UtcNow, E_TrackingDataSource.AIMMS_CenterPivot_Source);
+
+            Assert.True(gps.RecentGroundSpeedAverage(E_TrackingInputSelection.Internal).Value > 0);
+            Assert.Equal(gps.RecentGroundSpeedAverage(E_TrackingInputSelection.GPS).Value, gps.RecentGroundSpeedAverage(E_TrackingInputSelection.Internal).Value);
+        }
+
+        [Fact]
         public void InsidePolygonHonoursAnExclusionPolygon()
         {
             var field = Square("Field", E_PolygonType.Inclusion, 50.0, -100.0, 50.1, -99.9);
