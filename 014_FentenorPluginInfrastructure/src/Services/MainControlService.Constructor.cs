@@ -295,7 +295,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         private bool InMainLoop;
         private DateTime LastMainLoop = DateTime.UtcNow + CurrentStatus.UTCOffset;
-        private DateTime LastHeartbeat = DateTime.MinValue;
+        private DateTime LastHeartbeat = DateTime.UtcNow + CurrentStatus.UTCOffset;
         private DateTime LastStatusSave = DateTime.MinValue;
         private DateTime LastTLEGDiagnosticSave = DateTime.MinValue;
         private DateTime LastTLEGLogTime = DateTime.MinValue;
@@ -1330,7 +1330,6 @@ namespace Fentenor.Plugin.Infrastructure.Services
             try
             {
                 StatusChanges sc = CurrentStatus.StatusChanges;
-                if (sc.InitializeSwathing.StatusChanged) { sc.InitializeSwathing.ClearStatusChanged(); functionsToRun.RunInitializeSwathing = true; }
                 if (sc.SetSwathMark.StatusChanged) { sc.SetSwathMark.ClearStatusChanged(); SetSwathMarkMethod(); }
                 if (sc.UndoSwathMark.StatusChanged) { sc.UndoSwathMark.ClearStatusChanged(); UndoSwathMarkMethod(); }
                 if (sc.GoToPattern.StatusChanged) { sc.GoToPattern.ClearStatusChanged(); GotoPatternMethod(); }
@@ -1360,7 +1359,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         }
 
         /// <summary>
-        /// Applies the FTDI, Falcon uP, display, sniffer and ADS-B values the Receive* handlers
+        /// Applies the FTDI, Falcon uP, display, flow controller, sniffer and ADS-B values the Receive* handlers
         /// stored in StatusChanges to the status objects the views and error checks read.
         /// </summary>
         private void HandleReceivedDeviceStatus()
@@ -1478,12 +1477,22 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     object[] heartbeat = (object[])sc.FalconDisplayHeartbeat.GetDataAndClearStatusChanged();
                     display.HeartBeating = true;
                     display.LastHeartbeat = now;
-                    if (heartbeat != null && heartbeat.Length > 0 && heartbeat[0] is float aliveSec) display.AliveSec = aliveSec;
+                    if (heartbeat != null && heartbeat.Length > 0 && heartbeat[0] is int aliveSec) display.AliveSec = aliveSec;
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsDisplay.SetViewNeedsUpdate();
                 }
                 if (sc.FalconDisplayDecodeConfirm.StatusChanged) { sc.FalconDisplayDecodeConfirm.GetDataAndClearStatusChanged(); display.HasKey = true; }
                 if (sc.FalconDisplayHardware.StatusChanged) { display.HardwareVersionInfo = ToVersionInfo((int[])sc.FalconDisplayHardware.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
                 if (sc.FalconDisplayFirmware.StatusChanged) { display.FirmwareVersionInfo = ToVersionInfo((int[])sc.FalconDisplayFirmware.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
+
+                if (sc.IntelliFlowHeartbeat.StatusChanged)
+                {
+                    IntelliFlowStatus heartbeat = (IntelliFlowStatus)sc.IntelliFlowHeartbeat.GetDataAndClearStatusChanged();
+                    CurrentStatus.IntelliFlowStatus.HeartBeating = true;
+                    CurrentStatus.IntelliFlowStatus.LastHeartbeat = heartbeat.LastHeartbeat;
+                    CurrentStatus.IntelliFlowStatus.Alivems = heartbeat.Alivems;
+                    CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
+                }
+                if (sc.IntelliFlowDecodeConfirm.StatusChanged) { sc.IntelliFlowDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.IntelliFlowStatus.HasKey = true; }
             }
             catch (Exception ex)
             {
@@ -1535,12 +1544,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 if (functionsToRun.RunBoomValveStatusChangeCalculation || functionsToRun.RunDevicesBoomChangeForSimulationInDevicesBoomView)
                 {
-                    EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), new List<E_BoomValveState>());
-                    if (result != null)
-                    {
-                        BoomControlInputCalculationResult = result;
-                        DevicesBoomCalculationResult = result;
-                    }
+                    // Its result data is a DevicesBoomModelBoomCalculationResult; BoomControlInputCalculationResult
+                    // is read as BoomCalculationResults, so it is not stored there.
+                    EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), CurrentStatus.SimulatorInputFlowStateList);
+                    if (result != null) DevicesBoomCalculationResult = result;
                 }
                 if (LightbarDisplaysModel.HasDisplay())
                 {
@@ -1557,7 +1564,44 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         CurrentStatus.LightbarStatus.LastEverySpeed = CurrentStatus.LastDryGatePreparation.EverySpeed.Value;
                         _canMessageService.LightbarSetDryGateEverySpeed(CurrentStatus.LightbarStatus.LastEverySpeed, false);
                     }
+                    UpdateLightbarValues(functionsToRun);
                 }
+                if (functionsToRun.RunResetLightbarSettings) CurrentStatus.DoActions.CAN_LightbarReset.SetActionNeeded();
+                if (functionsToRun.RunUpdateTLElectricGate)
+                {
+                    // The op-mode action sends what TLElectricGateStatus holds; the Last* values are
+                    // what MainControlService compares the next target against.
+                    TLElectricGateStatus gate = CurrentStatus.TLElectricGateStatus;
+                    gate.LastTargetGateLevel = gate.TargetGateLevel;
+                    gate.LastOpMode = gate.OpMode;
+                    gate.LastTargetLatchedState = gate.TargetLatchedState;
+                    CurrentStatus.DoActions.CAN_TLElectricGateSetOpMode.SetActionNeeded();
+                }
+                if (functionsToRun.RunUpdateARGate)
+                {
+                    // The target MainControlService compares: the map's rate and half its level, or 0
+                    // and 0 without a map, which closes the gate (sent as spray off).
+                    bool spotMap = ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.SpotMap;
+                    CurrentStatus.AirRepairGateStatus.LastRate = spotMap ? (float)CurrentStatus.Polygons.PMapDryTargetRate.Value : 0;
+                    CurrentStatus.AirRepairGateStatus.LastLevel = spotMap ? CurrentStatus.Polygons.PMapDryTargetLevel32 / 2 : 0;
+                    CurrentStatus.DoActions.CAN_UpdateARGateMessaging.SetActionNeeded(new List<object> { CurrentStatus.AirRepairGateStatus.LastRate, CurrentStatus.AirRepairGateStatus.LastLevel, (byte)(CurrentStatus.AirRepairGateStatus.LastLevel == 0 ? 1 : 0) });
+                }
+                if (functionsToRun.RunSetupComPorts)
+                {
+                    // COMPortDeviceArray's entries 0 to 2 are the Falcon uP's COM1 to COM3.
+                    CurrentStatus.DoActions.CAN_SetCOM1Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[0].PortUser);
+                    CurrentStatus.DoActions.CAN_SetCOM2Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[1].PortUser);
+                    CurrentStatus.DoActions.CAN_SetCOM3Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[2].PortUser);
+                }
+                if (functionsToRun.RunUpdateExternaCANConnection) CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(DevicesCOMPortModel.CANPortDevice.CanDataSource);
+                if (functionsToRun.RunPolygonCalculations)
+                {
+                    LocationPoint here = new LocationPoint(TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Latitude.Value), TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Longitude.Value));
+                    CurrentStatus.Polygons.InsidePolyInfoData = Polygons.CalculateInsidePoly(here, CurrentStatus.Polygons.CurrentPolygons);
+                    CurrentStatus.Polygons.ActuallyInsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
+                    CurrentStatus.Polygons.InsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
+                }
+                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) CalculateMeterateVoltage();
                 if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null)
                 {
                     _eventAggregator.GetEvent<DisplayLanguageViewUpdateEvent>().Publish();
@@ -1571,6 +1615,74 @@ namespace Fentenor.Plugin.Infrastructure.Services
             finally
             {
                 HandleFunctionsToRunClear(functionsToRun);
+            }
+        }
+
+        /// <summary>
+        /// Sends the lightbar readouts whose flags a pass set, with the values named where the flags
+        /// are set; totals kept per flow mode are taken for the active one.
+        /// </summary>
+        private void UpdateLightbarValues(FunctionsToRun f)
+        {
+            RetentionItemsModel r = RetentionItemsModel;
+            E_FlowMode mode = ApplicationFlowControlModel.FlowMode;
+            SLDouble ByMode(SLDouble liquid, SLDouble dryGate, SLDouble dryMetered) => mode == E_FlowMode.DryGate ? dryGate : mode == E_FlowMode.DryMetered ? dryMetered : liquid;
+            SLInt loads(SLInt liquid, SLInt dryGate, SLInt dryMetered, SLInt fire) => mode == E_FlowMode.DryGate ? dryGate : mode == E_FlowMode.DryMetered ? dryMetered : mode == E_FlowMode.Fire ? fire : liquid;
+
+            if (f.RunUpdateLightbarTotalArea) _canMessageService.LightbarSetTotalArea(ByMode(r.TotalAreaLiquid, r.TotalAreaDryGate, r.TotalAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarDailyArea) _canMessageService.LightbarSetDailyArea(ByMode(r.DailyAreaLiquid, r.DailyAreaDryGate, r.DailyAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarLoadArea) _canMessageService.LightbarSetLoadArea(ByMode(r.LoadAreaLiquid, r.LoadAreaDryGate, r.LoadAreaDryMetered).Value, false);
+            if (f.RunUpdateLightbarPatternArea) _canMessageService.LightbarSetPatternArea(CurrentStatus.Swathing.PatternArea.Value, false);
+            if (f.RunUpdateLightbarJobArea) _canMessageService.LightbarSetJobArea(CurrentStatus.JobArea.Value, false);
+            if (f.RunUpdateLightbarTotalTime) _canMessageService.LightbarSetTotalTime(ByMode(r.TotalTimeLiquid, r.TotalTimeDryGate, r.TotalTimeDryMetered).Value, false);
+            if (f.RunUpdateLightbarDailyTime) _canMessageService.LightbarSetDailyTime(ByMode(r.DailyTimeLiquid, r.DailyTimeDryGate, r.DailyTimeDryMetered).Value, false);
+            if (f.RunUpdateLightbarPatternTime) _canMessageService.LightbarSetPatternTime(CurrentStatus.Swathing.PatternTime.Value, false);
+            if (f.RunUpdateLightbarJobTime) _canMessageService.LightbarSetJobTime(CurrentStatus.JobTime.Value, false);
+            if (f.RunUpdateLightbarDailyLoads) _canMessageService.LightbarSetDailyLoads(loads(r.DailyLoadsLiquid, r.DailyLoadsDryGate, r.DailyLoadsDryMetered, r.DailyLoadsFire).Value, false);
+            if (f.RunUpdateLightbarTotalLoads) _canMessageService.LightbarSetTotalLoads(loads(r.TotalLoadsLiquid, r.TotalLoadsDryGate, r.TotalLoadsDryMetered, r.TotalLoadsFire).Value, false);
+
+            if (f.RunUpdateLightbarHopperVolumeLiquid) _canMessageService.LightbarSetLiquidHopperRemaining(ApplicationHopperModel.CurrentHopperLoadLiquid.Value, false);
+            if (f.RunUpdateLightbarHopperWeightDryGate) _canMessageService.LightbarSetDryHopperRemaining(ApplicationHopperModel.CurrentHopperLoadDry.Value, false);
+            if (f.RunUpdateLightbarHopperWeightDryMetered) _canMessageService.LightbarSetDryHopperRemaining(ApplicationHopperModel.CurrentHopperLoadMetered.Value, false);
+            if (f.RunUpdateLightbarDailyVolumeLiquid) _canMessageService.LightbarSetDailyVolumeLiquid(r.DailyVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarSwathVolumeLiquid) _canMessageService.LightbarSetSwathVolumeLiquid(CurrentStatus.SwathVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarTotalVolumeLiquid) _canMessageService.LightbarSetTotalVolumeLiquid(r.TotalVolumeLiquid.Value, false);
+            if (f.RunUpdateLightbarPatternVolumeLiquid) _canMessageService.LightbarSetPatternVolumeLiquid(CurrentStatus.Swathing.PatternLiquidVolume.Value, false);
+            if (f.RunUpdateLightbarJobVolumeLiquid) _canMessageService.LightbarSetJobVolumeLiquid(CurrentStatus.JobLiquidVolume.Value, false);
+            // The dry gate and dry metered totals share one lightbar readout each.
+            if (f.RunUpdateLightbarDailyWeightDryGate) _canMessageService.LightbarSetDailyWeightDry(r.DailyWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarDailyWeightDryMetered) _canMessageService.LightbarSetDailyWeightDry(r.DailyWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarSwathWeightDryGate) _canMessageService.LightbarSetSwathWeightDry(CurrentStatus.SwathWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarSwathWeightDryMetered) _canMessageService.LightbarSetSwathWeightDry(CurrentStatus.SwathWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarTotalWeightDryGate) _canMessageService.LightbarSetTotalWeightDry(r.TotalWeightDryGate.Value, false);
+            if (f.RunUpdateLightbarTotalWeightDryMetered) _canMessageService.LightbarSetTotalWeightDry(r.TotalWeightDryMetered.Value, false);
+            if (f.RunUpdateLightbarPatternWeightDryGate) _canMessageService.LightbarSetPatternWeightDry(CurrentStatus.Swathing.PatternDryGateWeight.Value, false);
+            if (f.RunUpdateLightbarPatternWeightDryMetered) _canMessageService.LightbarSetPatternWeightDry(CurrentStatus.Swathing.PatternDryMeteredWeight.Value, false);
+            if (f.RunUpdateLightbarJobWeightDryGate) _canMessageService.LightbarSetJobWeightDry(CurrentStatus.JobDryGateWeight.Value, false);
+            if (f.RunUpdateLightbarJobWeightDryMetered) _canMessageService.LightbarSetJobWeightDry(CurrentStatus.JobDryMeteredWeight.Value, false);
+
+            if (f.RunUpdateLightbarTargetDryGateApplicationRate) _canMessageService.LightbarSetTargetDryGate(CurrentStatus.LastDryGatePreparation.TargetApplicationRateDryGate.Value, false);
+            if (f.RunUpdateLightbarDryFlowRate) _canMessageService.LightbarSetDryFlowRate(mode == E_FlowMode.DryMetered ? CurrentStatus.EstimatedFlowRateMeterate.Value : CurrentStatus.LastDryGatePreparation.EstimatedFlowRateDry.Value, false);
+            if (f.RunUpdateLightbarDryMeteredTargetTach) _canMessageService.LightbarSetDryMeteredTachRPM(CurrentStatus.CurrentMeterateTachRPMTarget.Value, false);
+            if (f.RunUpdateLightbarDryMeteredTargetRotor) _canMessageService.LightbarSetDryMeteredRotorRPM(CurrentStatus.CurrentMeterateRotorRPMTarget.Value, false);
+            if (f.RunUpdateLightbarDryMeteredMotorVoltage) _canMessageService.LightbarSetDryMeteredMotorVoltage(CurrentStatus.CurrentMeterateVoltage.Value, false);
+            if (f.RunUpdateLightbarDryMeteredActiveState) _canMessageService.LightbarSetDryMeteredActiveState(ApplicationFlowControlDryMeteredModel.MeterateActiveState, false);
+            // Base and every speed as CalculateMeterateVoltage takes them.
+            bool userValues = ApplicationFlowControlDryMeteredModel.MeterateControl == E_MeterateControl.User;
+            if (f.RunUpdateLightbarDryMeteredBaseSpeed) _canMessageService.LightbarSetDryMeteredBaseSpeed((userValues ? ApplicationFlowControlDryMeteredModel.UserBaseSpeed : ApplicationFlowControlDryMeteredModel.CalculatedBaseSpeed).Value, false);
+            if (f.RunUpdateLightbarDryMeteredEverySpeed) _canMessageService.LightbarSetDryMeteredEverySpeed((userValues ? ApplicationFlowControlDryMeteredModel.UserEverySpeed : ApplicationFlowControlDryMeteredModel.CalculatedEverySpeed).Value, false);
+
+            if (f.RunUpdateLightbarTracking) _canMessageService.LightbarSetGPSBearing(CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).UserValue, false);
+            if (f.RunUpdateGeneralStatus)
+            {
+                E_SwathState swathState = CurrentStatus.Swathing.FieldSwathState[CurrentStatus.Swathing.CurrentFieldNumber];
+                _canMessageService.LightbarSetGeneralStatus(CurrentStatus.Applying, CurrentStatus.TrackingData.DoubleSpray, swathState == E_SwathState.WaitForMarks, swathState == E_SwathState.WaitForC, false);
+            }
+            if (f.RunUpdateTime)
+            {
+                DateTime now = DateTime.UtcNow + CurrentStatus.UTCOffset;
+                _canMessageService.LightbarSetMatrixTimeForProfile(now.ToString("HHmm"), false);
+                _lastLightbarTimeMin = now.Minute;
             }
         }
 
