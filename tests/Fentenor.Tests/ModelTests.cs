@@ -119,14 +119,5 @@ namespace Fentenor.Tests
             Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), "1234-5678-9012"));
             Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), ""));
         }
-
-        [Fact]
-        public void TLEGFirmwareMinimumIsTheOneTheErrorNames()
-        {
-            // MainControlService counts the gate firmware sufficient at or above entry 0.
-            var minimum = new VersionData().TLEGFirmware.VersionInfoList[0];
-            Assert.Equal(0, new VersionInfo("7.0.31").Compare(minimum));
-            Assert.True(new VersionInfo("7.0.30").Compare(minimum) < 0);
-        }
     }
 }

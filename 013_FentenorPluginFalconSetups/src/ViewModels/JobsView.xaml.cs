@@ -118,7 +118,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// <summary>
         /// Only "Job Selection" and "Polygon Selection" show a sub-view; "Polygon Pattern" opens
         /// the "Poly Pattern" flyout, as the flight display does; any other string collapses all.
-        /// The view name is saved before the comparison, and parameter must not be null.
+        /// Except for "Polygon Pattern", the view name is saved before the comparison; parameter
+        /// must not be null.
         /// </summary>
         private void ShowViewMethod(string parameter)
         {
