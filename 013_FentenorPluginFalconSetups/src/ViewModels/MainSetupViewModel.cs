@@ -252,16 +252,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         }
 
         /// <summary>
-        /// The payload's type picks the layout: two or three choices, else the single toggle.
+        /// The payload's type picks the layout: two choices (trim) or three (hopper and bank load).
         /// </summary>
         private void ShowBigButtonDialogMethod(object obj)
         {
             if (obj is TwoBigButtonDialogInputData two)
                 ShowTwoBigButtonsDialog(two);
-            else if (obj is ThreeBigButtonDialogInputData three)
-                ShowThreeBigButtonsDialog(three);
             else
-                ShowOneBigButtonDialog((BigButtonDialogInputData)obj);
+                ShowThreeBigButtonsDialog((ThreeBigButtonDialogInputData)obj);
         }
 
         private void ShowViewMethod(string parameter)
