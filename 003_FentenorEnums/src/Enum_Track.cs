@@ -144,6 +144,7 @@ namespace Fentenor.Enums
         AOA,
         Other,
         SimulatorRampUp,
+        [LocalizedDescription(StringID.Enum_Tracking_InternalSimulator)]
         SIMULATOR = Simulator,
         [LocalizedDescription(StringID.Enum_Tracking_GPSInput)]
         Internal = GPS,
