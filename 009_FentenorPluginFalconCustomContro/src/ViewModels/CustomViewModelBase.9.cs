@@ -10,6 +10,23 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
     public partial class CustomViewModelBase : ViewModelBase
     {    
         /// <summary>
+        /// The member of T whose ToName() is the picked text, else the fallback. The getters whose
+        /// chains lack names their pickers offer end with this in place of the plain fallback.
+        /// </summary>
+        private static T GetEnumByName<T>(string selectedData, T fallback) where T : struct, Enum
+        {
+            foreach (Enum value in Enum.GetValues(typeof(T)))
+            {
+                if (selectedData.Equals(value.ToName()))
+                {
+                    return (T)(object)value;
+                }
+            }
+
+            return fallback;
+        }
+
+        /// <summary>
         /// Each getter in this class compares the dialog's selected text with the ToName() text of
         /// each enum value, using a case-sensitive ordinal comparison, and returns the first match.
         /// Calling Equals on SelectedData means a null selection throws instead of falling through
