@@ -79,7 +79,7 @@ namespace Fentenor.Model
         #endregion Status objects
 
         #region Job and program state
-        public E_MainJobStatus MainJobStatus { get; set; }
+        public E_MainJobStatus MainJobStatus { get; set; } = E_MainJobStatus.Idle;
         public E_FlightMode CurrentFlightMode { get; set; }
         public E_FerryingType CurrentFerryingType { get; set; }
         public E_FlightMode MappingGuidanceSummarySelection { get; set; }

@@ -41,6 +41,26 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_MainJobStatus.AerialWash;
             }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.OpenAJob.ToName()))
+            {
+                return E_MainJobStatus.OpenAJob;
+            }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.NewJob.ToName()))
+            {
+                return E_MainJobStatus.NewJobStart;
+            }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.MainSetup.ToName()))
+            {
+                return E_MainJobStatus.MainSetupStart;
+            }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.ReturnMark.ToName()))
+            {
+                return E_MainJobStatus.ReturnMarkStart;
+            }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.ImportJob.ToName()))
+            {
+                return E_MainJobStatus.ImportWait;
+            }
             else
             {
                 return E_MainJobStatus.Unknown;
