@@ -4,6 +4,7 @@ using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Falcon.CustomControls.Views;
 using Fentenor.Plugin.Infrastructure.Base;
+using Fentenor.Units;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -288,8 +289,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// The three-button prompts (hopper and bank load) only close: nothing in the tree acts on
-        /// their choice (dialog types Boom, Dry, Metered, CHM_…).
+        /// The three-button hopper prompts (dialog types Boom/CHM_Liquid, Dry/CHM_Dry,
+        /// Metered/CHM_Metered): last load, default load or a custom load for the hopper the type
+        /// names, as the Hopper page's buttons do.
         /// </summary>
         protected void ShowThreeBigButtonsDialog(ThreeBigButtonDialogInputData ThreeBigButtonDialogInputData)
         {
@@ -301,6 +303,46 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     await DialogCoordinator.HideMetroDialogAsync(this, inputDialog);
                 }
                 catch { }
+
+                ApplicationHopperModel hopper = MainControlService.ApplicationHopperModel;
+                SLDouble current, last, preset;
+                E_NumericDialogType customDialog;
+                switch (ThreeBigButtonDialogInputData.BigButtonDialogType)
+                {
+                    case E_BigButtonDialogtype.Boom:
+                    case E_BigButtonDialogtype.CHM_Liquid:
+                        current = hopper.CurrentHopperLoadLiquid; last = hopper.LastHopperLoadLiquid; preset = hopper.DefaultHopperLoadLiquid;
+                        customDialog = E_NumericDialogType.HopperLoadLiquid;
+                        break;
+                    case E_BigButtonDialogtype.Dry:
+                    case E_BigButtonDialogtype.CHM_Dry:
+                        current = hopper.CurrentHopperLoadDry; last = hopper.LastHopperLoadDry; preset = hopper.DefaultHopperLoadDry;
+                        customDialog = E_NumericDialogType.HopperCustomLoadDry;
+                        break;
+                    case E_BigButtonDialogtype.Metered:
+                    case E_BigButtonDialogtype.CHM_Metered:
+                        current = hopper.CurrentHopperLoadMetered; last = hopper.LastHopperLoadMetered; preset = hopper.DefaultHopperLoadMetered;
+                        customDialog = E_NumericDialogType.HopperCustomLoadMetered;
+                        break;
+                    default:
+                        return;
+                }
+
+                // Button 1 and 2 copy base-unit Values into the current load; 0 (Cancel) changes nothing.
+                switch (instance.ButtonSelection)
+                {
+                    case 1:
+                        current.Value = last.Value;
+                        MainControlService.ApplicationHopperChange(hopper, true);
+                        break;
+                    case 2:
+                        current.Value = preset.Value;
+                        MainControlService.ApplicationHopperChange(hopper, true);
+                        break;
+                    case 3:
+                        ShowNumericInputDialog(customDialog, new NumericDialogInputData(current));
+                        break;
+                }
             });
 
             try
