@@ -311,17 +311,23 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 {
                     case E_BigButtonDialogtype.Boom:
                     case E_BigButtonDialogtype.CHM_Liquid:
-                        current = hopper.CurrentHopperLoadLiquid; last = hopper.LastHopperLoadLiquid; preset = hopper.DefaultHopperLoadLiquid;
+                        current = hopper.CurrentHopperLoadLiquid;
+                        last = hopper.LastHopperLoadLiquid;
+                        preset = hopper.DefaultHopperLoadLiquid;
                         customDialog = E_NumericDialogType.HopperLoadLiquid;
                         break;
                     case E_BigButtonDialogtype.Dry:
                     case E_BigButtonDialogtype.CHM_Dry:
-                        current = hopper.CurrentHopperLoadDry; last = hopper.LastHopperLoadDry; preset = hopper.DefaultHopperLoadDry;
+                        current = hopper.CurrentHopperLoadDry;
+                        last = hopper.LastHopperLoadDry;
+                        preset = hopper.DefaultHopperLoadDry;
                         customDialog = E_NumericDialogType.HopperCustomLoadDry;
                         break;
                     case E_BigButtonDialogtype.Metered:
                     case E_BigButtonDialogtype.CHM_Metered:
-                        current = hopper.CurrentHopperLoadMetered; last = hopper.LastHopperLoadMetered; preset = hopper.DefaultHopperLoadMetered;
+                        current = hopper.CurrentHopperLoadMetered;
+                        last = hopper.LastHopperLoadMetered;
+                        preset = hopper.DefaultHopperLoadMetered;
                         customDialog = E_NumericDialogType.HopperCustomLoadMetered;
                         break;
                     default:
