@@ -32,19 +32,15 @@ namespace Fentenor.Enums {
 		/// </summary>
 		[LocalizedDescription( "Fire Gate" )]
 		Fire = 7,
-		Boom = 8,
 		Boundary = 9,
 		ByWeight = 10,
 		Continuing = 11,
-		Dry = 12,
 		DryControl = 13,
 		DryOnly = 14,
 		DryRateReduction = 15,
-		DryTargetedLH = 16,
 		DryVariable = 17,
 		DualWheel = 18,
 		FIRE_ACTIVATION = 19,
-		Gate = 20,
 		GateControl = 21,
 		ISO = 22,
 		IntelliFlow = 23,
@@ -60,7 +56,6 @@ namespace Fentenor.Enums {
 		Liquid_Rate = 32,
 		Map = 33,
 		Mass = 34,
-		Metered = 35,
 		MeteredFire = 36,
 		MeteredGate = 37,
 		MeteredLiquid = 38,
@@ -74,8 +69,6 @@ namespace Fentenor.Enums {
 		TLOpenClose = 46,
 		UnMetered = 47,
 		Unknown = 48,
-		VolumeDry = 49,
-		VolumeLiquid = 50,
 		eFIRECASTER = 51,
 		eLiquidByRPM = 52,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
@@ -106,5 +99,19 @@ namespace Fentenor.Enums {
 		DualLiquid = LiquidDual,
 		[LocalizedDescription( "Fire Gate" )]
 		FC_FIRE = Fire,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		Dry = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		Gate = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryTargetedLH = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		VolumeDry = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryMetered ) )]
+		Metered = DryMetered,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		Boom = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		VolumeLiquid = Liquid,
 	}
 }

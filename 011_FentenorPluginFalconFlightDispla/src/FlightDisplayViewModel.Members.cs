@@ -429,15 +429,15 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         {
             NumericDialogInputData data = null;
             var flowMode = MainControlService.ApplicationFlowControlModel.FlowMode;
-            if (flowMode == E_FlowMode.Liquid || flowMode == E_FlowMode.Boom || flowMode == E_FlowMode.LiquidDual)
+            if (flowMode == E_FlowMode.Liquid || flowMode == E_FlowMode.LiquidDual)
             {
                 data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.LiquidSwathWidth) { NumericDialogType = E_NumericDialogType.FlowLiquidSwathWidth };
             }
-            else if (flowMode == E_FlowMode.DryGate || flowMode == E_FlowMode.Dry || flowMode == E_FlowMode.DryTargetedLH)
+            else if (flowMode == E_FlowMode.DryGate)
             {
                 data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryGateSwathWidth) { NumericDialogType = E_NumericDialogType.FlowDryGateSwathWidth };
             }
-            else if (flowMode == E_FlowMode.DryMetered || flowMode == E_FlowMode.Metered)
+            else if (flowMode == E_FlowMode.DryMetered)
             {
                 data = new NumericDialogInputData(MainControlService.PatternSwathSwathModel.DryMeteredSwathWidth) { NumericDialogType = E_NumericDialogType.FlowDryMeteredSwathWidth };
             }
@@ -536,9 +536,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         private void ShowDispersal()
         {
             var flowMode = MainControlService.ApplicationFlowControlModel.FlowMode;
-            if (flowMode == E_FlowMode.DryMetered || flowMode == E_FlowMode.Metered)
+            if (flowMode == E_FlowMode.DryMetered)
                 ShowSetupPage("Application Interface", "Metered Dispersal");
-            else if (flowMode == E_FlowMode.DryGate || flowMode == E_FlowMode.Dry || flowMode == E_FlowMode.DryTargetedLH)
+            else if (flowMode == E_FlowMode.DryGate)
                 ShowSetupPage("Application Interface", "Gate Dispersal");
             else
                 ShowSetupPage("Application Interface", "Boom Dispersal");

@@ -432,6 +432,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         }
                         break;
 
+                    case E_BigButtonDialogtype.ClearTrim:
                     case E_BigButtonDialogtype.ALFlowMangagementCalibrationLiquid:
                         switch (instance.ButtonSelection)
                         {
