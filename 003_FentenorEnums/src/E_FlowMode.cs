@@ -41,7 +41,6 @@ namespace Fentenor.Enums {
 		DryVariable = 17,
 		DualWheel = 18,
 		FIRE_ACTIVATION = 19,
-		GateControl = 21,
 		ISO = 22,
 		IntelliFlow = 23,
 		LIQUID_METERED = 24,
@@ -51,9 +50,6 @@ namespace Fentenor.Enums {
 		LiquidRateReduction = 28,
 		Liquid_Off = 29,
 		Liquid_On = 30,
-		[LocalizedDescription("Enum_ValueUnit_LiquidPressure")]
-		Liquid_Pressure = 31,
-		Liquid_Rate = 32,
 		Map = 33,
 		Mass = 34,
 		MeteredFire = 36,
@@ -107,11 +103,17 @@ namespace Fentenor.Enums {
 		DryTargetedLH = DryGate,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
 		VolumeDry = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		GateControl = DryGate,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryMetered ) )]
 		Metered = DryMetered,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
 		Boom = Liquid,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
 		VolumeLiquid = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		Liquid_Pressure = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_LiquidDual ) )]
+		Liquid_Rate = LiquidDual,
 	}
 }
