@@ -35,7 +35,6 @@ namespace Fentenor.Enums {
 		Boundary = 9,
 		ByWeight = 10,
 		Continuing = 11,
-		DryControl = 13,
 		DryOnly = 14,
 		DryRateReduction = 15,
 		DryVariable = 17,
@@ -115,5 +114,7 @@ namespace Fentenor.Enums {
 		Liquid_Pressure = Liquid,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_LiquidDual ) )]
 		Liquid_Rate = LiquidDual,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryControl = DryGate,
 	}
 }
