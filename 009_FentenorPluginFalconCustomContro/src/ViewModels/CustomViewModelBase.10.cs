@@ -129,8 +129,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Only Flightline, FlightAndField and Field are compared. Any other text becomes
-        /// GoogleMap.
+        /// Flightline, FlightAndField and Field are compared first. Any other text becomes the
+        /// member whose ToName() it is, else GoogleStandard.
         /// </summary>
         static E_BackgroundMap GetBackgroundMapEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -148,7 +148,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_BackgroundMap.GoogleStandard;
+                return GetEnumByName(instance.SelectedData, E_BackgroundMap.GoogleStandard);
             }
         }
 
@@ -177,7 +177,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// PortraitLeft is the fallback for anything other than the two landscape names.
+        /// PortraitLeft is the fallback for anything other than the two landscape names and
+        /// NorthUp.
         /// </summary>
         static E_ScreenOrientation GetDisplayOrientationEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -188,6 +189,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             else if (instance.SelectedData.Equals(E_ScreenOrientation.LandscapeRight.ToName()))
             {
                 return E_ScreenOrientation.LandscapeRight;
+            }
+            else if (instance.SelectedData.Equals(E_ScreenOrientation.NorthUp.ToName()))
+            {
+                return E_ScreenOrientation.NorthUp;
             }
             else
             {
@@ -217,7 +222,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Any text other than the English or Spanish name becomes Other.
+        /// Any text other than the English or Spanish name becomes the member whose ToName() it is,
+        /// else Other.
         /// </summary>
         static E_DisplayedLanguage GetLanguageEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -231,14 +237,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_DisplayedLanguage.Other;
+                return GetEnumByName(instance.SelectedData, E_DisplayedLanguage.Other);
             }
            
         }
 
         /// <summary>
-        /// Unmatched text gives None, so the port is left without a user rather than keeping the
-        /// old one.
+        /// Other text gives the member whose ToName() it is (AG, Transland_Meterate,
+        /// Legacy_IntelliFlow), else None, so the port is left without a user rather than keeping
+        /// the old one.
         /// </summary>
         static E_PortUsers GetCOMConsumerEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -272,7 +279,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_PortUsers.None;
+                return GetEnumByName(instance.SelectedData, E_PortUsers.None);
             }
             
         }
@@ -294,7 +301,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Text other than the two hopper types becomes NoTrainsitHopper.
+        /// Text other than the two hopper types becomes the member whose ToName() it is, else
+        /// NoTrainsitHopper.
         /// </summary>
         static E_HopperType GetHopperTypeEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -308,7 +316,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_HopperType.NoTrainsitHopper;
+                return GetEnumByName(instance.SelectedData, E_HopperType.NoTrainsitHopper);
             }
             
         }
@@ -597,14 +605,18 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Profile2 is the compared name, and Profile1 is the fallback. This is the reverse of the
-        /// ADS-B zoop profile below.
+        /// Profile2 and InputBased are the compared names, and Profile1 is the fallback. This is the
+        /// reverse of the ADS-B zoop profile below.
         /// </summary>
         static E_LightbarSmileColorProfile GetLightbarSmileColorProfileEnum(DropdownSelectionDialogViewModel instance)
         {
             if (instance.SelectedData.Equals(E_LightbarSmileColorProfile.Profile2.ToName()))
             {
                 return E_LightbarSmileColorProfile.Profile2;
+            }
+            else if (instance.SelectedData.Equals(E_LightbarSmileColorProfile.InputBased.ToName()))
+            {
+                return E_LightbarSmileColorProfile.InputBased;
             }
             else
             {
@@ -698,6 +710,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_LightbarL8RGBColor.Gold;
             }
+            else if (instance.SelectedData.Equals(E_LightbarL8RGBColor.Amber.ToName()))
+            {
+                return E_LightbarL8RGBColor.Amber;
+            }
             else
             {
                 return E_LightbarL8RGBColor.Green;
@@ -767,7 +783,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Only Pots is compared. Anything else gives Keys.
+        /// Pots is compared first. Anything else gives the member whose ToName() it is (Percent,
+        /// PrimaryRate), else Keys.
         /// </summary>
         static E_TrimUpDownType GetIFLiquidTrimFromEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -777,7 +794,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_TrimUpDownType.Keys;
+                return GetEnumByName(instance.SelectedData, E_TrimUpDownType.Keys);
             }
             
         }
