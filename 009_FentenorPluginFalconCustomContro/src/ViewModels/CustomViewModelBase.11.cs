@@ -60,7 +60,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         /// <summary>
         /// There is no check for DIGITAL; it is the fallback. Any text that is not SLOW, FAST or
-        /// ANALOG, including a misspelled or renamed label, silently becomes DIGITAL and is never
+        /// ANALOG becomes the member whose ToName() it is (Manual, SingleProfile); other text,
+        /// including a misspelled or renamed label, silently becomes DIGITAL and is never
         /// reported as unmatched.
         /// </summary>
         private static E_DryGateControl GetDryGateControlMode(DropdownSelectionDialogViewModel instance)
@@ -77,12 +78,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_DryGateControl.ANALOG;
             }
-            return E_DryGateControl.DIGITAL;
+            return GetEnumByName(instance.SelectedData, E_DryGateControl.DIGITAL);
         }
 
         /// <summary>
-        /// Unmatched or empty text maps to NONE. A newly added flow type therefore has to get its
-        /// own test here, or selecting it stores NONE.
+        /// Text other than the four names below becomes the member whose ToName() it is (the
+        /// offered FreeFlow, Standard, Prescription, Aircraft, ElectricCart, FDG, BlastGate, Meter,
+        /// Off); unmatched or empty text maps to None.
         /// </summary>
         private static E_FlowType GetFlowTypeEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -102,7 +104,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_FlowType.ADM;
             }
-            return E_FlowType.None;
+            return GetEnumByName(instance.SelectedData, E_FlowType.None);
         }
 
 
@@ -408,7 +410,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Unmatched text returns NONE, which is separate from every listed correction system.
+        /// Other text returns the member whose ToName() it is (Auto, GAGAN, QZSS), else Unknown,
+        /// which is separate from every listed correction system.
         /// </summary>
         private E_SBASSystem GetGPSUpdateSBASSystemEnum(string instance)
         {
@@ -432,7 +435,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_SBASSystem.WAAS;
             }
-            return E_SBASSystem.Unknown;
+            return GetEnumByName(instance, E_SBASSystem.Unknown);
         }
 
         /// <summary>
@@ -458,7 +461,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// <summary>
         /// Several constellation names share prefixes. That is harmless here because Equals
         /// compares the whole string, so test order only matters if two ToName() values are
-        /// identical. Unmatched text returns Unknown.
+        /// identical. Other text returns the member whose ToName() it is (SBAS, BeiDou, QZSS, NAVIC,
+        /// All), else Unknown.
         /// </summary>
         private E_Constellation GetGPSUpdateConstellationEnum(string instance)
         {
@@ -494,7 +498,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_Constellation.GPSnGlI;
             }
-            return E_Constellation.Unknown;
+            return GetEnumByName(instance, E_Constellation.Unknown);
         }
         #endregion
     }

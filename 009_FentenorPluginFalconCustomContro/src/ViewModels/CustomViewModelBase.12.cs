@@ -140,6 +140,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             else if (instance.Equals(E_NovatelPRN.PRN199.ToName())) return E_NovatelPRN.PRN199;
             else if (instance.Equals(E_NovatelPRN.PRN200.ToName())) return E_NovatelPRN.PRN200;
             else if (instance.Equals(E_NovatelPRN.PRN201.ToName())) return E_NovatelPRN.PRN201;
+            else if (instance.Equals(E_NovatelPRN.PRN202.ToName())) return E_NovatelPRN.PRN202;
             else return E_NovatelPRN.Any;
         }
     }
