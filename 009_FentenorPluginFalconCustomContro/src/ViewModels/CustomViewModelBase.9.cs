@@ -229,7 +229,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// LENGTH is the fallback sort order for any text other than the two named ones.
+        /// LENGTH is the fallback sort order for any text that names no member.
         /// </summary>
         private E_SortPolyPattern GetSortBy(DropdownSelectionDialogViewModel instance)
         {
@@ -243,7 +243,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_SortPolyPattern.LENGTH;
+                return GetEnumByName(instance.SelectedData, E_SortPolyPattern.LENGTH);
             }
         }
 
@@ -262,12 +262,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_LatLonFormat.PPM;
+                return GetEnumByName(instance.SelectedData, E_LatLonFormat.PPM);
             }
         }
 
         /// <summary>
-        /// Anything other than CONTINUOUS selects CALIBRATION.
+        /// CONTINUOUS is tested first, then every member's name. Anything else selects CALIBRATION.
         /// </summary>
         private E_MeterateControl GetMeterateControl(DropdownSelectionDialogViewModel instance)
         {
@@ -277,12 +277,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_MeterateControl.CALIBRATION;
+                return GetEnumByName(instance.SelectedData, E_MeterateControl.CALIBRATION);
             }
         }
 
         /// <summary>
-        /// Anything other than OPENED is treated as CLOSED.
+        /// OPENED is tested first, then every member's name. Anything else is treated as CLOSED.
         /// </summary>
         private E_MeterateActiveState GetMeterateActiveState(DropdownSelectionDialogViewModel instance)
         {
@@ -292,7 +292,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_MeterateActiveState.CLOSED;
+                return GetEnumByName(instance.SelectedData, E_MeterateActiveState.CLOSED);
             }
         }
 
@@ -435,8 +435,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Text matching none of the three blink names, including the name of OFF itself, ends as
-        /// OFF.
+        /// Text matching none of the three blink names is matched against every member's name, and
+        /// text that names no member ends as OFF.
         /// </summary>
         private E_BlinkPattern GetCenterDoubleSprayPatternEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -452,7 +452,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_BlinkPattern.DOUBLE_BLINK;
             }
-            return E_BlinkPattern.None;
+            return GetEnumByName(instance.SelectedData, E_BlinkPattern.None);
         }
 
         /// <summary>
@@ -483,7 +483,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Only TOGGLE is tested. Everything else becomes NON_TOGGLE.
+        /// TOGGLE is tested first, then every member's name. Text that names no member becomes
+        /// NON_TOGGLE.
         /// </summary>
         private E_RelayOutputCircuitState GetCircuitStateEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -491,7 +492,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_RelayOutputCircuitState.TOGGLE;
             }
-            return E_RelayOutputCircuitState.NON_TOGGLE;
+            return GetEnumByName(instance.SelectedData, E_RelayOutputCircuitState.NON_TOGGLE);
         }
 
         private E_SimpleOutputCircuitState GetOutputLevelStateEnum(DropdownSelectionDialogViewModel instance)
@@ -500,7 +501,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_SimpleOutputCircuitState.STANDARD_ON;
             }
-            return E_SimpleOutputCircuitState.REVERSED_OFF;
+            return GetEnumByName(instance.SelectedData, E_SimpleOutputCircuitState.REVERSED_OFF);
         }
 
         /// <summary>
@@ -602,7 +603,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_SpreaderType.LIQUID_CENTERLINE;
             }
-            return E_SpreaderType.LIQUID_BOOM;
+            return GetEnumByName(instance.SelectedData, E_SpreaderType.LIQUID_BOOM);
         }
 
         /// <summary>
@@ -662,6 +663,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_PinType.DIGITAL;
             }
+            else if (instance.SelectedData.Equals(E_PinType.Waypoint.ToName()))
+            {
+                return E_PinType.Waypoint;
+            }
             else
             {
                 return E_PinType.NONE;
@@ -670,7 +675,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         /// <summary>
         /// Unrecognised flight mode text becomes FLIGHT_MODE_NONE, so no mode is chosen for it.
-        /// Only the six modes listed here can come out of this dropdown.
+        /// Only the nine modes listed here can come out of this dropdown.
         /// </summary>
         private static E_FlightMode GetMappingFlightModeEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -697,6 +702,18 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             else if (instance.SelectedData.Equals(E_FlightMode.FLIGHT_MODE_8_DOT_GS.ToName()))
             {
                 return E_FlightMode.FLIGHT_MODE_8_DOT_GS;
+            }
+            else if (instance.SelectedData.Equals(E_FlightMode.NotSet.ToName()))
+            {
+                return E_FlightMode.NotSet;
+            }
+            else if (instance.SelectedData.Equals(E_FlightMode.Manual.ToName()))
+            {
+                return E_FlightMode.Manual;
+            }
+            else if (instance.SelectedData.Equals(E_FlightMode.Default.ToName()))
+            {
+                return E_FlightMode.Default;
             }
             else
             {
@@ -842,6 +859,42 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             else if (instance.SelectedData.Equals(E_PatternType.SPRING_LOADED_POINT_TO_POINT.ToName()))
             {
                 return E_PatternType.SPRING_LOADED_POINT_TO_POINT;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.BackToBackSkip.ToName()))
+            {
+                return E_PatternType.BackToBackSkip;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.Expand.ToName()))
+            {
+                return E_PatternType.Expand;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.QuickTrackX.ToName()))
+            {
+                return E_PatternType.QuickTrackX;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.QuickRacetrack.ToName()))
+            {
+                return E_PatternType.QuickRacetrack;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.ReverseRacetrack.ToName()))
+            {
+                return E_PatternType.ReverseRacetrack;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.Squeeze.ToName()))
+            {
+                return E_PatternType.Squeeze;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.Flex.ToName()))
+            {
+                return E_PatternType.Flex;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.RoundAndRound.ToName()))
+            {
+                return E_PatternType.RoundAndRound;
+            }
+            else if (instance.SelectedData.Equals(E_PatternType.ReverseRoundAndRound.ToName()))
+            {
+                return E_PatternType.ReverseRoundAndRound;
             }
             else
             {
