@@ -62,7 +62,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             // NONE doubles as the "not found" result, so a caller cannot tell an unknown name
             // apart from an explicit NONE.
-            return E_EncoderEvent.None;
+            return GetEnumByName(parameter.ToString(), E_EncoderEvent.None);
         }
 
         /// <summary>
@@ -179,6 +179,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
             if (parameter.ToString().Equals(E_MomentaryEvent.PRESET_Key_0.ToName()))
                 return E_MomentaryEvent.PRESET_Key_0;
+
+            if (parameter.ToString().Equals(E_MomentaryEvent.SimLeft.ToName()))
+                return E_MomentaryEvent.SimLeft;
+
+            if (parameter.ToString().Equals(E_MomentaryEvent.SimRight.ToName()))
+                return E_MomentaryEvent.SimRight;
 
             // This is the fallback for any name not listed above, including one that differs from
             // a listed name only in letter case.
