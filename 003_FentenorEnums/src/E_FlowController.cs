@@ -48,25 +48,14 @@ namespace Fentenor.Enums {
 		ArdCorvus,
 		Capture,
 		CaptureUSB,
-		CaptureUSBNoV204,
 		Deprecated_Quantum,
 		DryEncoder,
 		DryGate,
 		ElectricValve,
 		Estimated,
 		FALCON_PRO,
-		FC1,
-		FC10,
-		FC11,
-		FC2,
-		FC3,
-		FC5,
-		FC6,
-		FC8,
-		FC9,
 		FDG,
 		FLOW_TYPE_LIQUID_METERED,
-		Falcon,
 		FentenorA4AirRepair,
 		FentenorFlowController2platform,
 		FentenorM12Direct,
@@ -79,13 +68,10 @@ namespace Fentenor.Enums {
 		INTELLIFLOW11,
 		IntelliFlow,
 		IntelliFlow2023,
-		IntelliFlow3,
 		IntelliFlowExpress,
-		IntelliFlowFalcon,
 		IntelliFlowSerialP,
 		IntelliFlow_3,
 		LKHT,
-		Legacy,
 		LegacyCapella,
 		Legacy_SoftQuip,
 		LiquidEncoder,
@@ -93,7 +79,6 @@ namespace Fentenor.Enums {
 		MD4400,
 		Magnetic,
 		Metered,
-		NoControllerFalcon,
 		Off,
 		Path_Innovations,
 		PenMach,
@@ -101,7 +86,6 @@ namespace Fentenor.Enums {
 		TLC,
 		TLEG,
 		TLEG_AFC,
-		TLElectric,
 		TLElectricGateAuto,
 		TLElectricGateManualTrim,
 		TL_AFC,
@@ -112,7 +96,6 @@ namespace Fentenor.Enums {
 		Zero,
 		eAgLaserServo,
 		eDirectChannelController,
-		eIntelliFlow,
 		ffTLElectric,
 		xrClave,
 		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
@@ -141,5 +124,39 @@ namespace Fentenor.Enums {
 		AirRepairGate = ARGate,
 		[Description( "Falcon Liquid Controller" )]
 		eFalconLiquid = FalconLiquid,
+		[Description( "Transland Fire II Controller" )]
+		FC1 = TranslandFireII,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowDryIF2IF3 ) )]
+		FC2 = IntelliFlowDry,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowLiquidIF2IF3 ) )]
+		FC3 = IntelliFlowLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_CapstanController ) )]
+		FC5 = Capstan,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandMeterate ) )]
+		FC6 = Meterate,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_LegacyIntelliFlowLiquid ) )]
+		FC8 = LegacyIntelliFlow,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandElectricGate ) )]
+		FC9 = ElectricGate,
+		[LocalizedDescription( nameof(Translations.Enum_Flow_AirRepairGateController ) )]
+		FC10 = ARGate,
+		[Description( "Falcon Liquid Controller" )]
+		FC11 = FalconLiquid,
+		[Description( "Falcon Liquid Controller" )]
+		Falcon = FalconLiquid,
+		[Description( "Falcon Liquid Controller" )]
+		IntelliFlowFalcon = FalconLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_LegacyIntelliFlowLiquid ) )]
+		Legacy = LegacyIntelliFlow,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowLiquidIF2IF3 ) )]
+		IntelliFlow3 = IntelliFlowLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowLiquidIF2IF3 ) )]
+		CaptureUSBNoV204 = IntelliFlowLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowLiquidIF2IF3 ) )]
+		eIntelliFlow = IntelliFlowLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandElectricGate ) )]
+		TLElectric = ElectricGate,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		NoControllerFalcon = None,
 	}
 }
