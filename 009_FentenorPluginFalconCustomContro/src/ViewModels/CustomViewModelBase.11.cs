@@ -55,7 +55,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_FlowController.FC1;
             }
-            return E_FlowController.NONE;
+            return GetEnumByName(instance.SelectedData, E_FlowController.NONE);
         }
 
         /// <summary>
