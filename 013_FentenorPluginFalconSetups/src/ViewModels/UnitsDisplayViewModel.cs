@@ -422,7 +422,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             var selectedItemDesc = MainControlService.DisplayUnitSystemModel.UnitSystemDryApplicationRate.ToName();
 
-            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsArea, TranslationSource.Instance["Dialog_Title_DryRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
+            ShowSelectionDialog(E_SelectionDialogType.DisplayUnitsDryRate, TranslationSource.Instance["Dialog_Title_DryRateUnitType"], selectedItemDesc, enumTypes, -1, 3);
         }
 
         private void UnitSystemMethodDryWeight()
