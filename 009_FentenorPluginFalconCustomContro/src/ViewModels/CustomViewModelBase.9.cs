@@ -609,28 +609,29 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         /// The port label is built from the translated COM text with the port digit inserted, and
         /// it is tested with StartsWith rather than Equals. This lets the dropdown show extra text
         /// after the port name. The one-argument StartsWith compares using the current culture.
-        /// Only ports 1 to 3 are tested; any other label, including one that matches none of them,
-        /// becomes COM_4_USB.
+        /// Only labels 1 to 3 are tested; label n gives the port of entry n-1 of the COM port
+        /// table, as the pickers build their labels. Any other label, None included, becomes None,
+        /// which no entry holds.
         /// </summary>
         private E_COMPorts GetPortEnum(DropdownSelectionDialogViewModel instance)
         {
             // The checks run in order from 1 to 3. A label that begins with the port 1 text is
-            // taken as COM_1 even if more digits follow it.
+            // taken as the first entry even if more digits follow it.
             if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "1")))
             {
-                return E_COMPorts.COM1;
+                return MainControlService.DevicesCOMPortModel.COMPortDeviceArray[0].Port;
             }
             else if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "2")))
             {
-                return E_COMPorts.COM2;
+                return MainControlService.DevicesCOMPortModel.COMPortDeviceArray[1].Port;
             }
             else if (instance.SelectedData.StartsWith(string.Format(TranslationSource.Instance["Global_Text_COM"], "3")))
             {
-                return E_COMPorts.COM3;
+                return MainControlService.DevicesCOMPortModel.COMPortDeviceArray[2].Port;
             }
             else
             {
-                return E_COMPorts.COM4;
+                return E_COMPorts.None;
             }
         }
 
