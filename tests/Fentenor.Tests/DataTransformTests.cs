@@ -57,6 +57,35 @@ namespace Fentenor.Tests
             }
         }
 
+        [Theory]
+        [InlineData(E_FlowController.IntelliFlowLiquid, "IF2WET CONTRL")]
+        [InlineData(E_FlowController.IntelliFlowLiquidDual, "IF2WET CONTRL")]
+        [InlineData(E_FlowController.IntelliFlowDry, "IF2DRY CONTRL")]
+        [InlineData(E_FlowController.Meterate, "TRANSLAND CONTRL")]
+        [InlineData(E_FlowController.LegacyIntelliFlow, "IF CONTRL")]
+        [InlineData(E_FlowController.ElectricGate, "TLEG")]
+        public void ExportedLogNamesTheLoggedController(E_FlowController connected, string record)
+        {
+            // The profile SaveControlTypeDoAction queues for the connected controller.
+            var controlType = new LogSettingProfile { DataIndex = 0, ProfileType = E_LogSettingProfileType.ControlType, SerializedData = connected.ToName().ToBinaryString() };
+            var gps = new List<GPSData> { new GPSData { DataIndex = 1, StatusDate = new DateTime(2024, 5, 14, 10, 16, 20), Latitude = 49.25, Longitude = -123.5 } };
+
+            string folder = Path.Combine(Path.GetTempPath(), "fentenor-log-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            var transform = new LogDataTransform(folder);
+            transform.SetJobInfo("FIELD7.job", 2, 1);
+            transform.SetDataObjects(new List<AgLaserLogData>(), new List<FlowAppliedData>(), new List<BoomPressureData>(), new List<DryFlowData>(), gps,
+                new List<GPSStatusData>(), new List<LogSettingProfile> { controlType }, new List<SwathData>(), new List<FlowTargetData>());
+            transform.SetLogFileHeaderSection("FIELD7");
+            Assert.True(transform.ExportDataToLogFormat(folder, "FIELD7.log"));
+            byte[] bytes = File.ReadAllBytes(Path.Combine(folder, "FIELD7.log"));
+            Directory.Delete(folder, true);
+
+            // Type 46, length 25: the 4-byte header, then the name in 21 bytes.
+            int at = Enumerable.Range(0, bytes.Length - 24).Single(i => bytes[i] == 0xA5 && bytes[i + 1] == 25 && bytes[i + 2] == 46);
+            Assert.Equal(record, System.Text.Encoding.ASCII.GetString(bytes, at + 4, 21).TrimEnd('\0'));
+        }
+
         static Job JobOf(params string[] lines) => new Job { Id = Guid.NewGuid(), JobName = "FIELD7.job", JobData = string.Join("\r\n", lines) };
 
         [Fact]
