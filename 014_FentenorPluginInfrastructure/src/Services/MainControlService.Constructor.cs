@@ -1516,40 +1516,55 @@ namespace Fentenor.Plugin.Infrastructure.Services
         }
 
         /// <summary>
-        /// Runs the work the flags ask for, in the order the flags are set during a pass.
+        /// Runs the work the flags ask for, in the order the flags are set during a pass. Each step
+        /// sits in its own try/catch, as in HandleModelUpdates, so a step that throws is logged and
+        /// the steps after it still run.
         /// </summary>
         private void HandleFunctionsToRun(FunctionsToRun functionsToRun)
         {
+            void Step(string name, Action step)
+            {
+                try
+                {
+                    step();
+                }
+                catch (Exception ex)
+                {
+                    string logMessage = $"{(DateTime.UtcNow + CurrentStatus.UTCOffset)} : Failed  : HandleFunctionsToRun {name} [{CODE_FILE}].";
+                    _loggingService.SaveLogFile(logMessage, $"{logMessage} : Exception : {ex.ToString()}.");
+                }
+            }
+
             try
             {
-                if (functionsToRun.RunInitializeSwathing) InitializeSwathing();
-                if (functionsToRun.RunSwathingCalculations) RunSwathingCalculationsAsync();
-                if (functionsToRun.RunObstacleCheck) RunObstacleCheck();
-                if (functionsToRun.RunGPSErrorCalculation) CalculateGPSErrors();
-                if (functionsToRun.RunADSB_and_ObstacleWarningCalculation)
+                if (functionsToRun.RunInitializeSwathing) Step("InitializeSwathing", InitializeSwathing);
+                if (functionsToRun.RunSwathingCalculations) Step("RunSwathingCalculationsAsync", RunSwathingCalculationsAsync);
+                if (functionsToRun.RunObstacleCheck) Step("RunObstacleCheck", () => RunObstacleCheck());
+                if (functionsToRun.RunGPSErrorCalculation) Step("CalculateGPSErrors", CalculateGPSErrors);
+                if (functionsToRun.RunADSB_and_ObstacleWarningCalculation) Step("RunADSB_and_ObstacleWarningCalculation", () =>
                 {
                     CalculateADSBWarnings2();
                     CalculateObstacleWarnings2(CurrentStatus.TrackingData.Latitude.Value, CurrentStatus.TrackingData.Longitude.Value, CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).Value, MappingObstaclesModel.WarningRadius.Value);
-                }
-                if (functionsToRun.RunGPSInitStateMachine) InitStateMachine();
-                if (functionsToRun.RunFLowControlErrorCalculation && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.ElectricGate) ElectricGateErrors();
+                });
+                if (functionsToRun.RunGPSInitStateMachine) Step("InitStateMachine", InitStateMachine);
+                if (functionsToRun.RunFLowControlErrorCalculation && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.ElectricGate) Step("ElectricGateErrors", ElectricGateErrors);
                 // RunUpdateFlowControl may ask for UpdateTargetRate, so it runs first.
-                if (functionsToRun.RunUpdateFlowControl) RunUpdateFlowControl(functionsToRun);
-                if (functionsToRun.UpdateTargetRate) UpdateTargetRate(functionsToRun);
-                if (functionsToRun.RunVolumeCalculation) RunVolumeCalculation(functionsToRun);
-                if (functionsToRun.RunSwathBoomValveLengthErrorCalculation)
+                if (functionsToRun.RunUpdateFlowControl) Step("RunUpdateFlowControl", () => RunUpdateFlowControl(functionsToRun));
+                if (functionsToRun.UpdateTargetRate) Step("UpdateTargetRate", () => UpdateTargetRate(functionsToRun));
+                if (functionsToRun.RunVolumeCalculation) Step("RunVolumeCalculation", () => RunVolumeCalculation(functionsToRun));
+                if (functionsToRun.RunSwathBoomValveLengthErrorCalculation) Step("RunSwathBoomValveLengthErrorCalculation", () =>
                 {
                     EngineResult result = RunEngine(_applicationEngine, "TestSwathToBoomValves", DevicesBoomsModel, GetActualSwathWidth(true));
                     if (result != null) SwathBoomValveLengthErrorCalculationResult = result;
-                }
-                if (functionsToRun.RunBoomValveStatusChangeCalculation || functionsToRun.RunDevicesBoomChangeForSimulationInDevicesBoomView)
+                });
+                if (functionsToRun.RunBoomValveStatusChangeCalculation || functionsToRun.RunDevicesBoomChangeForSimulationInDevicesBoomView) Step("CalculateBoomValveBehavior", () =>
                 {
                     // Its result data is a DevicesBoomModelBoomCalculationResult; BoomControlInputCalculationResult
                     // is read as BoomCalculationResults, so it is not stored there.
                     EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), CurrentStatus.SimulatorInputFlowStateList);
                     if (result != null) DevicesBoomCalculationResult = result;
-                }
-                if (LightbarDisplaysModel.HasDisplay())
+                });
+                if (LightbarDisplaysModel.HasDisplay()) Step("UpdateLightbarValues", () =>
                 {
                     // The lightbar values whose source is plain in the pieces; the lightbar's
                     // transmission profiles rate-limit what goes out.
@@ -1565,9 +1580,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         _canMessageService.LightbarSetDryGateEverySpeed(CurrentStatus.LightbarStatus.LastEverySpeed, false);
                     }
                     UpdateLightbarValues(functionsToRun);
-                }
-                if (functionsToRun.RunResetLightbarSettings) CurrentStatus.DoActions.CAN_LightbarReset.SetActionNeeded();
-                if (functionsToRun.RunUpdateTLElectricGate)
+                });
+                if (functionsToRun.RunResetLightbarSettings) Step("RunResetLightbarSettings", () => CurrentStatus.DoActions.CAN_LightbarReset.SetActionNeeded());
+                if (functionsToRun.RunUpdateTLElectricGate) Step("RunUpdateTLElectricGate", () =>
                 {
                     // The op-mode action sends what TLElectricGateStatus holds; the Last* values are
                     // what MainControlService compares the next target against.
@@ -1576,8 +1591,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     gate.LastOpMode = gate.OpMode;
                     gate.LastTargetLatchedState = gate.TargetLatchedState;
                     CurrentStatus.DoActions.CAN_TLElectricGateSetOpMode.SetActionNeeded();
-                }
-                if (functionsToRun.RunUpdateARGate)
+                });
+                if (functionsToRun.RunUpdateARGate) Step("RunUpdateARGate", () =>
                 {
                     // The target MainControlService compares: the map's rate and half its level, or 0
                     // and 0 without a map, which closes the gate (sent as spray off).
@@ -1585,27 +1600,27 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.AirRepairGateStatus.LastRate = spotMap ? (float)CurrentStatus.Polygons.PMapDryTargetRate.Value : 0;
                     CurrentStatus.AirRepairGateStatus.LastLevel = spotMap ? CurrentStatus.Polygons.PMapDryTargetLevel32 / 2 : 0;
                     CurrentStatus.DoActions.CAN_UpdateARGateMessaging.SetActionNeeded(new List<object> { CurrentStatus.AirRepairGateStatus.LastRate, CurrentStatus.AirRepairGateStatus.LastLevel, (byte)(CurrentStatus.AirRepairGateStatus.LastLevel == 0 ? 1 : 0) });
-                }
-                if (functionsToRun.RunSetupComPorts)
+                });
+                if (functionsToRun.RunSetupComPorts) Step("RunSetupComPorts", () =>
                 {
                     // COMPortDeviceArray's entries 0 to 2 are the Falcon uP's COM1 to COM3.
                     CurrentStatus.DoActions.CAN_SetCOM1Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[0].PortUser);
                     CurrentStatus.DoActions.CAN_SetCOM2Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[1].PortUser);
                     CurrentStatus.DoActions.CAN_SetCOM3Device.SetActionNeeded(DevicesCOMPortModel.COMPortDeviceArray[2].PortUser);
-                }
-                if (functionsToRun.RunUpdateExternaCANConnection) CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(DevicesCOMPortModel.CANPortDevice.CanDataSource);
-                if (functionsToRun.RunPolygonCalculations)
+                });
+                if (functionsToRun.RunUpdateExternaCANConnection) Step("RunUpdateExternaCANConnection", () => CurrentStatus.DoActions.CAN_SetExtCANDevice.SetActionNeeded(DevicesCOMPortModel.CANPortDevice.CanDataSource));
+                if (functionsToRun.RunPolygonCalculations) Step("RunPolygonCalculations", () =>
                 {
                     LocationPoint here = new LocationPoint(TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Latitude.Value), TrackingData.DegreeToRadian(CurrentStatus.TrackingData.Longitude.Value));
                     CurrentStatus.Polygons.InsidePolyInfoData = Polygons.CalculateInsidePoly(here, CurrentStatus.Polygons.CurrentPolygons);
                     CurrentStatus.Polygons.ActuallyInsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
                     CurrentStatus.Polygons.InsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
-                }
-                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) CalculateMeterateVoltage();
-                if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null)
+                });
+                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) Step("CalculateMeterateVoltage", CalculateMeterateVoltage);
+                if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null) Step("RunDisplayLanguageChange", () =>
                 {
                     _eventAggregator.GetEvent<DisplayLanguageViewUpdateEvent>().Publish();
-                }
+                });
             }
             catch (Exception ex)
             {
