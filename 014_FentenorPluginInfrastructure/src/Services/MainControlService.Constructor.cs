@@ -1564,6 +1564,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     EngineResult result = RunEngine(_applicationEngine, "CalculateBoomValveBehavior", DevicesBoomsModel, GetActualSwathWidth(true), CurrentStatus.SimulatorInputFlowStateList);
                     if (result != null) DevicesBoomCalculationResult = result;
                 });
+                // The lightbar sends the meterate tach and voltage targets, so they are worked out first.
+                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) Step("CalculateMeterateVoltage", CalculateMeterateVoltage);
                 if (LightbarDisplaysModel.HasDisplay()) Step("UpdateLightbarValues", () =>
                 {
                     // The lightbar values whose source is plain in the pieces; the lightbar's
@@ -1616,7 +1618,6 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.Polygons.ActuallyInsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
                     CurrentStatus.Polygons.InsidePoly = CurrentStatus.Polygons.InsidePolyInfoData.Inside;
                 });
-                if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) Step("CalculateMeterateVoltage", CalculateMeterateVoltage);
                 if (functionsToRun.RunDisplayLanguageChange && DisplayLanguageModel != null) Step("RunDisplayLanguageChange", () =>
                 {
                     _eventAggregator.GetEvent<DisplayLanguageViewUpdateEvent>().Publish();
