@@ -1493,6 +1493,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate();
                 }
                 if (sc.IntelliFlowDecodeConfirm.StatusChanged) { sc.IntelliFlowDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.IntelliFlowStatus.HasKey = true; }
+                if (sc.GIUDecodeConfirm.StatusChanged) { sc.GIUDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.GIUStatus.HasKey = true; }
             }
             catch (Exception ex)
             {
