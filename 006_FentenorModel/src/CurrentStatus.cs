@@ -200,8 +200,8 @@ namespace Fentenor.Model
         public List<bool> MultiB2BFieldFinished { get; set; } = new List<bool>();
         public List<Swathing> TmpSwathingList { get; set; } = new List<Swathing>();
         public List<DryProduct> VariableRateSelectedProductList { get; set; } = new List<DryProduct>();
-        public List<E_InputCircuitState> PilotInputCircuitStateList { get; set; } = new List<E_InputCircuitState>(new E_InputCircuitState[4]);
-        public List<E_InputCircuitState> ValveFeedbackCircuitStateList { get; set; } = new List<E_InputCircuitState>(new E_InputCircuitState[4]);
+        public List<E_InputCircuitState> PilotInputCircuitStateList { get; set; } = new List<E_InputCircuitState> { E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED };
+        public List<E_InputCircuitState> ValveFeedbackCircuitStateList { get; set; } = new List<E_InputCircuitState> { E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED, E_InputCircuitState.IC_UNDEFINED };
         public List<E_BoomValveState> SimulatorInputFlowStateList { get; set; } = new List<E_BoomValveState>(new E_BoomValveState[4]);
         #endregion Lists
 

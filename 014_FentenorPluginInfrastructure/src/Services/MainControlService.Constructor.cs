@@ -1445,6 +1445,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (sc.FalconuPHardwareVersion.StatusChanged) { up.HardwareVersionInfo = ToVersionInfo((int[])sc.FalconuPHardwareVersion.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
                 if (sc.FalconuPFirmwareVersion.StatusChanged) { up.FirmwareVersionInfo = ToVersionInfo((int[])sc.FalconuPFirmwareVersion.GetDataAndClearStatusChanged()); CurrentStatus.ViewsNeedsUpdate.DiagnosticsVersions.SetViewNeedsUpdate(); }
 
+                // The uP's pilot boom valve and valve feedback inputs, 0 (closed) or 1 (open) each.
+                List<E_InputCircuitState> pilot = CurrentStatus.PilotInputCircuitStateList, feedback = CurrentStatus.ValveFeedbackCircuitStateList;
+                if (sc.FalconPilotBoomValve0InputCircuitState.StatusChanged) { pilot[0] = (E_InputCircuitState)sc.FalconPilotBoomValve0InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconPilotBoomValve1InputCircuitState.StatusChanged) { pilot[1] = (E_InputCircuitState)sc.FalconPilotBoomValve1InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconPilotBoomValve2InputCircuitState.StatusChanged) { pilot[2] = (E_InputCircuitState)sc.FalconPilotBoomValve2InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconPilotBoomValve3InputCircuitState.StatusChanged) { pilot[3] = (E_InputCircuitState)sc.FalconPilotBoomValve3InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconBoomValveFeedback0InputCircuitState.StatusChanged) { feedback[0] = (E_InputCircuitState)sc.FalconBoomValveFeedback0InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconBoomValveFeedback1InputCircuitState.StatusChanged) { feedback[1] = (E_InputCircuitState)sc.FalconBoomValveFeedback1InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconBoomValveFeedback2InputCircuitState.StatusChanged) { feedback[2] = (E_InputCircuitState)sc.FalconBoomValveFeedback2InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconBoomValveFeedback3InputCircuitState.StatusChanged) { feedback[3] = (E_InputCircuitState)sc.FalconBoomValveFeedback3InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+
                 ApplyReading(sc.FalconuPTemperatureDCDC, up.Temperature0, ref up.Temperature0Valid);
                 ApplyReading(sc.FalconuPTemperatureLEDs, up.Temperature1, ref up.Temperature1Valid);
                 ApplyReading(sc.FalconuPTemperatureSerializer, up.Temperature2, ref up.Temperature2Valid);
