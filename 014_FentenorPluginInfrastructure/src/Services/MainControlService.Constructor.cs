@@ -1334,6 +1334,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (sc.UndoSwathMark.StatusChanged) { sc.UndoSwathMark.ClearStatusChanged(); UndoSwathMarkMethod(); }
                 if (sc.GoToPattern.StatusChanged) { sc.GoToPattern.ClearStatusChanged(); GotoPatternMethod(); }
                 if (sc.StartGuidanceMultiB2B.StatusChanged) { sc.StartGuidanceMultiB2B.ClearStatusChanged(); StartGuidanceMultiB2B(); }
+                if (sc.FalconSimulatorBoomValve0InputFlowState.StatusChanged) { CurrentStatus.SimulatorInputFlowStateList[0] = (E_BoomValveState)sc.FalconSimulatorBoomValve0InputFlowState.GetDataAndClearStatusChanged(); functionsToRun.RunBoomValveStatusChangeCalculation = true; }
+                if (sc.FalconSimulatorBoomValve1InputFlowState.StatusChanged) { CurrentStatus.SimulatorInputFlowStateList[1] = (E_BoomValveState)sc.FalconSimulatorBoomValve1InputFlowState.GetDataAndClearStatusChanged(); functionsToRun.RunBoomValveStatusChangeCalculation = true; }
+                if (sc.FalconSimulatorBoomValve2InputFlowState.StatusChanged) { CurrentStatus.SimulatorInputFlowStateList[2] = (E_BoomValveState)sc.FalconSimulatorBoomValve2InputFlowState.GetDataAndClearStatusChanged(); functionsToRun.RunBoomValveStatusChangeCalculation = true; }
+                if (sc.FalconSimulatorBoomValve3InputFlowState.StatusChanged) { CurrentStatus.SimulatorInputFlowStateList[3] = (E_BoomValveState)sc.FalconSimulatorBoomValve3InputFlowState.GetDataAndClearStatusChanged(); functionsToRun.RunBoomValveStatusChangeCalculation = true; }
                 if (sc.DryHalfRate.StatusChanged)
                 {
                     sc.DryHalfRate.ClearStatusChanged();
