@@ -1363,8 +1363,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
         }
 
         /// <summary>
-        /// Applies the FTDI, Falcon uP, display, flow controller, sniffer and ADS-B values the Receive* handlers
-        /// stored in StatusChanges to the status objects the views and error checks read.
+        /// Applies the FTDI, Falcon uP, display, flow controller, GIU, air-repair gate, sniffer and ADS-B
+        /// values the Receive* handlers stored in StatusChanges to the status objects the views and error
+        /// checks read.
         /// </summary>
         private void HandleReceivedDeviceStatus()
         {
@@ -1509,6 +1510,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 if (sc.IntelliFlowDecodeConfirm.StatusChanged) { sc.IntelliFlowDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.IntelliFlowStatus.HasKey = true; }
                 if (sc.GIUDecodeConfirm.StatusChanged) { sc.GIUDecodeConfirm.GetDataAndClearStatusChanged(); CurrentStatus.GIUStatus.HasKey = true; }
+
+                if (sc.AirRepairHeartbeat.StatusChanged) { sc.AirRepairHeartbeat.ClearStatusChanged(); CurrentStatus.AirRepairGateStatus.HeartBeating = true; CurrentStatus.AirRepairGateStatus.LastHeartbeat = now; CurrentStatus.ViewsNeedsUpdate.DiagnosticsFlowController.SetViewNeedsUpdate(); }
             }
             catch (Exception ex)
             {
