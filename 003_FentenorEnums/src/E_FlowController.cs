@@ -49,8 +49,6 @@ namespace Fentenor.Enums {
 		Capture,
 		CaptureUSB,
 		Deprecated_Quantum,
-		DryEncoder,
-		DryGate,
 		ElectricValve,
 		Estimated,
 		FALCON_PRO,
@@ -74,7 +72,6 @@ namespace Fentenor.Enums {
 		LKHT,
 		LegacyCapella,
 		Legacy_SoftQuip,
-		LiquidEncoder,
 		MD4200,
 		MD4400,
 		Magnetic,
@@ -158,5 +155,11 @@ namespace Fentenor.Enums {
 		TLElectric = ElectricGate,
 		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
 		NoControllerFalcon = None,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_IntelliFlowDryIF2IF3 ) )]
+		DryGate = IntelliFlowDry,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandElectricGate ) )]
+		DryEncoder = ElectricGate,
+		[Description( "Falcon Liquid Controller" )]
+		LiquidEncoder = FalconLiquid,
 	}
 }
