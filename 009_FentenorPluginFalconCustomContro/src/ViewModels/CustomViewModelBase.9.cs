@@ -10,7 +10,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
     public partial class CustomViewModelBase : ViewModelBase
     {    
         /// <summary>
-        /// The member of T whose ToName() is the picked text, else the fallback. The getters whose
+        /// The member of T whose ToName() is the picked text, else the fallback. Some getters whose
         /// chains lack names their pickers offer end with this in place of the plain fallback.
         /// </summary>
         private static T GetEnumByName<T>(string selectedData, T fallback) where T : struct, Enum
@@ -436,7 +436,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
         /// <summary>
         /// Text matching none of the three blink names is matched against every member's name, and
-        /// text that names no member ends as OFF.
+        /// text that names no member ends as None.
         /// </summary>
         private E_BlinkPattern GetCenterDoubleSprayPatternEnum(DropdownSelectionDialogViewModel instance)
         {
