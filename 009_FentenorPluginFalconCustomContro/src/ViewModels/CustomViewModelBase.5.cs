@@ -494,6 +494,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 {
                                     switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                                     {
+                                        case E_FlowController.IntelliFlowLiquid:
                                         case E_FlowController.IntelliFlow:
                                             // Firmware at or above entry 8 of the version list
                                             // gets a single reset-trim message. Older firmware
