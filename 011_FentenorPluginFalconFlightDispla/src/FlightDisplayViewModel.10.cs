@@ -386,6 +386,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         MainControlService.CurrentStatus.MainJobStatus = E_MainJobStatus.Wait;
                         _applicationCommands.ShowFlyoutCommand.Execute("MainSetup");
                         break;
+                    case E_MainJobStatus.OpeningMenu:
+                        // Idle again, so Get Started is offered once QuickSettings closes.
+                        MainControlService.CurrentStatus.MainJobStatus = E_MainJobStatus.Idle;
+                        _applicationCommands.ShowFlyoutCommand.Execute("QuickSettings");
+                        break;
                     case E_MainJobStatus.ImportWait:
                         // Returns to Idle before publishing the import event, so the Get Started
                         // list can be offered again on the next pass.

@@ -21,7 +21,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 return E_MainJobStatus.ChemicalRefill;
             }
-            else if (instance.SelectedData.Equals(E_MainJobStatusAction.ReturnToIdle.ToName()))
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.ReturnToIdle.ToName()) || instance.SelectedData.Equals(E_MainJobStatusAction.ApplicationComingSoon.ToName()))
             {
                 return E_MainJobStatus.Idle;
             }
@@ -52,6 +52,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             else if (instance.SelectedData.Equals(E_MainJobStatusAction.MainSetup.ToName()))
             {
                 return E_MainJobStatus.MainSetupStart;
+            }
+            else if (instance.SelectedData.Equals(E_MainJobStatusAction.QuickSettings.ToName()))
+            {
+                return E_MainJobStatus.OpeningMenu;
             }
             else if (instance.SelectedData.Equals(E_MainJobStatusAction.ReturnMark.ToName()))
             {

@@ -1972,6 +1972,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             for (int i = 0; i < DevicesCOMPortModel.COMPortDeviceArray.Length; i++)
             {
+                if (DevicesCOMPortModel.COMPortDeviceArray[i].PortUser == Device) SelectCOMPortForDevice(i, E_PortUsers.None);
                 if (DevicesCOMPortModel.COMPortDeviceArray[i].Port == Port) SelectCOMPortForDevice(i, Device);
             }
         }
