@@ -52,7 +52,6 @@ namespace Fentenor.Enums {
 		CfcWindow = 21,
 		Default = 22,
 		Disabled = 23,
-		DryVariable = 24,
 		FLIGHT_MODE_13_DOT_WW = 25,
 		FLIGHT_MODE_1_DOT_SPRAY = 26,
 		FLIGHT_MODE_2_DOT_MAP = 27,
@@ -105,5 +104,7 @@ namespace Fentenor.Enums {
 		NONE = None,
 		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
 		FMNone = None,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryVariable = DryGate,
 	}
 }

@@ -675,8 +675,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// Unrecognised flight mode text becomes FLIGHT_MODE_NONE, so no mode is chosen for it.
-        /// Only the nine modes listed here can come out of this dropdown.
+        /// The nine modes listed here are tested first, then every member's name: the "default for"
+        /// pickers also offer DryGate, DryMetered, LiquidDual, Liquid and Mixed. Unrecognised flight
+        /// mode text becomes None, so no mode is chosen for it.
         /// </summary>
         private static E_FlightMode GetMappingFlightModeEnum(DropdownSelectionDialogViewModel instance)
         {
@@ -718,7 +719,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             }
             else
             {
-                return E_FlightMode.None;
+                return GetEnumByName(instance.SelectedData, E_FlightMode.None);
             }
         }
 

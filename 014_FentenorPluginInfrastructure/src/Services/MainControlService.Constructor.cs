@@ -1349,7 +1349,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     FlightModeSwitchStatusChangeInfo info = (FlightModeSwitchStatusChangeInfo)sc.FlightModeSwitch.GetDataAndClearStatusChanged();
                     if (info != null)
                     {
-                        CurrentStatus.CurrentFlightMode = info.NewFlightMode;
+                        CurrentStatus.CurrentFlightMode = info.GoToCorrectApplication ? GetApplicationFlightMode() : info.NewFlightMode;
                         if (info.NewFlightMode == E_FlightMode.Ferrying) CurrentStatus.CurrentFerryingType = info.FerryingType;
                         UpdateWithNewFlightMode(functionsToRun);
                     }
