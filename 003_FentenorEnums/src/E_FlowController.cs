@@ -84,7 +84,6 @@ namespace Fentenor.Enums {
 		TLEG,
 		TLEG_AFC,
 		TLElectricGateAuto,
-		TLElectricGateManualTrim,
 		TL_AFC,
 		TachometerBased,
 		TargetLevel,
@@ -161,5 +160,7 @@ namespace Fentenor.Enums {
 		DryEncoder = ElectricGate,
 		[Description( "Falcon Liquid Controller" )]
 		LiquidEncoder = FalconLiquid,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandElectricGate ) )]
+		TLElectricGateManualTrim = ElectricGate,
 	}
 }

@@ -35,36 +35,14 @@ namespace Fentenor.Enums {
 		Boundary = 9,
 		ByWeight = 10,
 		Continuing = 11,
-		DryOnly = 14,
-		DryRateReduction = 15,
-		DryVariable = 17,
-		DualWheel = 18,
-		FIRE_ACTIVATION = 19,
 		ISO = 22,
-		IntelliFlow = 23,
-		LIQUID_METERED = 24,
-		LiquidFlow = 25,
-		LiquidMinControl = 26,
-		LiquidOnly = 27,
-		LiquidRateReduction = 28,
-		Liquid_Off = 29,
-		Liquid_On = 30,
 		Map = 33,
-		Mass = 34,
-		MeteredFire = 36,
 		MeteredGate = 37,
 		MeteredLiquid = 38,
 		NURSE = 39,
-		NoApplyData = 40,
-		PrimaryFlowRateSelect = 41,
-		QuickChart = 42,
-		Radial = 43,
-		Speed = 44,
 		Swath = 45,
 		TLOpenClose = 46,
 		UnMetered = 47,
-		Unknown = 48,
-		eFIRECASTER = 51,
 		eLiquidByRPM = 52,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
 		DRYGATE = DryGate,
@@ -116,5 +94,49 @@ namespace Fentenor.Enums {
 		Liquid_Rate = LiquidDual,
 		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
 		DryControl = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LiquidFlow = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LiquidMinControl = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LiquidRateReduction = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		Liquid_Off = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		Liquid_On = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		IntelliFlow = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		DualWheel = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LiquidOnly = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		LIQUID_METERED = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_Liquid ) )]
+		Speed = Liquid,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryVariable = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryRateReduction = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		DryOnly = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		QuickChart = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryGate ) )]
+		Mass = DryGate,
+		[LocalizedDescription( nameof( Translations.FlightDisplay_Text_DryMetered ) )]
+		PrimaryFlowRateSelect = DryMetered,
+		[LocalizedDescription( "Fire Gate" )]
+		MeteredFire = Fire,
+		[LocalizedDescription( "Fire Gate" )]
+		Radial = Fire,
+		[LocalizedDescription( "Fire Gate" )]
+		FIRE_ACTIVATION = Fire,
+		[LocalizedDescription( "Fire Gate" )]
+		eFIRECASTER = Fire,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		Unknown = None,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		NoApplyData = None,
 	}
 }
