@@ -17,12 +17,9 @@ namespace Fentenor.Enums {
 
 		[LocalizedDescription( nameof( Translations.Global_Text_Unknown ) )]
 		Unknown = -1,
-		Locked = 3,
-		GPS_Error,
+		GPS_Error = 3,
 		Link_Error,
-		NearAltitudeLimits,
 		OutOfOperatingParameters,
-		FlowMeterFailure,
 		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
 		None = Off,
 		[LocalizedDescription( nameof( Translations.Global_Text_NoError ) )]
@@ -35,5 +32,11 @@ namespace Fentenor.Enums {
 		CritcalError = Error,
 		[LocalizedDescription( nameof( Translations.Global_Text_Warning ) )]
 		Warning = Warn,
+		[LocalizedDescription( nameof( Translations.Global_Text_Warning ) )]
+		NearAltitudeLimits = Warn,
+		[LocalizedDescription( nameof( Translations.Global_Text_Error ) )]
+		FlowMeterFailure = Error,
+		[LocalizedDescription( nameof( Translations.Global_Text_Error ) )]
+		Locked = Error,
 	}
 }

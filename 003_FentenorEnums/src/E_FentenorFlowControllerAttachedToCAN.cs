@@ -17,8 +17,6 @@ namespace Fentenor.Enums
         [LocalizedDescription("Global_Text_IntelliFlow3Dual")]
         IF3Dual,
         Unknown,
-        CANIF3Boom,
-        CANIF3Hopper,
         CANIF_2G,
         CAN_IntelliFlowDryGate,
         CaptureBasic,
@@ -27,19 +25,27 @@ namespace Fentenor.Enums
         IF3Dry,
         IFA4,
         IFV4_2,
-        IF_FC,
-        IF_IC,
         INTELLI_FLOW_ONE,
         IntelliFlowDryOnly,
         LegacyFentenorFlowController2,
-        LiquidOnly,
         RDFlow2,
-        RDFlow3,
         UniversalPeristalticP,
         UniversalPressurized,
         [LocalizedDescription("Global_Text_None")]
         NoIntelliFlow = None,
         [LocalizedDescription("Global_Text_IntelliFlow3")]
         CAN_IntelliFlow = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        IF_IC = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        IF_FC = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        CANIF3Hopper = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        CANIF3Boom = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        LiquidOnly = IF3,
+        [LocalizedDescription("Global_Text_IntelliFlow3")]
+        RDFlow3 = IF3,
     }
 }

@@ -16,7 +16,6 @@ namespace Fentenor.Enums
         RxLogTxUnLog,
         RxLogTxUnLogRxAcked,
         RxAckedSendString,
-        NovatelState_EmptyCommand,
         NovatelState_NewCommand,
         NovatelState_Receiving,
         NovatelState_WillGetNewCommandWhenFinished,
@@ -25,5 +24,6 @@ namespace Fentenor.Enums
         SendCommand = NovatelState_NewCommand,
         S0_Send = NovatelState_NewCommand,
         NovatelState_Sending = RxLogTxUnLogRxAcked,
+        NovatelState_EmptyCommand = None,
     }
 }

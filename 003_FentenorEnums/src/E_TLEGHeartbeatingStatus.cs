@@ -31,8 +31,8 @@ namespace Fentenor.Enums
         /// The TLEG just got turn off and we're notifying it
         /// </summary>
         LostHeartbeatAndCANDisabled,
-        TaskmaticGateGPSed,
         eTLEG_Connected = Heartbeating,
         Good = Heartbeating,
+        TaskmaticGateGPSed = Heartbeating,
     }
 }

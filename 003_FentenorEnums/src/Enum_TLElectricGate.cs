@@ -54,7 +54,7 @@ namespace Fentenor.Enums
         AttemptingLatch,
         FailedLatch,
         Latch,
-        Resetting,
+        Resetting = AttemptingLatch,
     }
 
     /// <summary>

@@ -302,8 +302,8 @@ namespace Fentenor.Enums
         Analysis,
         Leg2,
         Started,
-        Starting,
         Capturing = WaitingToStartLeg1,
+        Starting = WaitingToStartLeg1,
     }
 
     /// <summary>

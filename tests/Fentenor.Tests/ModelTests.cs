@@ -131,5 +131,13 @@ namespace Fentenor.Tests
             Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), "1234-5678-9012"));
             Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), ""));
         }
+
+        [Fact]
+        public void AnIF3ControllerCountsAsIntelliFlowConnected()
+        {
+            // The hardware-version decoder (MainControlService.11) gives IF3 for a controller or connection box.
+            var status = new IntelliFlowStatus { ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.IF3 };
+            Assert.True(status.IntelliFlowConnected());
+        }
     }
 }
