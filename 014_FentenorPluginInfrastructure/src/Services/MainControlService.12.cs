@@ -105,6 +105,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
             _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Subscribe(ReceiveFalconEncoderInnerRing);
             _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Subscribe(ReceiveFalconEncoderOuterRing);
             _eventAggregator.GetEvent<CAN_Rx_FalconDisplayEncoderButtonDown>().Subscribe(ReceiveFalconDisplayEncoderButtonDown);
+            _eventAggregator.GetEvent<CAN_Rx_FalconDisplayEncoderButtonUp>().Subscribe(ReceiveFalconDisplayEncoderButtonUp);
+            _eventAggregator.GetEvent<CAN_Rx_FalconuPIncrementButtonDown>().Subscribe(ReceiveFalconuPIncrementButtonDown);
+            _eventAggregator.GetEvent<CAN_Rx_FalconuPIncrementButtonUp>().Subscribe(ReceiveFalconuPIncrementButtonUp);
+            _eventAggregator.GetEvent<CAN_Rx_FalconuPDecrementButtonDown>().Subscribe(ReceiveFalconuPDecrementButtonDown);
+            _eventAggregator.GetEvent<CAN_Rx_FalconuPDecrementButtonUp>().Subscribe(ReceiveFalconuPDecrementButtonUp);
         }
         private void SendFTDIDataPacket(byte[] b)
         {

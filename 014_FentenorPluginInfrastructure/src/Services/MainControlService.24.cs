@@ -518,6 +518,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // flags are processed.
             CurrentStatus.DoActions.SaveActivePoly.SetActionNeeded();
             CurrentStatus.DoActions.SaveProduct.SetActionNeeded();
+            // The controller record is the one the active flow mode's setup names.
+            CurrentStatus.Connected = ApplicationFlowControlModel.FlowMode switch
+            {
+                E_FlowMode.DryGate => ApplicationFlowControlDryGateModel.FlowControllerDryGate,
+                E_FlowMode.DryMetered => ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered,
+                E_FlowMode.Liquid => ApplicationFlowControlLiquidModel.FlowControllerLiquid,
+                E_FlowMode.LiquidDual => ApplicationFlowControlLiquidDualModel.FlowControllerLiquidDual,
+                E_FlowMode.Fire => ApplicationFlowControlFireModel.FlowControllerFire,
+                _ => E_FlowController.None
+            };
+            CurrentStatus.DoActions.SaveControlType.SetActionNeeded();
             CurrentStatus.StatusChanges.InitializeSwathing.SetStatusChange();
             //AppComm with the PC has been removed, no need to communicate product counter to PC anymore
 

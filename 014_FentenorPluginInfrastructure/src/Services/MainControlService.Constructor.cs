@@ -1461,6 +1461,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (sc.FalconBoomValveFeedback2InputCircuitState.StatusChanged) { feedback[2] = (E_InputCircuitState)sc.FalconBoomValveFeedback2InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
                 if (sc.FalconBoomValveFeedback3InputCircuitState.StatusChanged) { feedback[3] = (E_InputCircuitState)sc.FalconBoomValveFeedback3InputCircuitState.GetDataAndClearStatusChanged(); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
 
+                // The uP's thumbholder and COM inputs for the IO test, false (0) or true (1) each.
+                IOTestStatus io = CurrentStatus.IOTestStatus;
+                if (sc.FalconTHUp.StatusChanged) { io.TH_UpState = (E_InputCircuitState)(sc.FalconTHUp.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconTHRight.StatusChanged) { io.TH_RightState = (E_InputCircuitState)(sc.FalconTHRight.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconTHDown.StatusChanged) { io.TH_DownState = (E_InputCircuitState)(sc.FalconTHDown.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconTHLeft.StatusChanged) { io.TH_LeftState = (E_InputCircuitState)(sc.FalconTHLeft.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconTHCenter.StatusChanged) { io.TH_CenterState = (E_InputCircuitState)(sc.FalconTHCenter.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconCOMIn1.StatusChanged) { io.COMInput1State = (E_InputCircuitState)(sc.FalconCOMIn1.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconCOMIO1.StatusChanged) { io.COMIO1InputState = (E_InputCircuitState)(sc.FalconCOMIO1.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+                if (sc.FalconCOM3FlowmeterIn.StatusChanged) { io.FlowmeterInputState = (E_InputCircuitState)(sc.FalconCOM3FlowmeterIn.GetDataAndClearStatusChanged() ? 1 : 0); CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+
                 ApplyReading(sc.FalconuPTemperatureDCDC, up.Temperature0, ref up.Temperature0Valid);
                 ApplyReading(sc.FalconuPTemperatureLEDs, up.Temperature1, ref up.Temperature1Valid);
                 ApplyReading(sc.FalconuPTemperatureSerializer, up.Temperature2, ref up.Temperature2Valid);
@@ -1792,8 +1803,13 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private void ReceiveFalconDisplayHeartbeat(object[] heartbeat) { CurrentStatus.StatusChanges.FalconDisplayHeartbeat.SetStatusChange(heartbeat); }
         private void ReceiveFalconDisplayHardwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayHardware.SetStatusChange(v); }
         private void ReceiveFalconDisplayFirmwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayFirmware.SetStatusChange(v); }
-        private void ReceiveFalconEncoderInnerRing(int count) { ReceiveFalconEncoder(E_DashEncoderKnob.InnerRing, count); }
-        private void ReceiveFalconEncoderOuterRing(int count) { ReceiveFalconEncoder(E_DashEncoderKnob.OuterRing, count); }
+        private void ReceiveFalconEncoderInnerRing(int count) { CurrentStatus.IOTestStatus.InnerRingCount += count; ReceiveFalconEncoder(E_DashEncoderKnob.InnerRing, count); }
+        private void ReceiveFalconEncoderOuterRing(int count) { CurrentStatus.IOTestStatus.OuterRingCount += count; ReceiveFalconEncoder(E_DashEncoderKnob.OuterRing, count); }
+        private void ReceiveFalconDisplayEncoderButtonUp() { CurrentStatus.IOTestStatus.EncoderButtonState = E_InputCircuitState.High_OpenCircuit; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+        private void ReceiveFalconuPIncrementButtonDown() { CurrentStatus.IOTestStatus.IncState = E_InputCircuitState.IC_LOW; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+        private void ReceiveFalconuPIncrementButtonUp() { CurrentStatus.IOTestStatus.IncState = E_InputCircuitState.High_OpenCircuit; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+        private void ReceiveFalconuPDecrementButtonDown() { CurrentStatus.IOTestStatus.DecState = E_InputCircuitState.IC_LOW; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
+        private void ReceiveFalconuPDecrementButtonUp() { CurrentStatus.IOTestStatus.DecState = E_InputCircuitState.High_OpenCircuit; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
 
         /// <summary>
         /// A knob turn becomes the screens' step (IterateTabIndex) and/or value change
@@ -1803,12 +1819,15 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private void ReceiveFalconEncoder(E_DashEncoderKnob knob, int count)
         {
             _configManagerService.ActiveEncoderRing = knob;
+            CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate();
             if (_configManagerService.AllowTabNextView(knob)) _eventAggregator.GetEvent<IterateTabIndex>().Publish(count);
             if (_configManagerService.AllowIncDecView(knob)) _eventAggregator.GetEvent<IncDecDataEvent>().Publish(count);
         }
 
         private void ReceiveFalconDisplayEncoderButtonDown()
         {
+            CurrentStatus.IOTestStatus.EncoderButtonState = E_InputCircuitState.IC_LOW;
+            CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate();
             if (_configManagerService.AllowButtonClickView()) _eventAggregator.GetEvent<ClickButtonEvent>().Publish(null);
         }
 
