@@ -675,9 +675,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         }
 
         /// <summary>
-        /// The nine modes listed here are tested first, then every member's name: the "default for"
-        /// pickers also offer DryGate, DryMetered, LiquidDual, Liquid and Mixed. Unrecognised flight
-        /// mode text becomes None, so no mode is chosen for it.
+        /// The nine modes listed here are tested first, then every member's ToName() text: the
+        /// "default for" pickers also offer DryGate, DryMetered, LiquidDual, Liquid and Mixed.
+        /// Unrecognised flight mode text becomes None, so no mode is chosen for it.
         /// </summary>
         private static E_FlightMode GetMappingFlightModeEnum(DropdownSelectionDialogViewModel instance)
         {
