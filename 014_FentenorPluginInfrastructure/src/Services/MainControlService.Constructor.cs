@@ -1803,8 +1803,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private void ReceiveFalconDisplayHeartbeat(object[] heartbeat) { CurrentStatus.StatusChanges.FalconDisplayHeartbeat.SetStatusChange(heartbeat); }
         private void ReceiveFalconDisplayHardwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayHardware.SetStatusChange(v); }
         private void ReceiveFalconDisplayFirmwareVersionMethod(int[] v) { CurrentStatus.StatusChanges.FalconDisplayFirmware.SetStatusChange(v); }
-        private void ReceiveFalconEncoderInnerRing(int count) { CurrentStatus.IOTestStatus.InnerRingCount += count; ReceiveFalconEncoder(E_DashEncoderKnob.InnerRing, count); }
-        private void ReceiveFalconEncoderOuterRing(int count) { CurrentStatus.IOTestStatus.OuterRingCount += count; ReceiveFalconEncoder(E_DashEncoderKnob.OuterRing, count); }
+        private void ReceiveFalconEncoderInnerRing(int count) { CurrentStatus.IOTestStatus.InnerRingCount++; ReceiveFalconEncoder(E_DashEncoderKnob.InnerRing, count); }
+        private void ReceiveFalconEncoderOuterRing(int count) { CurrentStatus.IOTestStatus.OuterRingCount++; ReceiveFalconEncoder(E_DashEncoderKnob.OuterRing, count); }
         private void ReceiveFalconDisplayEncoderButtonUp() { CurrentStatus.IOTestStatus.EncoderButtonState = E_InputCircuitState.High_OpenCircuit; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
         private void ReceiveFalconuPIncrementButtonDown() { CurrentStatus.IOTestStatus.IncState = E_InputCircuitState.IC_LOW; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
         private void ReceiveFalconuPIncrementButtonUp() { CurrentStatus.IOTestStatus.IncState = E_InputCircuitState.High_OpenCircuit; CurrentStatus.ViewsNeedsUpdate.DiagnosticsIOTest.SetViewNeedsUpdate(); }
