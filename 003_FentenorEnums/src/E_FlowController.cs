@@ -57,18 +57,15 @@ namespace Fentenor.Enums {
 		FentenorA4AirRepair,
 		FentenorFlowController2platform,
 		FentenorM12Direct,
-		FlowControllerDisabled,
 		FlowMeter,
 		GADner,
 		IF22_Head,
 		IF23_100,
-		INTELLIFLOW,
 		INTELLIFLOW11,
+		[Description( "IntelliFlow" )]
 		IntelliFlow,
 		IntelliFlow2023,
-		IntelliFlowExpress,
 		IntelliFlowSerialP,
-		IntelliFlow_3,
 		LKHT,
 		LegacyCapella,
 		Legacy_SoftQuip,
@@ -76,7 +73,6 @@ namespace Fentenor.Enums {
 		MD4400,
 		Magnetic,
 		Metered,
-		Off,
 		Path_Innovations,
 		PenMach,
 		SI_Fire_Engine_16,
@@ -85,7 +81,6 @@ namespace Fentenor.Enums {
 		TLEG_AFC,
 		TLElectricGateAuto,
 		TL_AFC,
-		TachometerBased,
 		TargetLevel,
 		TrippLiteHopperBoxEGGate,
 		WhiffDriveDrive,
@@ -162,5 +157,17 @@ namespace Fentenor.Enums {
 		LiquidEncoder = FalconLiquid,
 		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandElectricGate ) )]
 		TLElectricGateManualTrim = ElectricGate,
+		[Description( "IntelliFlow" )]
+		IntelliFlowExpress = IntelliFlow,
+		[Description( "IntelliFlow" )]
+		INTELLIFLOW = IntelliFlow,
+		[Description( "IntelliFlow" )]
+		IntelliFlow_3 = IntelliFlow,
+		[LocalizedDescription( nameof( Translations.Enum_Flow_TranslandMeterate ) )]
+		TachometerBased = Meterate,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		Off = None,
+		[LocalizedDescription( nameof( Translations.Global_Text_None ) )]
+		FlowControllerDisabled = None,
 	}
 }

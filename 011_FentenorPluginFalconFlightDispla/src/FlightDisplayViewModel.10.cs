@@ -712,6 +712,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                     switch (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate)
                     {
+                        case E_FlowController.IntelliFlow:
                         case E_FlowController.IntelliFlowDryGate:
                             switch (MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate)
                             {
@@ -1386,7 +1387,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                 if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
                 {
-                    if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDryGate)
+                    if ((MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDryGate || MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlow))
                     {
                         Infobox1Visibility = Visibility.Visible;
                         Infobox2Visibility = Visibility.Visible;

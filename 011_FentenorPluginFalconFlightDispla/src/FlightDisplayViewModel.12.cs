@@ -18,6 +18,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // empty string, not a dash.
           switch (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
           {
+            case Fentenor.Enums.E_FlowController.IntelliFlow:
             case Fentenor.Enums.E_FlowController.eIntelliFlow:
               return base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.GetDisplayPrimaryAppliedRate(base.MainControlService.CurrentStatus.Applying, false);
             case Fentenor.Enums.E_FlowController.eLegacyIntelliFlowV1:
@@ -140,6 +141,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // readouts.
           switch (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
           {
+            case Fentenor.Enums.E_FlowController.IntelliFlow:
             case Fentenor.Enums.E_FlowController.eIntelliFlow:
               return base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.GetDisplayPrimaryFlowRate(base.MainControlService.CurrentStatus.Applying, false);
             case Fentenor.Enums.E_FlowController.eLegacyIntelliFlowV1:
@@ -163,6 +165,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           {
             switch (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
             {
+              case Fentenor.Enums.E_FlowController.IntelliFlow:
               case Fentenor.Enums.E_FlowController.eIntelliFlow:
                 // IntelliFlow is checked through IntelliFlowConnected(), while the legacy unit is
                 // checked through its HeartBeating flag.
@@ -182,11 +185,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // An IntelliFlow dry gate is used only when IntelliFlow reports a connection. Otherwise
           // an electric gate must report eTLEG_Connected before its encoder is shown, and any
           // other case shows a dash.
-          return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryGate ? ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.eIntelliFlowDryGate || !base.MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected()) ? (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eTLElectricGate && base.MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == Fentenor.Enums.E_TLEGHeartbeatingStatus.eTLEG_Connected ? base.MainControlService.CurrentStatus.TLElectricGateStatus.DryEncoderCurrent.FormattedValueOnlyText("") : " - ") : base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.DryEncoderCurrent.FormattedValueText()) : " - ";
+          return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryGate ? ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.eIntelliFlowDryGate && base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.IntelliFlow || !base.MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected()) ? (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eTLElectricGate && base.MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == Fentenor.Enums.E_TLEGHeartbeatingStatus.eTLEG_Connected ? base.MainControlService.CurrentStatus.TLElectricGateStatus.DryEncoderCurrent.FormattedValueOnlyText("") : " - ") : base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.DryEncoderCurrent.FormattedValueText()) : " - ";
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDEstDryGateDegrees:
           // Differs from the gate degrees readout only in that the electric gate value keeps its
           // units through FormattedValueText instead of the value-only text.
-          return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryGate ? ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.eIntelliFlowDryGate || !base.MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected()) ? (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eTLElectricGate && base.MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == Fentenor.Enums.E_TLEGHeartbeatingStatus.eTLEG_Connected ? base.MainControlService.CurrentStatus.TLElectricGateStatus.DryEncoderCurrent.FormattedValueText("") : " - ") : base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.DryEncoderCurrent.FormattedValueText()) : " - ";
+          return base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eDryGate ? ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.eIntelliFlowDryGate && base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate != Fentenor.Enums.E_FlowController.IntelliFlow || !base.MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected()) ? (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eTLElectricGate && base.MainControlService.CurrentStatus.TLElectricGateStatus.HeartBeating == Fentenor.Enums.E_TLEGHeartbeatingStatus.eTLEG_Connected ? base.MainControlService.CurrentStatus.TLElectricGateStatus.DryEncoderCurrent.FormattedValueText("") : " - ") : base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.DryEncoderCurrent.FormattedValueText()) : " - ";
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDFieldNo:
           // With no selected swath line the readout shows the "→A|B" prompt and the swath number
           // text is never built.
@@ -243,6 +246,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           {
             switch (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
             {
+              case Fentenor.Enums.E_FlowController.IntelliFlow:
               case Fentenor.Enums.E_FlowController.eIntelliFlow:
                 return base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.GetDisplayPrimaryAppliedRate(base.MainControlService.CurrentStatus.Applying, false);
               case Fentenor.Enums.E_FlowController.eLegacyIntelliFlowV1:
@@ -387,12 +391,12 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           // The opening shown is the prepared pre-GPS opening in thirty-seconds plus the
           // controller's manual trim steps. For example, a prepared 12 with a trim of -2 is
           // formatted from 14 less 4, that is, from 10.
-          if (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eIntelliFlowDryGate && (base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricTon || base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricKilo))
+          if ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eIntelliFlowDryGate || base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.IntelliFlow) && (base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricTon || base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricKilo))
             return FractionalConversionClass.ThirtySecondValueToString(base.MainControlService.CurrentStatus.LastDryGatePreparation.PreGPS_PolyLevelsOpeningThirtySeconds + base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.ManualTrimSteps);
           // For this flow type the prepared opening must be positive before trim is added. With
           // zero or less, it falls through to the later checks and ends as a dash for this
           // controller.
-          if (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eIntelliFlowDryGate && base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eUSCOPacifcNorthwestAg && base.MainControlService.CurrentStatus.LastDryGatePreparation.PreGPS_PolyLevelsOpeningThirtySeconds > 0)
+          if ((base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eIntelliFlowDryGate || base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.IntelliFlow) && base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eUSCOPacifcNorthwestAg && base.MainControlService.CurrentStatus.LastDryGatePreparation.PreGPS_PolyLevelsOpeningThirtySeconds > 0)
             return FractionalConversionClass.ThirtySecondValueToString(base.MainControlService.CurrentStatus.LastDryGatePreparation.PreGPS_PolyLevelsOpeningThirtySeconds + base.MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.ManualTrimSteps);
           if (base.MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == Fentenor.Enums.E_FlowController.eTLElectricGate && (base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricTon || base.MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == Fentenor.Enums.E_FlowType.eMetricKilo))
             return FractionalConversionClass.ThirtySecondValueToString(base.MainControlService.CurrentStatus.LastDryGatePreparation.PreGPS_PolyLevelsOpeningThirtySeconds + base.MainControlService.CurrentStatus.TLElectricGateStatus.ManualTrimSteps);
@@ -452,7 +456,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         case Fentenor.Enums.E_LightbarTextDisplay.eLTDStandardDeviation:
           // Standard deviation is available only in liquid mode from IntelliFlow or Falcon, and
           // each needs its own heartbeat.
-          if (base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eLiquid && base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == Fentenor.Enums.E_FlowController.eIntelliFlow)
+          if (base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eLiquid && (base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == Fentenor.Enums.E_FlowController.eIntelliFlow || base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == Fentenor.Enums.E_FlowController.IntelliFlow))
             return base.MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating ? base.MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryStandardDeviation.FormattedValueOnlyText("") : " - ";
           if (base.MainControlService.ApplicationFlowControlModel.FlowMode == Fentenor.Enums.E_FlowMode.eLiquid && base.MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == Fentenor.Enums.E_FlowController.eFalconLiquid)
             return base.MainControlService.CurrentStatus.FalconLiquidStatus.HeartBeating ? base.MainControlService.CurrentStatus.FalconLiquidStatus.StandardDeviation.FormattedValueOnlyText("") : " - ";

@@ -159,6 +159,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // checking flow mode. An unlisted controller gives an empty label.
                         switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                         {
+                            case E_FlowController.IntelliFlow:
                             case E_FlowController.CaptureUSBNoV204:
                                 return TranslationSource.Instance["FlightDisplay_Text_Applied"] +
                                     " " +
@@ -834,6 +835,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         {
                             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                             {
+                                case E_FlowController.IntelliFlow:
                                 case E_FlowController.CaptureUSBNoV204:
                                     if (MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected())
                                     {
@@ -890,7 +892,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // connected, or from Falcon while its heartbeat is up. Everything else
                         // shows a dash.
                         if ((MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid) &&
-                            (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.CaptureUSBNoV204)
+                            (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.CaptureUSBNoV204 || MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.IntelliFlow)
                             )
                         {
                             if (MainControlService.CurrentStatus.IntelliFlowStatus.IntelliFlowConnected())
@@ -930,6 +932,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // controller gives an empty label.
                         switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                         {
+                            case E_FlowController.IntelliFlow:
                             case E_FlowController.CaptureUSBNoV204:
                                 return TranslationSource.Instance["FlightDisplay_Text_Flow"] + " " + MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.GetDisplayPrimaryFlowRate(MainControlService.CurrentStatus.Applying, true);
                             case E_FlowController.LegacyIF:
@@ -1087,7 +1090,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // pattern area instead.
                         if (MainControlService.CurrentStatus.Applying)
                         {
-                            if ((MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.CaptureUSBNoV204) &&
+                            if ((MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.CaptureUSBNoV204 || MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.IntelliFlow) &&
                                 ((MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CaptureBasic) ||
                                  (MainControlService.CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CaptureV201orUp)))
                             {
@@ -1332,6 +1335,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 // received; otherwise it shows Error.
                                 switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                                 {
+                                    case E_FlowController.IntelliFlow:
                                     case E_FlowController.CaptureUSBNoV204:
                                         if (MainControlService.CurrentStatus.IntelliFlowStatus.HeartBeating && MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.Received)
                                         {

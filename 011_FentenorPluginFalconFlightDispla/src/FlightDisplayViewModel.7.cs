@@ -39,6 +39,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.VolumeDry:
                     switch (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate)
                     {
+                        case E_FlowController.IntelliFlow:
                         case E_FlowController.IntelliFlowDry: // IntelliFlowDryGate:
                             if (MainControlService.CurrentStatus.IntelliFlowStatus.DryGateStatus.ManualTrimSteps != 0)
                             {
@@ -95,6 +96,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 case E_FlowMode.VolumeLiquid:
                     switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
                     {
+                        case E_FlowController.IntelliFlow:
                         case E_FlowController.IntelliFlowLiquid: // IntelliFlowLiquid:
                             // The liquid controllers need an active heartbeat before the dialog is
                             // offered; the dry IntelliFlow gate only checks its step count.

@@ -529,6 +529,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                                 {
                                     switch (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate)
                                     {
+                                        case E_FlowController.IntelliFlow:
                                         case E_FlowController.DryGate:
                                             // The same firmware cutoff applies to the dry gate
                                             // controller. The version read is still the

@@ -435,6 +435,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         case E_FlowMode.DryOnly:
           switch (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate)
           {
+            case E_FlowController.IntelliFlow:
             case E_FlowController.IntelliFlowDryGate:
               // Same visibility rules as the liquid IntelliFlow case. ValveMove still collapses
               // the text here, although this branch never refreshes the move texts.

@@ -674,6 +674,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // unit is found on CAN.
             switch (MainControlService.ApplicationFlowControlLiquidModel.FlowControllerLiquid)
             {
+                case E_FlowController.IntelliFlow:
                 case E_FlowController.IntelliFlowLiquid:
                     // For a configured liquid controller, the CAN type reported in
                     // IntelliFlowStatus selects the IF2, IF3 or IF3 dual text. Any other type

@@ -126,7 +126,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         functionsToRun.UpdateTargetRate = true;
                     }
                 }
-                else if ((ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDry || ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid && ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.IntelliFlowExpress) && CurrentStatus.IntelliFlowStatus.HasKey)
+                else if ((ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate && (ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDry || ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlow) || ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid && ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.IntelliFlowExpress) && CurrentStatus.IntelliFlowStatus.HasKey)
                 {
                     bool SentFlowControlModeAndSwath = false;
                     if (ApplicationFlowControlModel.FlowMode == E_FlowMode.Liquid)

@@ -518,12 +518,13 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // flags are processed.
             CurrentStatus.DoActions.SaveActivePoly.SetActionNeeded();
             CurrentStatus.DoActions.SaveProduct.SetActionNeeded();
-            // The controller record is the one the active flow mode's setup names.
+            // The controller record is the one the active flow mode's setup names; the pages' IntelliFlow is
+            // recorded as the split member the log export names.
             CurrentStatus.Connected = ApplicationFlowControlModel.FlowMode switch
             {
-                E_FlowMode.DryGate => ApplicationFlowControlDryGateModel.FlowControllerDryGate,
+                E_FlowMode.DryGate => ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlow ? E_FlowController.IntelliFlowDry : ApplicationFlowControlDryGateModel.FlowControllerDryGate,
                 E_FlowMode.DryMetered => ApplicationFlowControlDryMeteredModel.FlowControllerDryMetered,
-                E_FlowMode.Liquid => ApplicationFlowControlLiquidModel.FlowControllerLiquid,
+                E_FlowMode.Liquid => ApplicationFlowControlLiquidModel.FlowControllerLiquid == E_FlowController.IntelliFlow ? E_FlowController.IntelliFlowLiquid : ApplicationFlowControlLiquidModel.FlowControllerLiquid,
                 E_FlowMode.LiquidDual => ApplicationFlowControlLiquidDualModel.FlowControllerLiquidDual,
                 E_FlowMode.Fire => ApplicationFlowControlFireModel.FlowControllerFire,
                 _ => E_FlowController.None

@@ -25,6 +25,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						case E_FlowController.NoControllerFalcon:
 							retVal = CurrentStatus.FalconGateBoomFlowing;
 							break;
+						case E_FlowController.IntelliFlow:
 						case E_FlowController.IntelliFlowDry:
 							if ((CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Hopper) ||
 								(CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Boom))
@@ -127,6 +128,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						case E_FlowController.NoControllerFalcon:
 							retVal = CurrentStatus.FalconGateBoomFlowing;
 							break;
+						case E_FlowController.IntelliFlow:
 						case E_FlowController.IntelliFlow3:
 							if ((CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Hopper) ||
 								(CurrentStatus.IntelliFlowStatus.ConnectedCANIFType == E_FentenorFlowControllerAttachedToCAN.CANIF3Boom))
@@ -276,6 +278,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
 			switch (ApplicationFlowControlLiquidModel.FlowControllerLiquid)
 			{
+				case E_FlowController.IntelliFlow:
 				case E_FlowController.IntelliFlow3:
 					double target = ApplicationFlowControlLiquidModel.TargetApplicationRateLiquid.Value;
 					//grab the appropriate target
@@ -366,6 +369,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 			{
 				switch (ApplicationFlowControlLiquidModel.FlowControllerLiquid)
 				{
+					case E_FlowController.IntelliFlow:
 					case E_FlowController.IntelliFlow3:
 						if (CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.Primary_Liquid_Trim_Percent.Value == 0)
 						{
