@@ -1387,7 +1387,7 @@ else if (MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObst
 
                 if (MainControlService.ApplicationFlowControlModel.FlowMode == E_FlowMode.DryGate)
                 {
-                    if ((MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDryGate || MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlow))
+                    if (MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlowDryGate || MainControlService.ApplicationFlowControlDryGateModel.FlowControllerDryGate == E_FlowController.IntelliFlow)
                     {
                         Infobox1Visibility = Visibility.Visible;
                         Infobox2Visibility = Visibility.Visible;
