@@ -374,7 +374,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
         private bool _lastInternalSimTimeSet;
 
         // The values last sent to the flow controller, compared against the models in RunUpdateFlowControl.
-        private ApplicationFlowControlModel _lastFlowControlModel = new ApplicationFlowControlModel();
+        // No flow mode has been sent at start, so the first pass sends the job's (the model's initializer is Liquid).
+        private ApplicationFlowControlModel _lastFlowControlModel = new ApplicationFlowControlModel { FlowMode = E_FlowMode.None };
         private ApplicationFlowControlLiquidModel _lastFlowControlLiquidModel = new ApplicationFlowControlLiquidModel();
         private PatternSwathSwathModel _lastPatternSwathSwathModel = new PatternSwathSwathModel();
         private DevicesLiquidAccessoriesModel _lastDevicesLiquidAccessoriesModel = new DevicesLiquidAccessoriesModel();
