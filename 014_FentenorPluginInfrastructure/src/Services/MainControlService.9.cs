@@ -141,6 +141,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										// alongside boom flow.
 										retVal = CurrentStatus.FalconGateBoomFlowing && (CurrentStatus.IntelliFlowStatus.PrimaryLiquidStatus.PrimaryAppliedRate.Value > 0);
 										break;
+									case E_FlowSwitchRequirements.NotSetup:
+									case E_FlowSwitchRequirements.NotRequired:
 									case E_FlowSwitchRequirements.POWERAPP_SETUP_BoomOnly:
 										if (CurrentStatus.IntelliFlowStatus.HeartBeating && (CurrentStatus.IntelliFlowStatus.MachineState == E_IF_Machine_State.Running))
 										{
