@@ -328,6 +328,7 @@ namespace Fentenor.DataTransformManager
                             markerPointASet = false;
                             markerPointBSet = false;
                             markerPointCSet = false;
+                            multiABLines = -1;
                         }
                         else if (jobDataString.ToLower().Contains(".mar"))
                         {
@@ -1478,8 +1479,8 @@ namespace Fentenor.DataTransformManager
                                     {
                                         if (dataTokens.Length >= 3)
                                         {
-                                            // multiABLines counts A markers across the whole file,
-                                            // starting at -1. It is not reset at ".pat" lines.
+                                            // multiABLines counts A markers within the current pattern,
+                                            // starting at -1. It is reset at each ".pat" line.
                                             multiABLines++;
                                             var aL = 0;
                                             switch (dataToken)
