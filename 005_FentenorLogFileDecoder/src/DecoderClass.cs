@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 namespace Fentenor.LogFileDecoder
 {
@@ -465,8 +466,8 @@ namespace Fentenor.LogFileDecoder
                             if (latLong.Length == 2)
                             {
                                 PolygonPoint objPolygonPointTemp = new PolygonPoint();
-                                objPolygonPointTemp.Lat = Convert.ToDouble(latLong[0]);
-                                objPolygonPointTemp.Lng = Convert.ToDouble(latLong[1]);
+                                objPolygonPointTemp.Lat = Convert.ToDouble(latLong[0], CultureInfo.InvariantCulture);
+                                objPolygonPointTemp.Lng = Convert.ToDouble(latLong[1], CultureInfo.InvariantCulture);
                                 objJobPolygon.PolygonPoints.Add(objPolygonPointTemp);
                             }
                             continue;
