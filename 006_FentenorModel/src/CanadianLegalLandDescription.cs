@@ -104,6 +104,7 @@ namespace Fentenor.Model
 			result.Meridian = source.Meridian;
 			result.Latitude = source.Latitude;
 			result.Longitude = source.Longitude;
+			result.Province = source.Province;
             result.County = source.County;
             return result;
 		}
