@@ -180,9 +180,8 @@ namespace Fentenor.Model
                 // at 0.
                 return (nopercent > 0) ? nopercent : 0;
             }
-            // At or below zero-flow the trim itself is returned, not a ratio, so callers get a raw
-            // count in this case.
-            return CumulativeTrim;
+            // At or below zero-flow no product flows, so the ratio is 0 whatever the trim.
+            return 0;
         }
 
     }
