@@ -24,7 +24,7 @@ namespace Fentenor.Model
         {
             Attribute cachedAttribute;
 
-            if (AttributeCache.TryGetValue(value, out cachedAttribute))
+            if (AttributeCache.TryGetValue(value, out cachedAttribute) && cachedAttribute is T)
             {
                 return (T)cachedAttribute;
             }
@@ -117,7 +117,13 @@ namespace Fentenor.Model
 
             var convertedElevations = new float[width, height];
 
-            Array.Copy(originalData, convertedElevations, originalData.Length);
+            for (int i = 0; i < width; i++)
+            {
+                for (int j = 0; j < height; j++)
+                {
+                    convertedElevations[i, j] = (float)originalData[i, j];
+                }
+            }
 
             return convertedElevations;
         }
@@ -139,7 +145,10 @@ namespace Fentenor.Model
 
             var convertedElevations = new float[width];
 
-            Array.Copy(originalData, convertedElevations, originalData.Length);
+            for (int i = 0; i < width; i++)
+            {
+                convertedElevations[i] = (float)originalData[i];
+            }
 
             return convertedElevations;
         }
