@@ -243,11 +243,11 @@ namespace Fentenor.Model
 
 		/// <summary>
 		/// The last 7 characters hold the count, so 100 bytes are complete at 93 characters. With
-		/// SWBytes at -1 this is already true for an empty string.
+		/// SWBytes at -1 no count has been received and this is false.
 		/// </summary>
 		public bool SWSet()
 		{
-			return (SWString.Length >= SWBytes - 7); //strip of 7 character for the count at the end
+			return (SWBytes >= 0 && SWString.Length >= SWBytes - 7); //strip of 7 character for the count at the end
 		}
 	}
 
