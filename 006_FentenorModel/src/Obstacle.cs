@@ -222,7 +222,7 @@ namespace Fentenor.Model
 
             if (int.TryParse(yearPart, out int year) && int.TryParse(dayOfYearPart, out int dayOfYear))
             {
-                if (dayOfYear < 1 || dayOfYear > 366)
+                if (year < 1 || dayOfYear < 1 || dayOfYear > 366)
                 {
                     return DateTime.MinValue;
                 }
@@ -367,15 +367,15 @@ namespace Fentenor.Model
         /// <summary>
         /// Combines degrees, minutes and seconds into radians. For example, 30° 30' 0" gives 30.5°
         /// and about 0.5323 rad. S or W makes the value negative. Any part that fails to parse
-        /// gives negative infinity. Parsing follows the current culture.
+        /// gives negative infinity. Parsing uses the invariant culture.
         /// </summary>
         private static double ConvertDMSToRadians(string degreesStr, string minutesStr, string secondsStr, string hemisphere)
         {
-            if (double.TryParse(degreesStr, out double degrees))
+            if (double.TryParse(degreesStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double degrees))
             {
-                if (double.TryParse(minutesStr, out double minutes))
+                if (double.TryParse(minutesStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double minutes))
                 {
-                    if (double.TryParse(secondsStr, out double seconds))
+                    if (double.TryParse(secondsStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double seconds))
                     {
                         double totalDegrees = degrees + minutes / 60.0 + seconds / 3600.0;
                         double radians = totalDegrees * (Math.PI / 180.0);
