@@ -70,8 +70,8 @@ namespace Fentenor.Model
             bool hg_exists = false;
             // Becomes true only when the height is beyond the last table row.
             bool heightOK_Buttstatus = false;
-            // Converts m/s to mph. For example, 0.5 m/s is about 1.12 mph and passes, while 0.4
-            // m/s is about 0.89 mph and is skipped.
+            // Converts km/h to mph. For example, 2 km/h is about 1.24 mph and passes, while 1.5
+            // km/h is about 0.93 mph and is skipped.
             if (WindSpeedMetric * 0.62137119224 >= 1.0)
             {
                 // ws_good is set false whenever the calculation runs and stays true only when the
@@ -105,11 +105,17 @@ namespace Fentenor.Model
                 }
 
 
-                // not found or big then last but equal, use last
-                if (ws_index < 0)
+                // below the first entry, use the first column
+                if (ws_index < 0 && WindSpeedMetric < WindSpeeds[0].Value)
                 {
-                    // No bracketing pair means the speed is at or beyond the last entry, or below
-                    // the first. Leaving ws_next_index at -1 sends the code to the extrapolation
+                    ws_index = 0;
+                    ws_next_index = 1;
+                }
+                // not found or big then last but equal, use last
+                else if (ws_index < 0)
+                {
+                    // No bracketing pair here means the speed is at or beyond the last entry.
+                    // Leaving ws_next_index at -1 sends the code to the extrapolation
                     // branches.
                     ws_index = WindSpeeds.Length - 1;
                 }
@@ -131,8 +137,14 @@ namespace Fentenor.Model
                     }
                 }
 
+                // below the first entry, use the first row
+                if (sort_alt_index < 0 && HeightMetric < HeightsGood[0].Value)
+                {
+                    sort_alt_index = 0;
+                    sort_next_alt_index = 1;
+                }
                 // big then last but equal, use last-- This happens when Altitude Missing and auto measureing.
-                if (sort_alt_index < 0)
+                else if (sort_alt_index < 0)
                 {
                     // No bracketing pair leaves sort_next_alt_index at -1, which the branches
                     // below read as a height past the table.
