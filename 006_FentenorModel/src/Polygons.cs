@@ -947,18 +947,17 @@ namespace Fentenor.Model
                 }
 
                 // Stage 4 runs an even-odd test on each candidate polygon against
-                // CalculatingLastInterceptPoint. It uses the same crossing rule as
+                // the ahead point. It uses the same crossing rule as
                 // CalculateInsidePoly.
                 for (; LastInterceptPolygonListIndex < ConsideringList.Count && nowMs < maxMs; LastInterceptPolygonListIndex++)
                 {
-                    // Parity and the inside count are reset only when moving to a new polygon. A
+                    // Parity is reset only when moving to a new polygon. A
                     // call that resumes mid-polygon keeps its partial parity.
                     if (InnerLoopDetectionForOuterLoopChangePoly != LastInterceptPolygonListIndex)
                     {
                         InnerLoopDetectionForOuterLoopChangePoly = LastInterceptPolygonListIndex;
                         LastInterceptPolygonPointIndex = 0;
                         LastInterceptOddNodes = false;
-                        LastInterceptInside = 0;
                     }
 
                     Polygon P = ConsideringList[LastInterceptPolygonListIndex];
@@ -967,19 +966,19 @@ namespace Fentenor.Model
                         nowMs = ((DateTime.UtcNow + CurrentStatus.UTCOffset) - startTimeIt).TotalMilliseconds;
                         for (; LastInterceptPolygonPointIndex < P.PolygonPoints.Count - 1 && nowMs < maxMs; LastInterceptPolygonPointIndex++)
                         {
-                            if ((TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude) < CalculatingLastInterceptPoint.Latitude && TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) >= CalculatingLastInterceptPoint.Latitude) || (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) < CalculatingLastInterceptPoint.Latitude && TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude) >= CalculatingLastInterceptPoint.Latitude))
+                            if ((TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude) < CalculatingLastInterceptLine.AheadPoint.Latitude && TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) >= CalculatingLastInterceptLine.AheadPoint.Latitude) || (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) < CalculatingLastInterceptLine.AheadPoint.Latitude && TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude) >= CalculatingLastInterceptLine.AheadPoint.Latitude))
                             {
-                                double newLon = (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Longitude) + (CalculatingLastInterceptPoint.Latitude - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude)) / (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude)) * (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Longitude) - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Longitude)));
+                                double newLon = (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Longitude) + (CalculatingLastInterceptLine.AheadPoint.Latitude - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude)) / (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Latitude) - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Latitude)) * (TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex + 1].Location.Longitude) - TrackingData.DegreeToRadian(P.PolygonPoints[LastInterceptPolygonPointIndex].Location.Longitude)));
 
-                                if (newLon < CalculatingLastInterceptPoint.Longitude)
+                                if (newLon < CalculatingLastInterceptLine.AheadPoint.Longitude)
                                 {
                                     LastInterceptOddNodes = !LastInterceptOddNodes;
                                 }
 
                             }
                             // The last edge of this polygon is done, so its parity is final. An
-                            // odd result on an inclusion adds one and records the polygon. An even
-                            // result on any polygon subtracts one.
+                            // odd result on an inclusion adds one and records the polygon. An odd
+                            // result on an exclusion subtracts one. The count stays between 0 and 1.
                             if (LastInterceptPolygonPointIndex == P.PolygonPoints.Count - 2)
                             {
                                 if (LastInterceptOddNodes)
@@ -987,12 +986,16 @@ namespace Fentenor.Model
                                     if (P.PolygonType == E_PolygonType.Inclusion)
                                     {
                                         LastInterceptInside++;
+                                        if (LastInterceptInside > 1)
+                                            LastInterceptInside = 1;
                                         CalculatingLastInterceptLine.PostInterceptPoly = P;
                                     }
-                                }
-                                else
-                                {
-                                    LastInterceptInside--;
+                                    else
+                                    {
+                                        LastInterceptInside--;
+                                        if (LastInterceptInside < 0)
+                                            LastInterceptInside = 0;
+                                    }
                                 }
                             }
                             nowMs = ((DateTime.UtcNow + CurrentStatus.UTCOffset) - startTimeIt).TotalMilliseconds;
@@ -1010,7 +1013,7 @@ namespace Fentenor.Model
                             if (LastInterceptPolygonPointIndex >= P.PolygonPoints.Count - 1)
                             {
                                 LastInterceptPolygonCalculationPart = 5; //go on to next stage
-                                // Unlike CalculateInsidePoly, this count is not clamped.
+                                // As in CalculateInsidePoly, this count is clamped.
                                 // PostInterceptPoly is kept only when the net count is exactly 1.
                                 if (LastInterceptInside != 1)
                                     CalculatingLastInterceptLine.PostInterceptPoly = null;
