@@ -59,12 +59,11 @@ namespace Fentenor.Model
 
         /// <summary>
         /// Returns the index of the first layout marked as default for the given flight mode, or -1
-        /// if none is marked. Also returns -1 when there is no current selection, even if the list
-        /// is not empty.
+        /// if none is marked or the list is empty. Works even when no layout is selected yet.
         /// </summary>
         public int IndexForDefault(E_FlightMode pDefault)
         {
-            if (HasDisplay())
+            if (ScreenDisplayList != null)
             {
                 for (int i = 0; i < ScreenDisplayList.Count; i++)
                 {
