@@ -116,19 +116,19 @@ namespace Fentenor.Model
             // OnSwath points are the strip ends projected onto this line's AB. Actual points keep
             // the shifted positions.
             LocationPoint Strip_tmp;
-            // The start uses the shifted position stored by StartPaint, while the end below
-            // projects the unshifted P.
+            // The start uses the shifted position stored by StartPaint, and the end below
+            // projects the shifted P.
             Strip_tmp = GetProjetedPointOnLine(A_Latitude.Value, A_Longitude.Value, B_Latitude.Value, B_Longitude.Value, Actual_tmp_A_Lat, Actual_tmp_A_Lon);
             strip.OnSwath_A_Latitude = Strip_tmp.Latitude;
             strip.OnSwath_A_Longitude = Strip_tmp.Longitude;
 
-            Strip_tmp = GetProjetedPointOnLine(A_Latitude.Value, A_Longitude.Value, B_Latitude.Value, B_Longitude.Value, P_Lat, P_Lon);
-            strip.OnSwath_B_Latitude = Strip_tmp.Latitude;
-            strip.OnSwath_B_Longitude = Strip_tmp.Longitude;
-
             SLDouble P1_Lat;
             SLDouble P1_Lon;
             (P1_Lat, P1_Lon) = TrackingData.TrackingShiftHaversine(P_Lat, P_Lon, Shift, Heading + (Math.PI / 2));
+
+            Strip_tmp = GetProjetedPointOnLine(A_Latitude.Value, A_Longitude.Value, B_Latitude.Value, B_Longitude.Value, P1_Lat.Value, P1_Lon.Value);
+            strip.OnSwath_B_Latitude = Strip_tmp.Latitude;
+            strip.OnSwath_B_Longitude = Strip_tmp.Longitude;
 
             strip.Actual_B_Latitude = P1_Lat.Value;
             strip.Actual_B_Longitude = P1_Lon.Value;
