@@ -36,9 +36,17 @@ namespace Fentenor.Plugin.CoreUpdate
 
                 foreach (Process p in processes)
                 {
-                    // An exception here skips starting the worker, so neither the update nor the
-                    // shell relaunch runs.
-                    p.Kill();
+                    // A failure to terminate one instance is logged, and the worker still starts.
+                    try
+                    {
+                        p.Kill();
+                    }
+                    catch (Exception ex)
+                    {
+                        string procedure = $"{DateTime.Now} : Failed  : Kill [{CODE_FILE}].";
+                        string error = $"{procedure} : Exception : {ex.ToString()}.";
+                        File.AppendAllText(Path.Combine(ERROR_LOG_PATH, ERROR_LOG_FILE), error + "\n");
+                    }
                 }
 
                 _backgroundWorker = new System.ComponentModel.BackgroundWorker();
@@ -147,6 +155,7 @@ namespace Fentenor.Plugin.CoreUpdate
                 string error = $"{procedure} : Exception : {ex.ToString()}.";
                 File.AppendAllText(Path.Combine(ERROR_LOG_PATH, ERROR_LOG_FILE), error + "\n");
             }
+            Current.Shutdown();
         }
 
         // Restricts deserialization of the simulator mode file to a plain boolean value.
