@@ -135,9 +135,9 @@ namespace Fentenor.Plugin.CoreUpdate
                     {
                         try
                         {
-                            // ReadAllText keeps any trailing newline or spaces, and the value
+                            // Surrounding whitespace is trimmed, because the value
                             // becomes a folder name under Versions.
-                            AzureVersion = File.ReadAllText(containerVersionPath);
+                            AzureVersion = File.ReadAllText(containerVersionPath).Trim();
                         }
                         catch
                         {
@@ -216,7 +216,7 @@ namespace Fentenor.Plugin.CoreUpdate
 
                 // Check if Synchronization Data is running and set PluginUpdating file to blocking
                 // Stop service option allows the synchronizing sever reset to be completed at this configuration level
-                if (_resetService && !StopService()) { return false; }
+                if (_resetService && !StopService()) { SetPluginUpdatingFlag("false"); return false; }
 
                 // Define ForUpdate path
                 var versionsPath = Path.Combine(_appPath, VERSIONS, FOR_UPDATE);
@@ -402,7 +402,7 @@ namespace Fentenor.Plugin.CoreUpdate
 
                 // Check if Synchronization Data is running and set PluginUpdating file to blocking
                 // Stop service option allows the synchronizing sever reset to be completed at this configuration level
-                if (_resetService && !StopService()) { return false; }
+                if (_resetService && !StopService()) { SetPluginUpdatingFlag("false"); return false; }
 
                 // Define ForUpdate path
                 var versionsPath = Path.Combine(_appPath, VERSIONS, FOR_UPDATE2);

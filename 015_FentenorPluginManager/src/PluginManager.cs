@@ -1019,9 +1019,6 @@ namespace Fentenor.Plugin.Manager {
                 PluginExtenstions.ToJsonFile<List<PluginObject>>(this.ModulePlugins, this.ModulePluginsFilePath);
 
                 _result = true;
-
-                // updates plugin flag
-                this.SetPluginUpdatingFlag("false");
             }
             catch (Exception ex)
             {
@@ -1034,6 +1031,11 @@ namespace Fentenor.Plugin.Manager {
                     // update started; do rollback
                     this.RollbackPlugins(pluginList);
                 }
+            }
+            finally
+            {
+                // updates plugin flag
+                this.SetPluginUpdatingFlag("false");
             }
 
             return _result;
@@ -1112,7 +1114,7 @@ namespace Fentenor.Plugin.Manager {
                     try
                     {
                         CloudBlockBlob _blockBlob = _azureContainer.GetBlockBlobReference(item.FileName);
-                        using (FileStream _fileStream = File.OpenWrite(_sourceFile))
+                        using (FileStream _fileStream = File.Create(_sourceFile))
                         {
                             _blockBlob.DownloadToStream(_fileStream);
                         }
@@ -1170,7 +1172,7 @@ namespace Fentenor.Plugin.Manager {
                     try
                     {
                         CloudBlockBlob _blockBlob = _azureContainer.GetBlockBlobReference(plugin.FileName);
-                        using (FileStream _fileStream = File.OpenWrite(_sourceFile))
+                        using (FileStream _fileStream = File.Create(_sourceFile))
                         {
                             _blockBlob.DownloadToStream(_fileStream);
                         }
