@@ -7,11 +7,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
         #region Public Properties
 
         /// <summary>
-        /// Registered with type object and a default of false, but the wrapper below casts the
+        /// Registered with type bool and a default of false, matching the wrapper below, which casts the
         /// value to bool. Any value set here must therefore be a bool, or reading it fails.
         /// </summary>
         public static readonly DependencyProperty IsShiftLockingProperty =
-            DependencyProperty.RegisterAttached("IsShiftLocking", typeof(object), typeof(ShiftKeyboardKey),
+            DependencyProperty.RegisterAttached("IsShiftLocking", typeof(bool), typeof(ShiftKeyboardKey),
                 new PropertyMetadata(false));
 
         public bool IsShiftLocking
