@@ -205,24 +205,24 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
 
                 if (_buttonList.Count > 0)
                 {
-                     // The enabled test reads this view's IsEnabled, not the control's, so a
-                     // disabled control inside an enabled view is still listed.
-                     _indexList.AddRange(_buttonList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true).Select(a => a.TabIndex).ToList());
+                     // The enabled test reads both this view's IsEnabled and the control's, so a
+                     // disabled control inside an enabled view is not listed.
+                     _indexList.AddRange(_buttonList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true && a.IsEnabled).Select(a => a.TabIndex).ToList());
                 }
 
                 if (_dropDownList.Count > 0)
                 {
-                     _indexList.AddRange(_dropDownList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true).Select(a => a.TabIndex).ToList());
+                     _indexList.AddRange(_dropDownList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true && a.IsEnabled).Select(a => a.TabIndex).ToList());
                 }
 
                 if (_toggleSwitchList.Count > 0)
                 {
-                     _indexList.AddRange(_toggleSwitchList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true).Select(a => a.TabIndex).ToList());
+                     _indexList.AddRange(_toggleSwitchList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true && a.IsEnabled).Select(a => a.TabIndex).ToList());
                 }
 
                 if (_checkBoxList.Count > 0)
                 {
-                     _indexList.AddRange(_checkBoxList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true).Select(a => a.TabIndex).ToList());
+                     _indexList.AddRange(_checkBoxList.Where(a => a.Visibility == Visibility.Visible && this.IsEnabled == true && a.IsEnabled).Select(a => a.TabIndex).ToList());
                 }
                 _indexList.Sort();
             }
