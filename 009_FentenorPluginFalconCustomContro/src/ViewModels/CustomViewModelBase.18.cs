@@ -535,9 +535,8 @@ public partial class CustomViewModelBase : ViewModelBase
           case E_SelectionDialogType.LightbarSmileColorProfile:
             {
               mC.MainControlService.LightbarSetupModel.SmileColorProfile = GetLightbarSmileColorProfileEnum(instance);
-              // The smile colour profile lives on the setup model, but the displays model is the
-              // one saved here.
-              mC.MainControlService.LightbarDisplaysChange(mC.MainControlService.LightbarDisplaysModel, true);
+              // The smile colour profile lives on the setup model, which is the one saved here.
+              mC.MainControlService.LightbarSetupChange(mC.MainControlService.LightbarSetupModel, true, true);
               break;
             }
           case E_SelectionDialogType.LightbarWarningColor:
