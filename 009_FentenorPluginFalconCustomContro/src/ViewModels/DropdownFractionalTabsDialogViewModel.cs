@@ -1645,6 +1645,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             // first pass highlights from 0. The UpdateDisplay call further down redraws with the
             // real value.
             _selectedValue = selectedValue;
+            SelectedData = selectedValue;
             IntializeCommands();
 
             // Tab n covers 32n through 32n + 31. A tab is shown when that span overlaps
