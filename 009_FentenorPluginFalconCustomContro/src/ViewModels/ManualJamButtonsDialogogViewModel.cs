@@ -118,6 +118,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         {
             // Order matters: the flag is cleared and the previous view restored before the close
             // handler runs.
+            EventAggregator.GetEvent<CAN_Rx_TLElectGateG4VersionStatusAndWarningsEvent>().Unsubscribe(ManualJamButtonReceiveTLElectGateG4VersionStatusAndWarningsMethod);
             MainControlService.CurrentStatus.TLElectricGateStatus.ManualJamDialogOpen = false;
             ConfigManagerService.SetPreviousViewAsActive();
             CloseCommand.Execute(this);
