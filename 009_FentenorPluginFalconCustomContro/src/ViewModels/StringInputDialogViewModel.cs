@@ -207,12 +207,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 DuplicationText = string.Format(Languages.TranslationSource.Instance["Dialog_Label_XRequired"], TextLabel);
                 bValid = false;
             }
-            else if (CannotEqualDefault != null && string.Equals(_inputData.ToLower(), CannotEqualDefault.ToLower()))
+            else if (CannotEqualDefault != null && string.Equals((_inputData ?? "").ToLower(), CannotEqualDefault.ToLower()))
             {
                 DuplicationText = string.Format(Languages.TranslationSource.Instance["Dialog_Label_EnterXName"], TextLabel);
                 bValid = false;
             }
-            else if (string.Equals(_inputData.ToLower(), Languages.TranslationSource.Instance["Global_Text_None"].ToLower()))
+            else if (string.Equals((_inputData ?? "").ToLower(), Languages.TranslationSource.Instance["Global_Text_None"].ToLower()))
             {
                 DuplicationText = string.Format(Languages.TranslationSource.Instance["Dialog_Label_ReservedName"], Languages.TranslationSource.Instance["Global_Text_None"]);
                 bValid = false;
@@ -225,7 +225,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                     // duplicate is found.
                     foreach (string item in CannotEqualStrings)
                     {
-                        if (string.Equals(item.ToLower(), _inputData.ToLower()))
+                        if (string.Equals(item.ToLower(), (_inputData ?? "").ToLower()))
                         {
                             DuplicationText = Languages.TranslationSource.Instance["Dialog_Label_DuplicateName"];
                             bValid = false;
@@ -246,7 +246,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 foreach (string item in CannotEqualDefaultList)
                 {
-                    if (string.Equals(item.ToLower(), _inputData.ToLower()))
+                    if (string.Equals(item.ToLower(), (_inputData ?? "").ToLower()))
                     {
                         DuplicationText = "'"+ item + "' is a reserved keyword";
                         bValid = false;
