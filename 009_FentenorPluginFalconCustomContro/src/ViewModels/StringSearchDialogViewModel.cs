@@ -57,8 +57,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             {
                 SetProperty(ref _inputData, value);
 
-                // ItemList is still null when the constructor sets InputData, so the first filter
-                // happens only on the next edit.
+                // The constructor sets InputData after ItemList, so a preset search text is
+                // filtered at once.
                 if (ItemList != null)
                 {
                     // The list is rebuilt before validation so the results count reads the new
@@ -128,9 +128,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         public StringSearchDialogViewModel(StringDialogSearchData stringDialogSearchData, Action<StringSearchDialogViewModel> closeHandler)
         {
             TextLabel = stringDialogSearchData.TextLabel;
-            InputData = stringDialogSearchData.InputData;
             SelectedValue = stringDialogSearchData.SelectedValue;
             ItemList = stringDialogSearchData.ItemList;
+            InputData = stringDialogSearchData.InputData;
 
             TextLabelVisibility = Visibility.Visible;
             ResultsLabelVisibility = Visibility.Collapsed;
@@ -220,7 +220,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 _tmpList = new ObservableCollection<ItemModel>();
                 _tmpListStr = new ObservableCollection<string>();
 
-                if (!InputData.Equals(""))
+                if (!string.IsNullOrEmpty(InputData))
                 {
 
                     foreach (string item in itemList)
