@@ -248,7 +248,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                      ConfigManagerService.ShowingPCSimPrompt ||
                      ConfigManagerService.ShowingLegalesePrompt))
                 {
-                    if (ConfigManagerService.ShownAdditionalMessage[ConfigManagerService.AdditionalMessagePointer])
+                    if (ConfigManagerService.ShowingAdditionalMessage[ConfigManagerService.AdditionalMessagePointer])
                     {
                         //waiting for this message to complete before taking any further steps
                     }
