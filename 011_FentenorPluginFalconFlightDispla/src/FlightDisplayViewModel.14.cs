@@ -560,13 +560,12 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
           }
         }
 
-        // Each cluster becomes one hull, built in parallel. ConvexHull throws for fewer than 3
-        // points. That exception reaches the catch block, so the dispatcher step is skipped and
-        // the shown hulls stay as they were.
+        // Each cluster becomes one hull, built in parallel. A cluster with fewer than 3 points
+        // keeps its points as they are, since ConvexHull throws for such input.
         var newPolylines = clusters.AsParallel().Select(cluster =>
         {
           var allPoints = cluster.SelectMany(p => p.Locations).ToList();
-          var convexHullPoints = ConvexHull(allPoints);
+          var convexHullPoints = allPoints.Count < 3 ? allPoints : ConvexHull(allPoints);
           return new Polyline { Locations = new LocationCollection(convexHullPoints) };
         }).ToList();
 
@@ -674,9 +673,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
       // always on the hull.
       var startPoint = points.OrderBy(p => p.Latitude).ThenBy(p => p.Longitude).First();
 
-      // The points are sorted by angle around the pivot, with equal angles ordered by distance, so
-      // nearer collinear points come first.
-      var sortedPoints = points.OrderBy(p => Math.Atan2(p.Longitude - startPoint.Longitude, p.Latitude - startPoint.Latitude))
+      // The pivot comes first. The other points are sorted by angle around the pivot, with equal
+      // angles ordered by distance, so nearer collinear points come first.
+      var sortedPoints = points.OrderBy(p => ReferenceEquals(p, startPoint) ? 0 : 1)
+                               .ThenBy(p => Math.Atan2(p.Longitude - startPoint.Longitude, p.Latitude - startPoint.Latitude))
                                .ThenBy(p => Distance(startPoint, p)).ToList();
 
       var stack = new Stack<Location>();
