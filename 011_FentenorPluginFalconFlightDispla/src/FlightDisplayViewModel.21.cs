@@ -557,10 +557,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             bool intersect = false;
             try
             {
-                double det1 = CrossProduct(p4, p1, p3, p1);
-                double det2 = CrossProduct(p2, p1, p3, p1);
-                double det3 = CrossProduct(p1, p2, p4, p2);
-                double det4 = CrossProduct(p3, p2, p4, p2);
+                double det1 = CrossProduct(p3, p4, p3, p1);
+                double det2 = CrossProduct(p3, p4, p3, p2);
+                double det3 = CrossProduct(p1, p2, p1, p3);
+                double det4 = CrossProduct(p1, p2, p1, p4);
 
                 // If det1 and det2 have different signs, and det3 and det4 have different signs, the line segments intersect
                 intersect = (det1 * det2 < 0) && (det3 * det4 < 0);
