@@ -268,7 +268,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
                             // When the hull count exceeds CAPTURE_INT_COUNT, at low zoom the
                             // visible hull is cleared once and then kept unchanged while its count
-                            // matches the stored one; at higher zoom the boundary lines are
+                            // matches the stored one; at higher zoom the visible hull is
                             // cleared.
                             if (permVisibleIncConvexHull.Count > CAPTURE_INT_COUNT)
                             {
@@ -286,10 +286,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 else if (visibleIncConvexHull.Count != 0)
                                     Application.Current.Dispatcher.Invoke(() =>
                                     {
-                                        // Clearing the collection being looped over changes it
-                                        // mid-loop; the resulting exception is caught by the outer
-                                        // catch.
-                                        IncPolygonLines.Clear();
+                                        // The visible hull is emptied so that boundary lines are
+                                        // shown at this zoom.
+                                        visibleIncConvexHull.Clear();
                                     });
                             }
                             else
@@ -301,7 +300,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                         break;
                                     Application.Current.Dispatcher.Invoke(() =>
                                     {
-                                        ExcPolygonLines.Clear();
+                                        visibleIncConvexHull.Clear();
                                     });
                                     break;
                                 }
@@ -341,7 +340,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 else if (visibleExceConvexHull.Count != 0)
                                     Application.Current.Dispatcher.Invoke(() =>
                                     {
-                                        ExcPolygonLines.Clear();
+                                        visibleExceConvexHull.Clear();
                                     });
                             }
                             else if (_zoomLevelTarget <= _cacheZoomLevel + 1)
