@@ -567,7 +567,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				}
 				else if (zoomLevel <= 21.25)
 				{
-					num = 8.475E-05;
+					num = 9.3;
 				}
 				else if (zoomLevel <= 21.5)
 				{
