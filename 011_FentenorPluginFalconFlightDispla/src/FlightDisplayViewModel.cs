@@ -276,7 +276,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                 // MainControlService is told about the new zoom on every set, even when the value
                 // is the same as before.
                 MainControlService.ZoomLevelChange(value);
-                SetProperty(ref _zoomLevelTarget, value);
+                OnPropertyChanged(nameof(ZoomLevelTarget));
             }
         }
 
