@@ -353,6 +353,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels {
                 }
             }
 
+            SwathWidthErrorText = "";
             //Has swathall boom, update results
             if (MainControlService.DevicesBoomsModel.HasBoom() && (MainControlService.DevicesBoomsModel.ActiveBoom().BoomControl == E_BoomControl.Swathall)) {
                 if (MainControlService.BoomControlInputCalculationResult.Status == E_EngineResultStatus.OK) {
