@@ -211,6 +211,13 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				string logString = String.Format("{0} : Failed  : ExportLogDataMethod [{1}].", DateTime.Now, CODE_FILE);
 
 				LoggingService.SaveLogFile(logString, String.Format("{0} : Exception : {1}.", logString, ex.ToString()));
+
+				Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Send, new ThreadStart(() =>
+				{
+					ProgressDialogService.CloseProgressWindow();
+
+					ShowMessageDialog(E_MessageDialogType.Ok, new MessageDialogInputData(Languages.TranslationSource.Instance["Dialog_Message_ExportFail"], E_MessageDialogButtons.Ok, string.Empty, false, false, E_MessageDialogType.Ok), E_FlightMode.NotWorking);
+				}));
 			}
 		}
 
