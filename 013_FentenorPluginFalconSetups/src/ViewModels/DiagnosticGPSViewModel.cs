@@ -484,7 +484,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                             // as "1,234.50" and 0.004 as "0.00".
                                             diagnosticText += $"\tRoll: {MainControlService.CurrentStatus.AIMMSCPSStatus.RollAgularRate.ToString("#,0.00")}\r\n";
                                             diagnosticText += $"\tPitch: {MainControlService.CurrentStatus.AIMMSCPSStatus.PitchAgularRate.ToString("#,0.00")}\r\n";
-                                            diagnosticText += $"\tYaw: {MainControlService.CurrentStatus.AIMMSCPSStatus.YAcceleration.ToString("#,0.00")}\r\n";
+                                            diagnosticText += $"\tYaw: {MainControlService.CurrentStatus.AIMMSCPSStatus.YawAgularRate.ToString("#,0.00")}\r\n";
                                         }
                                         else
                                         {
