@@ -119,7 +119,6 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 			get { return _zoomLevelTarget; }
 			set
 			{
-				_zoomLevelTarget = value;
 				SetProperty(ref _zoomLevelTarget, value);
 			}
 		}
@@ -1029,7 +1028,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 						// below. Markers A and B are added in list order.
 						s.SwathMarkers.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathMarkers[0]);
 						s.SwathMarkers.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathMarkers[1]);
-						s.SwathLines.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathLines[0]);
+						SwathLine resultLine = MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCCWLeft[PassesSelection].SwathLines[0];
+						s.SwathLines.Add(new SwathLine(resultLine.Number, resultLine.Width.Copy(), resultLine.A_Latitude.Value, resultLine.A_Longitude.Value, resultLine.B_Latitude.Value, resultLine.B_Longitude.Value, resultLine.State));
 
 						//FLIP A AND B BECAUSE THIS IS CCW.
 						double tempLat = s.SwathLines[0].A_Latitude.Value;
@@ -1055,7 +1055,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					{
 						s.SwathMarkers.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCWLeft[PassesSelection].SwathMarkers[0]);
 						s.SwathMarkers.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCWLeft[PassesSelection].SwathMarkers[1]);
-						s.SwathLines.Add(MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCWLeft[PassesSelection].SwathLines[0]);
+						SwathLine resultLine = MainControlService.CurrentStatus.polyPatternAnalysisResults.SwathingResultsCWLeft[PassesSelection].SwathLines[0];
+						s.SwathLines.Add(new SwathLine(resultLine.Number, resultLine.Width.Copy(), resultLine.A_Latitude.Value, resultLine.A_Longitude.Value, resultLine.B_Latitude.Value, resultLine.B_Longitude.Value, resultLine.State));
 
 						//FLIP A AND B
 						double tempLat = s.SwathLines[0].A_Latitude.Value;
@@ -1897,21 +1898,23 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
 					}
 
-					// UpdateDisplay changes collections bound to the view, so it is queued on the
-					// UI dispatcher. The progress window is closed in the same queued call, after
-					// the display has been refreshed.
-					Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Send, new Action(() =>
-					{
-						UpdateDisplay();
-						ProgressDialogService.CloseProgressWindow();
-					}));
-
 				}
 			}
 			catch (Exception e)
 			{
 				string fullFunctionName = string.Format("{0} : Failed  : DoRunAnalysisMethod [{1}].", DateTime.Now, CODE_FILE);
 				LoggingService.SaveLogFile(fullFunctionName, string.Format("{0} : Exception : {1}.", fullFunctionName, e.ToString()));
+			}
+			finally
+			{
+				// UpdateDisplay changes collections bound to the view, so it is queued on the
+				// UI dispatcher. The progress window is closed in the same queued call, after
+				// the display has been refreshed.
+				Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Send, new Action(() =>
+				{
+					UpdateDisplay();
+					ProgressDialogService.CloseProgressWindow();
+				}));
 			}
 		}
 
@@ -2149,12 +2152,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 				QuickTrackXVisibility = (MainControlService.JobsSetupModel.PolyPatternType == E_PatternType.QuickTrackX) ? Visibility.Visible : Visibility.Collapsed;
 				QuickTrackXText = TranslationSource.Instance["PolyPattern_Text_QuickTrackXPasses"] + ": " + MainControlService.CurrentStatus.PolygonPatternQuickTrackXSwaths.ToString();
 
-				if (MainControlService.JobsSetupModel.AllPolysOneField == false && count > 1)
+				if (MainControlService.JobsSetupModel.AllPolysOneField == false && count > 0)
 				{
 
 					// If the stored index is out of range, or no longer points at an active
 					// inclusion polygon, the first active inclusion polygon is chosen. Since count
-					// > 1, one is always found.
+					// > 0, one is always found.
 					if (MainControlService.CurrentStatus.PolygonPatternSelectedPolygon >= MainControlService.CurrentStatus.Polygons.CurrentPolygons.Count() ||
 						MainControlService.CurrentStatus.Polygons.CurrentPolygons[MainControlService.CurrentStatus.PolygonPatternSelectedPolygon].Active == false ||
 						MainControlService.CurrentStatus.Polygons.CurrentPolygons[MainControlService.CurrentStatus.PolygonPatternSelectedPolygon].PolygonType != E_PolygonType.Inclusion)
