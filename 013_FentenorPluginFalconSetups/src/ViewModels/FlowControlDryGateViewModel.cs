@@ -654,14 +654,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     break;
                 case E_FlowController.AirRepairGate:
                     // Rate levels are read only from the first application of the first task in
-                    // JobsAssignmentData. Both TaskList and that ApplicationList must be
-                    // non-empty, or First() throws InvalidOperationException.
+                    // JobsAssignmentData. If TaskList or that ApplicationList is empty, no
+                    // valid data is shown.
                     if (MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.FDG)
                     {
-                        var task = MainControlService.JobsAssignmentData.TaskList.First();
-                        var app = task.ApplicationList.First();
+                        var task = MainControlService.JobsAssignmentData.TaskList.FirstOrDefault();
+                        var app = task?.ApplicationList.FirstOrDefault();
 
-                        if (app.PMHData.FDG_Good)
+                        if (app != null && app.PMHData.FDG_Good)
                         {
                             ARVariableRateText = $"FDG Data Loaded\r\n";
                             ARVariableRateText += $"\tTotal Levels: {app.PMHData.FDG_RateLevelList.Count}\r\n";
