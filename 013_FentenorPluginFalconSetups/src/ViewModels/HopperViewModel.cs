@@ -471,6 +471,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     //if loading hopper at this time
                     if (MainControlService.CurrentStatus.HopperMeteredLoading)
                     {
+                        CalculateHopperLoad();
                         // While loading, the displayed load is the stored load plus the metered
                         // volume, as long as the sum fits the hopper. Example: 800 stored plus 150
                         // incoming in a 1000 hopper shows 950.
