@@ -147,6 +147,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     flowType = MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate;
                     break;
                 case E_FlowMode.DryMetered:
+                    flowType = MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered;
                     break;
                 case E_FlowMode.Liquid:
                     flowType = MainControlService.ApplicationFlowControlLiquidModel.FlowTypeLiquid;
@@ -161,6 +162,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         {
             // The job named exactly "Preset", and jobs held on the cloud, cannot be deleted. Each
             // shows a warning with no buttons and returns early.
+            if (MainControlService.JobsAssignmentData == null || string.IsNullOrEmpty(MainControlService.JobsAssignmentData.Name)) return;
             if (MainControlService.JobsAssignmentData.Name.Equals("Preset"))
             {
                 ShowMessageDialog(E_MessageDialogType.DeletePreset,
@@ -208,7 +210,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private void EditJobName(int returnIndex)
         {
             // The Preset job cannot be renamed, and it returns without any dialog.
-            if (MainControlService.JobsAssignmentData.Name.Equals("Preset")) return;
+            if (MainControlService.JobsAssignmentData == null || string.IsNullOrEmpty(MainControlService.JobsAssignmentData.Name) || MainControlService.JobsAssignmentData.Name.Equals("Preset")) return;
 
             var input = new StringDialogInputData(MainControlService.JobsAssignmentData.Name, TranslationSource.Instance["Dialog_Title_NameJob"], false, MainControlService.JobList.ToList(), TranslationSource.Instance["Dialog_Default_Job"]);
             ShowStringInputDialog(E_StringDialogType.JobName, false, input, returnIndex);
@@ -220,8 +222,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             switch (MainControlService.ApplicationFlowControlModel.FlowMode)
             {
                 case E_FlowMode.DryGate:
-                case E_FlowMode.DryMetered:
                     flowType = MainControlService.ApplicationFlowControlDryGateModel.FlowTypeDryGate;
+                    break;
+                case E_FlowMode.DryMetered:
+                    flowType = MainControlService.ApplicationFlowControlDryMeteredModel.FlowTypeDryMetered;
                     break;
                 case E_FlowMode.Liquid:
                     flowType = MainControlService.ApplicationFlowControlLiquidModel.FlowTypeLiquid;
