@@ -203,6 +203,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 string ern = string.Format("{0} : Failed  : ExportAllLogDataMethod [{1}].", DateTime.Now, CODE_FILE);
                 LoggingService.SaveLogFile(ern, string.Format("{0} : Exception : {1}.", ern, e.ToString()));
+                message = TranslationSource.Instance["Dialog_Message_ExportFail"];
+                Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Send, new Action(() =>
+                {
+                    ProgressDialogService.CloseProgressWindow();
+                    ShowMessageDialog(E_MessageDialogType.Information, new CustomControls.ViewModels.MessageDialogInputData(message, E_MessageDialogButtons.Ok, string.Empty, false, false, E_MessageDialogType.Information), E_FlightMode.Normal);
+                }));
             }
         }
         private void ExportSelectedLogDataMethod(string parameter)
@@ -227,6 +233,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     message = TranslationSource.Instance["Dialog_Message_ExportFail"];
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 {
+                    ProgressDialogService.CloseProgressWindow();
                     ShowMessageDialog(E_MessageDialogType.Information, new CustomControls.ViewModels.MessageDialogInputData(message, E_MessageDialogButtons.Ok, string.Empty, false, false, E_MessageDialogType.Information), E_FlightMode.Normal);
                 }));
             }
@@ -234,6 +241,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 string ern = string.Format("{0} : Failed  : ExportSelectedLogDataMethod [{1}].", DateTime.Now, CODE_FILE);
                 LoggingService.SaveLogFile(ern, string.Format("{0} : Exception : {1}.", ern, e.ToString()));
+                message = TranslationSource.Instance["Dialog_Message_ExportFail"];
+                Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+                {
+                    ProgressDialogService.CloseProgressWindow();
+                    ShowMessageDialog(E_MessageDialogType.Information, new CustomControls.ViewModels.MessageDialogInputData(message, E_MessageDialogButtons.Ok, string.Empty, false, false, E_MessageDialogType.Information), E_FlightMode.Normal);
+                }));
             }
         }
         private void LogDataSelectionMethod(string parameter)
