@@ -233,7 +233,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // number of hundredths. For example, HW_Ver1 = 3 and HW_Ver2 = 50 give 3.50,
                     // then 350 = 0x015E, sent as 0x5E then 0x01.
                     UpdatingData.HW_Version = (double)(UpdatingData.HW_Ver1 + ((double)UpdatingData.HW_Ver2 / 100.0));
-                    int t = (int)Math.Truncate(UpdatingData.HW_Version * 100.0);
+                    int t = (int)Math.Round(UpdatingData.HW_Version * 100.0);
                     CANPkt.SetPayloadByte((byte)(t & 0xFF), 6);      // LSB
                     CANPkt.SetPayloadByte((byte)((t >> 8) & 0xFF), 7);     // MSB
                     // This keeps the calibration date and the HW version bytes for the pointer 3
