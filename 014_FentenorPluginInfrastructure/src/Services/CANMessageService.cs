@@ -503,10 +503,10 @@ namespace Fentenor.Plugin.Infrastructure.Services {
                     pkt.SetPayloadByte((byte)((UpdatingData.Cal_Date_Year >> 8) & 0xff), 5);
                     // HW_Version is rebuilt from its two parts before it is packed, so a
                     // HW_Version set directly on UpdatingData is overwritten. For HW_Ver1 = 2 and
-                    // HW_Ver2 = 15 this gives 2.15, then 215 on the wire. Truncation can yield one
-                    // less where the floating-point product falls just below the whole number.
+                    // HW_Ver2 = 15 this gives 2.15, then 215 on the wire. The product is rounded
+                    // to the nearest whole number.
                     UpdatingData.HW_Version = UpdatingData.HW_Ver1 + UpdatingData.HW_Ver2 / 100.0;
-                    int tmpWrite = (int)Math.Truncate(UpdatingData.HW_Version * 100.0);
+                    int tmpWrite = (int)Math.Round(UpdatingData.HW_Version * 100.0);
                     pkt.SetPayloadByte((byte)(tmpWrite & 0xff), 6);
                     pkt.SetPayloadByte((byte)((tmpWrite >> 8) & 0xff), 7);
                     UpdatingData.MemorySectionAWriteBytes[9] = pkt.PayloadBytes[2];
