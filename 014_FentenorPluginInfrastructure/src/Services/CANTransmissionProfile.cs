@@ -279,7 +279,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     SendMessage = true;
                 }
-                else if (!OnEveryChange && ms_since_last > MaxUpdate_ms)
+                else if (MaxUpdate_ms > 0 && !OnEveryChange && ms_since_last > MaxUpdate_ms)
                 {
                     SendMessage = true;
                 }
