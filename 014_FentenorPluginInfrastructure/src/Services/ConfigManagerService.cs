@@ -616,7 +616,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 string filePath = Path.Combine(AppConstants.APP_PATH, "Files", "ContainerVersion.txt");
                 if (File.Exists(filePath))
                 {
-                    try { FalconVersionAzure = File.ReadAllText(filePath); } catch { }
+                    try { FalconVersionAzure = File.ReadAllText(filePath).Trim(); } catch { }
                 }
 
             }
@@ -643,7 +643,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 string filePath = Path.Combine(AppConstants.APP_PATH, "Files", "ContainerVersion_Production.txt");
                 if (File.Exists(filePath))
                 {
-                    try { FalconVersionProduction = File.ReadAllText(filePath); } catch { }
+                    try { FalconVersionProduction = File.ReadAllText(filePath).Trim(); } catch { }
                 }
 
             }
@@ -671,7 +671,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 string filePath = Path.Combine(AppConstants.APP_PATH, "Files", "ContainerVersion.txt");
                 if (File.Exists(filePath))
                 {
-                    try { FalconVersionAzure = File.ReadAllText(filePath); } catch { }
+                    try { FalconVersionAzure = File.ReadAllText(filePath).Trim(); } catch { }
                 }
 
                 //SF-1048 - show update unless they are the same.
@@ -709,7 +709,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     string filePath = Path.Combine(AppConstants.APP_PATH, "Files", "ContainerVersion_Production.txt");
                     if (File.Exists(filePath))
                     {
-                        try { FalconVersionProduction = File.ReadAllText(filePath); } catch { }
+                        try { FalconVersionProduction = File.ReadAllText(filePath).Trim(); } catch { }
                     }
 
                     if (!FalconVersionAzure.Equals(FalconVersionProduction))
@@ -1637,7 +1637,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 // If no entry matches, the first list entry is the fallback. An empty list throws
                 // here, the exception is logged, and an empty string is returned.
-                returnValue = FalconContainerList.FirstOrDefault().Version;
+                returnValue = FalconContainerList.FirstOrDefault().ContainerName;
 
                 var searchResult = FalconContainerList.Where(a => a.Version.Equals(value)).FirstOrDefault();
                 if (searchResult != null)
