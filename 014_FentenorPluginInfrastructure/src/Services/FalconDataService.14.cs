@@ -296,10 +296,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 }
                 else
                 {
-                    // The result of the main-database save is overwritten, so the method reports
-                    // only whether the log-data update succeeded.
+                    // The method reports success only when both the main-database save and the
+                    // log-data update succeeded.
                     result = new AssignmentDataRepository().SaveAssignmentData(data);
-                    result = new LogDataRepository(_configManagerService.Environment, ActiveLogDataDB.DatabaseName).UpdateAssignmentData(data);
+                    result = new LogDataRepository(_configManagerService.Environment, ActiveLogDataDB.DatabaseName).UpdateAssignmentData(data) && result;
                 }
             }
             catch (Exception ex)
