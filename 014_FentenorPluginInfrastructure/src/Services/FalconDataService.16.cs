@@ -353,6 +353,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                retentionItemsModel.DailyWeightDryMetered.Value = 0.0;
                retentionItemsModel.DailyLoadsDryGate.Value = 0;
                retentionItemsModel.DailyLoadsLiquid.Value = 0;
+               retentionItemsModel.DailyLoadsDryMetered.Value = 0;
+               retentionItemsModel.DailyLoadsFire.Value = 0;
                // The stamp is set only inside this branch, so later loads on the same local day
                // keep the daily counters.
                retentionItemsModel.DailyAreaTimeDate = DateTime.UtcNow + CurrentStatus.UTCOffset;
