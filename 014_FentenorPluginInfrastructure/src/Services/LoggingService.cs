@@ -308,7 +308,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         public static void SaveThreadLog(string logData, bool checkFileWrite = true)
         {
             if (string.IsNullOrEmpty(logData)) return;
-            CumulativeThreadLogMessages.Add(logData);
+            lock (CumulativeThreadLogMessages) { CumulativeThreadLogMessages.Add(logData); }
             if (checkFileWrite) SaveThreadLog(false);
         }
         // Adds a marker line with the current capture mode and time, and writes the buffered
@@ -318,7 +318,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             string captureType = CurrentStatus.TemporaryLogAll ? "Log All On" : "Log All Off";
             // The marker time is UTC shifted by the configured offset, not local machine time.
             DateTime now = DateTime.UtcNow + CurrentStatus.UTCOffset;
-            CumulativeThreadLogMessages.Add (captureType + ";;;;" + now.ToShortDateString () + ";" + now.ToLongTimeString ());
+            lock (CumulativeThreadLogMessages) { CumulativeThreadLogMessages.Add (captureType + ";;;;" + now.ToShortDateString () + ";" + now.ToLongTimeString ()); }
             // When logging everything is on, the marker is only buffered and waits for the
             // 150-line threshold.
             SaveThreadLog (!CurrentStatus.TemporaryLogAll);
@@ -395,7 +395,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         // On failure the copied messages are not put back. Only this error line is
                         // queued in their place.
-                        CumulativeThreadLogMessages.Add (string.Format ("{0},Error writing thread status", DateTime.Now.ToString ("HHmmss.fffffff")));
+                        lock (CumulativeThreadLogMessages) { CumulativeThreadLogMessages.Add (string.Format ("{0},Error writing thread status", DateTime.Now.ToString ("HHmmss.fffffff"))); }
                     }
                 }
                 finally
