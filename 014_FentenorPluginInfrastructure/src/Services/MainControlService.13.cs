@@ -226,10 +226,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     // The end point is captured before the pattern values are
                                     // copied and is put back only if EndPoint ends up null.
                                     MarkerPoint endPoint = CurrentStatus.Swathing.EndPoint.Default();
-                                    // The stored pattern is matched to a summary by string
-                                    // comparison. With no match, the swathing keeps its own
+                                    // The stored pattern is matched to a summary by pattern
+                                    // type. With no match, the swathing keeps its own
                                     // totals.
-                                    var tmpNewB2BSwathDisplayPatternInfo = SwathingKeyFeaturesList.Where(a => a.ToString().Equals(markToReturn.LoggedPattern)).FirstOrDefault();
+                                    var tmpNewB2BSwathDisplayPatternInfo = SwathingKeyFeaturesList.Where(a => a.Pattern == markToReturn.LoggedPattern).FirstOrDefault();
                                     if (tmpNewB2BSwathDisplayPatternInfo != null)
                                     {
                                         CurrentStatus.Swathing.PatternArea = tmpNewB2BSwathDisplayPatternInfo.PatternArea;
@@ -412,8 +412,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             {
                                 tmpSwathing = Swathing.UpdateSwathing(tmpSwathing);
                             }
-                            // tmpSwathing is dereferenced below even when deserialisation gives
-                            // null; the surrounding catch then abandons the whole rebuild.
+                            if (tmpSwathing == null) continue;
                             JobSwathingList.Add(tmpSwathing);
 
                             SwathingKeyFeatures sKFeaturesNew = new SwathingKeyFeatures()
@@ -605,6 +604,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     // Newest first, so the first feature seen for each group is the most recent
                     // one, and only that one adds to the job totals.
+                    var tmpSeenGroupIds = new HashSet<Guid>();
                     foreach (SwathingKeyFeatures item in AllSwathingKeyFeaturesList.OrderByDescending(a => a.LastUpdate).ToList())
                     {
                         bool add = false;
@@ -625,7 +625,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 item.SwathingGroupId = SwathingKeyFeaturesList[tmpindex].SwathingGroupId;
                             }
                         }
-                        else if (!SwathingKeyFeaturesList.Any(a => a.SwathingGroupId.Equals(item.SwathingGroupId)))
+                        else if (tmpSeenGroupIds.Add(item.SwathingGroupId) && !SwathingKeyFeaturesList.Any(a => a.SwathingGroupId.Equals(item.SwathingGroupId)))
                         {
                             add = true;
                         }
