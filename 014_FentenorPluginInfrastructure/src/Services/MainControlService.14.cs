@@ -185,6 +185,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         CurrentStatus.Swathing = Swathing.UpdateSwathing(CurrentStatus.Swathing);
                     }
+                    else
+                    {
+                        CurrentStatus.Swathing = new Swathing();
+                    }
 
                     // Older logs can hold a swathing without a group id. It is then tied to the
                     // group of the key features it was loaded for.
