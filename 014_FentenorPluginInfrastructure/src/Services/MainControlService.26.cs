@@ -661,7 +661,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                       double offset = TrackingData.CalculateNormalDistanceToLineSegmentVincenty(tempFieldSwathLine, markPoint.Latitude.Value, markPoint.Longitude.Value);
                       // A C mark that lies more rounded swaths away than MaxSwathCount is refused
                       // in the same way.
-                      if ((int)Math.Round(offset / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
+                      if ((int)Math.Round(Math.Abs(offset) / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
                       {
                         CurrentStatus.Swathing.FieldCurrentMarker[0]--;
                         CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
@@ -684,7 +684,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // This check also covers the NotSwathing cases, which skipped the earlier
                     // ones.
                     double tempSwathLineOffset = TrackingData.CalculateNormalDistanceToLineSegmentVincenty(tempFieldSwathLine, markPoint.Latitude.Value, markPoint.Longitude.Value);
-                    if ((int)Math.Round(tempSwathLineOffset / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
+                    if ((int)Math.Round(Math.Abs(tempSwathLineOffset) / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
                     {
                       CurrentStatus.Swathing.FieldCurrentMarker[0]--;
                       CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
@@ -990,6 +990,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                       if (tempFieldSwathLine == null)
                       {
+                        CurrentStatus.Swathing.FieldCurrentMarker[0]--;
+                        CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
                         ShowSwathLineLimitMessage();
                         break;
                       }
@@ -1001,7 +1003,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                       tempFieldSwathLine.B_Longitude.Value = CurrentStatus.Swathing.FieldSwathMarkers[0][1].Longitude.Value;
 
                       double offset = TrackingData.CalculateNormalDistanceToLineSegmentVincenty(tempFieldSwathLine, markPoint.Latitude.Value, markPoint.Longitude.Value);
-                      if ((int)Math.Round(offset / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
+                      if ((int)Math.Round(Math.Abs(offset) / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
                       {
                         CurrentStatus.Swathing.FieldCurrentMarker[0]--;
                         CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
@@ -1019,17 +1021,18 @@ namespace Fentenor.Plugin.Infrastructure.Services
                       CurrentStatus.Swathing.FieldBeyondPositiveNumber[0] = 0;
                     }
 
-                    CurrentStatus.Swathing.FieldSwathState[0] = E_SwathState.SwathingCompleted;
                     this.SetFieldMidPoint(0);
 
                     double tempSwathLineOffset = TrackingData.CalculateNormalDistanceToLineSegmentVincenty(tempFieldSwathLine, markPoint.Latitude.Value, markPoint.Longitude.Value);
-                    if ((int)Math.Round(tempSwathLineOffset / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
+                    if ((int)Math.Round(Math.Abs(tempSwathLineOffset) / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value)
                     {
                       CurrentStatus.Swathing.FieldCurrentMarker[0]--;
                       CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
                       ShowSwathLineLimitMessage();
                       break;
                     }
+
+                    CurrentStatus.Swathing.FieldSwathState[0] = E_SwathState.SwathingCompleted;
 
                     if (tempSwathLineOffset >= 0)
                     {
@@ -1141,6 +1144,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     SwathLine tempFieldSwathLine = CurrentStatus.Swathing.GetFieldLineAtSwathNumberWithLimit(CurrentStatus.Swathing.PrePatternB2BNewABIndex, GetActualSwathWidth(false).Value, CurrentStatus.Swathing.CurrentFieldNumber, AdvancedSettingsModel.MaxSwathCount.Value);
                     if(tempFieldSwathLine == null)
                     {
+                      CurrentStatus.Swathing.FieldCurrentMarker[0]--;
+                      CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
                       ShowSwathLineLimitMessage();
                       break;
                     }
@@ -1257,6 +1262,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                   if (tempFieldSwathLine == null)
                   {
+                    CurrentStatus.Swathing.FieldCurrentMarker[0]--;
+                    CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
                     ShowSwathLineLimitMessage();
                     break;
                   }
@@ -1267,7 +1274,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                   tempFieldSwathLine.B_Latitude.Value = CurrentStatus.Swathing.FieldSwathMarkers[0][1].Latitude.Value;
                   tempFieldSwathLine.B_Longitude.Value = CurrentStatus.Swathing.FieldSwathMarkers[0][1].Longitude.Value;
                   double tempSwathLineOffset = TrackingData.CalculateNormalDistanceToLineSegmentVincenty(tempFieldSwathLine, markPoint.Latitude.Value, markPoint.Longitude.Value);
-                  if ((int)Math.Round(tempSwathLineOffset / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value) {
+                  if ((int)Math.Round(Math.Abs(tempSwathLineOffset) / GetActualSwathWidth(false).Value, 0) > AdvancedSettingsModel.MaxSwathCount.Value) {
                     CurrentStatus.Swathing.FieldCurrentMarker[0]--;
                     CurrentStatus.Swathing.FieldSwathMarkers[0].RemoveAt(CurrentStatus.Swathing.FieldSwathMarkers[0].Count - 1);
                     ShowSwathLineLimitMessage();
