@@ -125,7 +125,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CurrentStatus.Swathing.FieldSwathMarkers[CurrentStatus.Swathing.CurrentFieldNumber].RemoveAt(CurrentStatus.Swathing.FieldCurrentMarker[CurrentStatus.Swathing.CurrentFieldNumber]);
                     CurrentStatus.Swathing.FieldCurrentMarker[CurrentStatus.Swathing.CurrentFieldNumber]--;
                 }
-                else
+                else if (CurrentStatus.Swathing.CurrentFieldNumber > 0)
                 {
                     // With no markers left in the current field, that field is removed from every
                     // parallel per-field list at the same index. This keeps the lists aligned, so
