@@ -385,11 +385,21 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 }
                                 else
                                 {
-                                    // With an even repeat at this point, nothing is changed.
+                                    // With an even repeat the run is left one line later.
                                     if (CurrentStatus.Swathing.FieldCurrentSwathNumber[0] ==
                                         CurrentStatus.Swathing.CurrentQuickTrackXSwaths + 1)
                                     {
-
+                                        CurrentStatus.Swathing.CurrentQuickTrackXPostPatternB2B = false;
+                                        CurrentStatus.Swathing.FieldCurrentSwathNumber[0] =
+                                            CurrentStatus.Swathing.FinalCFieldFinalSwath - 1;
+                                        CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] =
+                                            CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
+                                    }
+                                    else
+                                    {
+                                        CurrentStatus.Swathing.FieldCurrentSwathNumber[0]--;
+                                        CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] =
+                                            CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
                                     }
                                 }
                             }
