@@ -179,14 +179,16 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                 if (truncated)
                     truncated = new FenteNor.Repository.AssignmentDataRepository().TruncateTable("AssignmentDatas");
+
+                if (!truncated)
+                    status = false;
             }
             catch (Exception e)
             {
                 string message = string.Format("{0} : Failed  : FactoryResetDatabaseDataCleanup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, e.ToString()));
 
-                // Status turns false only on an exception; a truncate that returns false still
-                // leaves the method reporting success.
+                // Status turns false on an exception or when any truncate returns false.
                 status = false;
             }
 
