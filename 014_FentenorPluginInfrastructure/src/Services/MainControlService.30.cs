@@ -17,9 +17,11 @@ private void ReceiveAIMMSIRSReadFlashBWord(byte[] C)
 			// Frame layout: C[1..2] holds the little-endian word address and C[3..4] the
 			// little-endian data word.
 			int iAddress = C[1] + (C[2] << 8);
-			// A word is accepted only if its address matches the read pointer. The post-increment
-			// moves the pointer to the next address, which is then requested below.
-			if (iAddress != CurrentStatus.AIMMSIRSStatus.MemorySectionBReadPointer++) return;
+
+			// A word is accepted only if its address matches the read pointer. The increment after
+			// the match moves the pointer to the next address, which is then requested below.
+			if (iAddress != CurrentStatus.AIMMSIRSStatus.MemorySectionBReadPointer) return;
+			CurrentStatus.AIMMSIRSStatus.MemorySectionBReadPointer++;
 
 			const int firstCalibrationAddress = 10;
 			bool isSiliconSensing = CurrentStatus.AIMMSIRSStatus.SensorType == E_IMUSensorType.SiliconSensing;
