@@ -167,9 +167,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             double newDistanceMeters = Fentenor.Model.TrackingData.CalculateDistanceBetweenLatLonHaversine(currentLatRad, currentLonRad, currToSegLatRad, currToSegLonRad) / 2.0;
 
                             // Calculate the new point coordinates (in radians)
-                            double newLatRad = currentLatRad + Math.Sin(newPointHeadingRad) * newDistanceMeters / EARTH_RADIUS;
+                            double newLatRad = currentLatRad + Math.Cos(newPointHeadingRad) * newDistanceMeters / EARTH_RADIUS;
 
-                            double newLonRad = currentLonRad + Math.Cos(newPointHeadingRad) * newDistanceMeters / (EARTH_RADIUS * Math.Cos(currentLatRad));
+                            double newLonRad = currentLonRad + Math.Sin(newPointHeadingRad) * newDistanceMeters / (EARTH_RADIUS * Math.Cos(currentLatRad));
 
                             (ob.obLatRad, ob.obLonRad) = BindPointToSegment(newLatRad, newLonRad, startLat, startlon, endLat, endLon);
 
@@ -865,9 +865,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
             if (this.NextDoubleSprayFieldIndexToTry < 0 || this.NextDoubleSprayFieldIndexToTry >= CurrentStatus.Swathing.FieldSwathLines.Count) this.NextDoubleSprayFieldIndexToTry = 0;
             // Both cursors are forced back into range first, because the swath lists can shrink
-            // between calls. This check reads FieldSwathLines[field], so it needs at least one
-            // field to exist.
-            if (this.NextDoubleSpraySwathIndexToTry < 0 || this.NextDoubleSpraySwathIndexToTry >= CurrentStatus.Swathing.FieldSwathLines[this.NextDoubleSprayFieldIndexToTry].Count) this.NextDoubleSpraySwathIndexToTry = 0;
+            // between calls. This check reads FieldSwathLines[field] only when at least one
+            // field exists.
+            if (CurrentStatus.Swathing.FieldSwathLines.Count > 0 && (this.NextDoubleSpraySwathIndexToTry < 0 || this.NextDoubleSpraySwathIndexToTry >= CurrentStatus.Swathing.FieldSwathLines[this.NextDoubleSprayFieldIndexToTry].Count)) this.NextDoubleSpraySwathIndexToTry = 0;
 
             double shotheading = CurrentStatus.TrackingData.RecentHeadingAverage(_configManagerService.TrackingInput).Value;
 
