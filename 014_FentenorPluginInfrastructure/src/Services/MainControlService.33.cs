@@ -257,11 +257,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     if (CurrentStatus.ViewsNeedsUpdate.JobsPolygonPattern.GetAndClearViewNeedsUpdate()) _eventAggregator.GetEvent<JobsPolygonPatternViewUpdateEvent>().Publish();
                     break;
                 // Unlike the other cases, this one checks only one flag and no section flag. It
-                // watches the PolygonSelection flag but publishes the polygon pattern event. That
-                // pairing differs from "Polygon Selection" above, which uses JobsPolygonSelection
-                // and its own event.
+                // watches the PolygonSelection flag and publishes the polygon selection event. Its
+                // flag differs from "Polygon Selection" above, which uses JobsPolygonSelection
+                // with the same event.
                 case "Poly Selection":
-                    if (CurrentStatus.ViewsNeedsUpdate.PolygonSelection.GetAndClearViewNeedsUpdate()) _eventAggregator.GetEvent<JobsPolygonPatternViewUpdateEvent>().Publish();
+                    if (CurrentStatus.ViewsNeedsUpdate.PolygonSelection.GetAndClearViewNeedsUpdate()) _eventAggregator.GetEvent<JobsPolygonSelectionViewUpdateEvent>().Publish();
                     break;
                 case "Lightbar Display":
                     if (CurrentStatus.ViewsNeedsUpdate.Lightbar.GetAndClearViewNeedsUpdate()) _eventAggregator.GetEvent<LightbarViewUpdateEvent>().Publish();
