@@ -185,6 +185,9 @@ namespace Fentenor.Plugin.Manager {
             _pluginContainer = pluginContainer;
             _resetService = resetService;
 
+            _pluginUpdatingFilePath = Path.Combine(_appPath, FILES, PLUGIN_UPDATING_FILE);
+            _syncDataRunningFilePath = Path.Combine(_appPath, FILES, SYNC_DATA_RUNNING_FILE);
+
             this.JsonLoaded = false;
             try
             {
@@ -686,11 +689,6 @@ namespace Fentenor.Plugin.Manager {
                 _log = string.Format("{0} : Success : UpdatePlugins1: [{1}].", DateTime.Now, AzureForUpdateVersion);
                 File.AppendAllText(Path.Combine(_logPath, PLUGIN_LOG_FILE), _log + "\n");
                 _result = true;
-
-                if (_resetService)
-                {
-                    SetPluginUpdatingFlag("false");
-                }
             }
             catch (Exception ex)
             {
@@ -702,6 +700,13 @@ namespace Fentenor.Plugin.Manager {
                 {
                     // update started; do rollback
                     this.RollbackPlugins1(this.AzurePlugins);
+                }
+            }
+            finally
+            {
+                if (_resetService)
+                {
+                    SetPluginUpdatingFlag("false");
                 }
             }
 
@@ -792,7 +797,7 @@ namespace Fentenor.Plugin.Manager {
                         try
                         {
                             CloudBlockBlob _blockBlob = _azureContainer.GetBlockBlobReference(item.FileName);
-                            using (FileStream _fileStream = File.OpenWrite(_sourceFile))
+                            using (FileStream _fileStream = File.Create(_sourceFile))
                             {
                                 _blockBlob.DownloadToStream(_fileStream);
                             }
