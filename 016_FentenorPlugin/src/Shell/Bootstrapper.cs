@@ -236,7 +236,14 @@ namespace Fentenor.Plugin.Shell
                 // to make sure plugin update is no longer running
                 foreach (Process process in Process.GetProcessesByName("Fentenor.Plugin.CoreUpdate.exe".Replace(".exe", string.Empty)))
                 {
-                    process.Kill();
+                    try
+                    {
+                        process.Kill();
+                    }
+                    catch (Exception e)
+                    {
+                        File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Startup_Error.txt"), e.ToString());
+                    }
                 }
 
                 Application.Current.MainWindow.Show();
@@ -446,7 +453,7 @@ namespace Fentenor.Plugin.Shell
                                 // true if at least one file was written.
                                 var filePath = Path.Combine(AppConstants.APP_PATH, "Files", "PCSim", block.Name);
                                 var cloudBlock = container.GetBlockBlobReference(block.Name);
-                                using (var fileStream = File.OpenWrite(filePath))
+                                using (var fileStream = File.Create(filePath))
                                 {
                                     cloudBlock.DownloadToStream(fileStream);
                                 }
