@@ -43,7 +43,7 @@ namespace Fentenor.Plugin.Shell
         private void FileWatcher_Created(object sender, FileSystemEventArgs e)
         {
             // Checks up to 10 times, 50 ms apart (about 500 ms in all), for the file to exist
-            // before scanning it. Errors are logged here and never reach the watcher.
+            // and be fully written before scanning it. Errors are logged here and never reach the watcher.
             Task.Run(async () =>
             {
                 const int maxAttempts = 10;
@@ -51,7 +51,7 @@ namespace Fentenor.Plugin.Shell
 
                 for (int attempt = 0; attempt < maxAttempts; attempt++)
                 {
-                    if (File.Exists(e.FullPath))
+                    if (File.Exists(e.FullPath) && CanOpenExclusively(e.FullPath))
                     {
                         try
                         {
@@ -67,8 +67,27 @@ namespace Fentenor.Plugin.Shell
                     await Task.Delay(initialDelay);
                 }
 
-                LogError($"File {e.FullPath} could not be found after {maxAttempts} attempts.");
+                LogError($"File {e.FullPath} could not be found or opened after {maxAttempts} attempts.");
             });
+        }
+
+        private static bool CanOpenExclusively(string path)
+        {
+            try
+            {
+                using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    return true;
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
 
         protected override void InnerLoad()
@@ -193,7 +212,17 @@ namespace Fentenor.Plugin.Shell
         {
             var logPath = Path.Combine(@"C:\Logs\Falcon\", "Falcon_Startup_Error.txt");
             // Each call replaces the file's content, so only the latest message remains.
-            File.WriteAllText(logPath, message);
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(logPath));
+                File.WriteAllText(logPath, message);
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
 
         private class InnerModuleInfoLoader : MarshalByRefObject
