@@ -99,7 +99,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     try
                     {
                         var blob = blobContainer.GetBlockBlobReference(fname);
-                        using (var fileStream = File.OpenWrite(fullPath))
+                        using (var fileStream = File.Create(fullPath))
                         {
                             blob.DownloadToStream(fileStream);
                         }
@@ -150,7 +150,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     try
                     {
                         var blob = blobContainer.GetBlockBlobReference(fname);
-                        using (var fileStream = File.OpenWrite(fullPath_keep))
+                        using (var fileStream = File.Create(fullPath_keep))
                         {
                             blob.DownloadToStream(fileStream);
                         }
@@ -462,7 +462,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                                     foreach (string databaseName in FalconDataService.DatabaseNameList)
                                     {
                                         connectionString = FentenorDataBaseConnection.GetDatabaseConnection(ConfigManagerService.Environment, databaseName);
-                                        success = RollbackDatabase(rollbackScript, connectionString);
+                                        success = RollbackDatabase(rollbackScript, connectionString) && success;
                                         
                                     }
                                 }
@@ -696,7 +696,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
 
                 CloudBlockBlob blob = blobClient.GetContainerReference("coreupdate-plugins").GetBlockBlobReference("Fentenor.Plugin.CoreUpdate.exe");
 
-                using (var fileStream = File.OpenWrite(downloadPath))
+                using (var fileStream = File.Create(downloadPath))
                 {
                     blob.DownloadToStream(fileStream);
                 }
@@ -735,7 +735,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
 
                     CloudBlockBlob blob = blobClient.GetContainerReference("coreupdate-plugins").GetBlockBlobReference("Fentenor.Plugin.CoreUpdate.exe");
 
-                    using (var fileStream = File.OpenWrite(downloadPath))
+                    using (var fileStream = File.Create(downloadPath))
                     {
                         blob.DownloadToStream(fileStream);
                     }
@@ -1320,7 +1320,7 @@ namespace Fentenor.Plugin.Shell.ViewModels
                     try
                     {
                         var blob = blobContainer.GetBlockBlobReference(p.FileName);
-                        using (var fileStream = File.OpenWrite(fullFilePath))
+                        using (var fileStream = File.Create(fullFilePath))
                         {
                             blob.DownloadToStream(fileStream);
                         }
