@@ -369,16 +369,25 @@ namespace FenteNor.Repository
                 if (model != null)
                 {
                     model.TransformState = transformState;
-                    // One status row is added per call, keyed by the log id, so a second call for
-                    // the same log adds a row with the same Id.
+                    // One status row is kept per log, keyed by the log id; a later call for the
+                    // same log updates that row.
                     DbSet<LogTransformStatus> unitSet = DataContext.LogTransformStatus;
 
-                    unitSet.Add( new LogTransformStatus()
+                    LogTransformStatus statusModel = unitSet.Where(a => a.Id.Equals(id)).FirstOrDefault();
+                    if (statusModel != null)
                     {
-                        Id = id,
-                        TransformState = transformState,
-                        Status = status
-                    });
+                        statusModel.TransformState = transformState;
+                        statusModel.Status = status;
+                    }
+                    else
+                    {
+                        unitSet.Add( new LogTransformStatus()
+                        {
+                            Id = id,
+                            TransformState = transformState,
+                            Status = status
+                        });
+                    }
 
                     // The state change and the status row are written in one SaveChanges, so they
                     // are stored together or not at all.
