@@ -302,13 +302,12 @@ namespace FenteNor.Repository
                             {
                                 if (log.LastSyncIndex > 0)
                                 {
-                                    // The date suffix comes from the requested log's LastModified,
-                                    // not from each log in the loop, so the counter is set to zero
-                                    // once and every numbered log shares one suffix.
-                                    if (!logSubfix.Equals(logData.LastModified.ToString("yyMMdd")))
+                                    // The date suffix comes from each log's LastModified, so the
+                                    // counter is set to zero whenever the day changes.
+                                    if (!logSubfix.Equals(log.LastModified.ToString("yyMMdd")))
                                     {
                                         logIndex = 0;
-                                        logSubfix = logData.LastModified.ToString("yyMMdd");
+                                        logSubfix = log.LastModified.ToString("yyMMdd");
                                     }
                                     if (log.Id.Equals(logDataId))
                                     {
