@@ -169,6 +169,10 @@ namespace FenteNor.Repository
                         TaskData taskData = item.TaskList.FirstOrDefault();
 
                         ApplicationData applcationData = taskData.ApplicationList.FirstOrDefault();
+                        if (applcationData == null)
+                        {
+                            continue;
+                        }
 
                         foreach (LogData logData in applcationData.LogList)
                         {
