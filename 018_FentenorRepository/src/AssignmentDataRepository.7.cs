@@ -635,7 +635,8 @@ namespace FenteNor.Repository
 
                     var logRepo = new AssignmentDataRepository();
                     // save the last save index
-                    if (logRepo.SaveLastSaveIndex(modifiedData.Id, firstIndex))
+                    retVal = logRepo.SaveLastSaveIndex(modifiedData.Id, firstIndex);
+                    if (retVal)
                     {
                         if (modifiedData.GPSDataList.Count > 0)
                         {
@@ -771,6 +772,7 @@ namespace FenteNor.Repository
                 else if (!curItem.Name.Equals(modifiedData.Name))
                 {
                     curItem.Name = modifiedData.Name;
+                    curItem.ActiveState = modifiedData.ActiveState;
                     curItem.TaskList.First().Name = modifiedData.Name;
                     curItem.TaskList.First().ApplicationList.First().Name = modifiedData.Name;
                     DataContext.AssignmentDatas.AddOrUpdate(curItem);
