@@ -54,13 +54,13 @@ namespace FenteNor.Repository
 
             try
             {
-                new FentenorDataContext().BulkDelete("CurrentStatus", "LogDataId", logDataId.ToString());
-
-                // The job is found through its first task, first application and first log only.
-                // If nothing matches, the exception is caught and false is returned, after the
-                // CurrentStatus rows have already been deleted.
+                // The job is found through any task, application and log that holds this log id.
+                // If nothing matches, the exception is caught and false is returned, before the
+                // CurrentStatus rows are deleted.
                 var assigmentDataId = DataContext.AssignmentDatas.Where(
-                    a => a.TaskList.FirstOrDefault().ApplicationList.FirstOrDefault().LogList.FirstOrDefault().Id.Equals(logDataId)).FirstOrDefault().Id;
+                    a => a.TaskList.Any(t => t.ApplicationList.Any(p => p.LogList.Any(l => l.Id.Equals(logDataId))))).FirstOrDefault().Id;
+
+                new FentenorDataContext().BulkDelete("CurrentStatus", "LogDataId", logDataId.ToString());
 
                 var aircraftAssignment = DataContext.AircraftAssignments.Where(a => a.AssignmentDataId.Equals(assigmentDataId)).FirstOrDefault();
 
