@@ -11,7 +11,7 @@ namespace FenteNor.Repository
 {
     /// <summary>
     /// Repository over the log database. It also runs maintenance commands on any database through
-    /// the same connection object that the EF context uses.
+    /// connections of its own, apart from the one the EF context uses.
     /// </summary>
     public class BaseLogDataRepository : IDisposable
     {
@@ -66,7 +66,7 @@ namespace FenteNor.Repository
         {
             bool returnData = false;
 
-            using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+            using (SqlConnection conn = new SqlConnection())
             {
                 // ALTER DATABASE and DBCC on the target database are run from master. This is a
                 // plain text replace, so every occurrence of DatabaseName in the string is
@@ -156,7 +156,7 @@ namespace FenteNor.Repository
         {
             string returnData = string.Empty;
 
-            using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+            using (SqlConnection conn = new SqlConnection())
             {
                 conn.ConnectionString = this.ConnectionString.Replace(this.DatabaseName, "master");
 
@@ -170,7 +170,7 @@ namespace FenteNor.Repository
                     SqlCommand command = new SqlCommand("SELECT DATABASEPROPERTYEX (@databaseName, N'STATUS') AS N'Status'", conn);
                     command.Parameters.AddWithValue("@databaseName", (object)databaseName ?? DBNull.Value);
 
-                    returnData = (string)command.ExecuteScalar();
+                    returnData = command.ExecuteScalar() as string ?? string.Empty;
                 }
                 catch (Exception ex)
                 {
@@ -234,7 +234,7 @@ namespace FenteNor.Repository
         {
             bool returnData = false;
 
-            using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
                 conn.Open();
 
@@ -262,7 +262,7 @@ namespace FenteNor.Repository
         {
             bool returnData = false;
 
-            using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
                 conn.Open();
 
@@ -306,7 +306,7 @@ namespace FenteNor.Repository
             double returnData = 0;
             try
             {
-                using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+                using (SqlConnection conn = new SqlConnection(this.ConnectionString))
                 {
                     conn.Open();
 
@@ -344,9 +344,7 @@ namespace FenteNor.Repository
 
         #region Error Log
         /// <summary>
-        /// Writes through the same context as the failed operation. Any pending changes left in the
-        /// context are saved with the log entry, and if saving fails this method throws out of the
-        /// caller's catch.
+        /// Writes through a context of its own, so changes pending in DataContext are not retried.
         /// </summary>
         public void CaptureErrorLog(string appName, string userName, string machineName, string errorMessage)
         {
@@ -360,8 +358,11 @@ namespace FenteNor.Repository
                 CreatedDate = DateTime.UtcNow + CurrentStatus.UTCOffset
             };
 
-            DataContext.Set<ErrorLog>().Add(error);
-            DataContext.SaveChanges();
+            using (FentenorLogDataContext logContext = new FentenorLogDataContext(ConnectionString))
+            {
+                logContext.Set<ErrorLog>().Add(error);
+                logContext.SaveChanges();
+            }
         }
         #endregion Error Log
     }
