@@ -125,9 +125,9 @@ namespace FenteNor.Repository
             double returnData = 0;
             try
             {
-                // This casts the EF context's own connection and disposes it in the using block,
+                // This casts the EF context's own connection and only closes it after use,
                 // so other calls later rely on EF reopening a closed connection.
-                using (SqlConnection conn = (SqlConnection)DataContext.Database.Connection)
+                SqlConnection conn = (SqlConnection)DataContext.Database.Connection;
                 {
                     conn.Open();
 
@@ -174,8 +174,12 @@ namespace FenteNor.Repository
                 CreatedDate = DateTime.UtcNow + CurrentStatus.UTCOffset
             };
 
-            DataContext.Set<ErrorLog>().Add(error);
-            DataContext.SaveChanges();
+            Database.SetInitializer<C>(null);
+            using (C logContext = new C())
+            {
+                logContext.Set<ErrorLog>().Add(error);
+                logContext.SaveChanges();
+            }
         }
         #endregion Error Log
     }
