@@ -29,9 +29,9 @@ namespace FenteNor.Repository
         public bool DeleteDatabase(string databaseNames)
         {
             Boolean result = false;
-            // Disposing this connection also closes the one the context itself uses, so the
-            // context's connection is not reused after this call.
-            using (SqlConnection connection = (SqlConnection)this.Database.Connection)
+            // This connection is the one the context itself uses, so it is closed but not
+            // disposed here and the context can keep using it after this call.
+            SqlConnection connection = (SqlConnection)this.Database.Connection;
             {
                 connection.Open();
                 try
@@ -63,7 +63,7 @@ DROP DATABASE [{0}];", quotedName), connection);
         public bool SetSimpleRecovery()
         {
             bool result = false;
-            using (SqlConnection connection = (SqlConnection)this.Database.Connection)
+            SqlConnection connection = (SqlConnection)this.Database.Connection;
             {
                 connection.Open();
                 try
