@@ -42,7 +42,7 @@ namespace FenteNor.Repository
         public bool SetSimpleRecovery()
         {
             bool result = false;
-            using (SqlConnection connection = (SqlConnection)this.Database.Connection)
+            SqlConnection connection = (SqlConnection)this.Database.Connection;
             {
                 connection.Open();
                 try
@@ -87,8 +87,8 @@ namespace FenteNor.Repository
         private bool BulkUpdateProcess(String sqlStatement)
         {
             Boolean result = false;
-            // Disposing the context's own connection here closes it for the context too.
-            using (SqlConnection connection = (SqlConnection)this.Database.Connection)
+            // The context's own connection is closed here but not disposed, so the context can still use it.
+            SqlConnection connection = (SqlConnection)this.Database.Connection;
             {
                 connection.Open();
                 SqlTransaction transaction = connection.BeginTransaction();
