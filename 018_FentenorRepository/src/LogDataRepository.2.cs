@@ -136,7 +136,7 @@ namespace FenteNor.Repository {
                 foreach (var assigmentData in DataContext.AssignmentDatas.Where(a => a.ActiveState == E_ActiveState.Ready
                                                                          || a.ActiveState == E_ActiveState.Paused).OrderByDescending(a => a.CreatedDate).ToList()) {
                     // Only the logs under the first task's first application are checked.
-                    foreach (var logData in assigmentData.TaskList.FirstOrDefault().ApplicationList.FirstOrDefault().LogList) {
+                    foreach (var logData in assigmentData.TaskList?.FirstOrDefault()?.ApplicationList?.FirstOrDefault()?.LogList ?? Enumerable.Empty<LogData>()) {
                         if (logData != null && logData.LastSaveIndex > 0) {
                             // One saved log is enough. The break stops the name from being added
                             // once per log.
