@@ -52,9 +52,8 @@ namespace Fentenor.Model
         ///<Summary>Return the Current display Index for the specified default input</Summary>
         public int IndexForDefault(E_FlightMode pDefault)
         {
-            // Returns -1 both when the list is empty or unselected and when no profile matches. It
-            // requires a selection even though it does not use the selected index.
-            if (HasDevicesInput())
+            // Returns -1 when the list is empty or no profile matches.
+            if (DevicesInputList != null)
             {
                 for (int index = 0; index < DevicesInputList.Count; index++)
                 {

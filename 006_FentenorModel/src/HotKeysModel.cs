@@ -55,11 +55,11 @@ namespace Fentenor.Model
 
         /// <summary>
         /// Returns the first paged set whose IsDefaultFor matches the flight mode. Returns -1 when
-        /// none matches or no set is active; later duplicates are never reached.
+        /// none matches; later duplicates are never reached.
         /// </summary>
         public int IndexForDefault(E_FlightMode pDefault)
         {
-            if (HasHotKeyPagedSet())
+            if (HotKeyPagedSetList != null)
             {
                 for (int i = 0; i < HotKeyPagedSetList.Count; i++)
                 {
