@@ -149,7 +149,7 @@ namespace FenteNor.Repository
         private bool RunInTransaction(String userName, Func<SqlConnection, SqlTransaction, bool> work)
         {
             Boolean result = false;
-            using (SqlConnection connection = (SqlConnection)this.Database.Connection)
+            SqlConnection connection = (SqlConnection)this.Database.Connection;
             {
                 connection.Open();
                 SqlTransaction transaction = connection.BeginTransaction();
