@@ -353,12 +353,12 @@ namespace FenteNor.Repository
                 AssignmentData oriData = this.LoadAssignmentDataById(modifiedData.Id);
                 if (oriData != null)
                 {
-                    // Only one kind of change is applied per call. A name change wins, and an
-                    // ActiveState change sent together with it is dropped. The new name is copied
-                    // to the first task and its first application as well.
+                    // A name change also saves the ActiveState. The new name is copied to the first
+                    // task and its first application as well.
                     if (!oriData.Name.Equals(modifiedData.Name))
                     {
                         oriData.Name = modifiedData.Name;
+                        oriData.ActiveState = modifiedData.ActiveState;
                         oriData.TaskList.First().Name = modifiedData.Name;
                         oriData.TaskList.First().ApplicationList.First().Name = modifiedData.Name;
                         DataContext.AssignmentDatas.AddOrUpdate(oriData);
