@@ -50,6 +50,7 @@ namespace Fentenor.Tests
                 "{\"FileName\":\"CoreUpdateTestReports.config.xml\",\"Version\":\"1.2.0.0\",\"Type\":4}]",
                 "CoreUpdateTest.Shell.txt", "CoreUpdateTest.Link.dll", "CoreUpdateTest.Authorize.dll",
                 "CoreUpdateTest.Falcon.dll", "CoreUpdateTestReports.config.xml");
+            File.AppendAllText(Path.Combine(App, "Files", "ContainerVersion.txt"), "\r\n"); // as a text editor saves it
 
             var pm = new PluginManager(true);
             Assert.True(pm.UpdateRequired);

@@ -130,6 +130,23 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void JobFileTextImportsTwoMultiPatternsWithTheirMarkers()
+        {
+            var job = JobOf(
+                ".pat 1", "multi-back-to-back", "ablines 1", "tfields 1", "right", "swidth 60",
+                "a 49.0000 -100.0000",
+                "b 49.0100 -100.0000",
+                ".pat 2", "multi-back-to-back", "ablines 1", "tfields 1", "right", "swidth 60",
+                "a 49.0200 -100.0000",
+                "b 49.0300 -100.0000");
+
+            var patterns = JobTransformClass.CreateAssignmentDataFromJobDataFile(job).TaskList.Single().ApplicationList.Single().TmpSwathingList;
+
+            Assert.Equal(2, patterns.Count);
+            Assert.All(patterns, p => Assert.Equal(2, p.FieldSwathMarkers[0].Count));
+        }
+
+        [Fact]
         public void JobFileTextWithABadCoordinateIsRejected()
         {
             var job = JobOf(

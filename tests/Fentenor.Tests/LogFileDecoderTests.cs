@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Fentenor.LogFileDecoder;
 using Xunit;
 
@@ -43,6 +45,23 @@ namespace Fentenor.Tests
             Assert.Equal(49.5, found[1].Lat);
             Assert.False(found[1].SprayOn);
             Assert.Equal("log", found[1].LogId);
+        }
+
+        [Fact]
+        public void JobPolygonPointsAreReadWithADecimalPointUnderACommaCulture()
+        {
+            var saved = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var point = DecoderClass.GetJobPolygons("J", ".pol A\r\ninc\r\n49.25 -100.5\r\n")[0].PolygonPoints[0];
+                Assert.Equal(49.25, point.Lat);
+                Assert.Equal(-100.5, point.Lng);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
     }
 }

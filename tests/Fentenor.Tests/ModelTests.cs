@@ -126,6 +126,13 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void AGateAtOrBelowZeroFlowGivesNoFlow()
+        {
+            Assert.Equal(0, DryProduct.TrimmedRatio(0, 5));
+            Assert.Equal(0.75, DryProduct.TrimmedRatio(30, -5, 10), 9);
+        }
+
+        [Fact]
         public void MalformedUnlockCodeIsRefused()
         {
             Assert.Null(FalconUnlockManager.DecodeFalconUnlock(Guid.NewGuid(), "1234-5678-9012"));

@@ -47,5 +47,30 @@ namespace Fentenor.Tests
             Assert.Equal("module bytes for Fentenor.Plugin.Falcon.Main.dll", File.ReadAllText(file));
             Assert.Equal(2024, File.GetLastWriteTime(file).Year);
         }
+
+        [Fact]
+        public void FailedUpdateClearsThePluginUpdatingFlag()
+        {
+            // The staged manifest names a file outside Versions\ForUpdate, which the update refuses.
+            var app = AppDomain.CurrentDomain.BaseDirectory;
+            var files = Path.Combine(app, "Files");
+            var forUpdate = Path.Combine(app, "Versions", "ForUpdate");
+            Directory.CreateDirectory(@"C:\Logs\PluginManager\".Replace('\\', Path.DirectorySeparatorChar)); // see CoreUpdateTests.Stage
+            Directory.CreateDirectory(files);
+            Directory.CreateDirectory(forUpdate);
+            File.WriteAllText(Path.Combine(files, "SyncDataRunning.txt"), "false");
+            File.WriteAllText(Path.Combine(files, "ModulePlugins.json"), "[]");
+            File.WriteAllText(Path.Combine(files, "CorePlugins.json"), "[{\"FileName\":\"PluginManagerTest.Core.txt\",\"Version\":\"4.1.0.0\",\"Type\":0}]");
+            File.WriteAllText(Path.Combine(forUpdate, "AzurePlugins.json"), "[{\"FileName\":\"../PluginManagerTest.Outside.dll\",\"Version\":\"4.2.0.0\",\"Type\":3}]");
+            try
+            {
+                Assert.False(new Fentenor.Plugin.Manager.PluginManager(true).UpdatePlugins1());
+                Assert.Equal("false", File.ReadAllText(Path.Combine(files, "PluginUpdating.txt")));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(forUpdate, "AzurePlugins.json"));
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading;
 using Fentenor.Enums;
 using Fentenor.Model;
@@ -9,6 +10,7 @@ using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.FTDI;
 using Fentenor.Plugin.Infrastructure.Interfaces;
 using Fentenor.Plugin.Infrastructure.Services;
+using Fentenor.Units;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -107,6 +109,18 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void AHardwareVersionOfOnePointFifteenIsWrittenAs115()
+        {
+            var can = Container.Resolve<ICANMessageService>();
+            var cps = new AIMMSCPSStatus { HW_Ver1 = 1, HW_Ver2 = 15 };
+            var irs = new AIMMSIRSStatus { HW_Ver1 = 1, HW_Ver2 = 15 };
+            can.ElvonorWriteCPSFlashAMemory(2, cps);
+            can.ElvonorWriteIRSFlashAMemory(2, irs);
+            Assert.Equal(new byte[] { 115, 0 }, new[] { cps.MemorySectionAWriteBytes[13], cps.MemorySectionAWriteBytes[14] });
+            Assert.Equal(new byte[] { 115, 0 }, new[] { irs.MemorySectionAWriteBytes[13], irs.MemorySectionAWriteBytes[14] });
+        }
+
+        [Fact]
         public void AShapefilePolygonBecomesThePolygonOfTheImportedJob()
         {
             var (x0, y0, x1, y1) = (-97.0, 38.0, -96.99, 38.01);
@@ -154,6 +168,33 @@ namespace Fentenor.Tests
 
             var dayFile = Path.Combine(Folder, "Logs", DateTime.Now.DayOfWeek + "_Log.txt");
             Assert.Contains("svc test line", File.ReadAllLines(dayFile));
+        }
+
+        [Fact]
+        public void UndoInAMultiFieldPatternStopsAtTheFirstField()
+        {
+            // MainControlService has no container registration here; CurrentStatus creates itself on first read.
+            var svc = (MainControlService)FormatterServices.GetUninitializedObject(typeof(MainControlService));
+            var sw = svc.CurrentStatus.Swathing;
+            MarkerPoint Mark(string name) => new MarkerPoint(name, new SLDouble("lat", 0.1, E_ValueUnitTypes.None), new SLDouble("lon", 0.1, E_ValueUnitTypes.None));
+            // As the B press leaves a multi pattern: field 0 holds A1 and B1 at marker index 0, and field 1 is open and empty.
+            sw.CurrentPattern = E_PatternType.BackToBackMulti;
+            svc.CurrentStatus.MultiB2BFieldFinished = new List<bool> { false, false };
+            sw.FieldSwathMarkers[0].AddRange(new[] { Mark("A1"), Mark("B1") });
+            sw.FieldCurrentMarker[0] = 0;
+            sw.FieldSwathState.Add(E_SwathState.NotSwathing); sw.FieldSwathMarkers.Add(new List<MarkerPoint>()); sw.FieldCurrentMarker.Add(-1);
+            sw.FieldSwathLines.Add(new List<SwathLine>()); sw.FieldCurrentPatternDirection.Add(E_PatternDirection.Right); sw.FieldLeftRightSet.Add(false);
+            sw.FieldCurrentSwathNumber.Add(0); sw.FieldCurrentSwathNumberRelative.Add(0); sw.FieldBeyondPositiveNumber.Add(0); sw.FieldBeyondNegativeNumber.Add(0);
+            sw.FieldLastPositivePlanned.Add(0); sw.FieldLastNegativePlanned.Add(0);
+            sw.CurrentFieldNumber = 1; sw.TotalFields = 1;
+
+            svc.UndoSwathMarkMethod();   // removes field 1 and B1
+            svc.UndoSwathMarkMethod();   // removes A1
+            svc.UndoSwathMarkMethod();   // nothing left to undo
+
+            Assert.Equal(0, sw.CurrentFieldNumber);
+            Assert.Empty(Assert.Single(sw.FieldSwathMarkers));
+            Assert.Equal(-1, sw.FieldCurrentMarker[0]);
         }
 
         /// <summary>A .shp file (ESRI specification) holding one polygon record with one ring.</summary>
