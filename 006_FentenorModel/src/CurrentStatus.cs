@@ -27,7 +27,7 @@ namespace Fentenor.Model
         public static byte SessionID { get; set; } = 0;
 
         /// <summary>
-        /// Named by MainControlService.27 with using static; it uses no member of it.
+        /// Named by MainControlService.GuidanceAndGotoPattern with using static; it uses no member of it.
         /// </summary>
         public static class SwathingInfo
         {

@@ -1,6 +1,6 @@
 // Stand-in for the maker's cloud client Fentenor.CloudAPIEngine.CloudApiEngine (the maker's cloud
-// service is not part of this tree), with the members 014 calls (MainControlService.2/.3,
-// FalconDataService.13). It is a plain stand-in for the service:
+// service is not part of this tree), with the members 014 calls (MainControlService.LegacyIFMessagesAndAdvanced/.ProfileSyncAndSoftwareUpdate,
+// FalconDataService.LogDataQueries). It is a plain stand-in for the service:
 // - VerifyPINToFentenorCloud is a licence check and always refuses;
 // - setup profiles are stored per unit in a local folder and read back from it;
 // - the external-aircraft list of a company is read from that folder, and is empty when there is none.

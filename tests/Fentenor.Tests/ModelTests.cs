@@ -142,7 +142,7 @@ namespace Fentenor.Tests
         [Fact]
         public void AnIF3ControllerCountsAsIntelliFlowConnected()
         {
-            // The hardware-version decoder (MainControlService.11) gives IF3 for a controller or connection box.
+            // The hardware-version decoder (MainControlService.IF3StatusMessages) gives IF3 for a controller or connection box.
             var status = new IntelliFlowStatus { ConnectedCANIFType = E_FentenorFlowControllerAttachedToCAN.IF3 };
             Assert.True(status.IntelliFlowConnected());
         }
