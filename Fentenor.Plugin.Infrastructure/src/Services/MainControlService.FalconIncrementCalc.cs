@@ -53,9 +53,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							// negative side.
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = fieldCurrentSwathNumber[index] + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else
@@ -77,9 +75,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								case E_PatternType.BackToBack:
 									if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 									{
-										List<int> fieldCurrentSwathNumber;
-										int index;
-										(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = fieldCurrentSwathNumber[index] + 1;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 									}
 									else
@@ -162,10 +158,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									}
 									else if (num >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
-										Swathing swathing = this.CurrentStatus.Swathing;
-										int index;
-										num = index = swathing.FlexQTXNextNearIndex;
-										swathing.FlexQTXNextNearIndex = index + 1;
+										num = this.CurrentStatus.Swathing.FlexQTXNextNearIndex++;
 										// This is the last near swath of an odd-pattern block, so
 										// LastSwath warns that the next step will start a new
 										// block.
@@ -177,10 +170,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									}
 									else
 									{
-										Swathing swathing = this.CurrentStatus.Swathing;
-										int index;
-										num = index = swathing.FlexQTXNextMiddleIndex;
-										swathing.FlexQTXNextMiddleIndex = index + 1;
+										num = this.CurrentStatus.Swathing.FlexQTXNextMiddleIndex++;
 										// This is the last middle swath of an even-pattern block,
 										// which likewise ends the block.
 										if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
@@ -199,9 +189,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 						case E_PatternType.BackToBack:
 							if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = fieldCurrentSwathNumber[index] + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else
@@ -269,10 +257,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									this.ShowSwathLineLimitMessage();
 									break;
 								}
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								int num;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandLeftIndex--);
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandLeftIndex--;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.NextExpandLeftIndex + 1)
@@ -282,10 +267,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									this.ShowSwathLineLimitMessage();
 									break;
 								}
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								int num;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandRightIndex++);
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandRightIndex++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							break;
@@ -300,10 +282,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								{
 									this.CurrentStatus.Swathing.NextExpandRightIndex = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1;
 									this.CurrentStatus.Swathing.NextExpandLeftIndex = this.CurrentStatus.Swathing.ReverseRTInitialCSwath - 1;
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandLeftIndex--);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandLeftIndex--;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < this.CurrentStatus.Swathing.ReverseRTInitialCSwath)
@@ -313,10 +292,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 										break;
 									}
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandRightIndex++);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandRightIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] > this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
@@ -326,26 +302,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 										break;
 									}
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandLeftIndex--);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandLeftIndex--;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.NextPatternNearIndex - 1)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.NextPatternMiddleIndex - 1)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternNearIndex++);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 							}
@@ -358,10 +325,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								{
 									this.CurrentStatus.Swathing.NextExpandRightIndex = this.CurrentStatus.Swathing.ReverseRTInitialCSwath + 1;
 									this.CurrentStatus.Swathing.NextExpandLeftIndex = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - 1;
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandRightIndex++);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandRightIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
@@ -371,10 +335,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 										break;
 									}
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandRightIndex++);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandRightIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] > this.CurrentStatus.Swathing.ReverseRTInitialCSwath)
@@ -384,26 +345,17 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 										break;
 									}
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextExpandLeftIndex--);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextExpandLeftIndex--;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.NextPatternNearIndex + 1)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternMiddleIndex--);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternMiddleIndex--;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.NextPatternMiddleIndex + 1)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternNearIndex--);
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternNearIndex--;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 							}
@@ -416,9 +368,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 							{
 								this.CurrentStatus.Swathing.LastSwath = false;
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 								{
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = 0;
@@ -431,9 +381,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] >= this.CurrentStatus.Swathing.FinalCFieldFinalSwath - 1)
 							{
 								this.CurrentStatus.Swathing.LastSwath = false;
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else
@@ -446,10 +394,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
 								if (num == this.CurrentStatus.Swathing.NextPatternNearIndex - 1)
 								{
-									Swathing swathing = this.CurrentStatus.Swathing;
-									int index;
-									num = index = swathing.NextPatternMiddleIndex;
-									swathing.NextPatternMiddleIndex = index + 1;
+									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 								}
 								else if (num == this.CurrentStatus.Swathing.NextPatternMiddleIndex - 1)
 								{
@@ -466,10 +411,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									}
 									else
 									{
-										Swathing swathing = this.CurrentStatus.Swathing;
-										int index;
-										num = index = swathing.NextPatternNearIndex;
-										swathing.NextPatternNearIndex = index + 1;
+										num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 									}
 								}
 								// The absolute swath number is rebuilt from the repeat, the
@@ -488,9 +430,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 								{
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = 0;
@@ -502,9 +442,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] > this.CurrentStatus.Swathing.FinalCFieldFinalSwath)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else
@@ -519,10 +457,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								// followed by the next near swath.
 								if (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
 								{
-									Swathing swathing = this.CurrentStatus.Swathing;
-									int index;
-									num = index = swathing.NextPatternNearIndex;
-									swathing.NextPatternNearIndex = index + 1;
+									num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
 								}
@@ -561,10 +496,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									}
 									else
 									{
-										Swathing swathing = this.CurrentStatus.Swathing;
-										int index;
-										num = index = swathing.NextPatternNearIndex;
-										swathing.NextPatternNearIndex = index + 1;
+										num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 										// This is the last near swath of the block, because the
 										// middle index has already reached the final position.
 										if (this.CurrentStatus.Swathing.NextPatternMiddleIndex == this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
@@ -597,10 +529,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 								else
 								{
-									Swathing swathing = this.CurrentStatus.Swathing;
-									int index;
-									num = index = swathing.NextPatternMiddleIndex;
-									swathing.NextPatternMiddleIndex = index + 1;
+									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 									// This is the last middle swath, because the near index has
 									// already reached the middle.
 									if (this.CurrentStatus.Swathing.NextPatternNearIndex == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
@@ -620,9 +549,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.PrePatternB2BNewABIndex)
 								{
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = 0;
@@ -634,17 +561,13 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else if (this.CurrentStatus.Swathing.CurrentQuickTrackXPostPatternB2B)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else if (!this.CurrentStatus.Swathing.RepeatPatternOdd && this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] == this.CurrentStatus.Swathing.CurrentQuickTrackXFinalSwath - 1)
 							{
 								this.CurrentStatus.Swathing.CurrentQuickTrackXPostPatternB2B = true;
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								this.CurrentStatus.Swathing.CurrentQuickTrackXPostPatternFirstB2B = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
@@ -684,10 +607,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 								else if (num >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 								{
-									Swathing swathing = this.CurrentStatus.Swathing;
-									int index;
-									num = index = swathing.NextPatternNearIndex;
-									swathing.NextPatternNearIndex = index + 1;
+									num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 									if (this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
 										this.CurrentStatus.Swathing.LastSwath = true;
@@ -695,10 +615,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 								else
 								{
-									Swathing swathing = this.CurrentStatus.Swathing;
-									int index;
-									num = index = swathing.NextPatternMiddleIndex;
-									swathing.NextPatternMiddleIndex = index + 1;
+									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 									if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
 									{
 										this.CurrentStatus.Swathing.LastSwath = true;
@@ -712,18 +629,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							// Racetrack swaths below 0 step up toward the start of the pattern.
 							if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] < 0)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 							}
 							else if (this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] > this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
 							{
 								if (Math.Abs(this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (index = fieldCurrentSwathNumber[index]) + 1;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0]++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 								}
 								else
@@ -737,10 +650,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								{
 									if (Math.Abs(this.CurrentStatus.Swathing.NextPatternFarIndex - 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 									{
-										List<int> fieldCurrentSwathNumber;
-										int index;
-										int num;
-										(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternFarIndex--);
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternFarIndex--;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 									}
 									else
@@ -765,10 +675,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								{
 									if (Math.Abs(this.CurrentStatus.Swathing.NextPatternNearIndex + 1) <= AdvancedSettingsModel.MaxSwathCount.Value - 1)
 									{
-										List<int> fieldCurrentSwathNumber;
-										int index;
-										int num;
-										(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = 0] = (num = this.CurrentStatus.Swathing.NextPatternNearIndex++);
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 									}
 									else
@@ -828,10 +735,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							// number. The parity test above depends on that.
 							for (int i = 0; i < this.CurrentStatus.Swathing.TotalFields; i++)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								int num;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = i] = (num = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[i] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i];
 							}
 						}
@@ -849,10 +753,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								}
 								for (int i = 0; i < this.CurrentStatus.Swathing.TotalFields; i++)
 								{
-									List<int> fieldCurrentSwathNumber;
-									int index;
-									int num;
-									(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = i] = (num = fieldCurrentSwathNumber[index]) + 1;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i]++;
 									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[i] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i];
 								}
 								continue;
@@ -879,10 +780,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							this.CurrentStatus.Swathing.CurrentFieldNumber = 0;
 							for (int i = 0; i < this.CurrentStatus.Swathing.TotalFields; i++)
 							{
-								List<int> fieldCurrentSwathNumber;
-								int index;
-								int num;
-								(fieldCurrentSwathNumber = this.CurrentStatus.Swathing.FieldCurrentSwathNumber)[index = i] = (num = fieldCurrentSwathNumber[index]) + 1;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i]++;
 								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[i] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[i];
 							}
 						}
