@@ -129,10 +129,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										this.ShowSwathLineLimitMessage();
 										break;
 									}
-									// num is the position within the current block, measured from
+									// positionInBlock is the position within the current block, measured from
 									// FlexQTXFirstSwath. For example, with a first swath of 10 and
-									// a current swath of 13, num is 3.
-									int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.FlexQTXFirstSwath;
+									// a current swath of 13, positionInBlock is 3.
+									int positionInBlock = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.FlexQTXFirstSwath;
 									// The end of a block depends on parity. With an even repeat
 									// pattern the block ends at position CurrentQuickTrackXSwaths
 									// - 1. With an odd one it ends at CFieldMiddleInitialIndex -
@@ -140,48 +140,48 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									// For example, with a first swath of 10 and 6 swaths, leaving
 									// position 5 starts the next block at 16, and 16 becomes the
 									// new first swath.
-									if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
+									if (!this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
 									{
-										num = 0;
+										positionInBlock = 0;
 										this.CurrentStatus.Swathing.FlexQTXNextNearIndex = 1;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths;
 										this.CurrentStatus.Swathing.FlexQTXFirstSwath = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 										this.CurrentStatus.Swathing.FlexQTXNextMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
 									}
-									else if (this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+									else if (this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
-										num = 0;
+										positionInBlock = 0;
 										this.CurrentStatus.Swathing.FlexQTXNextNearIndex = 1;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths;
 										this.CurrentStatus.Swathing.FlexQTXFirstSwath = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
 										this.CurrentStatus.Swathing.FlexQTXNextMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
 									}
-									else if (num >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+									else if (positionInBlock >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
-										num = this.CurrentStatus.Swathing.FlexQTXNextNearIndex++;
+										positionInBlock = this.CurrentStatus.Swathing.FlexQTXNextNearIndex++;
 										// This is the last near swath of an odd-pattern block, so
 										// LastSwath warns that the next step will start a new
 										// block.
-										if (this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+										if (this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 										{
 											this.CurrentStatus.Swathing.LastSwath = true;
 										}
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + num;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + positionInBlock;
 									}
 									else
 									{
-										num = this.CurrentStatus.Swathing.FlexQTXNextMiddleIndex++;
+										positionInBlock = this.CurrentStatus.Swathing.FlexQTXNextMiddleIndex++;
 										// This is the last middle swath of an even-pattern block,
 										// which likewise ends the block.
-										if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
+										if (!this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
 										{
 											this.CurrentStatus.Swathing.LastSwath = true;
 										}
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + num;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FlexQTXFirstSwath + positionInBlock;
 									}
 									// For this pattern the relative number is the position within
 									// the block, not the absolute swath number.
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 									break;
 								}
 							}
@@ -386,40 +386,40 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else
 							{
-								// num is the position within the current repeat. For example, with
+								// positionInBlock is the position within the current repeat. For example, with
 								// a pre-pattern index of 2, a final index of 5, repeat 1 and swath
-								// 9, num is 9 - 2 - 5, which is 2. This pattern strides by
+								// 9, positionInBlock is 9 - 2 - 5, which is 2. This pattern strides by
 								// CFieldFinalSwathIndex per repeat, while Racetrack strides by
 								// CFieldFinalSwathIndex + 1. The two formulas must not be mixed.
-								int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
-								if (num == this.CurrentStatus.Swathing.NextPatternNearIndex - 1)
+								int positionInBlock = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
+								if (positionInBlock == this.CurrentStatus.Swathing.NextPatternNearIndex - 1)
 								{
-									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
+									positionInBlock = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 								}
-								else if (num == this.CurrentStatus.Swathing.NextPatternMiddleIndex - 1)
+								else if (positionInBlock == this.CurrentStatus.Swathing.NextPatternMiddleIndex - 1)
 								{
 									// The middle index reaching the block's last position ends the
 									// repeat. RepeatFieldIndex moves on and both indexes return to
 									// their starting values, so the next swath is position 0 of
 									// the next block.
-									if (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1)
+									if (positionInBlock == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1)
 									{
-										num = 0;
+										positionInBlock = 0;
 										this.CurrentStatus.Swathing.RepeatFieldIndex++;
 										this.CurrentStatus.Swathing.NextPatternNearIndex = 1;
 										this.CurrentStatus.Swathing.NextPatternMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
 									}
 									else
 									{
-										num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
+										positionInBlock = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 									}
 								}
 								// The absolute swath number is rebuilt from the repeat, the
 								// position and the pre-pattern offset. It must use the same stride
-								// as num above.
-								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
-								this.CurrentStatus.Swathing.LastSwath = (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1);
+								// as positionInBlock above.
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CFieldFinalSwathIndex + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
+								this.CurrentStatus.Swathing.LastSwath = (positionInBlock == this.CurrentStatus.Swathing.CFieldFinalSwathIndex - 1);
 							}
 							break;
 						case E_PatternType.Racetrack:
@@ -451,23 +451,23 @@ namespace Fentenor.Plugin.Infrastructure.Services
 								// from position 0 through position CFieldFinalSwathIndex. For
 								// example, with a pre-pattern index of 2, a final index of 5 and
 								// repeat 1, position 0 is swath 8.
-								int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1);
+								int positionInBlock = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1);
 								// The two outer swaths of a block are paired. Position 0 is
 								// followed by the final position, and the final position is
 								// followed by the next near swath.
-								if (num == this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
+								if (positionInBlock == this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
 								{
-									num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+									positionInBlock = this.CurrentStatus.Swathing.NextPatternNearIndex++;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 								}
-								else if (num == 0)
+								else if (positionInBlock == 0)
 								{
-									num = this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+									positionInBlock = this.CurrentStatus.Swathing.CFieldFinalSwathIndex;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 								}
-								else if (num >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+								else if (positionInBlock >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 								{
 									if (this.CurrentStatus.Swathing.NextPatternNearIndex >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
@@ -480,31 +480,31 @@ namespace Fentenor.Plugin.Infrastructure.Services
 										{
 											this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FinalCFieldFinalSwath + 1;
 											this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
-											this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
+											this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
 											this.CurrentStatus.Swathing.RepeatFieldIndex++;
 										}
 										else
 										{
 											this.CurrentStatus.Swathing.RepeatFieldIndex++;
-											this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
-											num = 0;
+											this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
+											positionInBlock = 0;
 											this.CurrentStatus.Swathing.NextPatternNearIndex = 1;
 											this.CurrentStatus.Swathing.NextPatternMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
-											this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-											this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+											this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+											this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 										}
 									}
 									else
 									{
-										num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
+										positionInBlock = this.CurrentStatus.Swathing.NextPatternNearIndex++;
 										// This is the last near swath of the block, because the
 										// middle index has already reached the final position.
 										if (this.CurrentStatus.Swathing.NextPatternMiddleIndex == this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
 										{
 											this.CurrentStatus.Swathing.LastSwath = true;
 										}
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 									}
 								}
 								else if (this.CurrentStatus.Swathing.NextPatternMiddleIndex >= this.CurrentStatus.Swathing.CFieldFinalSwathIndex)
@@ -513,31 +513,31 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									{
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.FinalCFieldFinalSwath + 1;
 										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0];
-										this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
+										this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
 										this.CurrentStatus.Swathing.RepeatFieldIndex++;
 									}
 									else
 									{
 										this.CurrentStatus.Swathing.RepeatFieldIndex++;
-										this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
-										num = 0;
+										this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
+										positionInBlock = 0;
 										this.CurrentStatus.Swathing.NextPatternNearIndex = 1;
 										this.CurrentStatus.Swathing.NextPatternMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+										this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 									}
 								}
 								else
 								{
-									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
+									positionInBlock = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
 									// This is the last middle swath, because the near index has
 									// already reached the middle.
 									if (this.CurrentStatus.Swathing.NextPatternNearIndex == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
 										this.CurrentStatus.Swathing.LastSwath = true;
 									}
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * (this.CurrentStatus.Swathing.CFieldFinalSwathIndex + 1) + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+									this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 								}
 							}
 							break;
@@ -583,10 +583,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							}
 							else
 							{
-								// num is the position within the current block. Each QuickTrackX
+								// positionInBlock is the position within the current block. Each QuickTrackX
 								// repeat strides by CurrentQuickTrackXSwaths.
-								int num = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths;
-								if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
+								int positionInBlock = this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] - this.CurrentStatus.Swathing.PrePatternB2BNewABIndex - this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths;
+								if (!this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
 								{
 									// At the end of a block, the repeat moves on and the
 									// interleave indexes reset. PatternDecReEnterIndex keeps the
@@ -594,35 +594,35 @@ namespace Fentenor.Plugin.Infrastructure.Services
 									this.CurrentStatus.Swathing.RepeatFieldIndex++;
 									this.CurrentStatus.Swathing.NextPatternMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
 									this.CurrentStatus.Swathing.NextPatternNearIndex = 1;
-									this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
-									num = 0;
+									this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
+									positionInBlock = 0;
 								}
-								else if (this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+								else if (this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 								{
 									this.CurrentStatus.Swathing.RepeatFieldIndex++;
 									this.CurrentStatus.Swathing.NextPatternMiddleIndex = this.CurrentStatus.Swathing.CFieldMiddleInitialIndex;
 									this.CurrentStatus.Swathing.NextPatternNearIndex = 1;
-									this.CurrentStatus.Swathing.PatternDecReEnterIndex = num;
-									num = 0;
+									this.CurrentStatus.Swathing.PatternDecReEnterIndex = positionInBlock;
+									positionInBlock = 0;
 								}
-								else if (num >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+								else if (positionInBlock >= this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 								{
-									num = this.CurrentStatus.Swathing.NextPatternNearIndex++;
-									if (this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
+									positionInBlock = this.CurrentStatus.Swathing.NextPatternNearIndex++;
+									if (this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CFieldMiddleInitialIndex)
 									{
 										this.CurrentStatus.Swathing.LastSwath = true;
 									}
 								}
 								else
 								{
-									num = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
-									if (!this.CurrentStatus.Swathing.RepeatPatternOdd && num + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
+									positionInBlock = this.CurrentStatus.Swathing.NextPatternMiddleIndex++;
+									if (!this.CurrentStatus.Swathing.RepeatPatternOdd && positionInBlock + 1 == this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths)
 									{
 										this.CurrentStatus.Swathing.LastSwath = true;
 									}
 								}
-								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths + num + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
-								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = num;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumber[0] = this.CurrentStatus.Swathing.RepeatFieldIndex * this.CurrentStatus.Swathing.CurrentQuickTrackXSwaths + positionInBlock + this.CurrentStatus.Swathing.PrePatternB2BNewABIndex;
+								this.CurrentStatus.Swathing.FieldCurrentSwathNumberRelative[0] = positionInBlock;
 							}
 							break;
 						case E_PatternType.Squeeze:
