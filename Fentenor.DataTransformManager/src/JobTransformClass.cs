@@ -356,7 +356,7 @@ namespace Fentenor.DataTransformManager
                                 // Off-polygon liquid rates are stored metric. The US figure is
                                 // divided by 0.10690663667123705, so 10 in the file becomes about
                                 // 93.54.
-                                appData.PMHData.OffPolyLiquidRateMetric = converterRate / 0.10690663667123705D;
+                                appData.PMHData.OffPolyLiquidRateMetric = converterRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                             }
                         }
                         else if (jobDataString.ToLower().Contains("litres / hectare"))
@@ -437,7 +437,7 @@ namespace Fentenor.DataTransformManager
                                     {
                                         if (appData.PMHData.FileWithEnglishUnits == true)
                                         {
-                                            polygon.InPolyLiquidRateMetric = converterRate / 0.10690663667123705D;
+                                            polygon.InPolyLiquidRateMetric = converterRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                                         }
                                         else
                                         {
@@ -646,7 +646,7 @@ namespace Fentenor.DataTransformManager
                                         var width = Convert.ToDouble(dataTokens[1]);
                                         if ((width > 0.0D) && (width < 1000.0D))
                                         {
-                                            swathingList[fdgPatCount].SwathWidth.Value = width / 3.280839895D;
+                                            swathingList[fdgPatCount].SwathWidth.Value = width / SLDouble.LengthMediumConversionToEnglish;
                                             patternWidthSet = true;
                                         }
                                     }
@@ -676,7 +676,7 @@ namespace Fentenor.DataTransformManager
                                             // The offset is stored in metres and applies to the
                                             // markers that follow in this pattern. The offset is
                                             // reset at each ".pat" line.
-                                            offset = offsetV / 3.280839895D;
+                                            offset = offsetV / SLDouble.LengthMediumConversionToEnglish;
                                             patternOffsetSet = true;
                                         }
                                     }
@@ -1762,7 +1762,7 @@ namespace Fentenor.DataTransformManager
                                         {
                                             if (fileIsUsingUSUnits)
                                             {
-                                                appData.PMHData.BaseSpeed.Value = baseSpeed / 0.62137119224D;
+                                                appData.PMHData.BaseSpeed.Value = baseSpeed / SLDouble.SpeedFastConversionToEnglish;
                                             }
                                             else
                                             {
