@@ -202,7 +202,7 @@ namespace Fentenor.Model
                 // Each step is 25 ft, starting at -1000 ft, and the result is converted to metres
                 // (3.280839895 ft per metre). For example, h = 440 gives 440 * 25 - 1000 = 10000
                 // ft, which is 3048 m.
-                this.Altitude.Value = (h * 25d - 1000) / 3.280839895;
+                this.Altitude.Value = (h * 25d - 1000) / SLDouble.LengthMediumConversionToEnglish;
             }
             this.TrackValiditiy = (E_ADSBTrackValidity)(b[12] & 0x03);
             this.ReportUpdated = (E_ADSBReportUpdated)((b[12] & 0x04) >> 2);
@@ -222,7 +222,7 @@ namespace Fentenor.Model
             this.GroundSpeedValid = (b[14] << 4) + ((b[15] & 0xF0) >> 4) < 4095;
             if (this.GroundSpeedValid)
             {
-                this.GroundSpeed.Value = (((b[14]) << 4) + ((b[15] & (0xF0)) >> 4) ) / 0.53995680346;
+                this.GroundSpeed.Value = (((b[14]) << 4) + ((b[15] & (0xF0)) >> 4) ) / SLDouble.SpeedFastConversionToNautical;
             }
             // Vertical speed is a 12-bit two's-complement value in units of 64 ft/min. It is built
             // from the low nibble of byte 15 and all of byte 16. 0x800 marks level flight, and the
@@ -235,14 +235,14 @@ namespace Fentenor.Model
             {
                 this.VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
                 // For example, h2 = 10 gives 10 * 64 = 640 ft/min, which is about 195 m/min.
-                this.VerticalSpeed.Value = h2 * 64f /3.280839895;
+                this.VerticalSpeed.Value = h2 * 64f /SLDouble.SpeedMediumConversionToEnglish;
             }
             else if (h2 > 3586)
             {
                 this.VerticalSpeedState = E_ADSBVerticalSpeedState.Valid;
                 // Values above 3586 are the upper half of the 12-bit range, so subtracting 4096
                 // gives the signed count. For example, h2 = 4086 gives -10 * 64 = -640 ft/min.
-                this.VerticalSpeed.Value = (-4096+h2) * 64f / 3.280839895;
+                this.VerticalSpeed.Value = (-4096+h2) * 64f / SLDouble.SpeedMediumConversionToEnglish;
             }
             else this.VerticalSpeedState = E_ADSBVerticalSpeedState.Error;
             // Heading uses 256 steps per turn, so each step is 1.40625 degrees. For example, 64

@@ -149,14 +149,14 @@ namespace Fentenor.Model
         {
             switch (VerticalAccuracy)
             {
-                case E_OASVerticalAccuracy.A3: return 3 / 3.280839895;
-                case E_OASVerticalAccuracy.A10: return 10 / 3.280839895;
-                case E_OASVerticalAccuracy.A20: return 20 / 3.280839895;
-                case E_OASVerticalAccuracy.A50: return 50 / 3.280839895;
-                case E_OASVerticalAccuracy.A125: return 125 / 3.280839895;
-                case E_OASVerticalAccuracy.A250: return 250 / 3.280839895;
-                case E_OASVerticalAccuracy.A500: return 500 / 3.280839895;
-                case E_OASVerticalAccuracy.A1000: return 1000 / 3.280839895;
+                case E_OASVerticalAccuracy.A3: return 3 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A10: return 10 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A20: return 20 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A50: return 50 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A125: return 125 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A250: return 250 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A500: return 500 / SLDouble.LengthMediumConversionToEnglish;
+                case E_OASVerticalAccuracy.A1000: return 1000 / SLDouble.LengthMediumConversionToEnglish;
                 default: return 1e6;
             }
         }
