@@ -217,7 +217,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                         // Divides by miles-per-kilometre, so speeds are read as
                                         // mph and stored as km/h. For example, 10 becomes about
                                         // 16.09.
-                                        newLookupTable.WindSpeeds[k] = new SLDouble("Wind", record1.Data[k + 2] / 0.62137119224, E_ValueUnitTypes.Speed);
+                                        newLookupTable.WindSpeeds[k] = new SLDouble("Wind", record1.Data[k + 2] / SLDouble.SpeedFastConversionToEnglish, E_ValueUnitTypes.Speed);
                                     }
                                     stateCount = 2;
                                 }
@@ -249,10 +249,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     // Divides by feet-per-metre, so heights are read as feet and
                                     // stored in metres. For example, 100 becomes 30.48.
                                     // HeightsGood keeps the raw feet value.
-                                    newLookupTable.Heights[heightCounter] = new SLDouble("Height", record2.Data[0] / 3.280839895, E_ValueUnitTypes.Distance);
+                                    newLookupTable.Heights[heightCounter] = new SLDouble("Height", record2.Data[0] / SLDouble.LengthMediumConversionToEnglish, E_ValueUnitTypes.Distance);
                                     newLookupTable.HeightsGood[heightCounter] = new SLDouble("Height", record2.Data[0], E_ValueUnitTypes.Distance);
                                     for (int k = 0; k < windSpeedCount; k++)
-                                        newLookupTable.Offsets[heightCounter, k] = new SLDouble("Offset", record2.Data[k + 1] / 3.280839895, E_ValueUnitTypes.Distance);
+                                        newLookupTable.Offsets[heightCounter, k] = new SLDouble("Offset", record2.Data[k + 1] / SLDouble.LengthMediumConversionToEnglish, E_ValueUnitTypes.Distance);
                                     heightCounter++;
                                     // A table is added only once all of its declared height rows
                                     // have been read. A file that ends early drops the partial

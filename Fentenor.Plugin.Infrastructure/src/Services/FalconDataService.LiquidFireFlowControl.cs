@@ -442,7 +442,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     // scaled by 3.280839895. For example, a height of 10 becomes
                                     // 32.80839895 and a height of 0 stays 0. Copy keeps the
                                     // source's limits and format, and only Value is changed.
-                                    offsettable.HeightsGood[i].Value = offsettable.Heights[i].Value * 3.280839895;
+                                    offsettable.HeightsGood[i].Value = offsettable.Heights[i].Value * SLDouble.LengthMediumConversionToEnglish;
                                 }
                                 // This set of saves runs on every call, whatever DBVersion is. A
                                 // table already holding HeightsGood does not trigger another save.

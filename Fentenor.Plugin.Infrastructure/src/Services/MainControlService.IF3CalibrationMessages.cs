@@ -5,6 +5,7 @@ using Fentenor.Languages;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Plugin.Infrastructure.Interfaces;
+using Fentenor.Units;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -211,7 +212,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // litre is 0.26417205236 US gallons. The first term is computed as int << 24
                     // masked with a uint constant, so the sum is done as long and stays
                     // non-negative. Example: raw 1000 gives 1 / 0.26417205236 ≈ 3.785.
-                    CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value = (((data[1] << 24) & 0xFF000000) + ((data[2] << 16) & 0xFF0000) + ((data[3] << 8) & 0xFF00) + (data[4] & 0xFF)) / 1000.0 / 0.26417205236;
+                    CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value = (((data[1] << 24) & 0xFF000000) + ((data[2] << 16) & 0xFF0000) + ((data[3] << 8) & 0xFF00) + (data[4] & 0xFF)) / 1000.0 / SLDouble.LiquidVolumeConversionToEnglish;
                     // Byte 5 is stored as-is, so the frame must carry at least six data bytes.
                     CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.TAD.Value = data[5];
                     _canMessageService.FlowControlRequestPrimaryLiquidSettingsProfile.MaybeGotoNext(data[0]);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Interfaces;
+using Fentenor.Units;
 
 #endregion
 
@@ -84,7 +85,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 ParameterString += ",C,";
                                 // The Z factor is scaled by the litres-to-US-gallons ratio and
                                 // sent with three decimals. For example, 6.123 becomes 1.618.
-                                ParameterString += (DevicesLiquidControllerModel.LegacyIF_FlowmeterZFactor.Value * 0.26417205236).ToString("#0.000");
+                                ParameterString += (DevicesLiquidControllerModel.LegacyIF_FlowmeterZFactor.Value * SLDouble.LiquidVolumeConversionToEnglish).ToString("#0.000");
                                 AlreadySentAnItem = true;
                             }
                             if (!CurrentStatus.LegacyIntelliFlowStatus.TADSet() && !AlreadySentAnItem)

@@ -1,6 +1,7 @@
 using Prism.Events;
 using Fentenor.Model;
 using Fentenor.Plugin.Infrastructure.Interfaces;
+using Fentenor.Units;
 using System;
 using System.Windows;
 using Fentenor.Enums;
@@ -337,11 +338,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                             // Torque is scaled by the factor 8.8507457676 and cast to byte, so a
                             // product above 255 will not fit in a byte.
-                            values.Add((byte)(DevicesElectricGateSetupModel.ManualDumpTorque.Value * 8.8507457676));
+                            values.Add((byte)(DevicesElectricGateSetupModel.ManualDumpTorque.Value * SLDouble.TorqueConversionToEnglish));
 
                             // When the flow mode is not ByWeight, the jammed-gate torque is sent
                             // as the field's MaxValueEnglish, unscaled.
-                            values.Add((ushort)(ApplicationFlowControlModel.FlowMode == E_FlowMode.ByWeight ? (DevicesElectricGateSetupModel.JammedGateTorque.Value * 8.8507457676) : DevicesElectricGateSetupModel.JammedGateTorque.MaxValueEnglish));
+                            values.Add((ushort)(ApplicationFlowControlModel.FlowMode == E_FlowMode.ByWeight ? (DevicesElectricGateSetupModel.JammedGateTorque.Value * SLDouble.TorqueConversionToEnglish) : DevicesElectricGateSetupModel.JammedGateTorque.MaxValueEnglish));
 
                             // The configured gate speed is used only when NonDryTLEGState is 0. In
                             // any other state, a fixed 30 is sent.
