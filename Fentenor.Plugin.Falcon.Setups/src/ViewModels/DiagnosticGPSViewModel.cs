@@ -5,6 +5,7 @@ using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;
+using Fentenor.Units;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -496,9 +497,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                             // 9.80665 is standard gravity in m/s², so each value
                                             // is the raw reading divided by one g; e.g. 19.6133
                                             // shows as "2.00".
-                                            diagnosticText += $"\tForward: {(MainControlService.CurrentStatus.AIMMSCPSStatus.XAcceleration / 9.80665).ToString("#,0.00")}\r\n";
-                                            diagnosticText += $"\tStarboard: {(MainControlService.CurrentStatus.AIMMSCPSStatus.YAcceleration / 9.80665).ToString("#,0.00")}\r\n";
-                                            diagnosticText += $"\tVertical: {(MainControlService.CurrentStatus.AIMMSCPSStatus.ZAcceleration / 9.80665).ToString("#,0.00")}\r\n";
+                                            diagnosticText += $"\tForward: {(MainControlService.CurrentStatus.AIMMSCPSStatus.XAcceleration / SLDouble.AccelerationConversionToG).ToString("#,0.00")}\r\n";
+                                            diagnosticText += $"\tStarboard: {(MainControlService.CurrentStatus.AIMMSCPSStatus.YAcceleration / SLDouble.AccelerationConversionToG).ToString("#,0.00")}\r\n";
+                                            diagnosticText += $"\tVertical: {(MainControlService.CurrentStatus.AIMMSCPSStatus.ZAcceleration / SLDouble.AccelerationConversionToG).ToString("#,0.00")}\r\n";
                                         }
                                         else
                                         {

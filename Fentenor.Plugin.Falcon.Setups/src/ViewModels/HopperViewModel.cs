@@ -415,8 +415,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     // pound factor, as the two pound values. This is done on every refresh, so a
                     // changed aircraft setup takes effect at once.
                     MainControlService.ApplicationHopperModel.CurrentHopperLoadDry.SetMaxValue(MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.Value,
-                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.Value * 2.2046226218,
-                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.Value * 2.2046226218);
+                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.Value * SLDouble.DryWeightConversionToEnglish,
+                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperWeightDry.Value * SLDouble.DryWeightConversionToEnglish);
                     
                     // Cut a load above capacity back to capacity, for example after the hopper
                     // size was lowered. Everything shown below then stays at or under 1000
@@ -456,8 +456,8 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                     // The capacity is passed as the base value and, scaled by the litre to US
                     // gallon factor, as the two gallon values.
                     MainControlService.ApplicationHopperModel.CurrentHopperLoadLiquid.SetMaxValue(MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.Value,
-                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.Value * 0.26417205236,
-                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.Value * 0.26417205236);
+                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.Value * SLDouble.LiquidVolumeConversionToEnglish,
+                                                                                  MainControlService.DevicesAircraftSetupModel.TotalHopperVolumeLiquid.Value * SLDouble.LiquidVolumeConversionToEnglish);
 
                     // Cut a liquid load above capacity back to capacity. This uses only the stored
                     // load; the metered volume is checked separately below.
@@ -664,10 +664,10 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             switch (MainControlService.DevicesLiquidAccessoriesModel.HopperType)
             {
                 case E_HopperType.FalconHopperFlowmeter:
-                    _incomingHopperLoad.Value = (MainControlService.CurrentStatus.FalconHopperPulseCount / MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor.Value) / 0.26417205236;
+                    _incomingHopperLoad.Value = (MainControlService.CurrentStatus.FalconHopperPulseCount / MainControlService.DevicesLiquidAccessoriesModel.FalconHopperMeterKFactor.Value) / SLDouble.LiquidVolumeConversionToEnglish;
                     break;
                 case E_HopperType.FentenorIF2Injection:
-                    _incomingHopperLoad.Value = (MainControlService.CurrentStatus.IF2HopperPulseCount / MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value) / 0.26417205236;
+                    _incomingHopperLoad.Value = (MainControlService.CurrentStatus.IF2HopperPulseCount / MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value) / SLDouble.LiquidVolumeConversionToEnglish;
                     break;
             }
         }

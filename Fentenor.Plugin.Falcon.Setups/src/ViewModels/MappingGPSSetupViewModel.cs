@@ -13,6 +13,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 	using Fentenor.Enums;
 	using Fentenor.Languages;
 	using Fentenor.Model;
+	using Fentenor.Units;
 	using MahApps.Metro.Controls.Dialogs;
 
 	/// <summary>
@@ -666,14 +667,14 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					// Vertical load in g is -Z divided by standard gravity, 9.80665 m/s². Example:
 					// Z = -9.80665 shows 1.00, which matches the nominal 1. The "#,0.00" format
 					// gives two decimals and a group separator.
-					this.IMUFeedbackText += string.Format("   " + (vertical).PadRight(maxLenght) + "\t" + TranslationSource.Instance["Mapping_Text_Actual"] + ": {0}\t" + TranslationSource.Instance["Mapping_Text_Nominal"] + ": 1\r\n", ((-1.0 * this.MainControlService.CurrentStatus.AIMMSCPSStatus.ZAcceleration) / 9.80665).ToString("#,0.00"));
+					this.IMUFeedbackText += string.Format("   " + (vertical).PadRight(maxLenght) + "\t" + TranslationSource.Instance["Mapping_Text_Actual"] + ": {0}\t" + TranslationSource.Instance["Mapping_Text_Nominal"] + ": 1\r\n", ((-1.0 * this.MainControlService.CurrentStatus.AIMMSCPSStatus.ZAcceleration) / SLDouble.AccelerationConversionToG).ToString("#,0.00"));
 					// Pitch is asin(X / g) in degrees. Example: X = 0.1712 gives asin(0.01746),
 					// about 1.00°. If |X| exceeds g, Math.Asin returns NaN and NaN is displayed.
-					var pitchActualAngle = TrackingData.RadianToDegree(Math.Asin(this.MainControlService.CurrentStatus.AIMMSCPSStatus.XAcceleration / 9.80665));
+					var pitchActualAngle = TrackingData.RadianToDegree(Math.Asin(this.MainControlService.CurrentStatus.AIMMSCPSStatus.XAcceleration / SLDouble.AccelerationConversionToG));
 					this.IMUFeedbackText += string.Format("   " + (pitch).PadRight(maxLenght) + "\t" + TranslationSource.Instance["Mapping_Text_Actual"] + ": {0}\t" + TranslationSource.Instance["Mapping_Text_Nominal"] + ": " + TranslationSource.Instance["Mapping_Text_JustAbove0"] + "\r\n", pitchActualAngle.ToString("#,0.00"));
 					// Roll uses the same asin formula on Y with the sign flipped. Example: Y =
 					// 0.1712 shows -1.00.
-					var rollActualAngle = -TrackingData.RadianToDegree(Math.Asin(this.MainControlService.CurrentStatus.AIMMSCPSStatus.YAcceleration / 9.80665));
+					var rollActualAngle = -TrackingData.RadianToDegree(Math.Asin(this.MainControlService.CurrentStatus.AIMMSCPSStatus.YAcceleration / SLDouble.AccelerationConversionToG));
 					this.IMUFeedbackText += string.Format("   " + (roll).PadRight(maxLenght) + "\t" + TranslationSource.Instance["Mapping_Text_Actual"] + ": {0}\t" + TranslationSource.Instance["Mapping_Text_Nominal"] + ": 0\r\n", rollActualAngle.ToString("#,0.00"));
 				}
 				else
