@@ -1104,7 +1104,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// example, 2.0 becomes 528. TAD is resent from status.
 								List<int> primaryPGData6 = new List<int>
 								{
-									(int)(instance.InputData * 1000.0 * 0.26417205236),
+									(int)(instance.InputData * 1000.0 * SLDouble.LiquidVolumeConversionToEnglish),
 									MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.TAD.Value
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData6);
@@ -1122,7 +1122,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							{
 								List<int> primaryPGData5 = new List<int>
 								{
-									(int)(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value * 1000.0 * 0.26417205236),
+									(int)(MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.FlowmeterZFactor.Value * 1000.0 * SLDouble.LiquidVolumeConversionToEnglish),
 									instance.IntOutputData
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData5);
@@ -1132,7 +1132,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 							{
 								List<int> primaryPGData4 = new List<int>
 								{
-									(int)(instance.InputData * 1000.0 * 0.26417205236),
+									(int)(instance.InputData * 1000.0 * SLDouble.LiquidVolumeConversionToEnglish),
 									MainControlService.CurrentStatus.IntelliFlowStatus.PrimaryLiquidSettings.TAD.Value
 								};
 								MainControlService.CurrentStatus.DoActions.CAN_FlowControlSendNewPrimaryZCalAndTAD.SetActionNeeded(primaryPGData4);

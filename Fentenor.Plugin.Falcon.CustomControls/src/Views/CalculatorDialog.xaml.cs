@@ -7,6 +7,7 @@ using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using CommonServiceLocator;
 using Fentenor.Languages;
+using Fentenor.Units;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -62,15 +63,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
             {
                 if (double.TryParse(FeetTextBox.Text, out double feet))
                 {
-                    double meter = feet / 3.280839895;
+                    double meter = feet / SLDouble.LengthMediumConversionToEnglish;
 
                     // Feet is the only length written with two decimals, while the rest use four.
                     // This applies in every length branch.
                     MeterTextBox.Text = meter.ToString("0.0000");
-                    MileTextBox.Text = (meter / 1000 * 0.62137119224).ToString("0.0000");
+                    MileTextBox.Text = (meter / 1000 * SLDouble.LengthLongConversionToEnglish).ToString("0.0000");
                     KiloMeterTextBox.Text = (meter / 1000).ToString("0.0000");
                     CentiMeterTextBox.Text = (meter * 100).ToString("0.0000");
-                    InchTextBox.Text = (meter * 39.37007874).ToString("0.0000");
+                    InchTextBox.Text = (meter * SLDouble.LengthShortConversionToEnglish).ToString("0.0000");
 
                     // Pale green marks values that were computed, and white marks the box the user
                     // typed into.
@@ -95,11 +96,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
             {
                 if (double.TryParse(MeterTextBox.Text, out double meter))
                 {
-                    FeetTextBox.Text = (meter * 3.280839895).ToString("0.00");
-                    MileTextBox.Text = (meter / 1000 * 0.62137119224).ToString("0.0000");
+                    FeetTextBox.Text = (meter * SLDouble.LengthMediumConversionToEnglish).ToString("0.00");
+                    MileTextBox.Text = (meter / 1000 * SLDouble.LengthLongConversionToEnglish).ToString("0.0000");
                     KiloMeterTextBox.Text = (meter / 1000).ToString("0.0000");
                     CentiMeterTextBox.Text = (meter * 100).ToString("0.0000");
-                    InchTextBox.Text = (meter * 39.37007874).ToString("0.0000");
+                    InchTextBox.Text = (meter * SLDouble.LengthShortConversionToEnglish).ToString("0.0000");
 
                     MileTextBox.Background = GlobalBrushes.PaleGreen;
                     FeetTextBox.Background = GlobalBrushes.PaleGreen;
@@ -123,13 +124,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(MileTextBox.Text, out double mile))
                 {
-                    double meter = mile / 0.62137119224 * 1000;
+                    double meter = mile / SLDouble.LengthLongConversionToEnglish * 1000;
 
                     MeterTextBox.Text = meter.ToString("0.0000");
-                    FeetTextBox.Text = (meter * 3.280839895).ToString("0.00");
+                    FeetTextBox.Text = (meter * SLDouble.LengthMediumConversionToEnglish).ToString("0.00");
                     KiloMeterTextBox.Text = (meter / 1000).ToString("0.0000");
                     CentiMeterTextBox.Text = (meter * 100).ToString("0.0000");
-                    InchTextBox.Text = (meter * 39.37007874).ToString("0.0000");
+                    InchTextBox.Text = (meter * SLDouble.LengthShortConversionToEnglish).ToString("0.0000");
 
                     MileTextBox.Background = GlobalBrushes.White;
                     FeetTextBox.Background = GlobalBrushes.PaleGreen;
@@ -156,10 +157,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     double meter = kilometer * 1000;
 
                     MeterTextBox.Text = meter.ToString("0.0000");
-                    FeetTextBox.Text = (meter * 3.280839895).ToString("0.00");
-                    MileTextBox.Text = (meter / 1000 * 0.62137119224).ToString("0.0000");
+                    FeetTextBox.Text = (meter * SLDouble.LengthMediumConversionToEnglish).ToString("0.00");
+                    MileTextBox.Text = (meter / 1000 * SLDouble.LengthLongConversionToEnglish).ToString("0.0000");
                     CentiMeterTextBox.Text = (meter * 100).ToString("0.0000");
-                    InchTextBox.Text = (meter * 39.37007874).ToString("0.0000");
+                    InchTextBox.Text = (meter * SLDouble.LengthShortConversionToEnglish).ToString("0.0000");
 
                     MileTextBox.Background = GlobalBrushes.PaleGreen;
                     FeetTextBox.Background = GlobalBrushes.PaleGreen;
@@ -183,11 +184,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(InchTextBox.Text, out double inch))
                 {
-                    double meter = inch / 39.37007874;
+                    double meter = inch / SLDouble.LengthShortConversionToEnglish;
 
                     MeterTextBox.Text = meter.ToString("0.0000");
-                    FeetTextBox.Text = (meter * 3.280839895).ToString("0.00");
-                    MileTextBox.Text = (meter / 1000 * 0.62137119224).ToString("0.0000");
+                    FeetTextBox.Text = (meter * SLDouble.LengthMediumConversionToEnglish).ToString("0.00");
+                    MileTextBox.Text = (meter / 1000 * SLDouble.LengthLongConversionToEnglish).ToString("0.0000");
                     KiloMeterTextBox.Text = (meter / 1000).ToString("0.0000");
                     CentiMeterTextBox.Text = (meter * 100).ToString("0.0000");
 
@@ -216,10 +217,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     double meter = centimeter / 100;
 
                     MeterTextBox.Text = meter.ToString("0.0000");
-                    FeetTextBox.Text = (meter * 3.280839895).ToString("0.00");
-                    MileTextBox.Text = (meter / 1000 * 0.62137119224).ToString("0.0000");
+                    FeetTextBox.Text = (meter * SLDouble.LengthMediumConversionToEnglish).ToString("0.00");
+                    MileTextBox.Text = (meter / 1000 * SLDouble.LengthLongConversionToEnglish).ToString("0.0000");
                     KiloMeterTextBox.Text = (meter / 1000).ToString("0.0000");
-                    InchTextBox.Text = (meter * 39.37007874).ToString("0.0000");
+                    InchTextBox.Text = (meter * SLDouble.LengthShortConversionToEnglish).ToString("0.0000");
 
                     MileTextBox.Background = GlobalBrushes.PaleGreen;
                     FeetTextBox.Background = GlobalBrushes.PaleGreen;
@@ -246,9 +247,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     // km/h to m/s is × 1000 / 3600. Example: 36 km/h → 10.00 m/s. This is the only
                     // speed shown with two decimals.
                     MPSTextBox.Text = ((kph * 1000 / 60) / 60).ToString("0.00");
-                    MPHTextBox.Text = (kph * 0.62137119224).ToString("0.0000");
-                    FPSTextBox.Text = ((kph * 1000 * 3.280839895 / 60) / 60).ToString("0.0000");
-                    KnotsTextBox.Text = (kph * 0.53995680346).ToString("0.000");
+                    MPHTextBox.Text = (kph * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
+                    FPSTextBox.Text = ((kph * 1000 * SLDouble.LengthMediumConversionToEnglish / 60) / 60).ToString("0.0000");
+                    KnotsTextBox.Text = (kph * SLDouble.SpeedFastConversionToNautical).ToString("0.000");
 
                     KPHTextBox.Background = GlobalBrushes.White;
                     MPSTextBox.Background = GlobalBrushes.PaleGreen;
@@ -275,9 +276,9 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     double kph = mps / 1000 * 60 * 60;
 
                     KPHTextBox.Text = kph.ToString("0.0000");
-                    MPHTextBox.Text = (kph * 0.62137119224).ToString("0.0000");
-                    FPSTextBox.Text = ((kph * 1000 * 3.280839895 / 60) / 60).ToString("0.0000");
-                    KnotsTextBox.Text = (kph * 0.53995680346).ToString("0.000");
+                    MPHTextBox.Text = (kph * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
+                    FPSTextBox.Text = ((kph * 1000 * SLDouble.LengthMediumConversionToEnglish / 60) / 60).ToString("0.0000");
+                    KnotsTextBox.Text = (kph * SLDouble.SpeedFastConversionToNautical).ToString("0.000");
 
                     KPHTextBox.Background = GlobalBrushes.PaleGreen;
                     MPSTextBox.Background = GlobalBrushes.White;
@@ -299,12 +300,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(MPHTextBox.Text, out double mph))
                 {
-                    double kph = mph / 0.62137119224;
+                    double kph = mph / SLDouble.SpeedFastConversionToEnglish;
 
                     KPHTextBox.Text = kph.ToString("0.0000");
                     MPSTextBox.Text = ((kph * 1000 / 60) / 60).ToString("0.00");
-                    FPSTextBox.Text = ((kph * 1000 * 3.280839895 / 60) / 60).ToString("0.0000");
-                    KnotsTextBox.Text = (kph * 0.53995680346).ToString("0.000");
+                    FPSTextBox.Text = ((kph * 1000 * SLDouble.LengthMediumConversionToEnglish / 60) / 60).ToString("0.0000");
+                    KnotsTextBox.Text = (kph * SLDouble.SpeedFastConversionToNautical).ToString("0.000");
 
                     KPHTextBox.Background = GlobalBrushes.PaleGreen;
                     MPSTextBox.Background = GlobalBrushes.PaleGreen;
@@ -328,12 +329,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 {
                     // ft/s to km/h goes through metres: fps / 3.2808 gives m/s, then × 3.6.
                     // Example: 32.8084 ft/s → 36 km/h.
-                    double kph = fps / 3.280839895 / 1000 * 60 * 60;
+                    double kph = fps / SLDouble.LengthMediumConversionToEnglish / 1000 * 60 * 60;
 
                     KPHTextBox.Text = kph.ToString("0.0000");
                     MPSTextBox.Text = ((kph * 1000 / 60) / 60).ToString("0.00");
-                    MPHTextBox.Text = (kph * 0.62137119224).ToString("0.0000");
-                    KnotsTextBox.Text = (kph * 0.53995680346).ToString("0.000");
+                    MPHTextBox.Text = (kph * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
+                    KnotsTextBox.Text = (kph * SLDouble.SpeedFastConversionToNautical).ToString("0.000");
 
                     KPHTextBox.Background = GlobalBrushes.PaleGreen;
                     MPSTextBox.Background = GlobalBrushes.PaleGreen;
@@ -355,12 +356,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(KnotsTextBox.Text, out double knots))
                 {
-                    double kph = knots / 0.53995680346;
+                    double kph = knots / SLDouble.SpeedFastConversionToNautical;
 
                     KPHTextBox.Text = kph.ToString("0.0000");
                     MPSTextBox.Text = ((kph * 1000 / 60) / 60).ToString("0.00");
-                    MPHTextBox.Text = (kph * 0.62137119224).ToString("0.0000");
-                    FPSTextBox.Text = ((kph * 1000 * 3.280839895 / 60) / 60).ToString("0.0000");
+                    MPHTextBox.Text = (kph * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
+                    FPSTextBox.Text = ((kph * 1000 * SLDouble.LengthMediumConversionToEnglish / 60) / 60).ToString("0.0000");
 
                     KPHTextBox.Background = GlobalBrushes.PaleGreen;
                     MPSTextBox.Background = GlobalBrushes.PaleGreen;
@@ -421,7 +422,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LbpMinTextBox.Text, out double lbpmin))
                 {
-                    double kgpmin = lbpmin / 2.2046226218;
+                    double kgpmin = lbpmin / SLDouble.DryFlowRateConversionToEnglish;
 
                     kgpMinTextBox.Text = kgpmin.ToString("0.0000");
 
@@ -439,7 +440,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(kgpMinTextBox.Text, out double kgpmin))
                 {
-                    double lbpmin = kgpmin * 2.2046226218;
+                    double lbpmin = kgpmin * SLDouble.DryFlowRateConversionToEnglish;
 
                     LbpMinTextBox.Text = lbpmin.ToString("0.0000");
 
@@ -459,11 +460,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 {
                     // L/ha is the base for the four volume-rate boxes. The "m" boxes are the same
                     // rate × 1000. Example: 10 gal/ac → 93.5401 L/ha and 93540.1 mL/ha.
-                    double lpha = galac / 0.10690663667123705;
+                    double lpha = galac / SLDouble.LiquidApplicationRateConversionToEnglish;
 
                     LpHaTextBox.Text = lpha.ToString("0.0000");
                     mLpHaTextBox.Text = (lpha * 1000).ToString("0.0000");
-                    mGpAcTextBox.Text = ((lpha * 0.10690663667123705) * 1000).ToString("0.0000");
+                    mGpAcTextBox.Text = ((lpha * SLDouble.LiquidApplicationRateConversionToEnglish) * 1000).ToString("0.0000");
 
                     LpHaTextBox.Background = GlobalBrushes.PaleGreen;
                     GpAcTextBox.Background = GlobalBrushes.White;
@@ -484,11 +485,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LpHaTextBox.Text, out double lpha))
                 {
-                    double galac = lpha * 0.10690663667123705;
+                    double galac = lpha * SLDouble.LiquidApplicationRateConversionToEnglish;
 
                     GpAcTextBox.Text = galac.ToString("0.0000");
                     mLpHaTextBox.Text = (lpha * 1000).ToString("0.0000");
-                    mGpAcTextBox.Text = ((lpha * 0.10690663667123705) * 1000).ToString("0.0000");
+                    mGpAcTextBox.Text = ((lpha * SLDouble.LiquidApplicationRateConversionToEnglish) * 1000).ToString("0.0000");
 
                     LpHaTextBox.Background = GlobalBrushes.White;
                     GpAcTextBox.Background = GlobalBrushes.PaleGreen;
@@ -510,10 +511,10 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 {
                     // Undoes both the × 1000 and the gallon factor. Example: 10000 in mGpAc →
                     // 0.0935 L/ha shown with four decimals.
-                    double lpha = (mgpac / 0.10690663667123705) / 1000;
+                    double lpha = (mgpac / SLDouble.LiquidApplicationRateConversionToEnglish) / 1000;
 
                     LpHaTextBox.Text = lpha.ToString("0.0000");
-                    GpAcTextBox.Text = (lpha * 0.10690663667123705).ToString("0.0000");
+                    GpAcTextBox.Text = (lpha * SLDouble.LiquidApplicationRateConversionToEnglish).ToString("0.0000");
                     mLpHaTextBox.Text = (lpha * 1000).ToString("0.0000");
 
                     LpHaTextBox.Background = GlobalBrushes.PaleGreen;
@@ -537,8 +538,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     double lpha = mlpha / 1000;
 
                     LpHaTextBox.Text = lpha.ToString("0.0000");
-                    GpAcTextBox.Text = (lpha * 0.10690663667123705).ToString("0.0000");
-                    mGpAcTextBox.Text = ((lpha * 0.10690663667123705) * 1000).ToString("0.0000");
+                    GpAcTextBox.Text = (lpha * SLDouble.LiquidApplicationRateConversionToEnglish).ToString("0.0000");
+                    mGpAcTextBox.Text = ((lpha * SLDouble.LiquidApplicationRateConversionToEnglish) * 1000).ToString("0.0000");
 
                     LpHaTextBox.Background = GlobalBrushes.PaleGreen;
                     GpAcTextBox.Background = GlobalBrushes.PaleGreen;
@@ -558,7 +559,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(GpMinTextBox.Text, out double galmin))
                 {
-                    double lpmin = galmin / 0.26417205236;
+                    double lpmin = galmin / SLDouble.LiquidFlowRateConversionToEnglish;
 
                     LpMinTextBox.Text = lpmin.ToString("0.0000");
 
@@ -576,7 +577,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LpMinTextBox.Text, out double lpmin))
                 {
-                    double galmin = lpmin * 0.26417205236;
+                    double galmin = lpmin * SLDouble.LiquidFlowRateConversionToEnglish;
 
                     GpMinTextBox.Text = galmin.ToString("0.0000");
 
@@ -632,7 +633,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(AcTextBox.Text, out double ac))
                 {
-                    double ha = ac / 2.47105381467;
+                    double ha = ac / SLDouble.AreaConversionToEnglish;
 
                     HaTextBox.Text = ha.ToString("0.0000");
 
@@ -650,7 +651,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(HaTextBox.Text, out double ha))
                 {
-                    double ac = ha * 2.47105381467;
+                    double ac = ha * SLDouble.AreaConversionToEnglish;
 
                     AcTextBox.Text = ac.ToString("0.0000");
 
@@ -668,7 +669,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LbTextBox.Text, out double lb))
                 {
-                    double kg = lb / 2.2046226218;
+                    double kg = lb / SLDouble.DryWeightConversionToEnglish;
 
                     KgTextBox.Text = kg.ToString("0.0000");
 
@@ -686,7 +687,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(KgTextBox.Text, out double kg))
                 {
-                    double lb = kg * 2.2046226218;
+                    double lb = kg * SLDouble.DryWeightConversionToEnglish;
 
                     LbTextBox.Text = lb.ToString("0.0000");
 
@@ -704,7 +705,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LbpCuftTextBox.Text, out double lbpcuft))
                 {
-                    double kgpcum = lbpcuft / 0.06242796057562714; //Per cubic foot
+                    double kgpcum = lbpcuft / SLDouble.DryDensityConversionToEnglish; //Per cubic foot
 
                     KgpCuMTextBox.Text = kgpcum.ToString("0.0000");
 
@@ -722,7 +723,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(KgpCuMTextBox.Text, out double kgpcum))
                 {
-                    double lbpcuft = kgpcum * 0.06242796057562714; //Per cubic foot
+                    double lbpcuft = kgpcum * SLDouble.DryDensityConversionToEnglish; //Per cubic foot
 
                     LbpCuftTextBox.Text = lbpcuft.ToString("0.0000");
 
@@ -740,7 +741,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(GalTextBox.Text, out double gal))
                 {
-                    double l = gal / 0.26417205236;
+                    double l = gal / SLDouble.LiquidVolumeConversionToEnglish;
 
                     LTextBox.Text = l.ToString("0.0000");
 
@@ -758,7 +759,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(LTextBox.Text, out double l))
                 {
-                    double gal = l * 0.26417205236;
+                    double gal = l * SLDouble.LiquidVolumeConversionToEnglish;
 
                     GalTextBox.Text = gal.ToString("0.0000");
 
@@ -776,7 +777,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(psiTextBox.Text, out double psi))
                 {
-                    double kpa = psi / 0.14503773801;
+                    double kpa = psi / SLDouble.LiquidPressureConversionToEnglish;
 
                     kPaTextBox.Text = kpa.ToString("0.0000");
 
@@ -793,7 +794,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
             {
                 if (double.TryParse(kPaTextBox.Text, out double kpa))
                 {
-                    double psi = kpa * 0.14503773801;
+                    double psi = kpa * SLDouble.LiquidPressureConversionToEnglish;
 
                     psiTextBox.Text = psi.ToString("0.0000");
 
@@ -813,7 +814,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     // hPa is the base for the pressure group. mbar is written the same number as
                     // hPa because the two units are equal. psi and kPa form a separate pair that
                     // is not linked to this group.
-                    double hpa = inhg / 0.029529983071;
+                    double hpa = inhg / SLDouble.BarometricPressureConversionToEnglish;
 
                     hPaTextBox.Text = hpa.ToString("0.0000");
                     mmHgTextBox.Text = (hpa * 0.7500615613).ToString("0.0000");
@@ -844,7 +845,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     // through the shared hPa factors.
                     double hpa = atm * 1013.2501;
 
-                    inHgTextBox.Text = (hpa * 0.029529983071).ToString("0.0000");
+                    inHgTextBox.Text = (hpa * SLDouble.BarometricPressureConversionToEnglish).ToString("0.0000");
                     hPaTextBox.Text = hpa.ToString("0.0000");
                     mmHgTextBox.Text = (hpa * 0.7500615613).ToString("0.0000");
                     mbarTextBox.Text = hpa.ToString("0.0000");
@@ -869,7 +870,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 if (double.TryParse(hPaTextBox.Text, out double hpa))
                 {
 
-                    inHgTextBox.Text = (hpa * 0.029529983071).ToString("0.0000");
+                    inHgTextBox.Text = (hpa * SLDouble.BarometricPressureConversionToEnglish).ToString("0.0000");
                     mmHgTextBox.Text = (hpa * 0.7500615613).ToString("0.0000");
                     mbarTextBox.Text = hpa.ToString("0.0000");
                     AtmTextBox.Text = (hpa * 0.00098692316931).ToString("0.0000");
@@ -897,7 +898,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     double hpa = mmhg * 1.33322390;
 
                     hPaTextBox.Text = hpa.ToString("0.0000");
-                    inHgTextBox.Text = (hpa * 0.029529983071).ToString("0.0000");
+                    inHgTextBox.Text = (hpa * SLDouble.BarometricPressureConversionToEnglish).ToString("0.0000");
                     mbarTextBox.Text = hpa.ToString("0.0000");
                     AtmTextBox.Text = (hpa * 0.00098692316931).ToString("0.0000");
 
@@ -923,7 +924,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     // mbar is used directly as hPa, and the other units are derived with the hPa
                     // factors.
                     hPaTextBox.Text = mbar.ToString("0.0000");
-                    inHgTextBox.Text = (mbar * 0.029529983071).ToString("0.0000");
+                    inHgTextBox.Text = (mbar * SLDouble.BarometricPressureConversionToEnglish).ToString("0.0000");
                     mmHgTextBox.Text = (mbar * 0.7500615613).ToString("0.0000");
                     AtmTextBox.Text = (mbar * 0.00098692316931).ToString("0.0000");
 
@@ -949,7 +950,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 {
                     // in·lb to N·m. Example: 88.5075 in·lb → 10.0000 N·m. The NmLbft name
                     // notwithstanding, no lb·ft box is filled here.
-                    double NmLbft = inlb / 8.8507457676;
+                    double NmLbft = inlb / SLDouble.TorqueConversionToEnglish;
 
                     NMTextBox.Text = NmLbft.ToString("0.0000");
 
@@ -967,7 +968,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (double.TryParse(NMTextBox.Text, out double NmLbft))
                 {
-                    double inlb = NmLbft * 8.8507457676;
+                    double inlb = NmLbft * SLDouble.TorqueConversionToEnglish;
 
                     inlbTextBox.Text = inlb.ToString("0.0000");
 
@@ -1083,23 +1084,23 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 // Convert swath width (ModelUnits: m, InputUnits in ft)
                 if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
                 {
-                    swathWidthFt = swatFinh / 3.280839895;
+                    swathWidthFt = swatFinh / SLDouble.LengthMediumConversionToEnglish;
                 }
 
                 // Convert speed (ModelUnits: km/h, InputUnits: mph or knots)
                 if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SizingSpeedUnitsTextBox.Text) == 0)//mph
                 {
-                    speedMph = speed / 0.62137119224;
+                    speedMph = speed / SLDouble.SpeedFastConversionToEnglish;
                 }
                 else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SizingSpeedUnitsTextBox.Text) == 0)//knot
                 {
-                    speedMph = speed / 0.53995680346;
+                    speedMph = speed / SLDouble.SpeedFastConversionToNautical;
                 }
 
                 // Convert minimum application rate (ModelUnits: l/ha, InputUnits: gal/ac)
                 if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], MinSizingApplicationRateUnitsTextBox.Text) == 0)//galsac
                 {
-                    minRateLac = minRate / 0.10690663667123705;
+                    minRateLac = minRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                 }
 
                 // Calculate minimum flow rate (l/min)
@@ -1108,7 +1109,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 // Convert maximum application rate (ModelUnits: l/ha, InputUnits: gal/ac)
                 if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], MaxSizingApplicationRateUnitsTextBox.Text) == 0)//galsac
                 {
-                    maxRateLac = maxRate / 0.10690663667123705;
+                    maxRateLac = maxRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                 }
 
                 // Calculate maximum flow rate (l/min)
@@ -1117,7 +1118,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 // Set output fields
                 if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], MinSizingFlowRateUnitsTextBox.Text) == 0)//galsmin
                 {
-                    MinSizingFlowRateOutputTextBox.Text = (minFlowGpm * 0.26417205236).ToString("0.0000");
+                    MinSizingFlowRateOutputTextBox.Text = (minFlowGpm * SLDouble.LiquidFlowRateConversionToEnglish).ToString("0.0000");
                 }
                 else
                 {
@@ -1126,7 +1127,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                 if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], MaxSizingFlowRateUnitsTextBox.Text) == 0)//galsmin
                 {
-                    MaxSizingFlowRateOutputTextBox.Text = (maxFlowGpm * 0.26417205236).ToString("0.0000");
+                    MaxSizingFlowRateOutputTextBox.Text = (maxFlowGpm * SLDouble.LiquidFlowRateConversionToEnglish).ToString("0.0000");
                 }
                 else
                 {
@@ -1273,20 +1274,20 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsLiquidTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsLiquidTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], ApplicationRateUnitsLiquidTextBox.Text) == 0)//galsac
                     {
-                        applicationRateFinal = applicationRate / 0.10690663667123705;
+                        applicationRateFinal = applicationRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], FlowRateUnitsLiquidTextBox.Text) == 0)//galsmin
                     {
-                        flowRateFinal = flowRate / 0.26417205236;
+                        flowRateFinal = flowRate / SLDouble.LiquidFlowRateConversionToEnglish;
                     }
 
                     // Rearranged from flow = rate × speed × width / 600, giving metres. Example:
@@ -1296,7 +1297,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
                     {
-                        SwathWidthOutputLiquidTextBox.Text = (swathWidth * 3.280839895).ToString("0.0000");
+                        SwathWidthOutputLiquidTextBox.Text = (swathWidth * SLDouble.LengthMediumConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1317,15 +1318,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], ApplicationRateUnitsLiquidTextBox.Text) == 0)//galsac
                     {
-                        applicationRateFinal = applicationRate / 0.10690663667123705;
+                        applicationRateFinal = applicationRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], FlowRateUnitsLiquidTextBox.Text) == 0)//galsmin
                     {
-                        flowRateFinal = flowRate / 0.26417205236;
+                        flowRateFinal = flowRate / SLDouble.LiquidFlowRateConversionToEnglish;
                     }
 
                     // Gives km/h. Example: 333.33 L/min, 50 L/ha, 20 m → 200 km/h.
@@ -1333,11 +1334,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsLiquidTextBox.Text) == 0)//mph
                     {
-                        SpeedOutputLiquidTextBox.Text = (speed * 0.62137119224).ToString("0.0000");
+                        SpeedOutputLiquidTextBox.Text = (speed * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsLiquidTextBox.Text) == 0)//knot
                     {
-                        SpeedOutputLiquidTextBox.Text = (speed * 0.53995680346).ToString("0.0000");
+                        SpeedOutputLiquidTextBox.Text = (speed * SLDouble.SpeedFastConversionToNautical).ToString("0.0000");
                     }
                     else
                     {
@@ -1357,19 +1358,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsLiquidTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsLiquidTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], FlowRateUnitsLiquidTextBox.Text) == 0)//galsmin
                     {
-                        flowRateFinal = flowRate / 0.26417205236;
+                        flowRateFinal = flowRate / SLDouble.LiquidFlowRateConversionToEnglish;
                     }
 
                     // Gives L/ha. Example: 333.33 L/min, 200 km/h, 20 m → 50 L/ha.
@@ -1377,7 +1378,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], ApplicationRateUnitsLiquidTextBox.Text) == 0)//galsac
                     {
-                        ApplicationRateOutputLiquidTextBox.Text = (applicationRate * 0.10690663667123705).ToString("0.0000");
+                        ApplicationRateOutputLiquidTextBox.Text = (applicationRate * SLDouble.LiquidApplicationRateConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1398,19 +1399,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsLiquidTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsLiquidTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsac"], ApplicationRateUnitsLiquidTextBox.Text) == 0)//galsac
                     {
-                        applicationRateFinal = applicationRate / 0.10690663667123705;
+                        applicationRateFinal = applicationRate / SLDouble.LiquidApplicationRateConversionToEnglish;
                     }
 
                     // Gives L/min. Example: 50 L/ha, 200 km/h, 20 m → 333.33 L/min.
@@ -1418,7 +1419,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_galsmin"], FlowRateUnitsLiquidTextBox.Text) == 0)//galsmin
                     {
-                        FlowRateOutputLiquidTextBox.Text = (flowRate * 0.26417205236).ToString("0.0000");
+                        FlowRateOutputLiquidTextBox.Text = (flowRate * SLDouble.LiquidFlowRateConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1446,11 +1447,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsDryTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsDryTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
 
                     // Dry rate and flow units are matched against fixed English labels, not
@@ -1462,7 +1463,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     }
                     if (string.Compare("lb/min", FlowRateUnitsDryTextBox.Text) == 0)
                     {
-                        flowRateFinal = flowRate / 2.2046226218;
+                        flowRateFinal = flowRate / SLDouble.DryFlowRateConversionToEnglish;
                     }
 
                     // Gives metres. Example: 100 kg/min, 50 kg/ha, 200 km/h → 100 / 50 / 200 × 600
@@ -1471,7 +1472,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsDryTextBox.Text) == 0)//ft
                     {
-                        SwathWidthOutputDryTextBox.Text = (swathWidth * 3.280839895).ToString("0.0000");
+                        SwathWidthOutputDryTextBox.Text = (swathWidth * SLDouble.LengthMediumConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1492,7 +1493,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsDryTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare("lb/ac", ApplicationRateUnitsDryTextBox.Text) == 0)
                     {
@@ -1500,18 +1501,18 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     }
                     if (string.Compare("lb/min", FlowRateUnitsDryTextBox.Text) == 0)
                     {
-                        flowRateFinal = flowRate / 2.2046226218;
+                        flowRateFinal = flowRate / SLDouble.DryFlowRateConversionToEnglish;
                     }
 
                     speed = ((flowRateFinal / applicationRateFinal) / swathWidthFinal) * 600;
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsDryTextBox.Text) == 0)//mph
                     {
-                        SpeedOutputDryTextBox.Text = (speed * 0.62137119224).ToString("0.0000");
+                        SpeedOutputDryTextBox.Text = (speed * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsDryTextBox.Text) == 0)//knot
                     {
-                        SpeedOutputDryTextBox.Text = (speed * 0.53995680346).ToString("0.0000");
+                        SpeedOutputDryTextBox.Text = (speed * SLDouble.SpeedFastConversionToNautical).ToString("0.0000");
                     }
                     else
                     {
@@ -1531,19 +1532,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsDryTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsDryTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsDryTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
                     if (string.Compare("lb/min", FlowRateUnitsDryTextBox.Text) == 0)
                     {
-                        flowRateFinal = flowRate / 2.2046226218;
+                        flowRateFinal = flowRate / SLDouble.DryFlowRateConversionToEnglish;
                     }
 
                     applicationRate = ((flowRateFinal / speedFinal) / swathWidthFinal) * 600;
@@ -1571,15 +1572,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsDryTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedUnitsDryTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedUnitsDryTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
                     if (string.Compare("lb/ac", ApplicationRateUnitsDryTextBox.Text) == 0)
                     {
@@ -1592,7 +1593,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare("lb/min", FlowRateUnitsDryTextBox.Text) == 0)
                     {
-                        FlowRateOutputDryTextBox.Text = (flowRate * 2.2046226218).ToString("0.0000");
+                        FlowRateOutputDryTextBox.Text = (flowRate * SLDouble.DryFlowRateConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1620,18 +1621,18 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
 
                     // The area unit is matched against the literal "Ac". Any other label is
                     // treated as hectares.
                     if (string.Compare("Ac", AreaCalculateAreaUnitsTextBox.Text) == 0)
                     {
-                        areaFinal = area / 2.47105381467;
+                        areaFinal = area / SLDouble.AreaConversionToEnglish;
                     }
 
                     // Gives metres. Example: 6.6667 ha, 200 km/h, 60 s → 6.6667 / 200 / 60 × 36000
@@ -1640,7 +1641,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthCalculateAreaUnitsTextBox.Text) == 0)//ft
                     {
-                        SwathWidthCalculateAreaOutputTextBox.Text = (swathWidth * 3.280839895).ToString("0.0000");
+                        SwathWidthCalculateAreaOutputTextBox.Text = (swathWidth * SLDouble.LengthMediumConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
@@ -1661,11 +1662,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthCalculateAreaUnitsTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare("Ac", AreaCalculateAreaUnitsTextBox.Text) == 0)
                     {
-                        areaFinal = area / 2.47105381467;
+                        areaFinal = area / SLDouble.AreaConversionToEnglish;
                     }
 
                     // Gives km/h. Example: 6.6667 ha, 20 m, 60 s → 200 km/h.
@@ -1673,11 +1674,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//mph
                     {
-                        SpeedCalculateAreaOutputTextBox.Text = (speed * 0.62137119224).ToString("0.0000");
+                        SpeedCalculateAreaOutputTextBox.Text = (speed * SLDouble.SpeedFastConversionToEnglish).ToString("0.0000");
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//knot
                     {
-                        SpeedCalculateAreaOutputTextBox.Text = (speed * 0.53995680346).ToString("0.0000");
+                        SpeedCalculateAreaOutputTextBox.Text = (speed * SLDouble.SpeedFastConversionToNautical).ToString("0.0000");
                     }
                     else
                     {
@@ -1697,19 +1698,19 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthCalculateAreaUnitsTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
                     if (string.Compare("Ac", AreaCalculateAreaUnitsTextBox.Text) == 0)
                     {
-                        areaFinal = area / 2.47105381467;
+                        areaFinal = area / SLDouble.AreaConversionToEnglish;
                     }
 
                     // Gives seconds, with no unit conversion on output. Example: 6.6667 ha, 200
@@ -1732,15 +1733,15 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                     //Convert to Metric
                     if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthCalculateAreaUnitsTextBox.Text) == 0)//ft
                     {
-                        swathWidthFinal = swathWidth / 3.280839895;
+                        swathWidthFinal = swathWidth / SLDouble.LengthMediumConversionToEnglish;
                     }
                     if (string.Compare(TranslationSource.Instance["Global_Unit_mph"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//mph
                     {
-                        speedFinal = speed / 0.62137119224;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToEnglish;
                     }
                     else if (string.Compare(TranslationSource.Instance["Global_Unit_knot"], SpeedCalculateAreaUnitsTextBox.Text) == 0)//knot
                     {
-                        speedFinal = speed / 0.53995680346;
+                        speedFinal = speed / SLDouble.SpeedFastConversionToNautical;
                     }
 
                     // Gives hectares. Example: 20 m × 200 km/h × 60 s / 36000 = 6.6667 ha.
@@ -1748,7 +1749,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
 
                     if (string.Compare("Ac", AreaCalculateAreaUnitsTextBox.Text) == 0)
                     {
-                        AreaCalculateAreaOutputTextBox.Text = (area * 2.47105381467).ToString("0.0000");
+                        AreaCalculateAreaOutputTextBox.Text = (area * SLDouble.AreaConversionToEnglish).ToString("0.0000");
                     }
                     else
                     {
