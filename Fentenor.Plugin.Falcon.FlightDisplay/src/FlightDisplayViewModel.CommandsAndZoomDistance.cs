@@ -177,7 +177,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 
 		public void ShowReCenterButton()
 		{
-			string codeFile;
+			string message;
 			try
 			{
 				bool flag = base.MainControlService.CurrentScreenMotionState == E_ScreenMotion.ZOOM;
@@ -191,10 +191,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 					this._screenMotion = E_ScreenMotion.ZOOM;
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				codeFile = string.Format("{0} : Failed  : ShowReCenterButton [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(codeFile, string.Format("{0} : Exception : {1}.", codeFile, value));
+				message = string.Format("{0} : Failed  : ShowReCenterButton [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 		}
 
@@ -207,8 +207,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 		/// </summary>
 		public ValueTuple<double, double> CalculateDestination(double lat1, double lon1, double distance, double bearing)
 		{
-			double item = 0.0;
-			double item2 = 0.0;
+			double latitude = 0.0;
+			double longitude = 0.0;
 			try
 			{
 				double phi = TrackingData.DegreeToRadian(lat1);
@@ -218,22 +218,22 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				// formulas.
 				double phi2 = Math.Asin(Math.Sin(phi) * Math.Cos(distance / 6371000.0) + Math.Cos(phi) * Math.Sin(distance / 6371000.0) * Math.Cos(alpha));
 				double lambda2 = lambda + Math.Atan2(Math.Sin(alpha) * Math.Sin(distance / 6371000.0) * Math.Cos(phi), Math.Cos(distance / 6371000.0) - Math.Sin(phi) * Math.Sin(phi2));
-				item = TrackingData.RadianToDegree(phi2);
-				item2 = TrackingData.RadianToDegree(lambda2);
+				latitude = TrackingData.RadianToDegree(phi2);
+				longitude = TrackingData.RadianToDegree(lambda2);
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				this._logMessage = string.Format("{0} : Failed  : CalculateDestination [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(this._logMessage, string.Format("{0} : Exception : {1}.", this._logMessage, value));
+				base.LoggingService.SaveLogFile(this._logMessage, string.Format("{0} : Exception : {1}.", this._logMessage, ex));
 			}
-			return new ValueTuple<double, double>(item, item2);
+			return new ValueTuple<double, double>(latitude, longitude);
 		}
 
 		private double GetDistanceByZoomLevel(double zoomLevel)
 		{
 			// This starts from _shiftDistance, so a zoom level above 22 returns the current shift
 			// distance times 0.8.
-			double num = this._shiftDistance;
+			double distance = this._shiftDistance;
 			try
 			{
 				// The levels go in quarter steps. Inside each whole level the value falls in equal
@@ -243,353 +243,353 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				// distance.
 				if (zoomLevel <= 1.0)
 				{
-					num = 8400000.0;
+					distance = 8400000.0;
 				}
 				else if (zoomLevel <= 1.25)
 				{
-					num = 7675000.0;
+					distance = 7675000.0;
 				}
 				else if (zoomLevel <= 1.5)
 				{
-					num = 6950000.0;
+					distance = 6950000.0;
 				}
 				else if (zoomLevel <= 1.75)
 				{
-					num = 6225000.0;
+					distance = 6225000.0;
 				}
 				else if (zoomLevel <= 2.0)
 				{
-					num = 5500000.0;
+					distance = 5500000.0;
 				}
 				else if (zoomLevel <= 2.25)
 				{
-					num = 4901000.0;
+					distance = 4901000.0;
 				}
 				else if (zoomLevel <= 2.5)
 				{
-					num = 4302000.0;
+					distance = 4302000.0;
 				}
 				else if (zoomLevel <= 2.75)
 				{
-					num = 3703000.0;
+					distance = 3703000.0;
 				}
 				else if (zoomLevel <= 3.0)
 				{
-					num = 3104000.0;
+					distance = 3104000.0;
 				}
 				else if (zoomLevel <= 3.25)
 				{
-					num = 2716000.0;
+					distance = 2716000.0;
 				}
 				else if (zoomLevel <= 3.5)
 				{
-					num = 2328000.0;
+					distance = 2328000.0;
 				}
 				else if (zoomLevel <= 3.75)
 				{
-					num = 1940000.0;
+					distance = 1940000.0;
 				}
 				else if (zoomLevel <= 4.0)
 				{
-					num = 1552000.0;
+					distance = 1552000.0;
 				}
 				else if (zoomLevel <= 4.25)
 				{
-					num = 1358000.0;
+					distance = 1358000.0;
 				}
 				else if (zoomLevel <= 4.5)
 				{
-					num = 1164000.0;
+					distance = 1164000.0;
 				}
 				else if (zoomLevel <= 4.75)
 				{
-					num = 970000.0;
+					distance = 970000.0;
 				}
 				else if (zoomLevel <= 5.0)
 				{
-					num = 776000.0;
+					distance = 776000.0;
 				}
 				else if (zoomLevel <= 5.25)
 				{
-					num = 679000.0;
+					distance = 679000.0;
 				}
 				else if (zoomLevel <= 5.5)
 				{
-					num = 582000.0;
+					distance = 582000.0;
 				}
 				else if (zoomLevel <= 5.75)
 				{
-					num = 485000.0;
+					distance = 485000.0;
 				}
 				else if (zoomLevel <= 6.0)
 				{
-					num = 388000.0;
+					distance = 388000.0;
 				}
 				else if (zoomLevel <= 6.25)
 				{
-					num = 339500.0;
+					distance = 339500.0;
 				}
 				else if (zoomLevel <= 6.5)
 				{
-					num = 291000.0;
+					distance = 291000.0;
 				}
 				else if (zoomLevel <= 6.75)
 				{
-					num = 242500.0;
+					distance = 242500.0;
 				}
 				else if (zoomLevel <= 7.0)
 				{
-					num = 194000.0;
+					distance = 194000.0;
 				}
 				else if (zoomLevel <= 7.25)
 				{
-					num = 169750.0;
+					distance = 169750.0;
 				}
 				else if (zoomLevel <= 7.5)
 				{
-					num = 145500.0;
+					distance = 145500.0;
 				}
 				else if (zoomLevel <= 7.75)
 				{
-					num = 121250.0;
+					distance = 121250.0;
 				}
 				else if (zoomLevel <= 8.0)
 				{
-					num = 97000.0;
+					distance = 97000.0;
 				}
 				else if (zoomLevel <= 8.25)
 				{
-					num = 84875.0;
+					distance = 84875.0;
 				}
 				else if (zoomLevel <= 8.5)
 				{
-					num = 72750.0;
+					distance = 72750.0;
 				}
 				else if (zoomLevel <= 8.75)
 				{
-					num = 60625.0;
+					distance = 60625.0;
 				}
 				else if (zoomLevel <= 9.0)
 				{
-					num = 48500.0;
+					distance = 48500.0;
 				}
 				else if (zoomLevel <= 9.25)
 				{
-					num = 42375.0;
+					distance = 42375.0;
 				}
 				else if (zoomLevel <= 9.5)
 				{
-					num = 36250.0;
+					distance = 36250.0;
 				}
 				else if (zoomLevel <= 9.75)
 				{
-					num = 30125.0;
+					distance = 30125.0;
 				}
 				else if (zoomLevel <= 10.0)
 				{
-					num = 24000.0;
+					distance = 24000.0;
 				}
 				else if (zoomLevel <= 10.25)
 				{
-					num = 20987.5;
+					distance = 20987.5;
 				}
 				else if (zoomLevel <= 10.5)
 				{
-					num = 17975.0;
+					distance = 17975.0;
 				}
 				else if (zoomLevel <= 10.75)
 				{
-					num = 14962.5;
+					distance = 14962.5;
 				}
 				else if (zoomLevel <= 11.0)
 				{
-					num = 11950.0;
+					distance = 11950.0;
 				}
 				else if (zoomLevel <= 11.25)
 				{
-					num = 10425.0;
+					distance = 10425.0;
 				}
 				else if (zoomLevel <= 11.5)
 				{
-					num = 8900.0;
+					distance = 8900.0;
 				}
 				else if (zoomLevel <= 11.75)
 				{
-					num = 7375.0;
+					distance = 7375.0;
 				}
 				else if (zoomLevel <= 12.0)
 				{
-					num = 5850.0;
+					distance = 5850.0;
 				}
 				else if (zoomLevel <= 12.25)
 				{
-					num = 5118.75;
+					distance = 5118.75;
 				}
 				else if (zoomLevel <= 12.5)
 				{
-					num = 4387.5;
+					distance = 4387.5;
 				}
 				else if (zoomLevel <= 12.75)
 				{
-					num = 3656.25;
+					distance = 3656.25;
 				}
 				else if (zoomLevel <= 13.0)
 				{
-					num = 2925.0;
+					distance = 2925.0;
 				}
 				else if (zoomLevel <= 13.25)
 				{
-					num = 2553.75;
+					distance = 2553.75;
 				}
 				else if (zoomLevel <= 13.5)
 				{
-					num = 2182.5;
+					distance = 2182.5;
 				}
 				else if (zoomLevel <= 13.75)
 				{
-					num = 1811.25;
+					distance = 1811.25;
 				}
 				else if (zoomLevel <= 14.0)
 				{
-					num = 1440.0;
+					distance = 1440.0;
 				}
 				else if (zoomLevel <= 14.25)
 				{
-					num = 1260.0;
+					distance = 1260.0;
 				}
 				else if (zoomLevel <= 14.5)
 				{
-					num = 1080.0;
+					distance = 1080.0;
 				}
 				else if (zoomLevel <= 14.75)
 				{
-					num = 900.0;
+					distance = 900.0;
 				}
 				else if (zoomLevel <= 15.0)
 				{
-					num = 720.0;
+					distance = 720.0;
 				}
 				else if (zoomLevel <= 15.25)
 				{
-					num = 628.75;
+					distance = 628.75;
 				}
 				else if (zoomLevel <= 15.5)
 				{
-					num = 537.5;
+					distance = 537.5;
 				}
 				else if (zoomLevel <= 15.75)
 				{
-					num = 446.25;
+					distance = 446.25;
 				}
 				else if (zoomLevel <= 16.0)
 				{
-					num = 355.0;
+					distance = 355.0;
 				}
 				else if (zoomLevel <= 16.25)
 				{
-					num = 310.5;
+					distance = 310.5;
 				}
 				else if (zoomLevel <= 16.5)
 				{
-					num = 266.0;
+					distance = 266.0;
 				}
 				else if (zoomLevel <= 16.75)
 				{
-					num = 221.5;
+					distance = 221.5;
 				}
 				else if (zoomLevel <= 17.0)
 				{
-					num = 177.0;
+					distance = 177.0;
 				}
 				else if (zoomLevel <= 17.25)
 				{
-					num = 154.375;
+					distance = 154.375;
 				}
 				else if (zoomLevel <= 17.5)
 				{
-					num = 131.75;
+					distance = 131.75;
 				}
 				else if (zoomLevel <= 17.75)
 				{
-					num = 109.125;
+					distance = 109.125;
 				}
 				else if (zoomLevel <= 18.0)
 				{
-					num = 86.5;
+					distance = 86.5;
 				}
 				else if (zoomLevel <= 18.25)
 				{
-					num = 75.75;
+					distance = 75.75;
 				}
 				else if (zoomLevel <= 18.5)
 				{
-					num = 65.0;
+					distance = 65.0;
 				}
 				else if (zoomLevel <= 18.75)
 				{
-					num = 54.25;
+					distance = 54.25;
 				}
 				else if (zoomLevel <= 19.0)
 				{
-					num = 43.5;
+					distance = 43.5;
 				}
 				else if (zoomLevel <= 19.25)
 				{
-					num = 37.9375;
+					distance = 37.9375;
 				}
 				else if (zoomLevel <= 19.5)
 				{
-					num = 32.375;
+					distance = 32.375;
 				}
 				else if (zoomLevel <= 19.75)
 				{
-					num = 26.8125;
+					distance = 26.8125;
 				}
 				else if (zoomLevel <= 20.0)
 				{
-					num = 21.25;
+					distance = 21.25;
 				}
 				else if (zoomLevel <= 20.25)
 				{
-					num = 18.6;
+					distance = 18.6;
 				}
 				else if (zoomLevel <= 20.5)
 				{
-					num = 15.95;
+					distance = 15.95;
 				}
 				else if (zoomLevel <= 20.75)
 				{
-					num = 13.3;
+					distance = 13.3;
 				}
 				else if (zoomLevel <= 21.0)
 				{
-					num = 10.65;
+					distance = 10.65;
 				}
 				else if (zoomLevel <= 21.25)
 				{
-					num = 9.3;
+					distance = 9.3;
 				}
 				else if (zoomLevel <= 21.5)
 				{
-					num = 7.95;
+					distance = 7.95;
 				}
 				else if (zoomLevel <= 21.75)
 				{
-					num = 6.6;
+					distance = 6.6;
 				}
 				else if (zoomLevel <= 22.0)
 				{
-					num = 5.25;
+					distance = 5.25;
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				string message = string.Format("{0} : Failed  : GetDistanceByZoomLevel [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, value));
+				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 			// Every result is scaled to 80 % of its band value. For example, zoom 10.1 falls in
 			// the 10.25 band: 20987.5 × 0.8 = 16790.
-			return num * 0.8;
+			return distance * 0.8;
 		}
 
 		private void UpdateFTDIOnDemand()
@@ -629,10 +629,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 					}
 				}
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				string message = string.Format("{0} : Failed  : UpdateFTDIOnDemand [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, value));
+				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 		}
 
@@ -651,10 +651,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				}, progressDialogOptions, base.ConfigManagerService.MainWindow);
 				Thread.Sleep(700);
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				string message = string.Format("{0} : Failed  : ExecuteFTDIUpdate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, value));
+				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 				this._executingFTDIUpdate = false;
 			}
 		}
@@ -680,32 +680,32 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 						WindowStyle = ProcessWindowStyle.Hidden,
 						Arguments = arguments
 					});
-					bool flag2 = true;
+					bool updateSucceeded = true;
 					string processName = "dfu-util.exe".Replace(".exe", string.Empty);
-					int num = 1;
+					int sequence = 1;
 					// This waits by process name, so any dfu-util process on the machine keeps the
 					// loop going. Each pass sleeps 1 s and logs its sequence number.
 					while (Process.GetProcessesByName(processName).Length != 0)
 					{
-						string arg = string.Format("Check [{0}] process is running sequence: {1}.", processName, num.ToString());
-						message = string.Format("{0} : Success : DoCheckFTDIUpdateResult: [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, arg);
+						string detail = string.Format("Check [{0}] process is running sequence: {1}.", processName, sequence.ToString());
+						message = string.Format("{0} : Success : DoCheckFTDIUpdateResult: [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, detail);
 						base.LoggingService.SaveLogFile(message, string.Empty);
 						Thread.Sleep(1000);
-						num++;
+						sequence++;
 						// After 40 passes (about 40 s) the wait stops and the result is a failure.
 						// The tool's exit code is never read, so success here only means the
 						// process was gone within the limit.
-						bool flag3 = num > 40;
+						bool flag3 = sequence > 40;
 						if (flag3)
 						{
-							arg = string.Format("{0} process is running more than 40 seconds.", processName);
-							message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult: [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, arg);
-							base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, arg));
-							flag2 = false;
+							detail = string.Format("{0} process is running more than 40 seconds.", processName);
+							message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult: [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, detail);
+							base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, detail));
+							updateSucceeded = false;
 							break;
 						}
 					}
-					base.ConfigManagerService.FTDIUpdateSuccess = flag2;
+					base.ConfigManagerService.FTDIUpdateSuccess = updateSucceeded;
 					// There is a 5 s pause between the flash ending and the progress window
 					// closing.
 					Thread.Sleep(5000);
@@ -720,10 +720,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				// FinishProcess has run.
 				this._executingFTDIUpdate = false;
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
-				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, value));
+				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 				this._executingFTDIUpdate = false;
 			}
 
