@@ -93,8 +93,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			// The extra button has three jobs, tried in a fixed order: end an AIMMS capture first,
 			// else cancel an obstacle line drop, else step the obstacle snooze. Only one of them
 			// happens per press.
-			bool flag = base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Complete && base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Idle;
-			if (flag)
+			if (base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Complete && base.MainControlService.CurrentStatus.AIMMSData.CaptureState != E_AIMMSLoggingForCaptureState.Idle)
 			{
 				// The current field's swath state is restored before the logging data is reset, so
 				// the field goes back to the state saved for after the AIMMS capture.
@@ -107,8 +106,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			else
 			{
-				bool flag2 = base.MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.None;
-				if (flag2)
+				if (base.MainControlService.CurrentStatus.DroppingObstacleLine != E_DroppingObstacleLine.None)
 				{
 					base.MainControlService.CurrentStatus.DroppingObstacleLine = E_DroppingObstacleLine.None;
 				}
@@ -180,8 +178,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			string message;
 			try
 			{
-				bool flag = base.MainControlService.CurrentScreenMotionState == E_ScreenMotion.ZOOM;
-				if (!flag)
+				if (base.MainControlService.CurrentScreenMotionState != E_ScreenMotion.ZOOM)
 				{
 					this.ReCenterButtonVisibility = Visibility.Visible;
 					// The zoom target is saved before the screen enters ZOOM motion, so it can be
@@ -598,8 +595,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			{
 				// Only the exact string "1.2.7" skips the update. Any other stored version starts
 				// an update.
-				bool flag = !base.ConfigManagerService.FTDIVersion.Equals("1.2.7");
-				if (flag)
+				if (!base.ConfigManagerService.FTDIVersion.Equals("1.2.7"))
 				{
 					// This flag is set before the tool check. FinishProcess reads it to choose
 					// between CheckFTDIUpdateResult and the completion dialog.
@@ -610,13 +606,11 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 						"Files",
 						"FTDI_KEEP"
 					});
-					bool flag2 = File.Exists(Path.Combine(this._ftdiDirectory, "dfu-util.exe"));
-					if (flag2)
+					if (File.Exists(Path.Combine(this._ftdiDirectory, "dfu-util.exe")))
 					{
 						// _executingFTDIUpdate stops a second flash from starting while one is
 						// still running.
-						bool flag3 = !this._executingFTDIUpdate;
-						if (flag3)
+						if (!this._executingFTDIUpdate)
 						{
 							this.ExecuteFTDIUpdate();
 						}
@@ -665,8 +659,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			try
 			{
 				string fileName = Path.Combine(this._ftdiDirectory, "dfu-util.exe");
-				bool flag = File.Exists(fileName);
-				if (flag)
+				if (File.Exists(fileName))
 				{
 					// The result is set to false up front, so a failure before the wait loop
 					// leaves it false.
@@ -695,8 +688,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 						// After 40 passes (about 40 s) the wait stops and the result is a failure.
 						// The tool's exit code is never read, so success here only means the
 						// process was gone within the limit.
-						bool flag3 = sequence > 40;
-						if (flag3)
+						if (sequence > 40)
 						{
 							detail = string.Format("{0} process is running more than 40 seconds.", processName);
 							message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult: [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, detail);
