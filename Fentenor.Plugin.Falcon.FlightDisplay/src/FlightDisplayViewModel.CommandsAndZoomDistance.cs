@@ -190,7 +190,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				message = string.Format("{0} : Failed  : ShowReCenterButton [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				message = string.Format("{0} : Failed  : ShowReCenterButton [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 		}
@@ -220,7 +220,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				this._logMessage = string.Format("{0} : Failed  : CalculateDestination [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				this._logMessage = string.Format("{0} : Failed  : CalculateDestination [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(this._logMessage, string.Format("{0} : Exception : {1}.", this._logMessage, ex));
 			}
 			return new ValueTuple<double, double>(latitude, longitude);
@@ -581,7 +581,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				string message = string.Format("{0} : Failed  : GetDistanceByZoomLevel [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				string message = string.Format("{0} : Failed  : GetDistanceByZoomLevel [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 			// Every result is scaled to 80 % of its band value. For example, zoom 10.1 falls in
@@ -625,7 +625,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				string message = string.Format("{0} : Failed  : UpdateFTDIOnDemand [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				string message = string.Format("{0} : Failed  : UpdateFTDIOnDemand [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 			}
 		}
@@ -647,7 +647,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				string message = string.Format("{0} : Failed  : ExecuteFTDIUpdate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				string message = string.Format("{0} : Failed  : ExecuteFTDIUpdate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 				this._executingFTDIUpdate = false;
 			}
@@ -714,7 +714,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			}
 			catch (Exception ex)
 			{
-				message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, "FlightDisplayViewModel.cs");
+				message = string.Format("{0} : Failed  : DoCheckFTDIUpdateResult [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
 				base.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex));
 				this._executingFTDIUpdate = false;
 			}
