@@ -211,10 +211,10 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				double phi = TrackingData.DegreeToRadian(lat1);
 				double lambda = TrackingData.DegreeToRadian(lon1);
 				double alpha = TrackingData.DegreeToRadian(bearing);
-				// distance / 6371000 is the angular distance in radians, and it is used in both
+				// distance / EarthsRadius is the angular distance in radians, and it is used in both
 				// formulas.
-				double phi2 = Math.Asin(Math.Sin(phi) * Math.Cos(distance / 6371000.0) + Math.Cos(phi) * Math.Sin(distance / 6371000.0) * Math.Cos(alpha));
-				double lambda2 = lambda + Math.Atan2(Math.Sin(alpha) * Math.Sin(distance / 6371000.0) * Math.Cos(phi), Math.Cos(distance / 6371000.0) - Math.Sin(phi) * Math.Sin(phi2));
+				double phi2 = Math.Asin(Math.Sin(phi) * Math.Cos(distance / EarthsRadius) + Math.Cos(phi) * Math.Sin(distance / EarthsRadius) * Math.Cos(alpha));
+				double lambda2 = lambda + Math.Atan2(Math.Sin(alpha) * Math.Sin(distance / EarthsRadius) * Math.Cos(phi), Math.Cos(distance / EarthsRadius) - Math.Sin(phi) * Math.Sin(phi2));
 				latitude = TrackingData.RadianToDegree(phi2);
 				longitude = TrackingData.RadianToDegree(lambda2);
 			}
