@@ -725,7 +725,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
             this.InterceptSegment.Clear();
             this.SwathLines.Clear();
             // The rotation is reset to a fixed 45 on every map clear.
-            this.RotateAngle = 45;
+            this.RotateAngle = AG_AIRCRAFT_DEFAULT_ANGLE;
 
             // Redraw order: exclusion, screen controls, polygons, then guidance. CreatePolygons
             // empties the approach circles, so RefreshGuidance must follow it.

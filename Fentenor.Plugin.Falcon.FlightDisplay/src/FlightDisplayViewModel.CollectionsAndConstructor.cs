@@ -418,7 +418,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
         SimTextForeground = GlobalBrushes.DarkText;
         SwathSize = 1;//temporary value just for displaying swath size on screen
         AirplaneSize = CAPTURE_INT_COUNT;
-        RotateAngle = 45;
+        RotateAngle = AG_AIRCRAFT_DEFAULT_ANGLE;
         ZoomLevelTarget = 14;
         SwathPattern = true;
         // Hidden, unlike Collapsed, still reserves the marker's layout space.

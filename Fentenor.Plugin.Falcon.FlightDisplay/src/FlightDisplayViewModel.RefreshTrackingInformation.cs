@@ -578,7 +578,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                         // behaves the same as TrackUp.
                         if (swathing.FieldSwathMarkers[swathing.CurrentFieldNumber].Count < 2)
                         {
-                            RotateAngle = 45;
+                            RotateAngle = AG_AIRCRAFT_DEFAULT_ANGLE;
                             MapHeading = -1 * MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue; // fast response
                         }
                         else
@@ -593,8 +593,8 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                             MapHeading = -1 * TrackingData.NormalizeRadians(TrackingData.CalculateHeadingRadFromLatLons(
                                 fieldMarkers[0].Latitude.Value, fieldMarkers[0].Longitude.Value,
                                 fieldMarkers[1].Latitude.Value, fieldMarkers[1].Longitude.Value)) * 180 / Math.PI;
-                            RotateAngle = MapHeading + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue + 45;
-                            var normalizedAngle = TrackingData.NormalizeAngle(RotateAngle - 45);
+                            RotateAngle = MapHeading + MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue + AG_AIRCRAFT_DEFAULT_ANGLE;
+                            var normalizedAngle = TrackingData.NormalizeAngle(RotateAngle - AG_AIRCRAFT_DEFAULT_ANGLE);
                             if (90 < normalizedAngle && normalizedAngle < 270)
                             {
                                 MapHeading += 180;
@@ -604,12 +604,12 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                     }
                     else if (MainControlService.DisplayControlModel.ScreenOrientation == Enums.E_ScreenOrientation.CourseUp)
                     {
-                        RotateAngle = 45;
+                        RotateAngle = AG_AIRCRAFT_DEFAULT_ANGLE;
                         MapHeading = -1 * MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue; // fast response
                     }
                     else if (MainControlService.DisplayControlModel.ScreenOrientation == Enums.E_ScreenOrientation.TrackOffset)
                     {
-                        RotateAngle = MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue + 45; // fast response
+                        RotateAngle = MainControlService.CurrentStatus.TrackingData.RecentHeadingAverage(ConfigManagerService.TrackingInput).UserValue + AG_AIRCRAFT_DEFAULT_ANGLE; // fast response
                         MapHeading = 0;
                     }
 
