@@ -20,7 +20,7 @@ using Point = Fentenor.Plugin.Falcon.FlightDisplay.Point;
 namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 {
     /// <summary>
-    /// Members the other pieces use and no piece declares, written from their uses: state fields,
+    /// Members the other FlightDisplayViewModel files use and none of them declares: state fields,
     /// constants, the bound brushes and visibilities, the event handlers the constructor
     /// subscribes, the command targets and the dialogs the buttons and hot keys open.
     /// </summary>

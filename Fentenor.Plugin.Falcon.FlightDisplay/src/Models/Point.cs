@@ -8,7 +8,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay
     /// One marker of the moving map (aircraft, ADS-B and XData aircraft, pins, marks, polygon
     /// labels). The view model turns markers already on the map (e.g. the returned mark), so the
     /// changes are raised to the view. It sits in the part's root namespace and comes before
-    /// System.Windows.Point, which the pieces also import.
+    /// System.Windows.Point, which the FlightDisplayViewModel files also import.
     /// </summary>
     public class Point : BindableBase
     {

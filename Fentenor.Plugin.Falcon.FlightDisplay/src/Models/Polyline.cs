@@ -7,7 +7,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay
     /// <summary>
     /// One line of the moving map (track, paint line, swath, polygon edge, obstacle line), drawn
     /// through its Locations (degrees). LogDataId names the log record a paint line belongs to.
-    /// The view model's pieces name it unqualified, so it sits in the part's root namespace and
+    /// The view model's files name it unqualified, so it sits in the part's root namespace and
     /// comes before System.Windows.Shapes.Polyline.
     /// </summary>
     public class Polyline
