@@ -99,7 +99,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 				// the field goes back to the state saved for after the AIMMS capture.
 				base.MainControlService.CurrentStatus.Swathing.FieldSwathState[base.MainControlService.CurrentStatus.Swathing.CurrentFieldNumber] = base.MainControlService.CurrentStatus.Swathing.AfterAIMMSSwathState;
 				base.MainControlService.CurrentStatus.AIMMSData.ResetLoggingData();
-				// Setting ePages4 makes the next press skip this branch, because ePages4 is one of
+				// Setting Complete makes the next press skip this branch, because Complete is one of
 				// the two states that count as not capturing.
 				base.MainControlService.CurrentStatus.AIMMSData.CaptureState = E_AIMMSLoggingForCaptureState.Complete;
 				this.CreateAIMMSPolygon();
