@@ -22,11 +22,11 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 
     protected void ShowChangelog(string name, List<VersionInfo> versionList)
     {
-      string str1 = Languages.TranslationSource.Instance["Diag_Button_Changelog"];
+      string heading = Languages.TranslationSource.Instance["Diag_Button_Changelog"];
       // A null name leaves only the translated heading, with no colon after it.
       if (name != null)
-        str1 = str1 + ": " + name;
-      string str2 = str1 + "\r\n\r\n";
+        heading = heading + ": " + name;
+      string text = heading + "\r\n\r\n";
       // A null list still opens the dialog showing just the heading and the two line breaks after
       // it.
       if (versionList != null)
@@ -36,24 +36,24 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         for (int index = versionList.Count - 1; index >= 0; --index)
         {
           VersionInfo versionInfo = versionList[index];
-          str2 = str2 + ((object) versionInfo).ToString() + "\r\n";
+          text = text + ((object) versionInfo).ToString() + "\r\n";
           for (int changeNoteIndex = 0; changeNoteIndex < versionInfo.ChangeNotes.Count; ++changeNoteIndex)
           {
-            str2 = str2 + " • " + versionInfo.ChangeNotes[changeNoteIndex];
+            text = text + " • " + versionInfo.ChangeNotes[changeNoteIndex];
             // Every note but the last of the oldest version ends in a line break, so the text
             // carries no trailing newline. Example: two versions with two notes each give "v2, •a,
             // •b, blank, v1, •c, •d" with nothing after "•d".
             if (index > 0 || changeNoteIndex < versionInfo.ChangeNotes.Count - 1)
-              str2 += "\r\n";
+              text += "\r\n";
           }
           // A blank line separates version blocks but is not added after the final (index 0)
           // block.
           if (index > 0)
-            str2 += "\r\n";
+            text += "\r\n";
         }
       }
       MessageDialog dialog = new MessageDialog();
-      MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(str2, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
+      MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(text, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
       {
         TextAlignment = TextAlignment.Left
       }, (Action<MessageDialogViewModel>) (async instance =>
@@ -71,26 +71,25 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       ((FrameworkElement) dialog).DataContext = (object) viewModel;
       try
       {
-        MetroDialogSettings settings = (MetroDialogSettings) null;
         // The show task is not awaited, so this catch only sees exceptions thrown synchronously;
         // later failures of the returned task are not logged here.
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, settings);
+        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
       }
       catch (Exception ex)
       {
         // The timestamp is UTC shifted by CurrentStatus.UTCOffset, so logs read in the unit's
         // configured local time.
-        string str3 = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) "CustomViewModelBase.cs");
-        this.LoggingService.SaveLogFile(str3, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) str3, (object) ex.ToString(), viewModel.MessageBoxText));
+        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) message, (object) ex.ToString(), viewModel.MessageBoxText));
       }
     }
 
     protected void ShowChangelog()
     {
       // Fixed text, not built from VersionInfo; it must be kept up to date by hand.
-      string str = Languages.TranslationSource.Instance["Diag_Button_Changelog"] + "\r\n\r\n" + "1.12.2.0\r\n • AB Line Up for Screen Orientation now works as intended\r\n • Added ability to Import/Export Dry Profiles\r\n • Added an input to Ignore Partner ADS-B callsign\r\n • Added Auto Zoom toggle and Hotkey with Min and Max options\r\n • Added Flex pattern\r\n • Added Hotkey to Calculate Liquid Cal Factor Correction and Update the Cal Factor\r\n • Added Hotkey to Enable/Disable Auto Dispersal\r\n • Added Hotkey to Import/Export Job\r\n • Added Hotkey to list Unapplied Swaths\r\n • Added Hotkey to toggle Show/Hide Polygon Labels\r\n • Added IF2/3 Boom Pressure and Standard Deviation and Swath Heading to updated L8\r\n • Added Load Area display counter\r\n • Added Multi Back-to-Back pattern\r\n • Added Obstacles including from imported FAA data\r\n • Added option for an on-screen Virtual Lightbar\r\n • Added Search and Column # options to Polygon Selection\r\n • Added Swath Volume/Weight display counter\r\n • Added toggles to Always Show/Hide Waypoints\r\n • Added visual map menu for Go To Poly selection\r\n • Added visual map menu for Logged Pattern selection\r\n • Allow for renaming of imported Job if the Job Name already exists\r\n • Allow Keeping or Resetting Trim when appropriate\r\n • Fixed bug with encoder knob failing after navigating to certain menus\r\n • Improvements to menus and visuals\r\n • Increased speed of Encoder Knob Dimming\r\n • Marks now display an Arrow to show Heading\r\n • Moving Map now displays name of Guidance Destination\r\n • Performance Enhancements\r\n • Polygon Color can now be changed\r\n • Polygon Selection and Moving Map now show Polygon Area\r\n • The Falcon software now automatically opens on start";
+      string text = Languages.TranslationSource.Instance["Diag_Button_Changelog"] + "\r\n\r\n" + "1.12.2.0\r\n • AB Line Up for Screen Orientation now works as intended\r\n • Added ability to Import/Export Dry Profiles\r\n • Added an input to Ignore Partner ADS-B callsign\r\n • Added Auto Zoom toggle and Hotkey with Min and Max options\r\n • Added Flex pattern\r\n • Added Hotkey to Calculate Liquid Cal Factor Correction and Update the Cal Factor\r\n • Added Hotkey to Enable/Disable Auto Dispersal\r\n • Added Hotkey to Import/Export Job\r\n • Added Hotkey to list Unapplied Swaths\r\n • Added Hotkey to toggle Show/Hide Polygon Labels\r\n • Added IF2/3 Boom Pressure and Standard Deviation and Swath Heading to updated L8\r\n • Added Load Area display counter\r\n • Added Multi Back-to-Back pattern\r\n • Added Obstacles including from imported FAA data\r\n • Added option for an on-screen Virtual Lightbar\r\n • Added Search and Column # options to Polygon Selection\r\n • Added Swath Volume/Weight display counter\r\n • Added toggles to Always Show/Hide Waypoints\r\n • Added visual map menu for Go To Poly selection\r\n • Added visual map menu for Logged Pattern selection\r\n • Allow for renaming of imported Job if the Job Name already exists\r\n • Allow Keeping or Resetting Trim when appropriate\r\n • Fixed bug with encoder knob failing after navigating to certain menus\r\n • Improvements to menus and visuals\r\n • Increased speed of Encoder Knob Dimming\r\n • Marks now display an Arrow to show Heading\r\n • Moving Map now displays name of Guidance Destination\r\n • Performance Enhancements\r\n • Polygon Color can now be changed\r\n • Polygon Selection and Moving Map now show Polygon Area\r\n • The Falcon software now automatically opens on start";
       MessageDialog dialog = new MessageDialog();
-      MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(str, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
+      MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(text, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
       {
         TextAlignment = TextAlignment.Left
       }, (Action<MessageDialogViewModel>) (async instance =>
@@ -106,13 +105,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       ((FrameworkElement) dialog).DataContext = (object) viewModel;
       try
       {
-        MetroDialogSettings settings = (MetroDialogSettings) null;
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, settings);
+        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
       }
       catch (Exception ex)
       {
-        string str1 = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) "CustomViewModelBase.cs");
-        this.LoggingService.SaveLogFile(str1, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) str1, (object) ex.ToString(), viewModel.MessageBoxText));
+        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) message, (object) ex.ToString(), viewModel.MessageBoxText));
       }
     }
 
@@ -162,13 +160,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       ((FrameworkElement) dialog).DataContext = (object) viewModel;
       try
       {
-        MetroDialogSettings settings = (MetroDialogSettings) null;
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, settings);
+        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
       }
       catch (Exception ex)
       {
-        string str = string.Format("{0} : Failed  : ShowSearchDialog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) "CustomViewModelBase.cs");
-        this.LoggingService.SaveLogFile(str, string.Format("{0} : Exception : {1}.", (object) str, (object) ex.ToString()));
+        string message = string.Format("{0} : Failed  : ShowSearchDialog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", (object) message, (object) ex.ToString()));
       }
     }
 
