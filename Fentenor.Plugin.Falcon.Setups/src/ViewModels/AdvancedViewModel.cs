@@ -507,18 +507,18 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // at 25 and steps down by 0.5 while the measured width is over 175, but never below
             // 16. A caption that fits at 25 keeps 25, and the longest run is 18 steps (25 down to
             // 16). At 16 the loop stops even if the text is still wider than 175.
-            float fontSize = 25;
+            float fontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
 
             // This box is never shown. It only supplies the default font family, style, weight,
             // stretch and foreground used for measuring, and its Width is the target width.
             TextBox testBox = new TextBox();
-            testBox.Width = 175;
+            testBox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             testBox.FontSize = fontSize;
             testBox.Text = text;
 
             FormattedText formattedText = new FormattedText(testBox.Text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(testBox.FontFamily, testBox.FontStyle, testBox.FontWeight, testBox.FontStretch), fontSize, testBox.Foreground, VisualTreeHelper.GetDpi(testBox).PixelsPerDip);
 
-            while (formattedText.Width > testBox.Width && fontSize > 16)
+            while (formattedText.Width > testBox.Width && fontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 fontSize -= 0.5f;
 

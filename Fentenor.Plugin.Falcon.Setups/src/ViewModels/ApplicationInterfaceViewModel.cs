@@ -11,6 +11,7 @@ using Fentenor.Enums;
 using System.Windows.Media;
 using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using Fentenor.Plugin.Falcon.EventManager;
+using Fentenor.Model;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {
@@ -384,11 +385,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         private float SetFontsize(string text)
         {
             //set fontsize
-            var fontSize = 25f;
+            var fontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
 
             //fake textbox for size info
             var textBox = new TextBox();
-            textBox.Width = 175;
+            textBox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             textBox.FontSize = fontSize;
             textBox.Text = text;
 
@@ -396,7 +397,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
             // The size floor bounds the loop to at most 18 iterations, so it always ends even for
             // very long text.
-            while (formattedText.Width > textBox.Width && fontSize > 16f)
+            while (formattedText.Width > textBox.Width && fontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 fontSize -= .5f;
                 formattedText = new FormattedText(textBox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(textBox.FontFamily, textBox.FontStyle, textBox.FontWeight, textBox.FontStretch), fontSize, textBox.Foreground, VisualTreeHelper.GetDpi(textBox).PixelsPerDip);

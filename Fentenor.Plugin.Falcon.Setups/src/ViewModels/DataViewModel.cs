@@ -8,6 +8,7 @@ using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;
+using Fentenor.Model;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {
@@ -180,9 +181,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private float SetFontsize(string text)
         {
-            float fontSize = 25;
+            float fontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             System.Windows.Controls.TextBox textBox = new System.Windows.Controls.TextBox{
-                Width = 175,
+                Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH,
                 FontSize = fontSize,
                 Text = text
             };
@@ -197,7 +198,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                                                           textBox.Foreground,
                                                           VisualTreeHelper.GetDpi(textBox).PixelsPerDip);
 
-            while (originalFormattedText.Width > textBox.Width && fontSize > 16)
+            while (originalFormattedText.Width > textBox.Width && fontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 fontSize -= 0.5f;
                 originalFormattedText = new FormattedText(textBox.Text,

@@ -10,6 +10,7 @@ using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
 using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure.Events;
+using Fentenor.Model;
 
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
@@ -548,12 +549,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // no wider than 175. Width grows roughly in step with size, so a label 210 wide at 25
             // fits near 25 × 175 / 210 ≈ 20.8 and comes back as 20.5. A label that fits at 25
             // keeps 25.
-            float buttonSize = 25;
+            float buttonSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             // This TextBox is never shown or added to a tree. It only supplies the default font
             // family, style, weight, stretch, brush and DPI to measure with. Creating it needs an
             // STA thread, so this method and the constructor must run on the UI thread.
             TextBox textboxbtn = new TextBox();
-            textboxbtn.Width = 175;
+            textboxbtn.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             textboxbtn.FontSize = buttonSize;
             textboxbtn.Text = text;
             FormattedText formatted =
@@ -566,7 +567,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             {
                 // 16 is the floor. A label still too wide at 16 is returned at 16 and will
                 // overflow its button. The loop always ends, after at most 18 steps.
-                if (buttonSize > 16)
+                if (buttonSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
                 {
                     buttonSize -= .5f;
                 }

@@ -14,6 +14,7 @@ using Fentenor.Plugin.Falcon.CustomControls.Classes;
 using System.Windows.Media;
 using System.Windows.Controls;
 using Fentenor.Languages;
+using Fentenor.Model;
 
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
@@ -385,12 +386,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // size reaches 16. The result is therefore always between 16 and 25 and is a multiple
             // of 0.5. At most 18 shrink steps run ((25 - 16) / 0.5). A label still too wide at 16
             // is returned at 16 anyway.
-            float fontSize = 25.0f;
+            float fontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             // We want 175 pixels.
             TextBox testTB = new TextBox();
             // This TextBox is never displayed. It only supplies the width limit and the default
             // font family, style, weight, stretch and foreground used for measuring.
-            testTB.Width = 175.0d;
+            testTB.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             testTB.FontSize = fontSize;
             testTB.Text = text;
 
@@ -408,7 +409,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The 16 floor ends the loop even when the text never fits. For example, a label
             // measuring 190 wide at 25 shrinks roughly in proportion (175 / 190 * 25 ≈ 23), so it
             // fits at 23 after 4 steps.
-            while ((testText.Width > testTB.Width) && (fontSize > 16.0f))
+            while ((testText.Width > testTB.Width) && (fontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE))
             {
                 fontSize -= 0.5f;
                 testText = new FormattedText(testTB.Text,

@@ -209,12 +209,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private float SetFontsize(string text)
         {
-            float fontsize = 25;
+            float fontsize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
 
             // This TextBox is never shown. It only supplies the default font family, style,
             // weight, stretch and brush used for measuring.
             TextBox box = new TextBox();
-            box.Width = 175;
+            box.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             box.FontSize = fontsize;
             box.Text = text;
 
@@ -227,7 +227,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
                 box.Foreground,
                 VisualTreeHelper.GetDpi(box).PixelsPerDip);
             // The size floor of 16 ends the loop, so long labels can still be wider than 175.
-            while(formattedText.Width > box.Width && fontsize > 16)
+            while(formattedText.Width > box.Width && fontsize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 fontsize -= 0.5f;
                 formattedText = new FormattedText(

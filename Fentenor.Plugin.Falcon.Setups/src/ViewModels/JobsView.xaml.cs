@@ -11,6 +11,7 @@ using Prism.Commands;
 using Prism.Events;
 using Fentenor.Plugin.Infrastructure.Events;
 using Fentenor.Enums;
+using Fentenor.Model;
 
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {
@@ -166,16 +167,16 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private float SetFontsize(string text)
         {
-            float defaultFontSize = 25;
+            float defaultFontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             //setup a textbox with the width and font properties
             var txtBox = new TextBox();
-            txtBox.Width = 175;
+            txtBox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             txtBox.FontSize = defaultFontSize;
             txtBox.Text = text;
 
             var formattedText = new FormattedText(txtBox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(txtBox.FontFamily, txtBox.FontStyle, txtBox.FontWeight, txtBox.FontStretch), defaultFontSize, txtBox.Foreground, VisualTreeHelper.GetDpi(txtBox).PixelsPerDip);
 
-            while (formattedText.Width > txtBox.Width && defaultFontSize > 16)
+            while (formattedText.Width > txtBox.Width && defaultFontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 defaultFontSize -= 0.5f;
                 formattedText = new FormattedText(txtBox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(txtBox.FontFamily, txtBox.FontStyle, txtBox.FontWeight, txtBox.FontStretch), defaultFontSize, txtBox.Foreground, VisualTreeHelper.GetDpi(txtBox).PixelsPerDip);

@@ -7,6 +7,7 @@ using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Infrastructure;
 using Fentenor.Plugin.Infrastructure.Events;
+using Fentenor.Model;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -121,11 +122,11 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
     /// </summary>
     private float SetFontsize(string text)
     {
-      float fontSize = 25;
+      float fontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
       // This TextBox is never shown. It only supplies the default font family, style, weight,
       // stretch and foreground used for measuring.
       TextBox testTextBox = new TextBox();
-      testTextBox.Width = 175;
+      testTextBox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
       testTextBox.FontSize = fontSize;
       testTextBox.Text = text;
       var dpiInfo = VisualTreeHelper.GetDpi(testTextBox);
@@ -140,7 +141,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 
       // At size 16 the loop stops even if the text is still wider than 175, so very long captions
       // can overflow.
-      while (formattedText.Width > testTextBox.Width && fontSize > 16)
+      while (formattedText.Width > testTextBox.Width && fontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
       {
         fontSize -= 0.5f;
         formattedText = new FormattedText(testTextBox.Text,

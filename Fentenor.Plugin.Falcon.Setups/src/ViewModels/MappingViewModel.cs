@@ -10,6 +10,7 @@ using System.Windows.Input;
 using Fentenor.Plugin.Falcon.EventManager;
 using Fentenor.Plugin.Falcon.Setups.Classes;
 using Fentenor.Plugin.Falcon.CustomControls.ViewModels;
+using Fentenor.Model;
 namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 {
     /// <summary>
@@ -275,9 +276,9 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private float SetFontsize(string text)
         {
-            float maximumFontSize = 25.0f;
+            float maximumFontSize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             TextBox testTextbox = new TextBox();
-            testTextbox.Width = 175;
+            testTextbox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             testTextbox.FontSize = maximumFontSize;
             testTextbox.Text = text;
 
@@ -286,7 +287,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             // The floor check runs before each decrement, so the smallest result is exactly 16.0,
             // after at most 18 steps ((25 - 16) / 0.5). Width scales roughly with size: text 200
             // wide at 25 fits near 21.9, so the loop stops at 21.5.
-            while (formattedText.Width > testTextbox.Width && maximumFontSize > 16.0f)
+            while (formattedText.Width > testTextbox.Width && maximumFontSize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 maximumFontSize -= 0.5f;
                 formattedText = new FormattedText(testTextbox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(testTextbox.FontFamily, testTextbox.FontStyle, testTextbox.FontWeight, testTextbox.FontStretch), maximumFontSize, testTextbox.Foreground, System.Windows.Media.VisualTreeHelper.GetDpi(testTextbox).PixelsPerDip);

@@ -129,18 +129,18 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
         /// </summary>
         private float SetFontsize(string text)
         {
-            var fontsize = 25f;
+            var fontsize = SetupsGlobal.CONST_BUTTON_MAX_FONT_SIZE;
             // The TextBox is never shown. It only supplies the default font family, style, weight,
             // stretch and brush used for measuring.
             var textbox = new TextBox();
-            textbox.Width = 175;
+            textbox.Width = SetupsGlobal.CONST_LEFT_MENU_BUTTON_TEXT_WIDTH;
             textbox.FontSize = fontsize;
             textbox.Text = text;
             var testFormattedText = new FormattedText(textbox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
                 new Typeface(textbox.FontFamily, textbox.FontStyle, textbox.FontWeight, textbox.FontStretch), fontsize, textbox.Foreground,
                 VisualTreeHelper.GetDpi(textbox).PixelsPerDip);
 
-            while (testFormattedText.Width > textbox.Width && fontsize > 16)
+            while (testFormattedText.Width > textbox.Width && fontsize > SetupsGlobal.CONST_BUTTON_MIN_FONT_SIZE)
             {
                 fontsize -= 0.5f;
                 testFormattedText = new FormattedText(textbox.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
