@@ -153,11 +153,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// <summary>
         /// Saves the dry gate product profiles to the simulator file or as the single active
         /// repository record of this profile type. Returns false on an exception, and also in
-        /// simulator mode, because flag is set only by the repository call.
+        /// simulator mode, because returnValue is set only by the repository call.
         /// </summary>
         public bool SaveDryGateSingleProfiles(ApplicationDryGateSingleProfileModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -176,7 +176,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationDryGateSingleProfileModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
                 }
             }
             catch (Exception ex)
@@ -184,7 +184,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 _logMessage = string.Format("{0} : Failed  : SaveDryGateSingleProfiles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
-            return flag;
+            return returnValue;
         }
 
         /// <summary>
@@ -369,11 +369,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         /// <summary>
         /// Saves the flow control dry gate model. Returns false on an exception and in simulator
-        /// mode, because flag is set only by the repository call.
+        /// mode, because returnValue is set only by the repository call.
         /// </summary>
         public bool SaveFlowControlDryGate(ApplicationFlowControlDryGateModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -392,7 +392,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationFlowControlDryGateModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
                 }
             }
             catch (Exception ex)
@@ -400,7 +400,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
-            return flag;
+            return returnValue;
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         /// </summary>
         public bool SaveFlowControlDryMetered(ApplicationFlowControlDryMeteredModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -567,7 +567,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<ApplicationFlowControlDryMeteredModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(selectedProfile);
                 }
             }
             catch (Exception ex)
@@ -575,7 +575,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
-            return flag;
+            return returnValue;
         }
     }
 }

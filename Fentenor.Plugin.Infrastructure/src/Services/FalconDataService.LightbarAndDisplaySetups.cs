@@ -207,7 +207,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public bool SaveLightbarDisplays(LightbarDisplaysModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -224,7 +224,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<LightbarDisplaysModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(setupProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(setupProfile);
                 }
             }
             catch (Exception ex)
@@ -235,7 +235,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 throw (ex);
                 #endif
             }
-            return flag;
+            return returnValue;
         }
 
         public void UpdateLightbarSetup(LightbarSetupModel data)
@@ -335,7 +335,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public bool SaveLightbarSetup(LightbarSetupModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -352,7 +352,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<LightbarSetupModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(setupProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(setupProfile);
                 }
             }
             catch (Exception ex)
@@ -363,7 +363,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 throw (ex);
                 #endif
             }
-            return flag;
+            return returnValue;
         }
 
         public void UpdateDisplayLanguageModel(DisplayedLanguageModel data)
@@ -425,7 +425,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public bool SaveDisplayLanguageModel(DisplayedLanguageModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -442,7 +442,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<DisplayedLanguageModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(setupProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(setupProfile);
                 }
             }
             catch (Exception ex)
@@ -453,7 +453,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 throw (ex);
                 #endif
             }
-            return flag;
+            return returnValue;
         }
 
         public void UpdateDisplayUnitSystem(DisplayUnitSystemModel data)
@@ -522,7 +522,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         public bool SaveDisplayUnitSystem(DisplayUnitSystemModel data)
         {
-            bool flag = false;
+            bool returnValue = false;
             try
             {
                 if (_configManagerService.PCSimulatorMode)
@@ -539,7 +539,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         IsActive = true,
                         JsonData = data.ToBinaryString<DisplayUnitSystemModel>()
                     };
-                    flag = new SetupProfileRepository().SaveSetupProfile(setupProfile);
+                    returnValue = new SetupProfileRepository().SaveSetupProfile(setupProfile);
                 }
             }
             catch (Exception ex)
@@ -550,7 +550,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 throw (ex);
                 #endif
             }
-            return flag;
+            return returnValue;
         }
 
         public void UpdateDisplayHotKeys(HotKeysModel data)
