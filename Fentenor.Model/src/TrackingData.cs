@@ -660,11 +660,11 @@ namespace Fentenor.Model
             // exchanged before use. The result is then read as a signed fraction of 2^31 and
             // scaled by 2^exponent. Example: value 0x00004000 becomes 0x40000000 = 2^30, and 2^30
             // / 2^31 = 0.5. With exponent 1 this gives 1.0.
-            int num = value << 16;
-            num |= value >> 16 & 65535;
-            double num2 = (double)num;
-            num2 /= Math.Pow(2.0, 31.0);
-            return num2 * Math.Pow(2.0, (double)exponent);
+            int t = value << 16;
+            t |= value >> 16 & 65535;
+            double outval = t;
+            outval /= Math.Pow(2.0, 31.0);
+            return outval * Math.Pow(2.0, exponent);
         }
 
 
