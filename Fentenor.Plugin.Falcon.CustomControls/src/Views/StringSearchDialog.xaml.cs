@@ -111,25 +111,25 @@ public class StringSearchDialog : CustomDialogBase, System.Windows.Markup.ICompo
         {
             return ;
         }
-        int num = 0;
-        bool flag = false;
+        int runStart = 0;
+        bool inBold = false;
         textBlock.Inlines.Clear();
         for (int i = 0; i <= boldIndexes.Length; i++)
         {
-            if (flag)
+            if (inBold)
             {
                 if (i == boldIndexes.Length || !boldIndexes[i])
                 {
-                    textBlock.Inlines.Add(new Bold(new Run(text.Substring(num, i - num))));
-                    num = i;
-                    flag = false;
+                    textBlock.Inlines.Add(new Bold(new Run(text.Substring(runStart, i - runStart))));
+                    runStart = i;
+                    inBold = false;
                 }
             }
             else if (i == boldIndexes.Length || boldIndexes[i])
             {
-                textBlock.Inlines.Add(new Run(text.Substring(num, i - num)));
-                num = i;
-                flag = true;
+                textBlock.Inlines.Add(new Run(text.Substring(runStart, i - runStart)));
+                runStart = i;
+                inBold = true;
             }
         }
     }
