@@ -32,17 +32,18 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 // The two package summary labels are kept whole only when the full text equals
                 // their name exactly. These checks sit inside the bracket branch, so they only
                 // matter if those names hold " (" themselves. Without them, the cut below would
-                // shorten such a name and it would no longer match at lines 206 and 210.
+                // shorten such a name and it would no longer match the SUMMARYPACKAGE_STARTED and
+                // SUMMARYPACKAGE_COMPLETED checks further down.
                 if (parameter.ToString().Equals(E_ScreenInfoTopDisplay.SUMMARYPACKAGE_STARTED.ToName()))
                 {
-                    // The whole text, count part included, is kept so the exact match at line 206
-                    // still succeeds.
+                    // The whole text, count part included, is kept so the exact
+                    // SUMMARYPACKAGE_STARTED match further down still succeeds.
                     selectedText = parameter.ToString();
                 }
                 else if (parameter.ToString().Equals(E_ScreenInfoTopDisplay.SUMMARYPACKAGE_COMPLETED.ToName()))
                 {
-                    // The whole text is kept for the same reason, so the exact match at line 210
-                    // still succeeds.
+                    // The whole text is kept for the same reason, so the exact
+                    // SUMMARYPACKAGE_COMPLETED match further down still succeeds.
                     selectedText = parameter.ToString();
                 }
                 else

@@ -89,8 +89,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     if (CurrentStatus.Swathing.FieldSwathLines[0].Count > 0)
                     {
                       // Flex asks for the swath width with the flag set to true, while every other
-                      // pattern passes false. The width stored on the line and in SwathWidth at
-                      // line 103 must use the same flag.
+                      // pattern passes false. The width stored on the line and in SwathWidth
+                      // below must use the same flag.
                       CurrentStatus.Swathing.FieldSwathLines[0][0].Width.Value = GetActualSwathWidth(true).Value;
                       CurrentStatus.Swathing.FieldSwathLines[0][0].A_Latitude.Value = CurrentStatus.Swathing.FieldSwathMarkers[0][0].Latitude.Value;
                       CurrentStatus.Swathing.FieldSwathLines[0][0].A_Longitude.Value = CurrentStatus.Swathing.FieldSwathMarkers[0][0].Longitude.Value;
