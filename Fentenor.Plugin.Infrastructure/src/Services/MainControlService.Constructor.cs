@@ -18,8 +18,8 @@ using Fentenor.Plugin.Infrastructure.Interfaces;
 namespace Fentenor.Plugin.Infrastructure.Services
 {
     /// <summary>
-    /// The constructor, the main-loop flags, the setup models and the state the other pieces of
-    /// MainControlService share. Written for the build from the pieces' own use of these names.
+    /// The constructor, the main-loop flags, the setup models and the state the other partial
+    /// files of MainControlService share.
     /// </summary>
     public partial class MainControlService : IMainControlService
     {
@@ -291,7 +291,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         #endregion Constructor
 
-        #region State shared by the pieces
+        #region Shared state
 
         private bool InMainLoop;
         private DateTime LastMainLoop = DateTime.UtcNow + CurrentStatus.UTCOffset;
@@ -382,7 +382,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         public DevicesLiquidAdvancedModel LastDevicesLiquidAdvancedModel { get; private set; } = new DevicesLiquidAdvancedModel();
         public ApplicationFlowControlDryGateModel LastFlowControlDryModel { get; private set; } = new ApplicationFlowControlDryGateModel();
 
-        #endregion State shared by the pieces
+        #endregion Shared state
 
         #region Interface properties
 
@@ -1323,8 +1323,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
         }
 
         /// <summary>
-        /// The pilot commands the views raise as status changes, handed to the methods of the
-        /// pieces that carry them out.
+        /// The pilot commands the views raise as status changes, handed to the methods that carry
+        /// them out.
         /// </summary>
         private void HandleCommandStatusChanges(FunctionsToRun functionsToRun)
         {
@@ -1599,8 +1599,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 if (functionsToRun.RunUpdateMeterateRPMCalculator && ApplicationFlowControlModel.FlowMode == E_FlowMode.DryMetered) Step("CalculateMeterateVoltage", CalculateMeterateVoltage);
                 if (LightbarDisplaysModel.HasDisplay()) Step("UpdateLightbarValues", () =>
                 {
-                    // The lightbar values whose source is plain in the pieces; the lightbar's
-                    // transmission profiles rate-limit what goes out.
+                    // The swath width and dry gate speeds are sent here, the other readouts by
+                    // UpdateLightbarValues; the lightbar's transmission profiles rate-limit what
+                    // goes out.
                     if (functionsToRun.RunUpdateLightbarSwathWidth) _canMessageService.LightbarSetSwathWidth(GetActualSwathWidth(false).Value, false);
                     if (functionsToRun.RunUpdateLightbarDryGateBaseSpeed)
                     {
@@ -2262,7 +2263,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
         #endregion Interface methods
 
-        #region Private helpers the pieces use
+        #region Private helpers
 
         /// <summary>
         /// Half the gate opening, for the half-rate switch.
@@ -2458,6 +2459,6 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
         }
 
-        #endregion Private helpers the pieces use
+        #endregion Private helpers
     }
 }
