@@ -1,6 +1,6 @@
-// Written from its callers in 009 (NumericInputDialog, CoordinateInputDialog, FalconUnlockDialog,
-// PINVerifyDialog, DependencyObjectExtension.SetFocusControl): a MahApps NumericUpDown whose text part
-// the dialogs select whole (SelectAll) and give keyboard focus (KeyboardFocus) from code.
+// A MahApps NumericUpDown whose text part the dialogs select whole (SelectAll) and give keyboard
+// focus (KeyboardFocus) from code. Used in Fentenor.Plugin.Falcon.CustomControls by NumericInputDialog,
+// CoordinateInputDialog, FalconUnlockDialog, PINVerifyDialog and DependencyObjectExtension.SetFocusControl.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,6 +1,6 @@
-// Written from its callers in 009 (CalculatorDialog.xaml, StringInputDialog, StringSearchDialog): they use
-// only TextBox members (Text, Background, IsFocused, SelectAll, ScrollToHome, GotFocus, PreviewTextInput,
-// TextChanged) and add none of their own.
+// A plain TextBox for the dialogs of Fentenor.Plugin.Falcon.CustomControls (CalculatorDialog.xaml,
+// StringInputDialog, StringSearchDialog): they use only TextBox members (Text, Background, IsFocused,
+// SelectAll, ScrollToHome, GotFocus, PreviewTextInput, TextChanged), and it adds none of its own.
 using System.Windows.Controls;
 
 namespace Fentenor.Plugin.Styling
