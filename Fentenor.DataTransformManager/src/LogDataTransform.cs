@@ -569,9 +569,9 @@ namespace Fentenor.DataTransformManager
                     DGPS = (short)logData.DGPS,
                     GDOP = logData.GDOP,
                     Satellites = logData.Satellites,
-                    AIMMSGps = (byte)255,
-                    AIMMSNav = (byte)255,
-                    AIMMSSv = (byte)255
+                    AIMMSGps = 255,
+                    AIMMSNav = 255,
+                    AIMMSSv = 255
                 };
                 bytes.AddRange(LogTransformClass.Serialize(gpsStatus));
 
@@ -775,7 +775,7 @@ namespace Fentenor.DataTransformManager
                 tleg.EncoderPosition = (short)(gateStatus.DryEncoderCurrent.UserValue * 10);
                 tleg.GateState = SetTLEGGateStatus(gateStatus);
                 tleg.PreGateLevelSteps = (short)gateStatus.LastTargetGateLevel;
-                tleg.GateLevelSteps = (short)gateStatus.CurrentGateLevel;
+                tleg.GateLevelSteps = gateStatus.CurrentGateLevel;
                 tleg.SwitchState = SetTLEGSwitchState(gateStatus.Arm, gateStatus.Trigger, gateStatus.SecurityTrigger, gateStatus.GateMoved, gateStatus.GateOpen, gateStatus.GateMoved, gateStatus.EncoderGood);
                 tleg.GPSTrim = (short)gateStatus.GPSTrimSteps;
                 tleg.ManualTrim = (short)gateStatus.ManualTrimSteps;
@@ -937,10 +937,10 @@ namespace Fentenor.DataTransformManager
                 if2DryGate.ManualTrim = GetTrimValue(dryGateStatus.ManualTrimSteps);
                 if2DryGate.GateSoftState = (byte)(dryGateStatus.GateClosedPosition == E_GateClosedPosition.Secure ? 0x00 : 0x01);
                 if2DryGate.SoftLevelTarget = (short)dryGateStatus.ClosedLevel;
-                if2DryGate.ApplicationMode = (byte)0x02;
+                if2DryGate.ApplicationMode = 0x02;
                 if2DryGate.TaskMode = SetTaskMode(dryGateStatus.DryGateControl);
                 if2DryGate.MachineState = (byte)dryGateStatus.MachineState;
-                if2DryGate.AppliedResolution = (byte)0x00;
+                if2DryGate.AppliedResolution = 0x00;
                 if2DryGate.CumulativeUptimeCPU = (short)dryGateStatus.CPUUpTime;
 
                 bytes.AddRange(LogTransformClass.Serialize(if2DryGate));
@@ -1284,7 +1284,7 @@ namespace Fentenor.DataTransformManager
                 {
                     checksum = (byte)(checksum ^ b);
                 }
-                bytes[3] = (byte)checksum;    //checksum
+                bytes[3] = checksum;    //checksum
                 byteList.AddRange(bytes);
             }
             catch (Exception ex)
