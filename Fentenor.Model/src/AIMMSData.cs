@@ -421,11 +421,11 @@ namespace Fentenor.Model
 
                 // The average heading is kept unwrapped and may fall outside 0 to 2pi; it is
                 // normalized only when returned.
-                currentHeading = SumHeadingUnwrapped / (double)SamplesCaptured;
+                currentHeading = SumHeadingUnwrapped / SamplesCaptured;
                 SumAltitudeMeters += Data[y].Falconaltitude;
-                double currentAltitudeMeters = SumAltitudeMeters / (double)SamplesCaptured;
+                double currentAltitudeMeters = SumAltitudeMeters / SamplesCaptured;
                 SumSpeedKph += Data[y].Falconspeed;
-                double currentSpeedKph = SumSpeedKph / (double)SamplesCaptured;
+                double currentSpeedKph = SumSpeedKph / SamplesCaptured;
                 // This should error on the side of caution.
 
                 if (CaptureState == E_AIMMSLoggingForCaptureState.LoggingLeg2)

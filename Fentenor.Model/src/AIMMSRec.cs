@@ -102,7 +102,7 @@ namespace Fentenor.Model
             // Packed as [23:16] hours, [15:8] minutes, [7:0] seconds and folded into decimal
             // hours. For example, 0x0E1E24 (14 h, 30 min, 36 s) gives 14 + 30/60 + 36/3600 =
             // 14.51. Bits above 23 are masked off and ignored.
-            time = ((double)(pTime & 0x00FF0000) / 65536.0) + ((double)(pTime & 0x0000FF00) / 256.0 / 60.0) + ((double)(pTime & 0x000000FF) / 3600.0);
+            time = ((pTime & 0x00FF0000) / 65536.0) + ((pTime & 0x0000FF00) / 256.0 / 60.0) + ((pTime & 0x000000FF) / 3600.0);
             temperature = pTemp;
             RelativeHumidity = pRh;
             pStatic_BarometricPressure = pStatic;

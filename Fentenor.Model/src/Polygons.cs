@@ -1072,7 +1072,7 @@ namespace Fentenor.Model
             // Floor makes negative latitudes give a negative i. Those, and latitudes of 90 degrees
             // or more, fall back to row 40 while keeping their own fraction.
             i = (int)Math.Floor(dDegR);
-            dFrac = dDegR - (double)i;
+            dFrac = dDegR - i;
             if (i < 0 || i >= 90)
             {
                 i = 40;

@@ -45,7 +45,7 @@ namespace Fentenor.Model
 
         private E_Tristate ConvertFromBool(bool input)
         {
-            return (E_Tristate)((input == true) ? E_Tristate.triTrue : E_Tristate.triFalse);      
+            return (input == true) ? E_Tristate.triTrue : E_Tristate.triFalse;      
         }
 
         public void SetStatusChange(bool pNewData)
