@@ -57,7 +57,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Classes
 
         protected override void OnClick()
         {
-            var target = System.Windows.Input.Keyboard.FocusedElement as IInputElement;
+            var target = System.Windows.Input.Keyboard.FocusedElement;
             if (target != null)
             {
                 string text = Key ?? Content?.ToString() ?? string.Empty;

@@ -974,7 +974,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// must hold at least 18 entries.
 								for (int indx14 = 0; indx14 < 18; indx14++)
 								{
-									MainControlService.LightbarDisplaysModel.ActiveDisplay().AOIList[indx14].UserValue = (double)(indx14 + 1) * instance.InputData;
+									MainControlService.LightbarDisplaysModel.ActiveDisplay().AOIList[indx14].UserValue = (indx14 + 1) * instance.InputData;
 								}
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;
@@ -985,7 +985,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// 0.3 up to 6.6.
 								for (int indx12 = 0; indx12 < 22; indx12++)
 								{
-									MainControlService.LightbarDisplaysModel.ActiveDisplay().XTrackList[indx12].UserValue = (double)(indx12 + 1) * instance.InputData;
+									MainControlService.LightbarDisplaysModel.ActiveDisplay().XTrackList[indx12].UserValue = (indx12 + 1) * instance.InputData;
 								}
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;
@@ -995,7 +995,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
 								// The heading list uses 18 entries, filled the same way.
 								for (int indx10 = 0; indx10 < 18; indx10++)
 								{
-									MainControlService.LightbarDisplaysModel.ActiveDisplay().HeadingList[indx10].UserValue = (double)(indx10 + 1) * instance.InputData;
+									MainControlService.LightbarDisplaysModel.ActiveDisplay().HeadingList[indx10].UserValue = (indx10 + 1) * instance.InputData;
 								}
 								MainControlService.LightbarDisplaysChange(MainControlService.LightbarDisplaysModel);
 								break;

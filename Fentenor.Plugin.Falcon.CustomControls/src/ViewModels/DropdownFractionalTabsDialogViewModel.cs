@@ -1598,7 +1598,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             };
             OKCommand = new SimpleCommand
             {
-                ExecuteDelegate = o => OKClick((string)o.ToString())
+                ExecuteDelegate = o => OKClick(o.ToString())
             };
             CancelCommand = new SimpleCommand
             {

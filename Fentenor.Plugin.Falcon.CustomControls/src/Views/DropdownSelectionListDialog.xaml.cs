@@ -49,7 +49,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 // ContainerFromItem returns null when the container has not been generated.
                 var uiElement = (ContentPresenter)itemControl.ItemContainerGenerator.ContainerFromItem(itemControl.Items[_focusIndex]);
                 var button = uiElement.FindVisualChild<Button>();
-                if (button != (Button)null)
+                if (button != null)
                 {
                     _focusedControl = button;
                 }

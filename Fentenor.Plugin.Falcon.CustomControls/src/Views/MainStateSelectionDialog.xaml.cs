@@ -180,12 +180,12 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                         uiElement = (ContentPresenter)itmControl3.ItemContainerGenerator.ContainerFromItem(itmControl3.Items[_focusIndex]);
                     }
 
-                    if (uiElement != (ContentPresenter)null)
+                    if (uiElement != null)
                     {
                         // Focus goes to the Button inside the item template, not to the
                         // ContentPresenter.
                         var button = uiElement.FindVisualChild<Button>();
-                        if (button != (Button)null)
+                        if (button != null)
                         {
                             _focusedControl = button;
                         }
