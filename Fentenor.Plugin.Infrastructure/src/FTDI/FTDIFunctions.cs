@@ -643,7 +643,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                         // count bytes after the header, and the type and size are
                                         // the ones checked above.
                                         var seqNumber = BitConverter.ToUInt16(FTDIDataPacket.GenerateByteArray(ConstructInternal, (int)E_DataPackageIndex.SequenceNumber_B1, 2, true), 0);
-                                        var dataPacket = new FTDIDataPacket().FromList(type, count, seqNumber, ConstructInternal.GetRange(6, (int)count));
+                                        var dataPacket = new FTDIDataPacket().FromList(type, count, seqNumber, ConstructInternal.GetRange(6, count));
 
                                         // Events are published synchronously on the receive thread
                                         // unless a subscriber asked for another thread, so a
@@ -675,7 +675,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                             (CurrentStatus.FalconFirmwareVersion[0] = (dataPacket.FTDI_PayloadList[0] << 8) + dataPacket.FTDI_PayloadList[1]),
                                                             (CurrentStatus.FalconFirmwareVersion[1] = (dataPacket.FTDI_PayloadList[2] << 8) + dataPacket.FTDI_PayloadList[3]),
                                                             (CurrentStatus.FalconFirmwareVersion[2] = (dataPacket.FTDI_PayloadList[4] << 8) + dataPacket.FTDI_PayloadList[5]),
-                                                            (CurrentStatus.FF_Type = (int)dataPacket.FTDI_PayloadList[6])
+                                                            (CurrentStatus.FF_Type = dataPacket.FTDI_PayloadList[6])
                                                             };
                                                             // Building the list above also stored each value in
                                                             // CurrentStatus: the three big-endian 16-bit pairs
@@ -1849,10 +1849,10 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 switch ((E_DashEncoderKnob)canPacket.PayloadBytes[0])
                                                                 {
                                                                     case E_DashEncoderKnob.InnerRing:
-                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
+                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish(canPacket.PayloadBytes[1]);
                                                                         break;
                                                                     case E_DashEncoderKnob.OuterRing:
-                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
+                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish(canPacket.PayloadBytes[1]);
                                                                         break;
                                                                 }
                                                                 break;
@@ -2910,11 +2910,11 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 switch ((E_DashEncoderKnob)canPacket.PayloadBytes[0])
                                                                 {
                                                                     case E_DashEncoderKnob.InnerRing:
-                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
+                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderInnerRingEvent>().Publish(canPacket.PayloadBytes[1]);
 
                                                                         break;
                                                                     case E_DashEncoderKnob.OuterRing:
-                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish((int)canPacket.PayloadBytes[1]);
+                                                                        _eventAggregator.GetEvent<CAN_Rx_FalconEncoderOuterRingEvent>().Publish(canPacket.PayloadBytes[1]);
 
                                                                         break;
                                                                 }
@@ -3068,8 +3068,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                         // ConstructInternal. GetRange hands subscribers a new
                                         // list, so the RemoveRange below does not change what they
                                         // received.
-                                        _eventAggregator.GetEvent<FTDI_Rx_DataEvent>().Publish(ConstructInternal.GetRange(0, 6 + (int)count + 1));
-                                        ConstructInternal.RemoveRange(0, 6 + (int)count + 1);
+                                        _eventAggregator.GetEvent<FTDI_Rx_DataEvent>().Publish(ConstructInternal.GetRange(0, 6 + count + 1));
+                                        ConstructInternal.RemoveRange(0, 6 + count + 1);
 
                                         continue;
                                     }

@@ -61,53 +61,53 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // BitConverter and so from the machine, which is little-endian on the x86 .NET
                     // Framework. For example, 1.0f gives bytes 00 00 80 3F, so word 20 = 0x0000
                     // and word 21 = 0x3F80.
-                    UpdatingData.FlashBIntArray[20] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[21] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[20] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[21] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.CP0);         // # = (float) CP0
-                    UpdatingData.FlashBIntArray[22] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[23] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[22] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[23] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.CP_Alpha);    // gCP_Alpha = (float) CP_Alpha
-                    UpdatingData.FlashBIntArray[24] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[25] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[24] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[25] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.CP_Beta);     // gCP_Beta = (float) CP_Beta
-                    UpdatingData.FlashBIntArray[26] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[27] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[26] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[27] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.B0);          // gBaseline_XYZ[0] = (float) B0
-                    UpdatingData.FlashBIntArray[28] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[29] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[28] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[29] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.B_Alpha);     // gBaseline_XYZ[1] = (float) B_Alpha
-                    UpdatingData.FlashBIntArray[30] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[31] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[30] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[31] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.B_Beta);      // gBaseline_XYZ[2] = (float) B_Beta
-                    UpdatingData.FlashBIntArray[32] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[33] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[32] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[33] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.A0);          // gBaseline_RPY[0] = (float) A0
-                    UpdatingData.FlashBIntArray[34] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[35] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[34] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[35] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.A_Alpha);     // gBaseline_RPY[1] = (float) A_Alpha
-                    UpdatingData.FlashBIntArray[36] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[37] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[36] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[37] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.A_Beta);      // gBaseline_RPY[2] = (float) A_Beta
-                    UpdatingData.FlashBIntArray[38] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[39] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[38] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[39] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.Phi_Offset);  // gEnclAngleOffsets[0] = (float) Phi_Offset
-                    UpdatingData.FlashBIntArray[40] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[41] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[40] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[41] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.Theta_Offset);// gEnclAngleOffsets[1] = (float) Theta_Offset
-                    UpdatingData.FlashBIntArray[42] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[43] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[42] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[43] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.PSI_Offset);  // gEnclAngleOffsets[2] = (float) PSI_Offset
-                    UpdatingData.FlashBIntArray[44] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[45] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[44] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[45] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.Baseline);    // # = (float) Baseline
-                    UpdatingData.FlashBIntArray[46] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[47] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[46] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[47] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.ADP_OFF_X);   // # = (float) ADP_OFF_X
-                    UpdatingData.FlashBIntArray[48] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[49] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[48] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[49] = (bytes[3] << 8) + bytes[2];   // high word
                     bytes = BitConverter.GetBytes((float)UpdatingData.ADP_OFF_Y);   // # = (float) ADP_OFF_Y
-                    UpdatingData.FlashBIntArray[50] = ((int)bytes[1] << 8) + bytes[0];   // low word
-                    UpdatingData.FlashBIntArray[51] = ((int)bytes[3] << 8) + bytes[2];   // high word
+                    UpdatingData.FlashBIntArray[50] = (bytes[1] << 8) + bytes[0];   // low word
+                    UpdatingData.FlashBIntArray[51] = (bytes[3] << 8) + bytes[2];   // high word
                     // The checksum is the sum of words 0 to 51, kept to 16 bits. For example, a
                     // sum of 70000 is stored as 70000 - 65536 = 4464. Any word added or moved
                     // below index 52 changes this value, and words 53 to 55 are not part of it.
@@ -212,8 +212,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     CANPkt = new CANDataPacket(E_CANModuleID.CANIMUIRSL, 0, 5);
                     CANPkt.SetSubType((byte)E_CANMessageSubType.CANIRSSubTypeMfgWrite);
                     CANPkt.SetPayloadByte(1, 1);
-                    CANPkt.SetPayloadByte((byte)0x49/*'I'*/, 2);
-                    CANPkt.SetPayloadByte((byte)0x52/*'R'*/, 3);
+                    CANPkt.SetPayloadByte(0x49/*'I'*/, 2);
+                    CANPkt.SetPayloadByte(0x52/*'R'*/, 3);
                     CANPkt.SetPayloadByte((byte)(UpdatingData.Serial_2), 4);
                     // This stores the two fixed letters and the Serial_2 byte as sent, for the
                     // pointer 3 sum.
@@ -232,7 +232,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // HW_Version is built as HW_Ver1 + HW_Ver2 / 100 and is then sent as a whole
                     // number of hundredths. For example, HW_Ver1 = 3 and HW_Ver2 = 50 give 3.50,
                     // then 350 = 0x015E, sent as 0x5E then 0x01.
-                    UpdatingData.HW_Version = (double)(UpdatingData.HW_Ver1 + ((double)UpdatingData.HW_Ver2 / 100.0));
+                    UpdatingData.HW_Version = (double)(UpdatingData.HW_Ver1 + (UpdatingData.HW_Ver2 / 100.0));
                     int t = (int)Math.Round(UpdatingData.HW_Version * 100.0);
                     CANPkt.SetPayloadByte((byte)(t & 0xFF), 6);      // LSB
                     CANPkt.SetPayloadByte((byte)((t >> 8) & 0xFF), 7);     // MSB

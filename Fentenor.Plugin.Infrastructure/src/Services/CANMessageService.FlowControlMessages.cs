@@ -62,12 +62,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 data = (byte)(data | 0x80);
 
             // Example: auto dispense forward plus boom valve 1 forward gives 0x01 | 0x10 = 0x11.
-            datap.SetPayloadByte((byte)(data), 2);
+            datap.SetPayloadByte(data, 2);
 
             byte data1 = 0;
             if (COMIO1OutState == E_SimpleOutputCircuitState.ActuatorOnOrOpen)
                 data1 = (byte)(data1 | 0x01);
-            datap.SetPayloadByte((byte)(data1), 3);
+            datap.SetPayloadByte(data1, 3);
 
             // Goes through a profile with SetNewData rather than Start, so ForceSendNow can push
             // the packet out ahead of that profile's normal timing.
@@ -295,7 +295,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // from CANdoc message  11/1/2021 10:24:15 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 8);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.LiquidPumpInfo);
-            datap.SetPayloadByte((byte)(0), 2);
+            datap.SetPayloadByte(0, 2);
             datap.SetPayloadByte((byte)((Zcal & 0xFF000000) >> 24), 3);
             datap.SetPayloadByte((byte)((Zcal & 0x00FF0000) >> 16), 4);
             datap.SetPayloadByte((byte)((Zcal & 0x0000FF00) >> 8), 5);
@@ -314,7 +314,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // from CANdoc message  11/1/2021 10:28:52 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 7);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.LiquidPumpInfo);
-            datap.SetPayloadByte((byte)(1), 2);
+            datap.SetPayloadByte(1, 2);
             datap.SetPayloadByte((byte)((P & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((P & 0x00FF)), 4);
             datap.SetPayloadByte((byte)((G & 0xFF00) >> 8), 5);
@@ -331,7 +331,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // from CANdoc message  11/1/2021 10:32:39 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 6);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.LiquidPumpInfo);
-            datap.SetPayloadByte((byte)(2), 2);
+            datap.SetPayloadByte(2, 2);
             datap.SetPayloadByte((byte)((T & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((T & 0x00FF)), 4);
             datap.SetPayloadByte((PressureTrans), 5);
@@ -343,7 +343,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // from CANdoc message  11/1/2021 10:33:34 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 7);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.LiquidPumpInfo);
-            datap.SetPayloadByte((byte)(3), 2);
+            datap.SetPayloadByte(3, 2);
             datap.SetPayloadByte((byte)((P & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((P & 0x00FF)), 4);
             datap.SetPayloadByte((byte)((G & 0xFF00) >> 8), 5);
@@ -359,7 +359,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // from CANdoc message  11/1/2021 10:34:26 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 5);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.LiquidPumpInfo);
-            datap.SetPayloadByte((byte)(4), 2);
+            datap.SetPayloadByte(4, 2);
             datap.SetPayloadByte((byte)((T & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((T & 0x00FF)), 4);
 
@@ -375,7 +375,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // message from CANdoc message  11/1/2021 10:35:46 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 8);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.GateEncSetting);
-            datap.SetPayloadByte((byte)(0), 2);
+            datap.SetPayloadByte(0, 2);
             datap.SetPayloadByte((EncoderType), 3);
             datap.SetPayloadByte((SoftState), 4);
             datap.SetPayloadByte((ReverseEncoder), 5);
@@ -388,7 +388,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // message from CANdoc message  11/1/2021 10:36:55 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 7);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.GateEncSetting);
-            datap.SetPayloadByte((byte)(1), 2);
+            datap.SetPayloadByte(1, 2);
             datap.SetPayloadByte((byte)((Soft & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((Soft & 0x00FF)), 4);
             datap.SetPayloadByte((byte)((Latched & 0xFF00) >> 8), 5);
@@ -401,7 +401,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // message from CANdoc message  11/1/2021 10:38:26 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 7);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.GateEncSetting);
-            datap.SetPayloadByte((byte)(2), 2);
+            datap.SetPayloadByte(2, 2);
             datap.SetPayloadByte((byte)((MaxOpLevel & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((MaxOpLevel & 0x00FF)), 4);
             datap.SetPayloadByte((byte)((MinOpLevel & 0xFF00) >> 8), 5);
@@ -418,7 +418,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // message from CANdoc message  11/1/2021 10:39:25 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 8);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.GateEncSetting);
-            datap.SetPayloadByte((byte)(4), 2);
+            datap.SetPayloadByte(4, 2);
             datap.SetPayloadByte((byte)(GateOpen * 100.0), 3);
             datap.SetPayloadByte((byte)(GateClose * 100.0), 4);
             datap.SetPayloadByte((byte)(GateOverClose * 100.0), 5);
@@ -436,7 +436,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // message from CANdoc message  11/1/2021 10:40:11 AM
             CANDataPacket datap = new CANDataPacket(E_CANModuleID.FalconControlToFlowController, 4, 5);
             datap.SetSubTypes((byte)E_CANDataSubType.Falcon_Dry_CalSubType, (byte)E_CANDryCalibrationInfoFromFlowController.GateEncSetting);
-            datap.SetPayloadByte((byte)(3), 2);
+            datap.SetPayloadByte(3, 2);
             datap.SetPayloadByte((byte)((Max & 0xFF00) >> 8), 3);
             datap.SetPayloadByte((byte)((Max & 0x00FF)), 4);
 

@@ -155,12 +155,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
             d.SetSubTypes(0x16, 0);
 
             //have to pass a special code for reset
-            d.SetPayloadByte((byte)0xAA, 2);
-            d.SetPayloadByte((byte)0x55, 3);
-            d.SetPayloadByte((byte)0x44, 4);
-            d.SetPayloadByte((byte)0x33, 5);
-            d.SetPayloadByte((byte)0x22, 6);
-            d.SetPayloadByte((byte)0x11, 7);
+            d.SetPayloadByte(0xAA, 2);
+            d.SetPayloadByte(0x55, 3);
+            d.SetPayloadByte(0x44, 4);
+            d.SetPayloadByte(0x33, 5);
+            d.SetPayloadByte(0x22, 6);
+            d.SetPayloadByte(0x11, 7);
 
             return SendCANMessage(d, false, false);
         }
@@ -897,12 +897,12 @@ namespace Fentenor.Plugin.Infrastructure.Services
             d.SetSubTypes(0x17, 0);
 
             //have to pass a special code for reset
-            d.SetPayloadByte((byte)0xAA, 2);
-            d.SetPayloadByte((byte)0x55, 3);
-            d.SetPayloadByte((byte)0x44, 4);
-            d.SetPayloadByte((byte)0x33, 5);
-            d.SetPayloadByte((byte)0x22, 6);
-            d.SetPayloadByte((byte)0x11, 7);
+            d.SetPayloadByte(0xAA, 2);
+            d.SetPayloadByte(0x55, 3);
+            d.SetPayloadByte(0x44, 4);
+            d.SetPayloadByte(0x33, 5);
+            d.SetPayloadByte(0x22, 6);
+            d.SetPayloadByte(0x11, 7);
 
             return SendCANMessage(d, false, false);
         }
@@ -912,7 +912,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             CANDataPacket d = new CANDataPacket(E_CANModuleID.ID_ELVONOR, 3, 4);
             d.SetSubTypes(23, 0x06);
 
-            d.SetPayloadByte((byte)0, 2);        // Up
+            d.SetPayloadByte(0, 2);        // Up
             // The time is divided by 10 and cast to a byte, so 250 gives 25. Fractions are
             // truncated, and results outside 0..255 are not clamped before the cast.
             d.SetPayloadByte((byte)(time / 10.0), 3);
@@ -926,7 +926,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             CANDataPacket d = new CANDataPacket(E_CANModuleID.ID_ELVONOR, 3, 4);
             d.SetSubTypes(23, 0x06);
 
-            d.SetPayloadByte((byte)1, 2);        // Down
+            d.SetPayloadByte(1, 2);        // Down
             d.SetPayloadByte((byte)(time / 10.0), 3);
 
             return SendCANMessage(d, true);

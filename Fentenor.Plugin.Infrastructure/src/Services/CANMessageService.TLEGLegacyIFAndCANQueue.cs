@@ -522,7 +522,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                string str0 = string.Format("{0} : Failed  : SendInfoMessage2 [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, ((Enum)InfoType).ToName(false, true));
+                string str0 = string.Format("{0} : Failed  : SendInfoMessage2 [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, InfoType.ToName(false, true));
                 _loggingService.SaveLogFile(str0, string.Format("{0} : Exception : {1}.", str0, ex.ToString()));
             }
         }

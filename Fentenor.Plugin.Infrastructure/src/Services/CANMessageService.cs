@@ -445,7 +445,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
         public bool ElvonorRequestCPSFlashAMemory(byte pointer) {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.GPS_LBand, (ushort)E_GPS_Subtypes.RequestUserSettings, 2);
             pkt.SetSubType((byte)E_Gps_LBand_UserSettingsSubtypes.F2970RequestFlashAMemory);
-            pkt.SetPayloadByte((byte)pointer, 1);
+            pkt.SetPayloadByte(pointer, 1);
 
             bool ret = SendCANMessage(pkt);
             return ret;

@@ -305,7 +305,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
             // The heartbeat time is UTC shifted by the configured offset, so it matches the
             // program's local time base.
-            falconFlowStatus.LastHeartBeat = (DateTime)(DateTime.UtcNow + CurrentStatus.UTCOffset);
+            falconFlowStatus.LastHeartBeat = DateTime.UtcNow + CurrentStatus.UTCOffset;
             falconFlowStatus.HeartBeating = true;
 
             // The low nibble of byte 0 is the state. The high nibble holds the control state and

@@ -70,7 +70,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // A copy is stored so the comparison above is made against the values at the
                     // time of caching, not against a line edited later. LastABLine is also what
                     // gets returned as swath 0.
-                    LastABLine = CurrentStatus.Swathing.FieldSwathLines[CurrentStatus.Swathing.CurrentFieldNumber][0].Copy() as SwathLine;
+                    LastABLine = CurrentStatus.Swathing.FieldSwathLines[CurrentStatus.Swathing.CurrentFieldNumber][0].Copy();
                     LastSwathWidth = swathwidth;
                     // Restarting the walk at 0 makes the next calls step outward from the base
                     // line after any reset.

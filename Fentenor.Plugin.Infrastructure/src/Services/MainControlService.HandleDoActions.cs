@@ -188,7 +188,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 // Reads the command with GetDataOnly so the data is still there if the send fails
                 // and has to be retried.
-                var CMD = (byte)CurrentStatus.DoActions.CAN_GPSCommand.GetDataOnly();
+                var CMD = CurrentStatus.DoActions.CAN_GPSCommand.GetDataOnly();
                 if (_canMessageService.GPSSendCommand(CMD))
                     CurrentStatus.DoActions.CAN_GPSCommand.ClearActionNeeded();
             }
@@ -1137,7 +1137,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             if (CurrentStatus.DoActions.CAN_LegacySendGotoAD.ActionNeeded)
             {
-                if (_canMessageService.LegacyIFSendGotoADMessage((string)(CurrentStatus.DoActions.CAN_LegacySendGotoAD.GetDataOnly())))
+                if (_canMessageService.LegacyIFSendGotoADMessage(CurrentStatus.DoActions.CAN_LegacySendGotoAD.GetDataOnly()))
                     CurrentStatus.DoActions.CAN_LegacySendGotoAD.ClearActionNeeded();
             }
             if (CurrentStatus.DoActions.CAN_LegacySendPDNT.ActionNeeded)
@@ -1167,7 +1167,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             if (CurrentStatus.DoActions.CAN_TLElectricGateRequestEncoderAtIndex.ActionNeeded)
             {
-                _canMessageService.TLElectricGateRequestEncoderAtIndex((byte)(CurrentStatus.DoActions.CAN_TLElectricGateRequestEncoderAtIndex.GetDataAndClearActionNeeded()));
+                _canMessageService.TLElectricGateRequestEncoderAtIndex(CurrentStatus.DoActions.CAN_TLElectricGateRequestEncoderAtIndex.GetDataAndClearActionNeeded());
             }
             if (CurrentStatus.DoActions.CAN_TLElectricGateReset.ActionNeeded)
             {

@@ -110,9 +110,9 @@ public partial class MainControlService : IMainControlService
                 // The timestamp is UTC plus the configured offset, which gives device-local time.
                 // The message names only two of the three flags tested above, so a failure in this
                 // block logs the same text whichever flag fired.
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.AdvancedUnlocks || Visibility [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.AdvancedUnlocks || Visibility [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 // ErrorMessage embeds LogMessage, so LogMessage must be set first.
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -137,8 +137,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.AdvancedSettings [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.AdvancedSettings [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -154,8 +154,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationBoomDispersal [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationBoomDispersal [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -187,8 +187,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationDryGateSingleProfile [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationDryGateSingleProfile [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -243,8 +243,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControl [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControl [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -278,8 +278,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryGate [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -297,8 +297,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryGateCOMPortChange [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryGateCOMPortChange [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -324,8 +324,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryMetered [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -343,8 +343,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlLiquidDual [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlLiquidDual [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -375,8 +375,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlLiquid [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlLiquid [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -400,8 +400,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlFire [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlFire [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -422,8 +422,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationOffset [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationOffset [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -441,8 +441,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlNone [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationFlowControlNone [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -463,8 +463,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationGateDispersal [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationGateDispersal [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -481,8 +481,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationMeteredDispersal [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationMeteredDispersal [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -501,8 +501,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationHopper [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.ApplicationHopper [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -518,8 +518,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DataExport [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DataExport [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -537,8 +537,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidAdvanced [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidAdvanced [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -555,8 +555,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidAccessories [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidAccessories [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -578,8 +578,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidController [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLiquidController [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -607,8 +607,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesBoom [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesBoom [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -625,8 +625,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAgLaser [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAgLaser [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -642,8 +642,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAIMMS [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAIMMS [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -659,8 +659,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesMicronair [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesMicronair [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -689,8 +689,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesCOMPort [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesCOMPort [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -711,8 +711,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAircraftSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesAircraftSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -728,8 +728,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLastIF2_3Settings [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesLastIF2_3Settings [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -752,8 +752,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesFalconAdvanced [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesFalconAdvanced [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -770,8 +770,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesInitialGateSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesInitialGateSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -789,8 +789,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesElectricGateSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesElectricGateSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -813,8 +813,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesMeterateSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesMeterateSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -830,8 +830,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesSpreader [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesSpreader [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -847,8 +847,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesInput [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesInput [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -868,8 +868,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesOutput [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DevicesOutput [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -886,8 +886,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayHotKeys [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayHotKeys [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -904,8 +904,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayScreenDisplays [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayScreenDisplays [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -924,8 +924,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingGeneralPins [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingGeneralPins [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -946,8 +946,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingObstacles [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingObstacles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -968,8 +968,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayScreenControl [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayScreenControl [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -993,8 +993,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.RetentionItems [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.RetentionItems [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1083,8 +1083,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayUnitSystem [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.DisplayUnitSystem [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1108,8 +1108,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarDisplays [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarDisplays [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1126,8 +1126,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1145,8 +1145,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarSetupWithReset [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.LightbarSetupWithReset [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1197,8 +1197,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.JobsAssignmentData [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.JobsAssignmentData [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1220,8 +1220,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingADSBControl [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingADSBControl [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1239,8 +1239,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.GPSIMUSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.GPSIMUSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1258,8 +1258,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.JobsSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.JobsSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1278,7 +1278,7 @@ public partial class MainControlService : IMainControlService
                 {
                     // Log replay is stopped before the simulation timer starts, so the two sources
                     // do not feed tracking together.
-                    this.LogReplayTimer(false, (object)null);
+                    this.LogReplayTimer(false, null);
                     this.SimulationTimerStartStop(true);
                     // The last applied input is recorded, so later map setup changes do not
                     // restart the simulator.
@@ -1287,7 +1287,7 @@ public partial class MainControlService : IMainControlService
                 }
                 else if (this._lastFalconTrackingInput != E_TrackingInputSelection.GPS && this._configManagerService.TrackingInput == E_TrackingInputSelection.GPS)
                 {
-                    this.LogReplayTimer(false, (object)null);
+                    this.LogReplayTimer(false, null);
                     this.SimulationTimerStartStop(false);
                     this._lastFalconTrackingInput = this._configManagerService.TrackingInput;
                     this._configManagerService.SimulatorPanelVisible = false;
@@ -1314,8 +1314,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingMapSetup [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.MappingMapSetup [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1346,8 +1346,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.PatternSwathPattern [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.PatternSwathPattern [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1378,8 +1378,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.PatternSwathSwath [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.PatternSwathSwath [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {
@@ -1395,8 +1395,8 @@ public partial class MainControlService : IMainControlService
             }
             catch (Exception ex)
             {
-                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.Zoom [{1}].", (object)(DateTime.UtcNow + CurrentStatus.UTCOffset), (object)CODE_FILE);
-                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", (object)this._loggingService.LogMessage, (object)ex.ToString());
+                _loggingService.LogMessage = string.Format("{0} : Failed  : CurrentStatus.ModelChanges.Zoom [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+                _loggingService.ErrorMessage = string.Format("{0} : Exception : {1}.", this._loggingService.LogMessage, ex.ToString());
             }
             finally
             {

@@ -131,7 +131,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // The delay counter is a single byte in the range 0..255. The rate limit is
                     // the 16-bit big-endian value in bytes 2..3, so this frame is laid out
                     // differently from the other coefficient frames.
-                    CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilDelayCounter.Value = (int)data[1];
+                    CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilDelayCounter.Value = data[1];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.OpenCoilRateLimit.Value = ((data[2] << 8) & 0xFF00) | (data[3] & 0xFF);
                     _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.OpenCoilDelayLimit);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)
@@ -141,7 +141,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     }
                     break;
                 case E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit:
-                    CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilDelayCounter.Value = (int)data[1];
+                    CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilDelayCounter.Value = data[1];
                     CurrentStatus.IntelliFlowStatus.GateCalibrationInfo.CloseCoilRateLimit.Value = ((data[2] << 8) & 0xFF00) | (data[3] & 0xFF);
                     _canMessageService.FlowControlRequestGateCalibrationInfoProfile.MaybeGotoNext((int)E_CANDryCalibrationInfoFromFlowController.CloseCoilDelayLimit);
                     if (_canMessageService.FlowUpdateCalCoefficientsProfile.Started)

@@ -117,9 +117,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // bytes 00 01 86 A0 give 100000, stored as 10.0. Bytes 4..7 carry the applied rate in
             // the same form, so the frame needs at least 8 bytes.
             UInt32 value = (UInt32)(data[0] << 24 & 0xff000000) | (UInt32)(data[1] << 16 & 0x00ff0000) | (UInt32)(data[2] << 8 & 0x0000ff00) | (UInt32)(data[3] & 0x000000ff);
-            status.DualLiquidStatus.DualFlowRate.Value = (double)value / 10000.0;
+            status.DualLiquidStatus.DualFlowRate.Value = value / 10000.0;
             value = (UInt32)(data[4] << 24 & 0xff000000) | (UInt32)(data[5] << 16 & 0x00ff0000) | (UInt32)(data[6] << 8 & 0x0000ff00) | (UInt32)(data[7] & 0x000000ff);
-            status.DualLiquidStatus.DualAppliedRate.Value = (double)value / 10000.0;
+            status.DualLiquidStatus.DualAppliedRate.Value = value / 10000.0;
             CurrentStatus.StatusChanges.IntelliFlowDualRates.SetStatusChange(status);
         }
 
@@ -127,9 +127,9 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             IntelliFlowStatus status = new IntelliFlowStatus();
             UInt32 value = (UInt32)(data[0] << 24 & 0xff000000) | (UInt32)(data[1] << 16 & 0x00ff0000) | (UInt32)(data[2] << 8 & 0x0000ff00) | (UInt32)(data[3] & 0x000000ff);
-            status.PrimaryLiquidStatus.PrimaryFlowRate.Value = (double)value / 10000.0;
+            status.PrimaryLiquidStatus.PrimaryFlowRate.Value = value / 10000.0;
             value = (UInt32)(data[4] << 24 & 0xff000000) | (UInt32)(data[5] << 16 & 0x00ff0000) | (UInt32)(data[6] << 8 & 0x0000ff00) | (UInt32)(data[7] & 0x000000ff);
-            status.PrimaryLiquidStatus.PrimaryAppliedRate.Value = (double)value / 10000.0;
+            status.PrimaryLiquidStatus.PrimaryAppliedRate.Value = value / 10000.0;
             CurrentStatus.StatusChanges.IntelliFlowPrimaryRates.SetStatusChange(status);
         }
 
@@ -167,8 +167,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
         {
             // Byte 0 is skipped. Byte 1 carries the dry trim in steps and byte 2 the GPS gate
             // value, each as an unsigned byte, 0..255.
-            CurrentStatus.StatusChanges.IntelliFlowDryTrimUpdate.SetStatusChange((int)data[1]);
-            CurrentStatus.StatusChanges.IntelliFlowDryGPSGateUpdate.SetStatusChange((int)data[2]);
+            CurrentStatus.StatusChanges.IntelliFlowDryTrimUpdate.SetStatusChange(data[1]);
+            CurrentStatus.StatusChanges.IntelliFlowDryGPSGateUpdate.SetStatusChange(data[2]);
         }
                                     
         private void ReceiveIF3Warnings(byte[] data)
@@ -255,11 +255,11 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
             IntelliFlowStatus status = new IntelliFlowStatus();
 
-            status.Temperature.Value = (double)data[1];
+            status.Temperature.Value = data[1];
             // Both voltages are big-endian 16-bit values in tenths of a volt; 0x00 0x7E is 126,
             // stored as 12.6 V. The temperature in byte 1 is unsigned, so it cannot go below zero.
-            status.AircraftVoltage.Value = (double)(data[2] * 256 + data[3]) / 10.0;
-            status.UBVoltage.Value = (double)(data[4] * 256 + data[5]) / 10.0;
+            status.AircraftVoltage.Value = (data[2] * 256 + data[3]) / 10.0;
+            status.UBVoltage.Value = (data[4] * 256 + data[5]) / 10.0;
             // The state byte is cast without a range check, so a value with no matching member is
             // stored as a plain number.
             status.MachineState = (E_IF_Machine_State)data[6];
@@ -311,7 +311,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             if (payload.Length == 8)
             {
                 _canMessageService.FlowControlRequestHardwareProfile.MaybeGotoNext(3);
-                CurrentStatus.IntelliFlowStatus.FirmwwareVersionInfo = new VersionInfo((payload[1] << 8) + payload[2], (payload[3] << 8) + payload[4], (payload[5] << 8) + payload[6], (int)payload[7]);
+                CurrentStatus.IntelliFlowStatus.FirmwwareVersionInfo = new VersionInfo((payload[1] << 8) + payload[2], (payload[3] << 8) + payload[4], (payload[5] << 8) + payload[6], payload[7]);
             }
             else if (payload.Length == 7)
             {
@@ -332,7 +332,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             _canMessageService.FlowControlRequestHardwareProfile.MaybeGotoNext(3);
             // This older layout uses single bytes 1 and 3 for the first two parts and skips bytes
             // 2 and 4. Only the third part is 16-bit.
-            CurrentStatus.IntelliFlowStatus.FirmwwareVersionInfo = new VersionInfo((int)payload[1], (int)payload[3], (payload[5] << 8) + payload[6], 0);
+            CurrentStatus.IntelliFlowStatus.FirmwwareVersionInfo = new VersionInfo(payload[1], payload[3], (payload[5] << 8) + payload[6], 0);
             _loggingService.SaveStatusLog("IF3", "Firmware", CurrentStatus.IntelliFlowStatus.FirmwwareVersionInfo.ToString());
 
         }
@@ -452,14 +452,14 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
             // Bits 0..3 of byte 1 are the pilot boom valve inputs and bits 4..7 the matching
             // feedback inputs, each published as 0 or 1.
-            CurrentStatus.StatusChanges.FalconPilotBoomValve0InputCircuitState.SetStatusChange((int)((data[1]) & 0x01));
-            CurrentStatus.StatusChanges.FalconPilotBoomValve1InputCircuitState.SetStatusChange((int)(((data[1]) >> 1) & 0x01));
-            CurrentStatus.StatusChanges.FalconPilotBoomValve2InputCircuitState.SetStatusChange((int)(((data[1]) >> 2) & 0x01));
-            CurrentStatus.StatusChanges.FalconPilotBoomValve3InputCircuitState.SetStatusChange((int)(((data[1]) >> 3) & 0x01));
-            CurrentStatus.StatusChanges.FalconBoomValveFeedback0InputCircuitState.SetStatusChange((int)(((data[1]) >> 4) & 0x01));// 0 for closed
-            CurrentStatus.StatusChanges.FalconBoomValveFeedback1InputCircuitState.SetStatusChange((int)(((data[1]) >> 5) & 0x01));
-            CurrentStatus.StatusChanges.FalconBoomValveFeedback2InputCircuitState.SetStatusChange((int)(((data[1]) >> 6) & 0x01));
-            CurrentStatus.StatusChanges.FalconBoomValveFeedback3InputCircuitState.SetStatusChange((int)(((data[1]) >> 7) & 0x01));
+            CurrentStatus.StatusChanges.FalconPilotBoomValve0InputCircuitState.SetStatusChange((data[1]) & 0x01);
+            CurrentStatus.StatusChanges.FalconPilotBoomValve1InputCircuitState.SetStatusChange(((data[1]) >> 1) & 0x01);
+            CurrentStatus.StatusChanges.FalconPilotBoomValve2InputCircuitState.SetStatusChange(((data[1]) >> 2) & 0x01);
+            CurrentStatus.StatusChanges.FalconPilotBoomValve3InputCircuitState.SetStatusChange(((data[1]) >> 3) & 0x01);
+            CurrentStatus.StatusChanges.FalconBoomValveFeedback0InputCircuitState.SetStatusChange(((data[1]) >> 4) & 0x01);// 0 for closed
+            CurrentStatus.StatusChanges.FalconBoomValveFeedback1InputCircuitState.SetStatusChange(((data[1]) >> 5) & 0x01);
+            CurrentStatus.StatusChanges.FalconBoomValveFeedback2InputCircuitState.SetStatusChange(((data[1]) >> 6) & 0x01);
+            CurrentStatus.StatusChanges.FalconBoomValveFeedback3InputCircuitState.SetStatusChange(((data[1]) >> 7) & 0x01);
 
             // Byte 3 exists only in longer frames, so shorter frames leave the thumbholder and COM
             // states unchanged. Byte 2 is never read.

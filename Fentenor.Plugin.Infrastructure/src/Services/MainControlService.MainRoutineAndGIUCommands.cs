@@ -535,7 +535,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							++CurrentStatus.SRecLoading.SRecDataPointer;
 							// Progress is the share of records acknowledged. Example: 50 of 200
 							// records gives 25.
-							CurrentStatus.SRecLoading.PercentDone = ((double)CurrentStatus.SRecLoading.SRecDataPointer / (double)CurrentStatus.SRecLoading.SRecDataList.Count) * 100;
+							CurrentStatus.SRecLoading.PercentDone = (CurrentStatus.SRecLoading.SRecDataPointer / (double)CurrentStatus.SRecLoading.SRecDataList.Count) * 100;
 							if (CurrentStatus.SRecLoading.SRecDataPointer < CurrentStatus.SRecLoading.SRecDataList.Count)
 							{
 								CurrentStatus.SRecLoading.State = E_uPProgrammingState.WaitingToSendSubsequentProgram;
@@ -561,7 +561,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
 							{
 								CurrentStatus.SRecLoading.Attempt = 0;
 								++CurrentStatus.SRecLoading.SRecDataPointer;
-								CurrentStatus.SRecLoading.PercentDone = ((double)CurrentStatus.SRecLoading.SRecDataPointer / (double)CurrentStatus.SRecLoading.SRecDataList.Count) * 100;
+								CurrentStatus.SRecLoading.PercentDone = (CurrentStatus.SRecLoading.SRecDataPointer / (double)CurrentStatus.SRecLoading.SRecDataList.Count) * 100;
 								if (CurrentStatus.SRecLoading.SRecDataPointer < CurrentStatus.SRecLoading.SRecDataList.Count)
 								{
 									CurrentStatus.SRecLoading.State = E_uPProgrammingState.WaitingToSendSubsequentProgram;

@@ -209,7 +209,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     // Send these to the Falcon or CO (max for liquid is too big so when setting at launch it is not correct)
                     SwathingSetup settings = new SwathingSetup()
                     {
-                        LeftRight = (char)(CurrentStatus.Swathing.FieldCurrentPatternDirection[CurrentStatus.Swathing.CurrentFieldNumber] == E_PatternDirection.Left ? 'L' : 'R'),
+                        LeftRight = CurrentStatus.Swathing.FieldCurrentPatternDirection[CurrentStatus.Swathing.CurrentFieldNumber] == E_PatternDirection.Left ? 'L' : 'R',
                         PatternType = (Byte)CurrentStatus.Swathing.CurrentPattern,
                         SwathWidth = pSetting,
                     };

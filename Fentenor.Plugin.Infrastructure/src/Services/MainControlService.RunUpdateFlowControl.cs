@@ -254,7 +254,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     // Half rate adds 0.5 and halves the value, then rounds with
                                     // Math.Round's default midpoint rule. For example, 8 becomes
                                     // 4.25 and is rounded to 4.
-                                    targetGateLevelToLightbar = (int)Math.Round(((double)targetGateLevelToLightbar + 0.5) / 2, 0);
+                                    targetGateLevelToLightbar = (int)Math.Round((targetGateLevelToLightbar + 0.5) / 2, 0);
                                 }
                             }
                             else if (ApplicationFlowControlDryGateModel.FlowTypeDryGate == E_FlowType.AirRepairGate)
@@ -264,7 +264,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 targetGateLevelToLightbar = CurrentStatus.CurrentVRTargetLevel / 2;
                                 if (CurrentStatus.DryHalfRate)
                                 {
-                                    targetGateLevelToLightbar = (int)Math.Round(((double)targetGateLevelToLightbar + 0.5) / 2, 0);
+                                    targetGateLevelToLightbar = (int)Math.Round((targetGateLevelToLightbar + 0.5) / 2, 0);
                                 }
                             }
 

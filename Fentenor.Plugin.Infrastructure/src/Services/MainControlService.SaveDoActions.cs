@@ -420,8 +420,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
 
                     if (_falconDataService.DataIndex > 0)
                     {
-                        ((BaseObjectNonActive)CurrentStatus.Swathing).LastModified = DateTime.UtcNow + CurrentStatus.UTCOffset;
-                        ((BaseObjectNonActive)CurrentStatus.Swathing).Id = Guid.NewGuid();
+                        CurrentStatus.Swathing.LastModified = DateTime.UtcNow + CurrentStatus.UTCOffset;
+                        CurrentStatus.Swathing.Id = Guid.NewGuid();
 
                         // The swathing record never uses index 1: 0 and below never reach here, 1
                         // becomes 2, and 2 or more pass through. So the DataIndex values 0, 1, 2

@@ -320,7 +320,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             // A log line is written when any of latched state, target level, op mode or
             // over-temperature mode has changed, or at least every 30 seconds while nothing
             // changes. A change in derating mode always forces a line, even inside the 30 seconds.
-            if (!((DateTime.UtcNow + Fentenor.Model.CurrentStatus.UTCOffset - LastTLEGLogTime).TotalSeconds <= (Double)30 &&
+            if (!((DateTime.UtcNow + Fentenor.Model.CurrentStatus.UTCOffset - LastTLEGLogTime).TotalSeconds <= 30 &&
                  LastTLEGLatchedState == CurrentStatus.TLElectricGateStatus.TargetLatchedState &&
                 LastTLEGTargetGateLevel == CurrentStatus.TLElectricGateStatus.TargetGateLevel &&
                 LastTLEGOpMode == CurrentStatus.TLElectricGateStatus.OpMode &&

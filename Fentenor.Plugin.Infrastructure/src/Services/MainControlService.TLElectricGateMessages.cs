@@ -427,10 +427,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 if ((int)CurrentStatus.TLElectricGateStatus.MachineState != payload[4] || (((DateTime.UtcNow + CurrentStatus.UTCOffset) - LastTLEGDiagnosticSave).TotalSeconds > 30))
                                     writtenToServer = true;
 
-                                CurrentStatus.TLElectricGateStatus.Temperature.Value = (double)payload[1];
+                                CurrentStatus.TLElectricGateStatus.Temperature.Value = payload[1];
                                 // Voltage is two bytes, big-endian, in tenths. For example, 0x00
                                 // 0x7D = 125 gives 12.5.
-                                CurrentStatus.TLElectricGateStatus.Voltage.Value = ((double)((payload[2] * 256) + payload[3])) / 10.0;
+                                CurrentStatus.TLElectricGateStatus.Voltage.Value = ((payload[2] * 256) + payload[3]) / 10.0;
 
                                 //The prior state was not calibrating.  TLEG has now just booted & needed a calibration state to get back.
 
@@ -454,7 +454,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             // -1, which includes diagnostics frames too short to decode.
                             if (payload.Length == 6)
                             {
-                                CurrentStatus.TLElectricGateStatus.CurrentMotorLoad = (int)payload[5];
+                                CurrentStatus.TLElectricGateStatus.CurrentMotorLoad = payload[5];
                             }
                             else
                             {
@@ -486,10 +486,10 @@ namespace Fentenor.Plugin.Infrastructure.Services
                             {
                                 TLElectricGateStatus mTLElectricGateStatus = new TLElectricGateStatus();
 
-                                mTLElectricGateStatus.MfgYear = (int)payload[1];
-                                mTLElectricGateStatus.MfgMonth = (int)payload[2];
-                                mTLElectricGateStatus.MfgDay = (int)payload[3];
-                                mTLElectricGateStatus.ControllerType = (int)payload[4];
+                                mTLElectricGateStatus.MfgYear = payload[1];
+                                mTLElectricGateStatus.MfgMonth = payload[2];
+                                mTLElectricGateStatus.MfgDay = payload[3];
+                                mTLElectricGateStatus.ControllerType = payload[4];
 
                                 CurrentStatus.StatusChanges.TLElectricGateInfoHardwareDate.SetStatusChange(mTLElectricGateStatus);
                                 _loggingService.SaveStatusLog("TLEG", "Hardware Date/Type", String.Format("{0}/{1}/{2}", mTLElectricGateStatus.MfgYear, mTLElectricGateStatus.MfgMonth, mTLElectricGateStatus.MfgDay), mTLElectricGateStatus.ControllerType.ToString());
