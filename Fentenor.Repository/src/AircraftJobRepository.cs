@@ -26,15 +26,15 @@ namespace FenteNor.Repository
 			{
 				if (loadCount == 0)
 				{
-					result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && (int)a.Job.JobStatus 
-					== (int)Fentenor.Enums.E_JobStatus.Incomplete && a.Job.IsJobDataCompleted && (int)a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active && a.Job.IsJobDataCompleted).OrderByDescending(a => a.CreatedDate).Include(a => a.Job).ToList();
+					result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && a.Job.JobStatus
+                    == (int)Fentenor.Enums.E_JobStatus.Incomplete && a.Job.IsJobDataCompleted && a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active && a.Job.IsJobDataCompleted).OrderByDescending(a => a.CreatedDate).Include(a => a.Job).ToList();
 				}
 				else
 				{
 					// Take runs in the query before the extension filter below, so with includeGIS
 					// false fewer than loadCount rows can come back.
-					result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && (int)a.Job.JobStatus
-					== (int)Fentenor.Enums.E_JobStatus.Incomplete && (int)a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active && a.Job.IsJobDataCompleted).OrderByDescending(a => a.CreatedDate).Take(loadCount).Include(a => a.Job).ToList();
+					result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && a.Job.JobStatus
+                    == (int)Fentenor.Enums.E_JobStatus.Incomplete && a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active && a.Job.IsJobDataCompleted).OrderByDescending(a => a.CreatedDate).Take(loadCount).Include(a => a.Job).ToList();
 				}
 
 				// Without GIS, only jobs whose name ends in .job, .pmh or .pmd (any case) are
@@ -65,7 +65,7 @@ namespace FenteNor.Repository
 			try
 			{
 				// Only assignments whose job is active are listed, newest assignment first.
-				result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && (int)a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(s => new AircraftJobDisplay()
+				result = DataContext.AircraftJobs.Where(a => a.AirCraft.Id.Equals(aircraftId) && a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(s => new AircraftJobDisplay()
 				{
 					Id = s.Id,
 					JobName = s.Job.JobName,
@@ -94,7 +94,7 @@ namespace FenteNor.Repository
 			{
 				// Lists the aircraft holding an active job, with tail number, model and pilot,
 				// newest assignment first.
-				result = DataContext.AircraftJobs.Where(a => a.Job.Id.Equals(jobId) && (int)a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(s => new AssignedAircraftDisplay()
+				result = DataContext.AircraftJobs.Where(a => a.Job.Id.Equals(jobId) && a.Job.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(s => new AssignedAircraftDisplay()
 				{
 					Id = s.Id,
 					TailNumber = s.AirCraft.TailNumber,

@@ -22,11 +22,11 @@ namespace FenteNor.Repository
 		
 
 
-				result.AircraftCount = DataContext.Aircrafts.Where(a => a.CompanyId.Equals(companyId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
-				result.JobCount = DataContext.Jobs.Where(a => a.CompanyId.Equals(companyId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
+				result.AircraftCount = DataContext.Aircrafts.Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
+				result.JobCount = DataContext.Jobs.Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
 				result.ActiveAircraftCount = GetActiveAircraftCount(companyId);
 
-				result.UserCount = DataContext.CompanyUsers.Where(a => a.CompanyId.Equals(companyId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
+				result.UserCount = DataContext.CompanyUsers.Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
 
 				// For this one company id, UnitCount covers every unit in the database and
 				// PilotCount stays at its default.
@@ -38,7 +38,7 @@ namespace FenteNor.Repository
 				{
 					// Units for other companies are counted from unlock rows with type 1.
 					result.UnitCount = DataContext.CompanyUnlocks.Where(a => a.CompanyId.Equals(companyId) && a.UnlockTypeId.Equals(1)).ToList().Count;
-					result.PilotCount = DataContext.Pilots.Where(a => a.CompanyId.Equals(companyId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
+					result.PilotCount = DataContext.Pilots.Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
 				}
 
 			}
@@ -60,12 +60,12 @@ namespace FenteNor.Repository
 
 			try
 			{
-				List<System.Guid> aircraftIdList = DataContext.Aircrafts.Where(a => a.CompanyId.Equals(companyId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(a => a.Id).ToList();
+				List<System.Guid> aircraftIdList = DataContext.Aircrafts.Where(a => a.CompanyId.Equals(companyId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Select(a => a.Id).ToList();
 				// The id lists are loaded first so Contains becomes an IN clause; a very long list
 				// can make the query fail, giving 0 through the catch.
 				List<System.Guid> unitIdList = DataContext.Units.Where(a => aircraftIdList.Contains(a.AircraftId)).Select(a => a.Id).ToList();
 
-				result = DataContext.UnitAircraftLogs.Where(a => aircraftIdList.Contains(a.AircraftId) && unitIdList.Contains(a.UnitId) && (int)a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
+				result = DataContext.UnitAircraftLogs.Where(a => aircraftIdList.Contains(a.AircraftId) && unitIdList.Contains(a.UnitId) && a.ActiveState == (int)Fentenor.Enums.E_ActiveState.Active).Count();
 
 				foreach (System.Guid aircraftId in aircraftIdList)
 				{
