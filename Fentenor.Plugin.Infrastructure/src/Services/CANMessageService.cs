@@ -291,8 +291,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
                 pkt.PayloadBytes[1] = 0;
             }
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
         public bool IMU_CAN_Enable(bool enabled) {
@@ -305,8 +304,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
                 pkt.PayloadBytes[1] = 1;
             }
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
         public bool GIU_Reset() {
@@ -315,8 +313,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             // Subtype 255 appears to address every unit.
             pkt.SetSubType(255);
             pkt.PayloadBytes[1] = 0;
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
         }
 
         public void FTDI_Status_Reset() {
@@ -372,23 +369,20 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte(section, 2);
             pkt.SetPayloadByte((byte)DisplayType, 3);
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
 
         public bool GPSInitialSetupCommand() {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.GPS, (ushort)E_GPS_Subtypes.RelayComport, 1);
             pkt.SetPayloadByte(0x01, 0);
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
         }
 
         public bool GPSSendCommand(byte AsciiChar) {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.GPS, (ushort)E_GPS_Subtypes.RelayLine, 1);
             pkt.SetPayloadByte(AsciiChar, 0);
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
         }
 
         public bool GIUNovatelInitTransfer(byte size) {
@@ -396,8 +390,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte(0x03, 0);           //novatel manual string For INIT
             pkt.SetPayloadByte(0x01, 1);           //data size
             pkt.SetPayloadByte(size, 2);           //string
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
         }
 
         public bool GIUNovatelExecuteCommand(bool Write) {
@@ -405,8 +398,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte(0x03, 0);           //novatel manual string For INIT
             pkt.SetPayloadByte(0x03, 1);           //data size
             pkt.SetPayloadByte(Write ? (byte)0x01 : (byte)0x00, 2);
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
         }
 
         public bool GIUNovatelStringTransfer(byte payloadbytes, byte d0, byte d1 = 0x00, byte d2 = 0x00, byte d3 = 0x00, byte d4 = 0x00, byte d5 = 0x00) {
@@ -425,8 +417,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             if (payloadbytes >= 4) pkt.SetPayloadByte(d3, 5);           //string
             if (payloadbytes >= 5) pkt.SetPayloadByte(d4, 6);           //string
             if (payloadbytes == 6) pkt.SetPayloadByte(d5, 7);           //string
-            bool ret = SendCANMessage(pkt, true);
-            return ret;
+            return SendCANMessage(pkt, true);
 
 
         }
@@ -436,8 +427,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             CANDataPacket pkt = new CANDataPacket(E_CANModuleID.VehicleSpeeds, (ushort)E_VehicleSpeeds_Subtypes.CAN_Configure, 1);
             pkt.SetSubType((byte)E_VehSpeeds_Cfg_Subtypes.FirmwareRequest);
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
 
@@ -447,8 +437,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetSubType((byte)E_Gps_LBand_UserSettingsSubtypes.F2970RequestFlashAMemory);
             pkt.SetPayloadByte(pointer, 1);
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
         public bool ElvonorWriteCPSFlashAMemory(byte pointer, AIMMSCPSStatus UpdatingData) {
@@ -555,8 +544,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
                     break;
             }
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
         public bool ElvonorRequestCPSFlashBMemory(int pointer) {
@@ -568,8 +556,7 @@ namespace Fentenor.Plugin.Infrastructure.Services {
             pkt.SetPayloadByte((byte)(pointer & 0xff), 1);
             pkt.SetPayloadByte((byte)((pointer >> 8) & 0xff), 2);
 
-            bool ret = SendCANMessage(pkt);
-            return ret;
+            return SendCANMessage(pkt);
         }
 
 
