@@ -684,7 +684,7 @@ namespace Fentenor.Model
         /// </summary>
         private static double WGS_84_EARTH_RADIUS(double currentLatitude)
         {
-            if (((TimeSpan)(DateTime.UtcNow + CurrentStatus.UTCOffset - LastEarthRadiusTime)).TotalMinutes < 1 &&
+            if ((DateTime.UtcNow + CurrentStatus.UTCOffset - LastEarthRadiusTime).TotalMinutes < 1 &&
                 Math.Abs((currentLatitude - LastEarthRadiusLatitude)) < (Math.PI / 36))
             {
                 return LastEarthRadius;
