@@ -35,7 +35,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryGateSingleProfile);
                     if (loadedProfile.Count > 0)
-                        storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationDryGateSingleProfileModel>();
+                        storedProfile = loadedProfile.Where<SetupProfile>(a => a.IsActive).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationDryGateSingleProfileModel>();
                 }
 
                 // -1 means no profile named "Default Dry Profile" was found. It stays -1 when
@@ -144,7 +144,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             {
                 // Failures are only logged; the caller cannot tell a failed load from a normal
                 // one.
-                _logMessage = string.Format("{0} : Failed  : LoadDryGateSingleProfiles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : LoadDryGateSingleProfiles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return storedProfile;
@@ -181,7 +181,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : SaveDryGateSingleProfiles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : SaveDryGateSingleProfiles [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return returnValue;
@@ -285,7 +285,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : UpdateFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : UpdateFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
         }
@@ -325,7 +325,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryGate);
                     if (loadedProfile.Count > 0)
-                        storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryGateModel>();
+                        storedProfile = loadedProfile.Where<SetupProfile>(a => a.IsActive).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryGateModel>();
                 }
 
                 // This skips the fix-ups when deserialising gave null, and null is then returned
@@ -361,7 +361,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : LoadFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : LoadFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return storedProfile;
@@ -397,7 +397,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryGate [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return returnValue;
@@ -462,7 +462,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : UpdateFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : UpdateFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
         }
@@ -506,7 +506,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 {
                     List<SetupProfile> loadedProfile = new SetupProfileRepository().LoadProfile(Guid.Empty, E_ProfileType.ApplicationDryMetered);
                     if (loadedProfile.Count > 0)
-                        storedProfile = loadedProfile.Where<SetupProfile>((Func<SetupProfile, bool>)(a => a.IsActive)).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryMeteredModel>();
+                        storedProfile = loadedProfile.Where<SetupProfile>(a => a.IsActive).FirstOrDefault<SetupProfile>().JsonData.FromBinaryString<ApplicationFlowControlDryMeteredModel>();
                 }
                 // When deserialising gave null, the restore steps are skipped and null is
                 // returned.
@@ -536,7 +536,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : LoadFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : LoadFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return storedProfile;
@@ -572,7 +572,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
             }
             catch (Exception ex)
             {
-                _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, (object)CODE_FILE);
+                _logMessage = string.Format("{0} : Failed  : SaveFlowControlDryMetered [{1}].", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
                 _loggingService.SaveLogFile(_logMessage, string.Format("{0} : Exception : {1}.", _logMessage, ex.ToString()));
             }
             return returnValue;
