@@ -2318,7 +2318,7 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
 					}
 
 					//Normalize angle pops the rotationAngle between 0 and 360 degrees
-					_rotationAngle = (int)TrackingData.NormalizeAngle((double)_rotationAngle);
+					_rotationAngle = (int)TrackingData.NormalizeAngle(_rotationAngle);
 
 
 					if (_selectedSwathing != null)

@@ -263,12 +263,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             var dialogInputData = new NumericDialogInputData()
             {
                 TextLabel = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.TextLabel,
-                InputData = (double)MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.Value,
+                InputData = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.Value,
                 UnitLabel = "",
                 HasDecimal = false,
-                IntervalValue = (double)MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.IntervalValue,
-                MinValue = (double)MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.MinValue,
-                MaxValue = (double)MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.MaxValue,
+                IntervalValue = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.IntervalValue,
+                MinValue = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.MinValue,
+                MaxValue = MainControlService.PatternSwathPatternModel.BackToBackMultiTotalFields.MaxValue,
             };
 
             ShowNumericInputDialog(E_NumericDialogType.BackToBackMulti, dialogInputData);
@@ -281,12 +281,12 @@ namespace Fentenor.Plugin.Falcon.Setups.ViewModels
             var dialogInputData = new NumericDialogInputData()
             {
                 TextLabel = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.TextLabel,
-                InputData = (double)MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.Value,
+                InputData = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.Value,
                 UnitLabel = "",
                 HasDecimal = false,
-                IntervalValue = (double)MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.IntervalValue,
-                MinValue = (double)MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MinValue,
-                MaxValue = (double)MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
+                IntervalValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.IntervalValue,
+                MinValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MinValue,
+                MaxValue = MainControlService.PatternSwathPatternModel.QuickTrackXSwaths.MaxValue
             };
 
             ShowNumericInputDialog(E_NumericDialogType.PatternQuickTrackXTotalSwaths, dialogInputData);

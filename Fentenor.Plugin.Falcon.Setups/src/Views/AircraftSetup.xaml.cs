@@ -24,7 +24,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
       InitializeComponent();
       // Collected after InitializeComponent so the buttons from the XAML exist. Only buttons can
       // take encoder focus on this page.
-      _buttonList.FindVisualChildren<Button>((DependencyObject)this);
+      _buttonList.FindVisualChildren<Button>(this);
     }
 
     #endregion Constructors

@@ -23,10 +23,10 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
     public BoomControls(IEventAggregator eventAggregator, IConfigManagerService configManager) : base(eventAggregator, configManager)
     {
       InitializeComponent();
-      _buttonList.FindVisualChildren<Button>((DependencyObject)this);
+      _buttonList.FindVisualChildren<Button>(this);
       // Drop-downs are kept in their own list so they can be focused as DropDown rather than
       // Button.
-      _dropDownList.FindVisualChildren<DropDownButton>((DependencyObject)this);
+      _dropDownList.FindVisualChildren<DropDownButton>(this);
     }
 
     #endregion Constructors

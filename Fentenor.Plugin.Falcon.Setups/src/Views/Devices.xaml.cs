@@ -34,7 +34,7 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
       _defaultBrush = btnBoomControls.Background;
       // Booms starts as the selected entry.
       SetButtonBackground(btnBoomControls.Name, GlobalBrushes.ButtonSelectedBrush);
-      _buttonList.FindVisualChildren<Button>((DependencyObject)this);
+      _buttonList.FindVisualChildren<Button>(this);
     }
 
     #endregion Constructors

@@ -52,13 +52,13 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                 {
                     // Rebuilt on every step so hidden buttons are skipped. With three visible
                     // buttons, _focusIndex ranges from 0 to 2.
-                    _filteredButtonList = _buttonList.Where(a => (a as Button).Visibility == Visibility.Visible).ToList();
+                    _filteredButtonList = _buttonList.Where(a => a.Visibility == Visibility.Visible).ToList();
                 }
                 if (_filteredButtonList.Count > 0)
                 {
                     SetFocusIndex(value, _filteredButtonList.Count);
                     // On this page _focusIndex is a position in the filtered list, not a TabIndex.
-                    Button button = _filteredButtonList[_focusIndex] as Button;
+                    Button button = _filteredButtonList[_focusIndex];
                     if (button is not null)
                     {
 

@@ -54,13 +54,13 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
                 {
                     // Rebuilt on every step so hidden buttons drop out of the cycle. With two
                     // visible buttons, _focusIndex is 0 or 1.
-                    _filteredButtonList = _buttonList.Where(a => (a as Button).Visibility == Visibility.Visible).ToList();
+                    _filteredButtonList = _buttonList.Where(a => a.Visibility == Visibility.Visible).ToList();
                 }
                 if (_filteredButtonList.Count > 0)
                 {
                     SetFocusIndex(value, _filteredButtonList.Count);
                     // On this page _focusIndex is a position in the filtered list, not a TabIndex.
-                    Button button = _filteredButtonList[_focusIndex] as Button;
+                    Button button = _filteredButtonList[_focusIndex];
                     if (button is not null)
                     {
                         _focusedControl = button;

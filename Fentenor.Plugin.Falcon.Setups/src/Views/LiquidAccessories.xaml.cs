@@ -23,11 +23,11 @@ namespace Fentenor.Plugin.Falcon.Setups.Views
     public LiquidAccessories(IEventAggregator eventAggregator, IConfigManagerService configManager) : base(eventAggregator, configManager)
     {
       InitializeComponent();
-      _buttonList.FindVisualChildren<Button>((DependencyObject)this);
-      _dropDownList.FindVisualChildren<DropDownButton>((DependencyObject)this);
+      _buttonList.FindVisualChildren<Button>(this);
+      _dropDownList.FindVisualChildren<DropDownButton>(this);
       // Fully qualified because MahApps.Metro.Controls, also imported, declares its own
       // ToggleSwitch.
-      _toggleSwitchList.FindVisualChildren<Fentenor.Plugin.Falcon.CustomControls.Classes.ToggleSwitch>((DependencyObject)this);
+      _toggleSwitchList.FindVisualChildren<Fentenor.Plugin.Falcon.CustomControls.Classes.ToggleSwitch>(this);
     }
 
     #endregion Constructors
