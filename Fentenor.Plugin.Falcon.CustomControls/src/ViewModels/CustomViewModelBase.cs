@@ -36,7 +36,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
         for (int index = versionList.Count - 1; index >= 0; --index)
         {
           VersionInfo versionInfo = versionList[index];
-          text = text + ((object) versionInfo).ToString() + "\r\n";
+          text = text + versionInfo.ToString() + "\r\n";
           for (int changeNoteIndex = 0; changeNoteIndex < versionInfo.ChangeNotes.Count; ++changeNoteIndex)
           {
             text = text + " • " + versionInfo.ChangeNotes[changeNoteIndex];
@@ -56,31 +56,31 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(text, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
       {
         TextAlignment = TextAlignment.Left
-      }, (Action<MessageDialogViewModel>) (async instance =>
+      }, async instance =>
       {
         try
         {
           // Hide failures are swallowed so a closing error cannot escape the async void callback
           // and take down the dispatcher.
-          await this.DialogCoordinator.HideMetroDialogAsync((object) this, (BaseMetroDialog) dialog, (MetroDialogSettings) null);
+          await this.DialogCoordinator.HideMetroDialogAsync(this, dialog, null);
         }
         catch
         {
         }
-      }));
-      ((FrameworkElement) dialog).DataContext = (object) viewModel;
+      });
+      dialog.DataContext = viewModel;
       try
       {
         // The show task is not awaited, so this catch only sees exceptions thrown synchronously;
         // later failures of the returned task are not logged here.
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
+        this.DialogCoordinator.ShowMetroDialogAsync(this, dialog, null);
       }
       catch (Exception ex)
       {
         // The timestamp is UTC shifted by CurrentStatus.UTCOffset, so logs read in the unit's
         // configured local time.
-        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
-        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) message, (object) ex.ToString(), viewModel.MessageBoxText));
+        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", message, ex.ToString(), viewModel.MessageBoxText));
       }
     }
 
@@ -92,32 +92,32 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       MessageDialogViewModel viewModel = new MessageDialogViewModel(new MessageDialogInputData(text, E_MessageDialogButtons.NONE, "", false, false, E_MessageDialogType.MESSAGEDIALOG)
       {
         TextAlignment = TextAlignment.Left
-      }, (Action<MessageDialogViewModel>) (async instance =>
+      }, async instance =>
       {
         try
         {
-          await this.DialogCoordinator.HideMetroDialogAsync((object) this, (BaseMetroDialog) dialog, (MetroDialogSettings) null);
+          await this.DialogCoordinator.HideMetroDialogAsync(this, dialog, null);
         }
         catch
         {
         }
-      }));
-      ((FrameworkElement) dialog).DataContext = (object) viewModel;
+      });
+      dialog.DataContext = viewModel;
       try
       {
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
+        this.DialogCoordinator.ShowMetroDialogAsync(this, dialog, null);
       }
       catch (Exception ex)
       {
-        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
-        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", (object) message, (object) ex.ToString(), viewModel.MessageBoxText));
+        string message = string.Format("{0} : Failed  : ShowChangelog {1}.", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}. Message: [{2}]", message, ex.ToString(), viewModel.MessageBoxText));
       }
     }
 
     protected void ShowSearchDialog(E_SearchDialogType inputType, ObservableCollection<string> itemList)
     {
       // A null selectedValue opens the picker with nothing preselected.
-      this.ShowSearchDialog(inputType, (string) null, itemList);
+      this.ShowSearchDialog(inputType, null, itemList);
     }
 
     protected void ShowSearchDialog(
@@ -126,13 +126,13 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
       ObservableCollection<string> itemList)
     {
       StringSearchDialog dialog = new StringSearchDialog();
-      StringSearchDialogViewModel viewModel = new StringSearchDialogViewModel(new StringDialogSearchData(selectedValue, itemList), (Action<StringSearchDialogViewModel>) (async instance =>
+      StringSearchDialogViewModel viewModel = new StringSearchDialogViewModel(new StringDialogSearchData(selectedValue, itemList), async instance =>
       {
         try
         {
           // The dialog is hidden before the result is handled, so any dialog raised by a
           // subscriber is not stacked over the search dialog.
-          await this.DialogCoordinator.HideMetroDialogAsync((object) this, (BaseMetroDialog) dialog, (MetroDialogSettings) null);
+          await this.DialogCoordinator.HideMetroDialogAsync(this, dialog, null);
         }
         catch
         {
@@ -142,7 +142,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
           return;
         // The single selected item wins; without one, the whole result list is published instead,
         // so subscribers must handle either shape.
-        object selectedData = instance.SelectedData != null ? instance.SelectedData : (object) instance.ResultListString;
+        object selectedData = instance.SelectedData != null ? instance.SelectedData : instance.ResultListString;
         // Types other than these three close the dialog without publishing any event.
         switch (inputType)
         {
@@ -156,16 +156,16 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             this.EventAggregator.GetEvent<SearchResultPolygonUpdateEvent>().Publish(selectedData);
             break;
         }
-      }));
-      ((FrameworkElement) dialog).DataContext = (object) viewModel;
+      });
+      dialog.DataContext = viewModel;
       try
       {
-        this.DialogCoordinator.ShowMetroDialogAsync((object) this, (BaseMetroDialog) dialog, null);
+        this.DialogCoordinator.ShowMetroDialogAsync(this, dialog, null);
       }
       catch (Exception ex)
       {
-        string message = string.Format("{0} : Failed  : ShowSearchDialog {1}.", (object) (DateTime.UtcNow + CurrentStatus.UTCOffset), (object) CODE_FILE);
-        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", (object) message, (object) ex.ToString()));
+        string message = string.Format("{0} : Failed  : ShowSearchDialog {1}.", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE);
+        this.LoggingService.SaveLogFile(message, string.Format("{0} : Exception : {1}.", message, ex.ToString()));
       }
     }
 
