@@ -543,14 +543,14 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             // callback is attached, so the callback sees the dialog already prepared.
             inputDialog.SelectItems(dialogType, number);
 
-            // The dialog is not shown here. This callback runs only when the dialog invokes
+            // The dialog is shown below. This callback runs only when the dialog invokes
             // InitDataContext, and it receives the dialog's view model as instance; the method
             // itself returns before the operator has picked anything.
             inputDialog.InitDataContext = async (instance) =>
             {
-                // MessageResult and the selected strings are read only after this await completes,
+                // The dialog is hidden first, then MessageResult and the selected strings are read,
                 // so they reflect the operator's choice and not the defaults set by SelectItems.
-                await DialogCoordinator.Instance.ShowMetroDialogAsync(
+                await DialogCoordinator.Instance.HideMetroDialogAsync(
                     this, inputDialog);
 
                 // A result that does not match the dialog type (for example a cancel, or a Mute
@@ -735,6 +735,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         break;
                 }
             };
+
+            DialogCoordinator.Instance.ShowMetroDialogAsync(this, inputDialog);
         }
 #endif
         #endregion
