@@ -248,6 +248,7 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
                                 var ffmpegCLI = Process.Start(new ProcessStartInfo(ffmpegExe,
                                     $"-framerate 5 " + //Input
                                     $"-start_number 1 " + //numbers are in the file names, [-start_number 1] is required to be stating from 1
+                                    $"-i \"{_screenRecordRawPath}\\frame%05d.png\" " +
                                     $"-pix_fmt yuv420p " +
                                     $"-c:v libx265 " + // NOTE libx265 only supports min 96x64, and always crops 5 pixels in the end
                                     $"-vf \"fps=25,scale=-2:1080\" " +
