@@ -500,7 +500,8 @@ namespace FenteNor.Repository
 
                 List<Guid> appIdList = DataContext.TaskDatas.Where(a => taskIdList.Contains(a.Id)).Include(a => a.ApplicationList).SelectMany(a => a.ApplicationList).Select(a => a.Id).ToList();
 
-                result = DataContext.AssignmentDatas.ToList();
+                // A job's company is that of its Jobs row, as AssignmentData holds no company column.
+                result = DataContext.AssignmentDatas.Where(a => DataContext.Jobs.Any(j => j.Id.Equals(a.JobId) && j.CompanyId.Equals(companyId))).ToList();
             }
             catch (Exception ex)
             {
