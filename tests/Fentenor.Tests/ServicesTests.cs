@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using Fentenor.Enums;
@@ -195,6 +196,19 @@ namespace Fentenor.Tests
             Assert.Equal(0, sw.CurrentFieldNumber);
             Assert.Empty(Assert.Single(sw.FieldSwathMarkers));
             Assert.Equal(-1, sw.FieldCurrentMarker[0]);
+        }
+
+        [Fact]
+        public void SavingTheOverwriteCloudDataOptionLeavesProfileSyncing()
+        {
+            var svc = (MainControlService)FormatterServices.GetUninitializedObject(typeof(MainControlService));
+            typeof(MainControlService).GetField("_appPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(svc, Folder);
+
+            svc.SetSetupProfilesSyncValue(true);
+            svc.SetOverwriteCloudDataValue(false);
+
+            Assert.True(svc.SyncSetupProfiles);
+            Assert.False(svc.OverwriteCloudData);
         }
 
         /// <summary>A .shp file (ESRI specification) holding one polygon record with one ring.</summary>

@@ -397,6 +397,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
         public string PreviousFTDIVesion { get; private set; } = "";
         public string OfflineUpdateVersion { get; private set; } = "";
         public bool SyncSetupProfiles { get; private set; } = true;
+        public bool OverwriteCloudData { get; private set; } = true;
         public E_ScreenMotion CurrentScreenMotionState { get; set; }
 
         public AssignmentData JobsAssignmentData { get; private set; } = new AssignmentData();

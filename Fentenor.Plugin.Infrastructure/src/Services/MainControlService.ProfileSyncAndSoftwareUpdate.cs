@@ -72,9 +72,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                 string appToSyncCheck = Path.Combine(setupProfilesPath, "OverwriteCloudData.txt");
                 File.WriteAllText(appToSyncCheck, value.ToString());
 
-                // This sets the sync flag, not a separate overwrite flag, so saving the overwrite
-                // option also changes whether profiles sync.
-                SyncSetupProfiles = value;
+                OverwriteCloudData = value;
             }
             catch (Exception e)
             {
