@@ -211,6 +211,16 @@ namespace Fentenor.Tests
             Assert.False(svc.OverwriteCloudData);
         }
 
+        [Fact]
+        public void SortingAJobListWithNullsGivesEmptyItemsFirst()
+        {
+            var list = new List<AssignmentData> { new AssignmentData { Name = "b" }, null, new AssignmentData { Name = "a" } };
+
+            var sorted = FalconDataService.ConvertDataToObservableCollection(list);
+
+            Assert.Equal(new[] { "", "a", "b" }, sorted.Select(a => a.Name));
+        }
+
         /// <summary>A .shp file (ESRI specification) holding one polygon record with one ring.</summary>
         private static byte[] PolygonShapefile((double X, double Y)[] ring)
         {

@@ -27,9 +27,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
          ObservableCollection<AssignmentData> filelist = new ObservableCollection<AssignmentData>();
          if (sort)
             {
-            // Sorting changes the caller's list in place, and needs every entry to be non-null
-            // with a non-null Name.
-            datalist.Sort((a, b) => a.Name.CompareTo(b.Name));
+            // Sorting changes the caller's list in place; null entries and null names sort first.
+            datalist.Sort((a, b) => string.Compare(a?.Name, b?.Name));
             }
 
          foreach (AssignmentData FileName in datalist)
