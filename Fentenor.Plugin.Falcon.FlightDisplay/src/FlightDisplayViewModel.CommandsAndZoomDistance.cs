@@ -722,8 +722,9 @@ namespace Fentenor.Plugin.Falcon.FlightDisplay.ViewModels
 			void FinishProcess()
 			{
 				base.ProgressDialogService.CloseProgressWindow();
-				// On failure, neither follow-up runs, and only the on-demand flag is reset.
-				if (base.ConfigManagerService.FTDIUpdateSuccess)
+				// On failure, an on-demand update has no follow-up and only its flag is reset;
+				// any other update still reports completion and shows the failure dialog.
+				if (base.ConfigManagerService.FTDIUpdateSuccess || !this._onDemandFTDIUpdate)
 				{
 					// An on-demand update hands over to CheckFTDIUpdateResult. Any other update
 					// reports completion to MainControlService and shows the result dialog itself.
