@@ -350,7 +350,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                         switch (dialogType)
                         {
                             case E_FractionalTabDialogType.AppFlowControlRateSensitivity:
-                                MainControlService.ApplicationFlowControlDryGateModel.LevelsOpeningThirtySeconds = instance.SelectedData;
+                                MainControlService.ApplicationFlowControlDryGateModel.AdjustLevel = (E_FractionalsThirtySeconds)instance.SelectedData;
                                 MainControlService.ApplicationFlowControlDryGateChange(MainControlService.ApplicationFlowControlDryGateModel, false, true);
                                 break;
 
