@@ -1082,7 +1082,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.Views
                 double maxRateLac = maxRate;
 
                 // Convert swath width (ModelUnits: m, InputUnits in ft)
-                if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SwathWidthUnitsLiquidTextBox.Text) == 0)//ft
+                if (string.Compare(TranslationSource.Instance["Global_Unit_ft"], SizingSwathWidthUnitsTextBox.Text) == 0)//ft
                 {
                     swathWidthFt = swatFinh / SLDouble.LengthMediumConversionToEnglish;
                 }
