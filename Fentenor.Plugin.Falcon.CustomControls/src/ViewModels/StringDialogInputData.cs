@@ -39,8 +39,8 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
             TextLabel = pTextLabel;
             AllowBlank = pAllowBlank;
             CannotEqualStrings = pCannotEqualStrings;
-            // Defaults to "", so an empty input matches it case-insensitively when blanks are
-            // allowed.
+            // Defaults to "", which reserves no name, so an empty input stays allowed when blanks
+            // are allowed.
             CannotEqualDefault = pCannotEqualDefault;
             IsPassword = pIsPassword;
 

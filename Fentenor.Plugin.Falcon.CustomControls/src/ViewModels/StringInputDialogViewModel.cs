@@ -207,7 +207,7 @@ namespace Fentenor.Plugin.Falcon.CustomControls.ViewModels
                 DuplicationText = string.Format(Languages.TranslationSource.Instance["Dialog_Label_XRequired"], TextLabel);
                 bValid = false;
             }
-            else if (CannotEqualDefault != null && string.Equals((_inputData ?? "").ToLower(), CannotEqualDefault.ToLower()))
+            else if (!string.IsNullOrEmpty(CannotEqualDefault) && string.Equals((_inputData ?? "").ToLower(), CannotEqualDefault.ToLower()))
             {
                 DuplicationText = string.Format(Languages.TranslationSource.Instance["Dialog_Label_EnterXName"], TextLabel);
                 bValid = false;
