@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
@@ -495,7 +496,7 @@ namespace Fentenor.Model
             using (var reader = new StreamReader(filePath))
             {
                 string data = reader.ReadToEnd();
-                var formatter = new BinaryFormatter();
+                var formatter = new BinaryFormatter { Binder = new XDataBinder() };
 
                 using (var memoryStream = new MemoryStream(Convert.FromBase64String(data)))
                 {
@@ -504,6 +505,23 @@ namespace Fentenor.Model
             }
 
             return originalObject;
+        }
+
+        /// <summary>
+        /// An xdata file holds one ExternalAircraft; any other type named in the file is refused
+        /// before it is created.
+        /// </summary>
+        private sealed class XDataBinder : SerializationBinder
+        {
+            private static readonly Type[] XDataTypes = { typeof(ExternalAircraft), typeof(AircraftLocation), typeof(List<AircraftLocation>), typeof(Guid) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(XDataTypes, type) < 0)
+                    throw new SerializationException("Type not allowed in an xdata file: " + typeName);
+                return type;
+            }
         }
 
         public static string ToBase64String<T>(this T originalObject)

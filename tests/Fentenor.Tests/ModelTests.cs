@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
 using Fentenor.Enums;
 using Fentenor.Model;
 using Fentenor.Units;
@@ -40,6 +42,30 @@ namespace Fentenor.Tests
             finally
             {
                 SLDouble.UnitSystem = saved;
+            }
+        }
+
+        [Fact]
+        public void AnXDataFileReadsOnlyAnAircraft()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var aircraft = new ExternalAircraft { AircraftId = Guid.NewGuid(), TailNumber = "C-GABC" };
+                aircraft.AircraftLocationList.Add(new AircraftLocation { DataIndex = 4, SprayOn = true });
+                aircraft.ToXDataBinaryFile("ExternalAircraftData", dir);
+                var read = new ExternalAircraft().FromXDataBinaryFile("ExternalAircraftData", dir);
+                Assert.Equal(aircraft.AircraftId, read.AircraftId);
+                Assert.Equal(4, read.AircraftLocationList[0].DataIndex);
+
+                // A file holding any other type is refused before that type is created.
+                new DisplayedLanguageModel().ToXDataBinaryFile("ExternalChunkData", dir);
+                Assert.Throws<SerializationException>(() => new ExternalAircraft().FromXDataBinaryFile("ExternalChunkData", dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 
