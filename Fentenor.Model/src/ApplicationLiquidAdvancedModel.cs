@@ -35,7 +35,7 @@ namespace Fentenor.Model
         /// Unmapped, so it is not saved. Held at 0 to 15 in 0.1 steps, with 1 as the default.
         /// </summary>
         [NotMappedAttribute]
-        public SLDouble TrimUpDnPercent { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_TrimUpDownFlowRate"], 1d, E_ValueUnitTypes.Meters, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 15F, 0.1F, E_FormatSpecifiers.StandardMetricDecimal);
+        public SLDouble TrimUpDnPercent { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_TrimUpDownFlowRate"], 1d, E_ValueUnitTypes.PercentAsPercent, E_ValueLimitType.MaxClamps, E_ValueLimitType.MinClamps, 0F, 15F, 0.1F, E_FormatSpecifiers.StandardMetricDecimal);
 
         [System.ComponentModel.DataAnnotations.Required]
         public bool OptimizeValueOnStartup { get; set; } = true;
@@ -48,7 +48,7 @@ namespace Fentenor.Model
         /// a default of 50.
         /// </summary>
         [NotMappedAttribute]
-        public SLDouble MoveIntelliFlowValveOnTurnsPercent { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_MoveOnTurn"], 50d, E_ValueUnitTypes.Meters, E_ValueLimitType.MinClamps, E_ValueLimitType.MinClamps, 1F, 100F, 1F, E_FormatSpecifiers.StandardZeroDigits);
+        public SLDouble MoveIntelliFlowValveOnTurnsPercent { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_MoveOnTurn"], 50d, E_ValueUnitTypes.PercentAsPercent, E_ValueLimitType.MinClamps, E_ValueLimitType.MinClamps, 1F, 100F, 1F, E_FormatSpecifiers.StandardZeroDigits);
 
         /// <summary>
         /// Unmapped; its stored value is TestValveOpenCloseTime_DB. Range 5 to 2000 ms in steps of

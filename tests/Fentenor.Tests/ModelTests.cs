@@ -38,6 +38,11 @@ namespace Fentenor.Tests
                 swathWidth.Value = 22.86;
                 Assert.Equal(75.0, swathWidth.UserValue, 6);
                 Assert.Equal(height.ShortUnit, swathWidth.ShortUnit);
+
+                // A liquid-advanced percentage is not a length: it stays in percent.
+                var advanced = new ApplicationLiquidAdvancedModel();
+                Assert.Equal(50.0, advanced.MoveIntelliFlowValveOnTurnsPercent.UserValue, 6);
+                Assert.Equal(1.0, advanced.TrimUpDnPercent.UserValue, 6);
             }
             finally
             {
