@@ -224,9 +224,9 @@ namespace Fentenor.Model
             {
                 case '0':
                     this.Type = E_SRecType.S0;
-                    // This is the number of address bytes for each type: S1 has 2, S2 has 3, and
-                    // S0, S3 and S7 have 4.
-                    add = 4;
+                    // This is the number of address bytes for each type: S0 and S1 have 2, S2 has
+                    // 3, and S3 and S7 have 4.
+                    add = 2;
                     break;
                 case '1':
                     this.Type = E_SRecType.S1;
@@ -261,14 +261,13 @@ namespace Fentenor.Model
                 this.Type = E_SRecType.Invalid;
                 return;
             }
-            // The length field counts bytes after itself. Subtracting 5 leaves the data byte
-            // count, which assumes a 4-byte address and a 1-byte checksum.
+            // The length field counts bytes after itself. Subtracting the address bytes and the
+            // 1-byte checksum leaves the data byte count.
             this.RecordBytes = this.AddressByteList[0];
-            this.DataBytes = this.AddressByteList[0] - 5;
-            // The 14 characters are the type (2), length (2), address (8) and checksum (2). For S1
-            // and S2 lines this check only passes when the line length matches a 4-byte address
-            // layout.
-            if (this.DataBytes * 2 != s.Length - 14)
+            this.DataBytes = this.AddressByteList[0] - add - 1;
+            // The other characters are the type (2), length (2), address (2 per byte) and
+            // checksum (2).
+            if (this.DataBytes * 2 != s.Length - 6 - add * 2)
             {
                 this.Type = E_SRecType.Invalid;
                 return;
@@ -276,7 +275,6 @@ namespace Fentenor.Model
             (Success, this.AddressByteList) = ConvertHexStringToBytes(s.Substring(4, add * 2));
             switch (this.Type)
             {
-                case E_SRecType.S0:
                 case E_SRecType.S3:
                 case E_SRecType.S7:
                     if (!Success || this.AddressByteList.Count != 4) return;
@@ -286,6 +284,7 @@ namespace Fentenor.Model
                     if (!Success || this.AddressByteList.Count != 3) return;
                     this.Address = (this.AddressByteList[0] << 16) + (this.AddressByteList[1] << 8) + this.AddressByteList[2];
                     break;
+                case E_SRecType.S0:
                 case E_SRecType.S1:
                     if (!Success || this.AddressByteList.Count != 2) return;
                     this.Address = (this.AddressByteList[0] << 8) + this.AddressByteList[1];

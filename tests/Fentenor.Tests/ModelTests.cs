@@ -137,6 +137,18 @@ namespace Fentenor.Tests
             Assert.False(new SRec("S3090000100001020304DD").GoodSrec());
         }
 
+        [Fact]
+        public void SRecordsWithShorterAddressesKeepTheirData()
+        {
+            // S1 has a 2-byte address, S2 a 3-byte one, S0 (here with no data) a 2-byte one.
+            var s1 = new SRec("S107001001020304DE");
+            Assert.True(s1.GoodSrec());
+            Assert.Equal(0x10, s1.Address);
+            Assert.Equal(new List<byte> { 1, 2, 3, 4 }, s1.Data);
+            Assert.True(new SRec("S20800001001020304DD").GoodSrec());
+            Assert.True(new SRec("S0030000FC").GoodSrec());
+        }
+
         static SLDouble D(double v) => new SLDouble("v", v, E_ValueUnitTypes.None);
 
         [Fact]
