@@ -70,10 +70,11 @@ namespace Fentenor.Model
                 }
                 if (Start)
                 {
-                    // The list is rebuilt from scratch, so calling this method again does not
-                    // append duplicate words.
+                    // The list and the checksum are rebuilt from scratch, so calling this method
+                    // again does not append duplicate words or add onto the old sum.
                     this.SRecDataList.Clear();
                     this.SRecDataPointer = -1;
+                    this.Block0CRC = 0;
                     foreach (SRec Rec in this.SRecList)
                         if (Rec.Type == E_SRecType.S1 || Rec.Type == E_SRecType.S2 || Rec.Type == E_SRecType.S3)
                         {
@@ -104,8 +105,7 @@ namespace Fentenor.Model
                         {
                             LastAddress = d.Address;
                             // The checksum is a 16-bit sum of every word, and it wraps on
-                            // overflow. Block0CRC is not reset in this method, so a second call
-                            // adds onto the earlier total.
+                            // overflow.
                             Block0CRC += (UInt16)((d.DataHigh << 8) + d.DataLow);
                         }
                         else

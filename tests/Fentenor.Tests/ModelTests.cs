@@ -149,6 +149,18 @@ namespace Fentenor.Tests
             Assert.True(new SRec("S0030000FC").GoodSrec());
         }
 
+        [Fact]
+        public void SRecordFileChecksumIsTheSameOnASecondCheck()
+        {
+            // One word 0x0001 at address 0; the other 0xFFFF words each take 1 off: 1 - 0xFFFF = 2.
+            var file = new SRecLoading { FileName = "fw", uPToProgram = E_uPToProgram.uP22260 };
+            file.SRecList = new List<SRec> { new SRec("S0030000FC"), new SRec("S307000000000001F7"), new SRec("S70500000000FA") };
+            file.CalcGoodSRec();
+            file.CalcGoodSRec();
+            Assert.True(file.SRecIsGood);
+            Assert.Equal(2, file.Block0CRC);
+        }
+
         static SLDouble D(double v) => new SLDouble("v", v, E_ValueUnitTypes.None);
 
         [Fact]
