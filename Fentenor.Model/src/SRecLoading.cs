@@ -42,7 +42,8 @@ namespace Fentenor.Model
                 for (int i = 0; i < this.SRecList.Count; i++)
                 {
                     // The first record must be S0 and the last must be S7. Everything between must
-                    // be S1, S2 or S3, and every record must pass its own checksum.
+                    // be S1, S2 or S3 and hold whole words, and every record must pass its own
+                    // checksum.
                     if (i == 0 && this.SRecList[i].Type != E_SRecType.S0)
                     {
                         Start = false;
@@ -61,7 +62,7 @@ namespace Fentenor.Model
                         this.SRecErrorCode = E_SRecErrorCode.DataType;
                         break;
                     }
-                    else if (!this.SRecList[i].GoodSrec())
+                    else if (!this.SRecList[i].GoodSrec() || (i > 0 && i < this.SRecList.Count - 1 && this.SRecList[i].DataBytes % 2 != 0))
                     {
                         Start = false;
                         this.SRecErrorCode = E_SRecErrorCode.RecordIssue;
@@ -81,8 +82,7 @@ namespace Fentenor.Model
                             int CurrentAddress = Rec.Address;
                             // Data is read as 16-bit words, high byte first, and each word takes
                             // one address. A record with 6 data bytes at address 0x10 yields words
-                            // at 0x10, 0x11 and 0x12. An odd byte count would index past the end
-                            // of Data.
+                            // at 0x10, 0x11 and 0x12. An odd byte count was rejected above.
                             for (int i = 0; i < Rec.DataBytes;i+=2)
                             {
                                 this.SRecDataList.Add(new SRecData(CurrentAddress + (i/2), Rec.Data[i], Rec.Data[i+1]));

@@ -161,6 +161,17 @@ namespace Fentenor.Tests
             Assert.Equal(2, file.Block0CRC);
         }
 
+        [Fact]
+        public void SRecordFileWithAHalfWordIsRejected()
+        {
+            // The data record at address 0 holds three bytes, a word and a half.
+            var file = new SRecLoading { FileName = "fw", uPToProgram = E_uPToProgram.uP22260 };
+            file.SRecList = new List<SRec> { new SRec("S0030000FC"), new SRec("S30800000000000102F4"), new SRec("S70500000000FA") };
+            file.CalcGoodSRec();
+            Assert.False(file.SRecIsGood);
+            Assert.Equal(E_SRecErrorCode.RecordIssue, file.SRecErrorCode);
+        }
+
         static SLDouble D(double v) => new SLDouble("v", v, E_ValueUnitTypes.None);
 
         [Fact]
