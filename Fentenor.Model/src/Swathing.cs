@@ -247,9 +247,9 @@ namespace Fentenor.Model
 			SwathLinesUpdated = true;
 			if (FieldCurrentSwathNumber[Field] >= 0)
 			{
-				if (FieldCurrentSwathNumber[Field] > FieldBeyondPositiveNumber[Field]) FieldBeyondPositiveNumber[Field] = FieldCurrentSwathNumber[Field];
 				// Fetching lines here can plan new ones on the way, so the loop also fills any gap
-				// between zero and the current swath.
+				// between zero and the current swath. New lines are planned from the old beyond
+				// line, so the bound widens only after the loop.
 				for (int i = 0; i <= FieldCurrentSwathNumber[Field]; i++)
 				{
 					SwathLine sl = GetFieldLineAtSwathNumberWithLimit(i, CurrentSwathWidth, Field);
@@ -259,10 +259,10 @@ namespace Fentenor.Model
 						sl.State = E_SwathLineState.Starting;
 					}
 				}
+				if (FieldCurrentSwathNumber[Field] > FieldBeyondPositiveNumber[Field]) FieldBeyondPositiveNumber[Field] = FieldCurrentSwathNumber[Field];
 			}
 			else if (FieldCurrentSwathNumber[Field] < 0)
 			{
-				if (FieldCurrentSwathNumber[Field] < FieldBeyondNegativeNumber[Field]) FieldBeyondNegativeNumber[Field] = FieldCurrentSwathNumber[Field];
 				for (int i = 0; i >= FieldCurrentSwathNumber[Field]; i--)
 				{
 					SwathLine sl = GetFieldLineAtSwathNumberWithLimit(i, CurrentSwathWidth, Field);
@@ -272,6 +272,7 @@ namespace Fentenor.Model
 					}
 					if (i == FieldCurrentSwathNumber[Field]) sl.State = E_SwathLineState.Starting;
 				}
+				if (FieldCurrentSwathNumber[Field] < FieldBeyondNegativeNumber[Field]) FieldBeyondNegativeNumber[Field] = FieldCurrentSwathNumber[Field];
 			}
 		}
 

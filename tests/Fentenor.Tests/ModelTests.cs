@@ -126,6 +126,28 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void StartingALineBeyondThePlannedOnesPlansOutToIt()
+        {
+            var sw = new Swathing();
+            double lat = TrackingData.DegreeToRadian(50.0), lon = TrackingData.DegreeToRadian(-100.0);
+            sw.FieldSwathLines[0].Add(new SwathLine(0, D(20), lat, lon, lat + 0.0001, lon, E_SwathLineState.Flown));
+
+            sw.FieldCurrentSwathNumber[0] = 2;
+            sw.StartFieldLine(20, 0);
+            sw.FieldCurrentSwathNumber[0] = -1;
+            sw.StartFieldLine(20, 0);
+
+            var two = sw.GetFieldLineAtSwathNumberWithLimit(2, 20, 0);
+            Assert.Equal(E_SwathLineState.Starting, two.State);
+            Assert.Equal(E_SwathLineState.Flown, sw.GetFieldLineAtSwathNumberWithLimit(1, 20, 0).State);
+            Assert.Equal(E_SwathLineState.Starting, sw.GetFieldLineAtSwathNumberWithLimit(-1, 20, 0).State);
+            Assert.Equal(2, sw.FieldBeyondPositiveNumber[0]);
+            Assert.Equal(-1, sw.FieldBeyondNegativeNumber[0]);
+            // Line 2 is two swath widths from line 0.
+            Assert.InRange(TrackingData.CalculateDistanceBetweenLatLonHaversine(lat, lon, two.A_Latitude.Value, two.A_Longitude.Value), 39.5, 40.5);
+        }
+
+        [Fact]
         public void SRecordChecksumIsChecked()
         {
             // S3, length 9: address 0x00001000, data 01 02 03 04; checksum ~(0x09+0x10+1+2+3+4) = 0xDC.
