@@ -571,9 +571,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
         private void ConstructFTDIData2(List<byte> bytes2)
         {
             // Bytes are appended before the aggregator check. While no aggregator exists they pile
-            // up here across calls and are decoded, subject to the 100-byte trim below, once one
-            // is available. A partial frame left at the end of one call is completed by the bytes
-            // of a later call.
+            // up here across calls and are decoded once one is available. A partial frame left at
+            // the end of one call is completed by the bytes of a later call.
             ConstructInternal.AddRange(bytes2);
             if (_eventAggregator == null)
                 return;
@@ -624,21 +623,6 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                     // next pass.
                                     if (ConstructInternal[6 + count] == 0x26)
                                     {
-                                        // Once a complete frame sits at the head, a buffer of more
-                                        // than 100 bytes does not get decoded. Instead the leading
-                                        // '^' is dropped, and the scan then throws away bytes up
-                                        // to the next start byte. The backlog is cut from the
-                                        // front one frame at a time until 100 bytes or fewer
-                                        // remain. Example: 150 bytes holding fifteen 10-byte
-                                        // frames lose the first five frames and decode the other
-                                        // ten. A frame longer than 100 bytes, meaning a payload
-                                        // above 93 bytes, never gets past this test.
-                                        if (ConstructInternal.Count > 100 || ConstructInternal.Count == 0)
-                                        {
-                                            ConstructInternal.RemoveAt(0);
-                                            innercount++;
-                                            continue;
-                                        }
                                         // The payload passed to FromList is a new list holding the
                                         // count bytes after the header, and the type and size are
                                         // the ones checked above.
