@@ -778,7 +778,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                     case E_InfoToWindowsTypeID.FilterADSBMessageAck:
                                                         if (dataPacket.FTDI_PayloadSize > 0)
                                                         {
-                                                            _eventAggregator.GetEvent<FTDI_Rx_ADSBFilterAckEvent>().Publish(dataPacket.FTDI_PayloadList.ToArray()[1]);
+                                                            _eventAggregator.GetEvent<FTDI_Rx_ADSBFilterAckEvent>().Publish(dataPacket.FTDI_PayloadList.ToArray()[0]);
                                                         }
                                                         break;
 
