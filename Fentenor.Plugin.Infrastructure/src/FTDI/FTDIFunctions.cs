@@ -2885,6 +2885,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
                                                             case E_CANTypeFromFalconDisplay.Heartbeat:
+                                                                if (canPacket.PayloadSize < 3)
+                                                                    break;
                                                                 int seconds = canPacket.PayloadBytes[0] * 256 + canPacket.PayloadBytes[1];
                                                                 _eventAggregator.GetEvent<CAN_Rx_FalconDisplayHeartbeatEvent>().Publish(new object[] { seconds, canPacket.PayloadBytes[2] });
                                                                 break;
