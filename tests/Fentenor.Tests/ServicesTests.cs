@@ -63,6 +63,11 @@ namespace Fentenor.Tests
                 .Concat(payload).Concat(new byte[] { 0x26 }).ToArray();
         }
 
+        /// <summary>'^', InfoToWindows, size, info type, payload, '&amp;'.</summary>
+        private static byte[] Info(E_InfoToWindowsTypeID type, byte[] payload) =>
+            new byte[] { 0x5E, (byte)E_FTDIMessageType.InfoToWindows, (byte)(payload.Length >> 8), (byte)payload.Length, 0, (byte)type }
+                .Concat(payload).Concat(new byte[] { 0x26 }).ToArray();
+
         [Fact]
         public void FramesReadFromTheBridgeArriveAsDeviceEvents()
         {
@@ -84,6 +89,37 @@ namespace Fentenor.Tests
             Assert.Equal(20f, Assert.Single(heartbeats));
             GC.KeepAlive(onFirmware);
             GC.KeepAlive(onHeartbeat);
+        }
+
+        [Fact]
+        public void ShortFramesAndA436ByteUplinkLeaveTheFramesBehindThemDecoded()
+        {
+            var events = Container.Resolve<IEventAggregator>();
+            var acks = new List<byte>();
+            var uplinks = new List<byte[]>();
+            var both = new CountdownEvent(2);
+            Action<byte> onAck = a => { acks.Add(a); both.Signal(); };
+            Action<byte[]> onUplink = u => { uplinks.Add(u); both.Signal(); };
+            events.GetEvent<FTDI_Rx_ADSBFilterAckEvent>().Subscribe(onAck);
+            events.GetEvent<FTDI_Rx_ADSBUplinkEvent>().Subscribe(onUplink);
+
+            // Empty GIU characters, a 2-byte display time, then a 1-byte filter ack and an uplink.
+            var uplink = new byte[436];
+            uplink[0] = 0x07;
+            byte[] frames = Frame(E_CANModuleID.GPSInterfaceUnitGIU, (int)E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu, new byte[0])
+                .Concat(Frame(E_CANModuleID.ExternalCANGPSGIU, (int)E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu, new byte[0]))
+                .Concat(Frame(E_CANModuleID.FalconDisplay, (int)E_CANTypeFromFalconDisplay.Heartbeat, new byte[] { 0x00, 0x05 }))
+                .Concat(Info(E_InfoToWindowsTypeID.FilterADSBMessageAck, new byte[] { 0x7F }))
+                .Concat(Info(E_InfoToWindowsTypeID.ADSB_IN_Data, uplink))
+                .ToArray();
+            using (var rx = new FileStream(RxFile, FileMode.Append))
+                rx.Write(frames, 0, frames.Length);
+
+            Assert.True(both.Wait(5000));
+            Assert.Equal(0x7F, Assert.Single(acks));
+            Assert.Equal(uplink, Assert.Single(uplinks));
+            GC.KeepAlive(onAck);
+            GC.KeepAlive(onUplink);
         }
 
         [Fact]

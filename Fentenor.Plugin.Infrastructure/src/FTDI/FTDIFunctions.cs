@@ -1342,6 +1342,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
                                                             case E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu:
+                                                                if (canPacket.PayloadSize < 1)
+                                                                    break;
                                                                 var giuDebugChar = new byte[2];
                                                                 // The byte becomes the low half of a UTF-16 code
                                                                 // unit whose high half is 0. So 0x41 gives 'A', and
@@ -1481,6 +1483,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
                                                                 }
                                                                 break;
                                                             case E_CANTypeGIU.CharoutputusedforterminallikefunctionalityofNovatelsetupmenu:
+                                                                if (canPacket.PayloadSize < 1)
+                                                                    break;
                                                                 var giuDebugChar = new byte[2];
                                                                 giuDebugChar[1] = 0x00;
                                                                 giuDebugChar[0] = canPacket.PayloadBytes[0];
