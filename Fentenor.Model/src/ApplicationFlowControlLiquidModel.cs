@@ -56,8 +56,8 @@ namespace Fentenor.Model
                                                                     0, 1000, 0.1, E_FormatSpecifiers.FORMAT_FLOAT_4);
 
         /// <summary>
-        /// Estimated flow uses mass flow rate units rather than flow volume, unlike the target
-        /// rates.
+        /// Estimated flow is a liquid flow per minute (UNIT_TYPE_MASS_FLOW_RATE is another name for
+        /// LiquidFlowRate), unlike the target rates, which are per area.
         /// </summary>
         public SLDouble EstimatedFlowRateLiquid { get; set; } = new SLDouble(TranslationSource.Instance["Application_Name_EstimatedFlowRate"], 18.92705891986734,
                                                                         E_ValueUnitTypes.UNIT_TYPE_MASS_FLOW_RATE, E_ValueLimitType.UNIT_LIMIT_TYPE_MIN, E_ValueLimitType.UNIT_LIMIT_TYPE_MINMAX,
