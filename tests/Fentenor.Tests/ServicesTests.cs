@@ -146,6 +146,18 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void AFailedCompareWithNoErrorLogFolderLeavesTheSendCycleRunning()
+        {
+            // No C:\Logs\Falcon folder here; a packet with no payload makes the compare throw.
+            var profile = new CANTransmissionProfile(true, false);
+            profile.SetNewData(new CANDataPacket(), false);
+            profile.CheckAndSend(null);
+            profile.SetNewData(new CANDataPacket(), false);
+
+            Assert.Null(Record.Exception(() => profile.CheckAndSend(null)));
+        }
+
+        [Fact]
         public void AHardwareVersionOfOnePointFifteenIsWrittenAs115()
         {
             var can = Container.Resolve<ICANMessageService>();

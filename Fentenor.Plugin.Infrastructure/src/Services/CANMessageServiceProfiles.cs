@@ -199,8 +199,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         string Announcement = $"{DateTime.UtcNow + CurrentStatus.UTCOffset} : Failed" +
                         $"  : CANUpdateWithAckProfile > CheckAndSend [CANMessageServiceProfiles.cs].\n Exception {ex.ToString()}";
-                        // Write the string to the error log file
-                        File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Issue_Error.txt"), Announcement);
+                        // Write the string to the error log file; a failed write is dropped, so the send cycle goes on
+                        try { File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Issue_Error.txt"), Announcement); } catch { }
                     }
                 }
                 else
@@ -315,8 +315,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     {
                         string Announcement = $"{DateTime.UtcNow + CurrentStatus.UTCOffset} : Failed" +
                         $"  : CANTransmissionWithAckProfile > CheckAndSend [CANMessageServiceProfiles.cs].\n Exception {ex.ToString()}";
-                        // Write the string to the error log file
-                        File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Issue_Error.txt"), Announcement);
+                        // Write the string to the error log file; a failed write is dropped, so the send cycle goes on
+                        try { File.AppendAllText(Path.Combine("C:\\Logs\\Falcon\\", "Falcon_Issue_Error.txt"), Announcement); } catch { }
                     }
                 }
                 else

@@ -30,6 +30,8 @@ namespace Fentenor.Plugin.Infrastructure.Services
         int initialSendDelay = 0;
 
         private const string CODE_FILE = "CANMessageServiceProfiles.cs";
+        // Appended to the issue log in each catch. A failed write is dropped, so CheckAndSend still
+        // returns and the send cycle goes on.
         private string _logMessage = string.Empty;
 
         public CANTransmissionProfile(int min, int max, bool pObfuscate)
@@ -191,7 +193,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                     catch (Exception payloadIterateException)
                                     {
                                         _logMessage = string.Format("{0} : Failed  : Iterate PayloadBytes [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE, payloadIterateException.ToString());
-                                        File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                                        try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                                     }
                                 }
 
@@ -206,7 +208,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                         catch (Exception newCanMsgListIterateEx)
                         {
                             _logMessage = string.Format("{0} : Failed  : Iterate NewCANMessageList [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE, newCanMsgListIterateEx.ToString());
-                            File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                            try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                         }
                     }
                     if (FoundChange)
@@ -242,7 +244,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 catch (Exception sendCANMessageException)
                                 {
                                     _logMessage = string.Format("{0} : Failed  : NewCANMessageList > pCANMessageService.SendCANMessage [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE, sendCANMessageException.ToString());
-                                    File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                                    try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                                 }
                                 if (!SendSucceeded)
                                 {
@@ -254,7 +256,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     catch (Exception iterateNewCANMessageListException)
                     {
                         _logMessage = string.Format("{0} : Failed  : Iterate NewCANMessageList [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE ,iterateNewCANMessageListException.ToString());
-                        File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                        try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                     }
 
                     // Only after success does the sent list become the comparison baseline and the
@@ -303,7 +305,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                                 catch (Exception sendEx)
                                 {
                                     _logMessage = string.Format("{0} : Failed  : LastCANMessageList > pCANMessageService.SendCANMessage [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE, sendEx.ToString());
-                                    File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                                    try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                                 }
                                 if (!SendSucceeded)
                                 {
@@ -315,7 +317,7 @@ namespace Fentenor.Plugin.Infrastructure.Services
                     catch (Exception iterLstCanMsgEx)
                     {
                         _logMessage = string.Format("{0} : Failed  : Iterate LastCANMessageList [{1}].\n Exception {2}", DateTime.UtcNow + CurrentStatus.UTCOffset, CODE_FILE, iterLstCanMsgEx.ToString());
-                        File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage);
+                        try { File.AppendAllText(Path.Combine(@"C:\Logs\Falcon\", "Falcon_Issue_Error.txt"), _logMessage); } catch { }
                     }
 
                     // The baseline list is kept, so the refresh repeats every maximum interval.
