@@ -129,7 +129,16 @@ namespace Fentenor.Plugin.Shell
                     var moduleInfoLoader = (InnerModuleInfoLoader)childDomain.CreateInstanceFrom(loaderType.Assembly.Location, loaderType.FullName).Unwrap();
 
                     var moduleInfos = moduleInfoLoader.GetModuleInfos(path, isFile);
-                    Items.AddRange(moduleInfos);
+                    // A file created later is scanned on a pool thread, so the shared list is
+                    // changed on the captured context, the one LoadModules loads on.
+                    if (_context != null)
+                    {
+                        _context.Send(_ => Items.AddRange(moduleInfos), null);
+                    }
+                    else
+                    {
+                        Items.AddRange(moduleInfos);
+                    }
 
                     // More than 10 modules (say 11) load in parallel on pool threads, each logging
                     // its own failure. Ten or fewer load one by one through the captured context.
