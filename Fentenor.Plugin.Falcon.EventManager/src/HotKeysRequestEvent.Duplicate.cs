@@ -6,7 +6,7 @@ namespace Fentenor.Plugin.Falcon.EventManager
     /// Prism uses the class type as the event key, so this empty body is enough; the string is the
     /// payload.
     /// </summary>
-    public class HotKeysRequestEvent : PubSubEvent<string>
+    public partial class HotKeysRequestEvent : PubSubEvent<string>
     {
 
     }

@@ -6,7 +6,7 @@ namespace Fentenor.Plugin.Falcon.EventManager
 	/// Prism event carrying a string payload. Publishers and subscribers must resolve it through
 	/// the same event aggregator to meet.
 	/// </summary>
-	public class HotKeysRequestEvent : PubSubEvent<string>
+	public partial class HotKeysRequestEvent : PubSubEvent<string>
 	{
 	};
 }

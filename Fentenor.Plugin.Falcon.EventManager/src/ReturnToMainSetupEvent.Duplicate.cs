@@ -5,7 +5,7 @@ namespace Fentenor.Plugin.Falcon.EventManager
     /// <summary>
     /// Subscribers get only a string payload; no sender reference, so screens stay decoupled.
     /// </summary>
-    public class ReturnToMainSetupEvent : PubSubEvent<string>
+    public partial class ReturnToMainSetupEvent : PubSubEvent<string>
     {
 
     }

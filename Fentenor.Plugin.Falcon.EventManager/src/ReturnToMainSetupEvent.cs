@@ -6,7 +6,7 @@ namespace Fentenor.Plugin.Falcon.EventManager
 	/// Prism event with a string payload. Any component can publish it, so subscribers must
 	/// tolerate repeats and null.
 	/// </summary>
-	public class ReturnToMainSetupEvent : PubSubEvent<string>
+	public partial class ReturnToMainSetupEvent : PubSubEvent<string>
 	{
 	}
 }
