@@ -123,6 +123,43 @@ namespace Fentenor.Tests
         }
 
         [Fact]
+        public void AfterAReconnectOneReaderStillDecodesTheFramesOneAtATime()
+        {
+            var events = Container.Resolve<IEventAggregator>();
+            var ftdi = Container.Resolve<IFTDIFunctions>();
+            var seen = new List<float>();
+            var arrived = new SemaphoreSlim(0);
+            var release = new SemaphoreSlim(0);
+            Action<float> onHeartbeat = s => { lock (seen) seen.Add(s); arrived.Release(); release.Wait(); };
+            events.GetEvent<CAN_Rx_IF3HeartbeatEvent>().Subscribe(onHeartbeat);
+            Action<int> send = ms =>
+            {
+                byte[] frame = Frame(E_CANModuleID.FlowController, (int)E_CANTypeFromFlowController.Heartbeat, new byte[] { 0, 0, (byte)(ms >> 8), (byte)ms });
+                using (var rx = new FileStream(RxFile, FileMode.Append))
+                    rx.Write(frame, 0, frame.Length);
+            };
+
+            // The link drops and is opened again (ConnectDevice acts on one call in six) while the
+            // reader is busy with a frame; the 2 s frame is then held in its handler.
+            send(1000);
+            Assert.True(arrived.Wait(5000));
+            ftdi.DisconnectDevice();
+            for (int i = 0; i < 6; i++)
+                ftdi.ConnectDevice();
+            release.Release();
+            send(2000);
+            Assert.True(arrived.Wait(5000));
+            send(3000);
+            bool overlapped = arrived.Wait(1000);
+            release.Release(2);
+            Assert.True(overlapped || arrived.Wait(5000));
+            events.GetEvent<CAN_Rx_IF3HeartbeatEvent>().Unsubscribe(onHeartbeat);
+
+            Assert.False(overlapped);
+            Assert.Equal(new[] { 1f, 2f, 3f }, seen);
+        }
+
+        [Fact]
         public void CommandsGoToTheBridgeAsTheFramesTheServiceBuilds()
         {
             var can = Container.Resolve<ICANMessageService>();

@@ -251,8 +251,8 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
                                     _connectCount = 1;//Prime equal to one... Or can never get above 1
 
-                                    // Starts one more receive worker on every successful open;
-                                    // workers from earlier opens keep running.
+                                    // Registers the receive event with the handle just opened;
+                                    // the receive worker is started on the first open only.
                                     InitializeReceiveDataThread();
                                 }
 
@@ -405,7 +405,7 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
 
         /// <summary>
         /// Cycling makes the device re-enumerate on USB. The handle is not closed, and the receive
-        /// workers and the active timer keep running.
+        /// worker and the active timer keep running.
         /// </summary>
         public void DisconnectDevice()
         {
@@ -447,9 +447,9 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
             byte[] ftdiByteArray = new byte[4096];
 
             // Runs on a BackgroundWorker thread and never returns; an exception is logged and the
-            // loop goes on. Every successful connect starts another worker on this method. All
-            // workers read whatever event _receivedDataEvent holds at the time and share
-            // _byteChunks and the frame buffer. Decoded events are published from this thread.
+            // loop goes on. Only the first successful connect starts a worker on this method;
+            // later connects register the same _receivedDataEvent with the new handle, so this
+            // one worker goes on reading. Decoded events are published from this thread.
             while (true)
             {
                 try
@@ -3205,17 +3205,20 @@ namespace Fentenor.Plugin.Infrastructure.FTDI
         /// <summary>
         /// The event must exist before notification is registered and before the worker starts,
         /// because ReadFrame waits on whatever this field holds. Mask 1 asks the driver to signal
-        /// when characters are received. Each call replaces the event.
+        /// when characters are received. The event is made on the first call and kept, and each
+        /// call registers it with the handle just opened; the worker is started only once.
         /// </summary>
         private void InitializeReceiveDataThread()
         {
             try
             {
-                _receivedDataEvent = new AutoResetEvent(false);
+                _receivedDataEvent = _receivedDataEvent ?? new AutoResetEvent(false);
 
                 // The result of SetEventNotification is published as the link status, and the
-                // worker starts whatever that result is.
+                // worker starts whatever that result is. On a reconnect the running worker is kept.
                 UpdateFTStatusAndPublish((E_FTDIStatus)_ftdi.SetEventNotification(1, _receivedDataEvent));
+                if (dataReceivedHandler != null)
+                    return;
 
                 // DoWork runs on a thread-pool thread, and since ReadFrame never returns, that
                 // thread stays taken for the life of the process.
