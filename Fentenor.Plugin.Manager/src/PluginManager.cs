@@ -461,11 +461,18 @@ namespace Fentenor.Plugin.Manager {
                         // create rollback version
                         _result = this.CreateRollbackVersion(_rollbackVersionPath);
 
-                        // download updates
-                        var _versionPartial = string.Format("{0}_Partial", this.AzureForUpdateVersion);
+                        // download updates to ForUpdate
+                        var _versionPartial = Path.Combine(VERSIONS, FOR_UPDATE);
                         if (_result)
                         {
                             _result = this.DownloadPartialPluginFromAzure(_versionPartial);
+                        }
+
+                        // stage the partial list for UpdatePlugins1, which records it in Versions\<its version>
+                        if (_result)
+                        {
+                            Directory.CreateDirectory(CombineInside(Path.Combine(_appPath, VERSIONS), this.AzurePartialPlugins.First().Version));
+                            File.Copy(Path.Combine(_appPath, VERSIONS, AZURE_PARTIAL_PLUGIN_FILE), this.AzureForUpdateFilePath, true);
                         }
                     }
                 }
